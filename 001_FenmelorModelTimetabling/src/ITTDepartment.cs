@@ -1,0 +1,11 @@
+using Fenmelor.Model.Administration;
+
+namespace Fenmelor.Model.Timetabling
+{
+    public interface ITTDepartment : IEntity, IElement{ 
+        /// <summary>
+        /// Database id.
+        /// </summary>
+        int Id { get; }
+    }   
+}

@@ -1,0 +1,14 @@
+namespace Fenmelor.Forms.UntisGrid
+{
+    /// <summary>
+    /// How a click extends the selection: free, whole row, whole column, list or single cell.
+    /// </summary>
+    public enum SelectionModeSettings
+    {
+        Free,
+        ByRow,
+        ByColumn,
+        ListBox,
+        Cell
+    }
+}

@@ -1,0 +1,164 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Fenmelor.Forms.Controls
+{
+	/// <summary>
+    /// Bitmap thumbnail control
+	/// </summary>
+    public class BitmapThumbnail : System.Windows.Forms.UserControl
+	{
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.Button BtnOpenBmp;
+        private System.Windows.Forms.PictureBox pictureBox1;
+        private string _FileName;
+        private System.Windows.Forms.ToolTip ToolTipOpenButton;
+        private System.Windows.Forms.Button BtnRemoveBmp;
+
+		public BitmapThumbnail()
+		{
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// Only .bmp files are offered. Cancelling keeps the current picture.
+		/// </summary>
+		void OnClickOpen(object sender, System.EventArgs e)
+		{
+			System.Windows.Forms.OpenFileDialog f = new System.Windows.Forms.OpenFileDialog();
+			f.Filter = "bmp files (*.bmp)|*.bmp";
+			if(f.ShowDialog() != DialogResult.OK)
+				return;
+			this.m_FileName = f.FileName;
+			this.DisplayBitmapThumb();
+		}
+		void OnClickRemove(object sender, System.EventArgs e)
+		{
+			this.m_FileName = "";
+			this.DisplayBitmapThumb();
+		}
+
+		/// <summary>
+		/// An empty name clears and disposes the shown image. Otherwise the file is loaded and
+		/// scaled to the picture box size, and the full bitmap is disposed. Load errors reach the
+		/// caller.
+		/// </summary>
+		private void DisplayBitmapThumb()
+		{
+			if(this.m_FileName == "")
+			{
+				if(this.pictureBox1.Image != null)
+				{
+					this.pictureBox1.Image.Dispose();
+					this.pictureBox1.Image = null;
+				}
+				return;
+			}
+
+			System.Drawing.Bitmap b = null;
+			try 
+			{
+				b = (System.Drawing.Bitmap)System.Drawing.Image.FromFile(this.m_FileName); 
+			} 
+			catch (System.IO.FileNotFoundException ex) 
+			{ 
+				throw ex;
+			} 
+			catch (Exception ex1) 
+			{ 
+				throw ex1;
+			}
+			if(b == null)
+				return;
+			this.pictureBox1.Image = b.GetThumbnailImage(this.pictureBox1.Width,this.pictureBox1.Height,null, (System.IntPtr)0);
+			// Image.FromFile keeps the file locked until the bitmap is disposed. The thumbnail is
+			// a separate image, so it stays usable.
+			b.Dispose();
+		}
+
+		public string m_FileName
+		{
+			get
+			{
+				return this._FileName;
+			}
+			set
+			{
+				this._FileName = value;
+			}
+		}
+		public void SetBtnToolTipText(string Text){ToolTipOpenButton.SetToolTip(BtnOpenBmp,Text);}
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BitmapThumbnail));
+            this.BtnOpenBmp = new System.Windows.Forms.Button();
+            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.ToolTipOpenButton = new System.Windows.Forms.ToolTip(this.components);
+            this.BtnRemoveBmp = new System.Windows.Forms.Button();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // BtnOpenBmp
+            // 
+            this.BtnOpenBmp.Image = ((System.Drawing.Image)(resources.GetObject("BtnOpenBmp.Image")));
+            this.BtnOpenBmp.Location = new System.Drawing.Point(0, 0);
+            this.BtnOpenBmp.Name = "BtnOpenBmp";
+            this.BtnOpenBmp.Size = new System.Drawing.Size(32, 32);
+            this.BtnOpenBmp.TabIndex = 0;
+            this.ToolTipOpenButton.SetToolTip(this.BtnOpenBmp, "$Open");
+            this.BtnOpenBmp.UseVisualStyleBackColor = true;
+            this.BtnOpenBmp.Click += new System.EventHandler(this.OnClickOpen);
+            // 
+            // pictureBox1
+            // 
+            this.pictureBox1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pictureBox1.Location = new System.Drawing.Point(3, 44);
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.Size = new System.Drawing.Size(76, 74);
+            this.pictureBox1.TabIndex = 1;
+            this.pictureBox1.TabStop = false;
+            // 
+            // BtnRemoveBmp
+            // 
+            this.BtnRemoveBmp.Image = ((System.Drawing.Image)(resources.GetObject("BtnRemoveBmp.Image")));
+            this.BtnRemoveBmp.Location = new System.Drawing.Point(50, 0);
+            this.BtnRemoveBmp.Name = "BtnRemoveBmp";
+            this.BtnRemoveBmp.Size = new System.Drawing.Size(32, 32);
+            this.BtnRemoveBmp.TabIndex = 2;
+            this.BtnRemoveBmp.UseVisualStyleBackColor = true;
+            this.BtnRemoveBmp.Click += new System.EventHandler(this.OnClickRemove);
+            // 
+            // BitmapThumbnail
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.BtnRemoveBmp);
+            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.BtnOpenBmp);
+            this.Name = "BitmapThumbnail";
+            this.Size = new System.Drawing.Size(82, 121);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            this.ResumeLayout(false);
+        }
+	}
+}

@@ -1,0 +1,23 @@
+namespace Fenmelor.Forms.Controls
+{
+    /// <summary>
+    /// Counts and totals behind the lesson assistant summary.
+    /// </summary>
+    public interface ILessonAssistantCalculationEngine
+    {
+        int GetTeacherSuggestionSubjectsCount();
+        int GetTeacherSuggestionPeriodsCount();
+        int GetLessonSuggestionTeachersCount();
+        int GetSubjectShortageCount();
+        /// <summary>
+        /// Unlike GetTeacherWhichReachTargetCount, the name points to a percentage.
+        /// </summary>
+        int GetTeacherWhichReachTargetPercent();
+        int GetUnderemployedTeacherCount();
+        int GetOveremployedTeacherCount();
+        int GetTeacherWhichReachTargetCount();
+
+        double GetTotalReductions();
+        int GetReductionCount();
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using Fenmelor.Forms.Support;
+using Fenmelor.DataModel;
+
+namespace Fenmelor.Forms.Controls
+{
+    public class ProposalRequestedEventArgs:EventArgs
+    {
+        /// <summary>
+        /// The setter is protected, so after construction only derived event types can replace the
+        /// coupling.
+        /// </summary>
+        public ILessonTT Coupling { get; protected set; }
+        public ProposalRequestedEventArgs(ILessonTT coupling)
+        {
+            this.Coupling = coupling;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Fenmelor.DataModel
+{
+    /// <summary>
+    /// Kinds of lesson sequence.
+    /// </summary>
+    public enum LessonSequenceTypeEnum
+    {
+        WeeklySequence,
+        LessonSequence,
+        LessonCluster,
+        CalendarSequence
+    }
+}

@@ -1,0 +1,20 @@
+using Fenmelor.Model.Administration;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Fenmelor.MFC.DataModel
+{
+    /// <summary>
+    /// Model-facing period access; this implementation has no native lookup behind it.
+    /// </summary>
+    public class PeriodWrapperDao : IPeriodDao
+    {
+		/// <summary>
+		/// Always yields an empty sequence, whatever lesson is passed.
+		/// </summary>
+		public virtual IEnumerable<Period> GetByLesson(Lesson lesson)
+		{
+			return Enumerable.Empty<Period>();
+		}
+    }
+}

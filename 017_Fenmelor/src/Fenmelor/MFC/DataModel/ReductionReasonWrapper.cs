@@ -1,0 +1,37 @@
+using System;
+using Fenmelor.Model.Administration;
+using Fenmelor.Model.Timetabling;
+
+
+namespace Fenmelor.MFC.DataModel
+{
+    public unsafe class ReductionReasonWrapper : ReductionReasonElement, IReductionReason
+    {
+        public virtual bool Valid
+        {
+            get { return IsValid(); }
+        }
+
+        public ReductionReasonWrapper(CReduktionsGrund* pReduktionGrund, int DatenArt) : base(pReduktionGrund, DatenArt)
+        {
+
+        }
+
+        /// <summary>
+        /// Equal to any IReductionReason with the same case sensitive Name. GetHashCode is still
+        /// inherited and address based, so equal names can hash differently.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            IReductionReason r = obj as IReductionReason;
+            if (r != null)
+            {
+                if (r.Name.Equals(this.Name))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using Fenmelor.Model.Administration;
+using Fenmelor.Model.Timetabling;
+
+namespace Fenmelor.MFC.DataModel
+{
+    public unsafe class StudentGroupWrapper : pn, IStudentGroup 
+    {
+
+        public virtual bool Valid
+        {
+            get { return IsValid(); }
+        }
+
+        public StudentGroupWrapper(CSulergruppe* pSG, int DatenArt)
+            : base(pSG, DatenArt)
+        { }
+
+        /// <summary>
+        /// Equal to any IStudentGroup with the same case sensitive Name; the other group's Name
+        /// must not be null.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            IStudentGroup d = obj as IStudentGroup;
+            if (d != null)
+            {
+                return d.Name.Equals(this.Name);
+            }
+            return false;
+        }
+    }
+}

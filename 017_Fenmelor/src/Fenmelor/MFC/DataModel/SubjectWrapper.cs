@@ -1,0 +1,41 @@
+using System;
+using Fenmelor.Util;
+using Fenmelor.Model.Administration;
+using Fenmelor.Model.Timetabling;
+using Fenmelor.MFC.Services;
+
+namespace Fenmelor.MFC.DataModel
+{
+    /// <summary>
+    /// Administration view of a native subject record. It shares all its field access with
+    /// SubjectElement.
+    /// </summary>
+    public class SubjectWrapper : SubjectElement, ISubject
+    {
+        public unsafe SubjectWrapper(NativeSubject* pSubject, int DatenArt) : base(pSubject, DatenArt) { }
+
+        public virtual bool Valid
+        {
+            get
+            {
+                return IsValid();
+            }
+        }
+
+        /// <summary>
+        /// Equality is by short name against an ITTSubject, not by native address as in the base
+        /// handle.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            if (obj is ITTSubject)
+            {
+                if (((ITTSubject)obj).Name.Equals(Name))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using Fenmelor.Model;
+using Fenmelor.Model.Timetabling;
+
+namespace Fenmelor.MFC.DataModel
+
+{
+    /// <summary>
+    /// Data access object for external resources elements from MFC DocData, e.g. Vector.
+    /// </summary>
+	public unsafe class TTExternalRoomWrapperDao : ITTExternalRoomDao
+	{
+        /// <summary>
+        /// The external-element collection is shared with external teachers. The filter limits this
+        /// store to entries whose ArtKurz is 'R'.
+        /// </summary>
+        private TTExternalRoomElementStore m_elementDao = new TTExternalRoomElementStore(NativeModule.pExElDat, 0, Filter);
+
+        /// <summary>
+        /// Returns true only for records whose ArtKurz is 'R'.
+        /// </summary>
+        private static Boolean Filter(NativeElementStruct* pElement)
+        {
+            return ((pElement->ArtKurz == 'R') ? 1 : 0) != 0;
+        }
+
+        /// <summary>
+        /// Every call passes straight to the element store, so the DAO holds no state of its own.
+        /// </summary>
+        public IReadOnlyList<ITTExternalRoom> GetAll()
+        {
+            return m_elementDao.GetAll();
+        }
+
+        public ITTExternalRoom GetByName(string name)
+        {
+            return m_elementDao.GetByName(name);
+        }
+
+        public ITTExternalRoom Create(string name)
+        {
+            return m_elementDao.Create(name);
+        }
+
+        public void Update(ITTExternalRoom room)
+        {
+            m_elementDao.Update(room);
+        }
+
+        public void Delete(ITTExternalRoom room)
+        {
+            m_elementDao.Delete(room);
+        }       
+    }
+
+    /// <summary>
+    /// Element store for external room elements from MFC DocData.
+    /// </summary>
+    public unsafe class TTExternalRoomElementStore
+    {
+        /// <summary>
+        /// Native collection this store reads and writes, shared with other kinds of external
+        /// element.
+        /// </summary>
+        private CElementDaten* m_pElementDaten;
+        private Filter m_filter;
+        private int m_datenArt;
+
+        /// <summary>
+        /// This store has only a filtered constructor, because its collection is shared.
+        /// </summary>
+        public TTExternalRoomElementStore(CElementDaten* pElementDaten, int DatenArt, Filter f)
+        {
+            m_pElementDaten = pElementDaten;
+            m_filter = f;
+            m_datenArt = DatenArt;
+        }
+
+        public delegate bool Filter(NativeElementStruct* pElement);
+
+        public int DatenArt
+        {
+            get { return m_datenArt; }
+        }
+
+        /// <summary>
+        /// The element must be a TTExternalRoomWrapper. The element is written before the shared
+        /// collection is refreshed.
+        /// </summary>
+        public void Update(ITTExternalRoom element)
+        {
+            var wrapper = element as TTExternalRoomWrapper;
+            if (wrapper == null) throw new DataModelError("Cannot update element: Teacher is not a wrapper type");
+            NativeModule.UpdateNativeElement((CElement*)wrapper.NativeObject);
+            NativeModule.UpdateNativeData(m_pElementDaten);
+        }
+
+        /// <summary>
+        /// A negative native result from the delete is turned into a DataModelError.
+        /// </summary>
+        public virtual void Delete(ITTExternalRoom element)
+        {
+            var wrapper = element as TTExternalRoomWrapper;
+            if (wrapper == null) throw new DataModelError("Cannot delete entity: IEntity is not a wrapper type");
+            if (NativeModule.DeleteNativeElement((CElement*)wrapper.NativeObject, 1) < 0)
+            {
+                throw new DataModelError("Cannot delete entity");
+            }
+        }
+
+        /// <summary>
+        /// Returns the filter's verdict for the record, or true for every record when no filter was
+        /// given.
+        /// </summary>
+        private bool SkipElement(NativeElementStruct* pElement)
+        {
+            if (m_filter != null)
+            {
+                return m_filter(pElement);
+            }
+            return true;
+        }
+    }
+}

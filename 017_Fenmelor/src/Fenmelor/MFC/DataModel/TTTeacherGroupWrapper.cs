@@ -1,0 +1,31 @@
+using Fenmelor.Model.Administration;
+using Fenmelor.Model.Timetabling;
+using Fenmelor.Util;
+using System;
+using System.Runtime.InteropServices;
+
+namespace Fenmelor.MFC.DataModel
+{
+	/// <summary>
+	/// Teacher group wrapper that adds validity and name-based equality.
+	/// </summary>
+	public unsafe class TTTeacherGroupWrapper : ElementWrapper3, ITTTeacherGroup
+	{
+		public unsafe TTTeacherGroupWrapper(CLehrerGruppe* pTeacherGroup, int DatenArt)
+			: base(pTeacherGroup, DatenArt)
+		{
+		}
+
+		public virtual bool Valid => IsValid();
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj is ITTTeacherGroup ttTeacherGroupWrapper && ((IElement)ttTeacherGroupWrapper).Name.Equals(Name))
+			{
+				return true;
+			}
+			return false;
+		}
+	}
+}

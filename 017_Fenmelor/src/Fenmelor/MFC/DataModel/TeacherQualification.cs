@@ -1,0 +1,91 @@
+namespace Fenmelor.MFC.DataModel
+{
+	using Fenmelor.DataModel;
+	using Fenmelor.Util;
+	
+	public class TeacherQualification : ITeacherQualification
+	{
+		protected ISubject m_pSubject;
+		
+		protected IObjectContext m_pContext;
+
+		#region ITeacherQualification Members
+
+		public virtual int Id
+		{
+			get 
+			{
+				// Always 0, so qualifications cannot be told apart by Id.
+				return 0;
+			}
+		}
+
+		public virtual IObjectContext Context
+		{
+			get
+			{
+				// Falls back to the native wrapper context when none was set.
+				if(m_pContext == null)
+					m_pContext = ObjectContext.NativeWrappers;
+
+				return m_pContext;
+			}
+			set
+			{
+				m_pContext = value;
+			}
+		}
+
+		/// <summary>
+		/// These fields are protected and have no setters, so only this class or a derived one can
+		/// fill them in.
+		/// </summary>
+		protected string m_pSubjectGroup;
+
+		protected int m_FromLevel;
+
+		protected int m_ToLevel;
+
+		public virtual ISubject Subject
+		{
+			get 
+			{
+				return m_pSubject;
+			}
+		}
+		
+		public virtual string SubjectGroup
+		{
+			get 
+			{
+				return m_pSubjectGroup; 
+			}
+		}
+
+		public virtual int FromLevel
+		{
+			get 
+			{
+				return m_FromLevel; 
+			}
+		}
+
+		public virtual int ToLevel
+		{
+			get 
+			{
+				return m_ToLevel; 
+			}
+		}
+
+		#endregion
+
+		#region IElement Members
+
+		public virtual void Destroy()
+		{
+		}
+
+		#endregion
+	}
+}

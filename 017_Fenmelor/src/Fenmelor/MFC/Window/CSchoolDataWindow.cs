@@ -1,0 +1,12 @@
+namespace Fenmelor.MFC.Window
+{
+	/// <summary>
+	/// Sets no multi-user action and no forbidden run modes.
+	/// </summary>
+	public class CSchoolDataWindow : CFensterWindow
+	{
+		public CSchoolDataWindow()
+		{
+		}
+	}
+}

@@ -1,0 +1,166 @@
+using Fenmelor.MFC.Ribbon.Buttons;
+using Fenmelor.Notification;
+using System;
+using System.Collections.Generic;
+using System.Reactive.Linq;
+using System.Windows.Forms;
+
+namespace Fenmelor.Util
+{
+    internal partial class CompareModeColorFileBNotifications
+    {
+        public partial class NotificationObserver : IDisposable
+        {
+            /// <summary>
+            /// Observers are found again by comparing this address in UnregisterAllCallbacks, so it
+            /// must stay the address the component registered with.
+            /// </summary>
+            public unsafe CCompareModeColorFileB* m_pTarget;
+
+            public CallbackDelegates.CompareModeColorFileBCallback m_pCallbackFct;
+
+            public int m_bNotifyMyself;
+
+            /// <summary>
+            /// Stays null until RegisterCallback assigns it, which happens only after the observer
+            /// is built.
+            /// </summary>
+            public IDisposable m_subscription;
+
+            private void DisposeSubscription()
+            {
+                // Read once into a local, so the null test and the Dispose call see the same
+                // reference.
+                IDisposable subscription = m_subscription;
+                if (subscription != null)
+                {
+                    subscription.Dispose();
+                }
+            }
+
+            public virtual void OnError(Exception error)
+            {
+            }
+
+            public virtual void OnCompleted()
+            {
+            }
+
+            /// <summary>
+            /// Only the subscription is released. The native target and the callback are not owned
+            /// here.
+            /// </summary>
+            protected virtual void Dispose(bool A_0)
+            {
+                if (A_0)
+                {
+                    this.DisposeSubscription();
+                }
+            }
+
+            public void Dispose()
+            {
+                this.Dispose(true);
+                GC.SuppressFinalize(this);
+            }
+        }
+
+        public partial class CustomNotificationObserver : CompareModeColorFileBNotifications.NotificationObserver, IObserver<CustomNotification>
+        {
+            /// <summary>
+            /// Both statics are set before the callback runs, so the callback can read them through
+            /// GetCurrentNativeSender. They hold the last notification until the next one
+            /// overwrites them.
+            /// </summary>
+            public virtual void OnNext(CustomNotification notification)
+            {
+                CompareModeColorFileBNotifications.s_currentCustomNotification = notification;
+                CompareModeColorFileBNotifications.s_currentSender = notification.Sender;
+                base.CallBack();
+            }
+        }
+
+        /// <summary>
+        /// Shared by all components of this type. It keeps each observer reachable, so its
+        /// subscription lives until UnregisterAllCallbacks removes it.
+        /// </summary>
+        public static List<CompareModeColorFileBNotifications.NotificationObserver> s_notificationObservers = new List<CompareModeColorFileBNotifications.NotificationObserver>();
+
+        public static EntityNotification s_currentEntityNotification = null;
+
+        public static CustomNotification s_currentCustomNotification = null;
+
+        /// <summary>
+        /// One slot for all observers of this class. A later notification replaces the sender that
+        /// an earlier callback saw.
+        /// </summary>
+        public static object s_currentSender = null;
+
+        public static unsafe void RegisterCallback(string customNotificationName, CCompareModeColorFileB* pTarget, CallbackDelegates.CompareModeColorFileBCallback pCallbackFct)
+        {
+            CallbackDelegates.CompareModeColorFileBCallback pCallbackFct2 = pCallbackFct;
+            CompareModeColorFileBNotifications.RegisterCallback(customNotificationName, pTarget, pCallbackFct2, 0, null);
+        }
+
+        public static unsafe void RegisterCallback(string customNotificationName, CCompareModeColorFileB* pTarget, CallbackDelegates.CompareModeColorFileBCallback pCallbackFct, int bNotifyMyself)
+        {
+            CompareModeColorFileBNotifications.RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+        }
+
+        public static unsafe void RegisterCallback(string customNotificationName, CCompareModeColorFileB* pTarget, CallbackDelegates.CompareModeColorFileBCallback pCallbackFct, int bNotifyMyself, Control observeOnControl)
+        {
+            // Without a control, the callback runs on whichever thread the hub publishes on. With
+            // one, delivery is marshalled onto that control's UI thread.
+            CompareModeColorFileBNotifications.CustomNotificationObserver customNotificationObserver = new CompareModeColorFileBNotifications.CustomNotificationObserver(pCallbackFct, pTarget, bNotifyMyself);
+            IObservable<CustomNotification> observable = NotificationCenter.Instance.CustomNotifications.WithName(customNotificationName);
+            if (observeOnControl != null)
+            {
+                observable = observable.ObserveOn(observeOnControl);
+            }
+            // Only OnNext is wired, so stream errors and completion never reach this observer's
+            // OnError or OnCompleted.
+            customNotificationObserver.m_subscription = observable.Subscribe(customNotificationObserver.OnNext);
+            // Registering the same target twice adds a second observer, and the callback then
+            // fires twice per notification.
+            CompareModeColorFileBNotifications.s_notificationObservers.Add(customNotificationObserver);
+        }
+
+        public static unsafe void UnregisterAllCallbacks(CCompareModeColorFileB* pTarget)
+        {
+            // Walking backwards keeps the indexes still to be visited valid after RemoveAt. Every
+            // observer for the target is removed, not just the first.
+            for (int i = CompareModeColorFileBNotifications.s_notificationObservers.Count - 1; i >= 0; i--)
+            {
+                CompareModeColorFileBNotifications.NotificationObserver notificationObserver = CompareModeColorFileBNotifications.s_notificationObservers[i];
+                // Observers are matched by pointer address alone. The name they were registered
+                // for does not matter.
+                if ((IntPtr)notificationObserver.m_pTarget == (IntPtr)((void*)pTarget))
+                {
+                    // The observer is taken out of the list before its subscription is disposed.
+                    CompareModeColorFileBNotifications.s_notificationObservers.RemoveAt(i);
+                    if (notificationObserver != null)
+                    {
+                        notificationObserver.Dispose();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns null when no notification has arrived yet, or when the sender is not a
+        /// NativeObjectWrapper2.
+        /// </summary>
+        public static unsafe void* GetCurrentNativeSender()
+        {
+            if (CompareModeColorFileBNotifications.s_currentSender != null)
+            {
+                NativeObjectWrapper2 nativeObjectWrapper = CompareModeColorFileBNotifications.s_currentSender as NativeObjectWrapper2;
+                if (nativeObjectWrapper != null)
+                {
+                    return nativeObjectWrapper.NativeObject;
+                }
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,169 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+using Fenmelor.Lingua;
+using Fenmelor.MFC;
+using Fenmelor.MFC.Services;
+using Fenmelor.Model;
+using Fenmelor.FrameworkExtensions;
+using Fenmelor.Model.Administration;
+
+namespace Fenmelor.Util
+{
+    public partial class ContextMenuEntryWrapper : INativeWrapper, IDisposable
+    {
+        /// <summary>
+        /// Raw address of the native menu entry. It is deleted by Dispose only when AutoDelete is
+        /// nonzero.
+        /// </summary>
+        private unsafe CContextMenuEntry* m_pObject;
+        private int m_bAutoDelete;
+        private int m_datenArt;
+
+        // dataSource-Moeglichkeit erlaubt Zugriff auf verschiedene Wirtsysteme
+        // lagert diese jedoch aus dem MFC-System heraus
+        private Guid m_dataSourceGuid;
+
+        /// <summary>
+        /// Unless DatenArt is 999, the data source Guid is captured now so later IsValid calls can
+        /// detect a replaced or inactive token.
+        /// </summary>
+        public unsafe ContextMenuEntryWrapper(CContextMenuEntry* pObject, int bAutoDelete, int DatenArt)
+        {
+            m_pObject = pObject;
+            m_bAutoDelete = bAutoDelete;
+            m_datenArt = DatenArt;
+
+            if (m_datenArt != 999)
+            {
+                IDataSourceToken dataSourceToken = CEnvironmentService.GetDataSourceToken(m_datenArt);
+                if (dataSourceToken != null)
+                    m_dataSourceGuid = dataSourceToken.Guid;
+            }
+        }
+
+        /// <summary>
+        /// Defaults DatenArt to 0, so the data source check applies.
+        /// </summary>
+        public unsafe ContextMenuEntryWrapper(CContextMenuEntry* pObject, int bAutoDelete)
+            : this(pObject, bAutoDelete, 0)
+        {
+        }
+
+        #region IDisposable Members
+
+        /// <summary>
+        /// Either disposal path deletes the native entry when AutoDelete is nonzero.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (m_bAutoDelete != 0)
+                    DeleteObject();
+            }
+            else
+            {
+                if (m_bAutoDelete != 0)
+                    DeleteObject();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        #endregion
+
+        #region INativeObjectWrapper Members
+
+        public virtual unsafe IntPtr GetNativeAddress()
+        {
+            IntPtr nativeAddress = new IntPtr(m_pObject);
+            return nativeAddress;
+        }
+
+        /// <summary>
+        /// Requires a non-null pointer and, unless DatenArt is 999, an active token with the Guid
+        /// captured at construction.
+        /// </summary>
+        public virtual unsafe bool IsValid()
+        {
+            if (m_pObject == null)
+            {
+                return false;
+            }
+
+            if (m_datenArt != 999)
+            {
+                IDataSourceToken dataSourceToken = CEnvironmentService.GetDataSourceToken(m_datenArt);
+                if (dataSourceToken == null || !dataSourceToken.Active || !dataSourceToken.Guid.Equals(m_dataSourceGuid))
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Two wrappers are equal when they point at the same native address.
+        /// </summary>
+        public override unsafe bool Equals(Object obj)
+        {
+            INativeWrapper wrp = obj as INativeWrapper;
+            if (wrp != null)
+            {
+                IntPtr intPtr = wrp.GetNativeAddress();
+                return m_pObject == (intPtr.ToPointer()) ? true : false;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Hash comes from the native address so it agrees with Equals.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            IntPtr intPtr = GetNativeAddress();
+            return intPtr.ToInt32();
+        }
+
+        #endregion
+
+
+        // Properties
+        public unsafe CContextMenuEntry* NativeObject
+        {
+            get
+            {
+                return m_pObject;
+            }
+            // Reassigning the pointer changes equality and hash.
+            set
+            {
+                m_pObject = value;
+            }
+        }
+
+        public int AutoDelete
+        {
+            get
+            {
+                return m_bAutoDelete;
+            }
+            set
+            {
+                m_bAutoDelete = value;
+            }
+        }
+
+        protected int DatenArt
+        {
+            get
+            {
+                return m_datenArt;
+            }
+        }
+    }
+}
