@@ -10,7 +10,7 @@ namespace Fenmelor.FrameworkExtensions.Configuration
     /// 
     /// Global scoped settings are stored per application and are not exported.
     /// </remarks>
-    public enum SettingsScopeEnum
+    public enum SettingsScope
     {
         /// <summary>
         /// Values are implicit, so Global is 0, Local 1 and User 2; reordering or inserting members
