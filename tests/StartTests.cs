@@ -1,0 +1,16 @@
+using Xunit;
+
+namespace Fenmelor.Tests
+{
+	public class StartTests
+	{
+		[Fact]
+		public void MainFrameShowsTextsFromTheTextTable()
+		{
+			using (var mainFrame = Program.CreateMainFrame())
+			{
+				Assert.Equal("Klassen | Lehrer | Fächer", mainFrame.Status);
+			}
+		}
+	}
+}
