@@ -3,6 +3,7 @@ using System.Linq;
 using Fenmelor.FrameworkExtensions;
 using Fenmelor.FrameworkExtensions.Collections.Generic;
 using Fenmelor.FrameworkExtensions.Time;
+using DateTimeRange = Fenmelor.FrameworkExtensions.Time.DateTimeRange;
 
 namespace Fenmelor.Model.Administration
 {

@@ -1,6 +1,5 @@
 using Fenmelor.FrameworkExtensions;
 using Fenmelor.FrameworkExtensions.Configuration;
-using Fenmelor.FrameworkExtensions.Resources;
 using Fenmelor.Model.Administration.Flags;
 
 namespace Fenmelor.Model.Administration.Flags
