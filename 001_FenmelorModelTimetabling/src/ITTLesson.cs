@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Fenmelor.FrameworkExtensions.Accounting;
 using Fenmelor.FrameworkExtensions.Time;
 using Fenmelor.Model.Administration;
-using Fenmelor.Model.Administration.Accounting;
 
 namespace Fenmelor.Model.Timetabling
 {

@@ -2,7 +2,6 @@ using Fenmelor.FrameworkExtensions;
 using Fenmelor.FrameworkExtensions.Accounting;
 using Fenmelor.FrameworkExtensions.Time;
 using Fenmelor.Model.Administration;
-using Fenmelor.Model.Administration.Accounting;
 using System.Collections.Generic;
 using System.Linq;
 

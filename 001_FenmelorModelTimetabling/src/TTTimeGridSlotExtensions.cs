@@ -7,6 +7,7 @@ using Fenmelor.FrameworkExtensions.Range;
 using Fenmelor.FrameworkExtensions.Time;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Timetabling;
+using Period = NodaTime.Period;
 
 namespace Fenmelor.Model.Timetabling
 {
