@@ -1,4 +1,3 @@
-using Fenmelor.FrameworkExtensions.Validation;
 using Fenmelor.Services.Administration.LessonSync;
 using System.Collections.Generic;
 using Fenmelor.Model.Administration;

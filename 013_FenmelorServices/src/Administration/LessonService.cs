@@ -8,7 +8,6 @@ using Fenmelor.Model.Timetabling;
 using NodaTime;
 using Serilog;
 using Fenmelor.FrameworkExtensions.Collections.Generic;
-using Fenmelor.FrameworkExtensions.Serialization;
 using Fenmelor.FrameworkExtensions.Time;
 using Fenmelor.FrameworkExtensions.Range;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Fenmelor.FrameworkExtensions.Accounting;
 using Fenmelor.FrameworkExtensions.Collections.Generic;
 using Fenmelor.FrameworkExtensions.Time;
 using Fenmelor.Model.Administration;
@@ -405,17 +406,17 @@ namespace Fenmelor.Services.Administration
             var ttLessons = _ttHorizonService.GetAllHorizons().SelectMany(h => _ttLessonService.GetLessonsByAdminLessonAndHorizon(lesson, h));
             var schedUnits = ttLessons.Select(ls => ls.SchedulingUnit).Where(su => su != null);
 
-            var backColor = schedUnits.Where(u => u.ForeColor.HasValue).Select(u => u.ForeColor).FirstOrDefault();
-            var foreColor = schedUnits.Where(u => u.BackColor.HasValue).Select(u => u.BackColor).FirstOrDefault();
+            var backColor = schedUnits.Where(u => u.BackColor.HasValue).Select(u => u.BackColor).FirstOrDefault();
+            var foreColor = schedUnits.Where(u => u.ForeColor.HasValue).Select(u => u.ForeColor).FirstOrDefault();
             
             // Takes the first factor that differs from 1. If every factor is 1, or there are no
             // timetable lessons, the result is 1.
-            var lessonFactor = ttLessons.Select(ls => _ttAccountingService.GetTotalLessonFactor(ls))
+            var lessonFactor = ttLessons.Select(ls => _ttAccountingService.GetTotalLessonFactor(ls, ValueUnit.One))
                .Where(v => v.Amount != 1)
                .FirstOrDefault()?.Amount ?? 1;
             
             // Takes the first non-zero fixed value, or -1 when there is none.
-            var fixedValuesPresent = ttLessons.Select(ls => _ttAccountingService.GetFixedLessonValue(ls))
+            var fixedValuesPresent = ttLessons.Select(ls => _ttAccountingService.GetFixedLessonValue(ls, ValueUnit.UnitsPerWeek))
                .Where(v => v.Amount != 0)
                .FirstOrDefault()?.Amount ?? -1;
 

@@ -1,5 +1,4 @@
 using Fenmelor.FrameworkExtensions.Range;
-using Fenmelor.FrameworkExtensions.Time.Partition;
 using Fenmelor.Model.Administration;
 using NodaTime;
 

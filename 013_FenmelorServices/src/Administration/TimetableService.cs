@@ -3,6 +3,7 @@ using Fenmelor.Model.Administration;
 using NodaTime;
 using System.Collections.Generic;
 using System.Linq;
+using Period = Fenmelor.Model.Administration.Period;
 
 namespace Fenmelor.Services.Administration
 {

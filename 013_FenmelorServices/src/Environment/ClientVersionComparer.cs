@@ -23,7 +23,7 @@ namespace Fenmelor.Services.Environment
             i = CVIx.HotfixVersion.CompareTo(CVIy.HotfixVersion);
             if (i != 0) return i;
 
-            if (CVIx.ReleaseType == ReleaseType.Production)
+            if (CVIx.ReleaseType == ReleaseType.Release)
             {
                 i = CVIx.BuildTimeUtc.CompareTo(CVIy.BuildTimeUtc);
                 if (i != 0) return i;

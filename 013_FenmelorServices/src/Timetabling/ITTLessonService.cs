@@ -1,4 +1,3 @@
-using Fenmelor.FrameworkExtensions.Validation;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Timetabling;
 using NodaTime;

@@ -374,7 +374,7 @@ namespace Fenmelor.Services.Timetabling
         private ITTLesson CreateTimetableLessonWithSchedulingUnit(TTLesson ttLesson, decimal weeklyPeriods, int yearlyPeriods, int schedulingUnitId = 0)
         {
 
-            PeriodDistributionType petype = weeklyPeriods > 0 ? PeriodDistributionType.Weekly : PeriodDistributionType.Yearly;
+            PeriodDistributionType petype = weeklyPeriods > 0 ? PeriodDistributionType.WeeklyPeriods : PeriodDistributionType.YearlyPeriods;
 
             // The unit gets its own copy of the lesson's date range.
             ITTSchedulingUnit schedulingUnit = new TTSchedulingUnit()

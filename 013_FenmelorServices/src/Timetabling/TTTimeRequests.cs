@@ -11,7 +11,7 @@ namespace Fenmelor.Services.Timetabling
 
 		/// <summary>
 		/// Takes the smallest weight among slot and week requests whose week time overlaps the
-		/// given time; if none overlap, the result is TimeRequestWeight.Zero.
+		/// given time; if none overlap, the result is TimeRequestWeight.Neutral.
 		/// </summary>
 		public TimeRequestWeight GetMinimumWeightForRegularTime(TTRegularTime regularTime)
 		{
@@ -23,7 +23,7 @@ namespace Fenmelor.Services.Timetabling
 			var weights = slotReqs.Select(tr => tr.Weight).Concat(weekReqs.Select(tr => tr.Weight));
 			if (weights.Any())
 				return weights.Min();
-			return TimeRequestWeight.Zero;
+			return TimeRequestWeight.Neutral;
 		}
 
 		/// <summary>
@@ -39,7 +39,7 @@ namespace Fenmelor.Services.Timetabling
 			var weights = slotReqs.Select(tr => tr.Weight).Concat(weekReqs.Select(tr => tr.Weight));
 			if (weights.Any())
 				return weights.Min();
-			return TimeRequestWeight.Zero;
+			return TimeRequestWeight.Neutral;
 		}
 	}
 }

@@ -66,7 +66,7 @@ namespace Fenmelor.Services.Timetabling
                 return false;
 
             // Time requests are consulted only after the period check finds no overlap.
-            if (_teacherService.GetTeacherTimeRequests(teacher).GetMinimumWeightForRegularTime(regularTime) == TimeWeightType.NotPossible)
+            if (_teacherService.GetTeacherTimeRequests(teacher).GetMinimumWeightForRegularTime(regularTime) == TimeRequestWeight.MinusThree)
                 return false;
 
             return true;
@@ -79,6 +79,49 @@ namespace Fenmelor.Services.Timetabling
             List<ITTMinutPeriod> minutPeriods = schedulingUnit.MinutPeriods.Where(p => p.GetRegularTime().IntersectsWith(regularTime)).ToList();
 
             return new PeriodResultSet(periods, minutPeriods);
+        }
+
+        /// <summary>
+        /// Rooms are booked per period and lesson, so the periods of every scheduling unit are
+        /// searched. Minute periods take place off site and book no room.
+        /// </summary>
+        public PeriodResultSet GetPeriodsByRoom(ITTRoom room, TTRegularTime regularTime)
+        {
+            List<ITTPeriod> periods = _lessonService.GetAllSchedulingUnits().SelectMany(u => u.Periods)
+                .Where(p => p.ElementsPerLesson.Values.Any(e => e.Rooms.Contains(room)) && p.GetRegularTime().IntersectsWith(regularTime)).ToList();
+            return new PeriodResultSet(periods, new List<ITTMinutPeriod>());
+        }
+
+        public PeriodResultSet GetPeriodsByStudent(ITTStudent student, TTRegularTime regularTime)
+        {
+            var schedulingUnits = _lessonService.GetSchedulingUnitByStudent(student).Select(l => l.SchedulingUnit).Distinct().ToList();
+            return new PeriodResultSet(
+                schedulingUnits.SelectMany(u => u.Periods).Where(p => p.GetRegularTime().IntersectsWith(regularTime)).ToList(),
+                schedulingUnits.SelectMany(u => u.MinutPeriods).Where(p => p.GetRegularTime().IntersectsWith(regularTime)).ToList());
+        }
+
+        /// <summary>
+        /// Rooms, students and classes are free when none of their periods or minute periods
+        /// overlaps the time.
+        /// </summary>
+        public bool IsRoomAvailable(ITTRoom room, TTRegularTime regularTime)
+        {
+            return IsFree(GetPeriodsByRoom(room, regularTime));
+        }
+
+        public bool IsStudentAvailable(ITTStudent student, TTRegularTime regularTime)
+        {
+            return IsFree(GetPeriodsByStudent(student, regularTime));
+        }
+
+        public bool IsClassAvailable(ITTClass aClass, TTRegularTime regularTime)
+        {
+            return IsFree(GetPeriodsByClass(aClass, regularTime));
+        }
+
+        private static bool IsFree(PeriodResultSet resultSet)
+        {
+            return resultSet.Periods.Count == 0 && resultSet.MinutPeriods.Count == 0;
         }
     }
 }

@@ -1,5 +1,4 @@
 using Fenmelor.FrameworkExtensions.Range;
-using Fenmelor.FrameworkExtensions.Validation;
 using Fenmelor.Model.Administration;
 using System;
 using System.Collections.Generic;

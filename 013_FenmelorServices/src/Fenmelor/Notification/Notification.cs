@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Fenmelor.DataModel;
+using Fenmelor.Model.Administration;
 
 namespace Fenmelor.Notification {
-    public abstract class Notification {
+    public abstract class Notification : INotification {
         /// <summary>
         /// Sender stays null until set, so WithoutSender passes such notifications unless it is
         /// filtering on null.
@@ -21,7 +21,7 @@ namespace Fenmelor.Notification {
         /// <summary>
         /// Getter and setter for the action of this notification.
         /// </summary>
-        public ActionEnum Action { get; set; }
+        public CausingAction Action { get; set; }
     }
 
     /// <summary>

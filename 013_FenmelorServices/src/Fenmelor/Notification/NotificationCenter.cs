@@ -1,9 +1,8 @@
 using Fenmelor.Notification;
-using Fenmelor.DataModel;
+using Fenmelor.Model.Administration;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Fenmelor.DataModel.Util;
 using System.Reactive.Linq;
 using System.Reflection;
 using System.Reactive.Subjects;
@@ -21,7 +20,7 @@ namespace Fenmelor.Notification {
 
         // History for latest notifications
         private Dictionary<string, CustomNotification> _customNotificationHistory = new Dictionary<string, CustomNotification>();
-        private Dictionary<Tuple<Type, ActionEnum>, EntityNotification> _entityNotificationHistory = new Dictionary<Tuple<Type, ActionEnum>, EntityNotification>();
+        private Dictionary<Tuple<Type, CausingAction>, EntityNotification> _entityNotificationHistory = new Dictionary<Tuple<Type, CausingAction>, EntityNotification>();
 
         /// <summary>
         /// Holds a mapping from the entity types to the entity interfaces.
@@ -59,14 +58,14 @@ namespace Fenmelor.Notification {
         
         /// <summary>
         /// entityType must match the recorded key: the most concrete IEntity interface, or the
-        /// concrete class if none was found. An entry whose entity has no valid Context is removed,
+        /// concrete class if none was found. An entry whose entity is no longer valid is removed,
         /// and null is returned.
         /// </summary>
-        public EntityNotification GetLatestEntityNotification(Type entityType, ActionEnum action) {
-            Tuple<Type, ActionEnum> key = Tuple.Create(entityType, action);
+        public EntityNotification GetLatestEntityNotification(Type entityType, CausingAction action) {
+            Tuple<Type, CausingAction> key = Tuple.Create(entityType, action);
             EntityNotification notification;
             if (this._entityNotificationHistory.TryGetValue(key, out notification)) {
-                if (notification.Entity.Context != null && notification.Entity.Context.Valid) {
+                if (notification.Entity.Valid) {
                     return notification;
                 } else {
                     this._entityNotificationHistory.Remove(key);

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Concurrency;
-using Fenmelor.DataModel;
+using Fenmelor.Model.Administration;
 
 namespace Fenmelor.Notification {
 	/// <summary>
@@ -13,7 +13,7 @@ namespace Fenmelor.Notification {
         /// Use for all IObservables that contain Notifications. Only notifications with the given action value
         /// pass the filter.
         /// </summary>
-        public static IObservable<T> WithAction<T>(this IObservable<T> notifications, ActionEnum action) where T : Notification {
+        public static IObservable<T> WithAction<T>(this IObservable<T> notifications, CausingAction action) where T : Notification {
             return notifications.Where(notification => notification.Action == action);
         }
 

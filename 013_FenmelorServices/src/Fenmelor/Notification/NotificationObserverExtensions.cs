@@ -1,5 +1,6 @@
 using System;
-using Fenmelor.DataModel;
+using System.Collections.Generic;
+using Fenmelor.Model.Administration;
 
 namespace Fenmelor.Notification {
 	/// <summary>
@@ -8,7 +9,7 @@ namespace Fenmelor.Notification {
     public static class NotificationObserverExtensions {
         /// <summary>
         /// Posts without any check. For an IObserver&lt;EntityNotification&gt;, overload resolution
-        /// picks the non-generic overload below, so entity notifications get its validity check.
+        /// picks the non-generic overload below, so entity notifications get its entity check.
         /// </summary>
         public static void Post<T>(this IObserver<T> observer, T notification) where T : Notification {
             observer.OnNext(notification);
@@ -19,9 +20,9 @@ namespace Fenmelor.Notification {
         /// subscription, if the given entity does not exist (e.g. it is null).
         /// </summary>
         public static void Post(this IObserver<EntityNotification> observer, EntityNotification notification) {
-            // A notification whose entity is missing or lacks a valid Context is silently dropped.
-            // It never reaches subscribers or the history.
-            if (notification.Entity == null || notification.Entity.Context == null || !notification.Entity.Context.Valid) {
+            // A notification without an entity is silently dropped. It never reaches subscribers or
+            // the history. A deleted entity is still posted: receivers check Valid themselves.
+            if (notification.Entity == null) {
                 return;
             }
             observer.OnNext(notification);
@@ -30,7 +31,7 @@ namespace Fenmelor.Notification {
 		/// <summary>
 		/// Use for observers that process EntityNotifications. Shortens the notification creation process.
 		/// </summary>
-        public static void Post(this IObserver<EntityNotification> observer, IEntity entity, ActionEnum action, object sender) {
+        public static void Post(this IObserver<EntityNotification> observer, IEntity entity, CausingAction action, object sender) {
             EntityNotification notification = new EntityNotification();
             notification.Sender = sender;
             notification.Entity = entity;
@@ -39,9 +40,20 @@ namespace Fenmelor.Notification {
         }
 
 		/// <summary>
+		/// Use for observers that process EntityNotifications. One notification carries all the entities.
+		/// </summary>
+        public static void Post(this IObserver<EntityNotification> observer, IEnumerable<IEntity> entities, CausingAction action, object sender) {
+            EntityNotification notification = new EntityNotification();
+            notification.Sender = sender;
+            notification.Entities.AddRange(entities);
+            notification.Action = action;
+            observer.Post(notification);
+        }
+
+		/// <summary>
 		/// Use for observers that process CustomNotifications. Shortens the notification creation process.
 		/// </summary>
-        public static void Post(this IObserver<CustomNotification> observer, string name, ActionEnum action, object data, object sender) {
+        public static void Post(this IObserver<CustomNotification> observer, string name, CausingAction action, object data, object sender) {
             CustomNotification notification = new CustomNotification();
             notification.Name = name;
             notification.Data = data;
@@ -56,7 +68,7 @@ namespace Fenmelor.Notification {
 		/// "notification-only" notification.
 		/// </summary>
         public static void Post(this IObserver<CustomNotification> observer, string name, object sender) {
-            observer.Post(name, ActionEnum.None, null, sender);
+            observer.Post(name, CausingAction.None, null, sender);
         }
     }
 }
