@@ -23,7 +23,7 @@ namespace Fenmelor.Model.Xml
 
         #region methods from IClassDao
         
-        public IClass Create(string name)
+        public IClass Create(IClass aClass)
         {
             throw new NotImplementedException();
         }

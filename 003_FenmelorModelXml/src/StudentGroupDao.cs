@@ -22,8 +22,9 @@ namespace Fenmelor.Model.Xml
 
         #region methods from IStudentGroupDao
 
-        public IStudentGroup Create(string name)
+        public IStudentGroup Create(IStudentGroup newStudentGroup)
         {
+            string name = newStudentGroup.Name;
             // An existing group of that name makes this return null instead of adding a second
             // entry, so callers must check the result.
             if(GetByName(name) != null) 

@@ -21,7 +21,7 @@ namespace Fenmelor.Model.Xml
             _doc = doc;
         }
         #region methods from ISubjectDao
-        public ISubject Create(string name)
+        public ISubject Create(ISubject subject)
         {
             throw new NotImplementedException();
         }

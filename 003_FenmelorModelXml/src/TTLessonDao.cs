@@ -39,7 +39,7 @@ namespace Fenmelor.Model.Xml
             }
         }
 
-        public ITTLesson Create(ITTSchedulingUnit unit)
+        public ITTLesson Create(ITTLesson ttLesson)
         {
            throw new NotImplementedException();
         }
@@ -85,9 +85,41 @@ namespace Fenmelor.Model.Xml
                                             .ToList();
         }
 
+        /// <summary>
+        /// The document keeps only the link to the administrative lesson, so that is what an
+        /// update stores.
+        /// </summary>
         public void Update(ITTLesson ttLesson)
         {
-            throw new NotImplementedException();
+            AssignLesson(ttLesson, ttLesson.Lesson);
+        }
+
+        public ITTLesson GetByIdAndHorizon(int id, ITTHorizon horizon)
+        {
+            return GetAllByHorizon(horizon)
+                        .Where(ls => ls.Id == id)
+                        .FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The lessons of all horizons linked to the administrative lesson.
+        /// </summary>
+        public IEnumerable<ITTLesson> GetByLesson(Lesson lesson)
+        {
+            return _dataSource.HorizonDocuments
+                                .SelectMany(d => d.lessons)
+                                .Where(ls => lesson.Equals(ls.Lesson))
+                                .ToList();
+        }
+
+        /// <summary>
+        /// Like GetAll, covers only the active horizon.
+        /// </summary>
+        public IEnumerable<ITTLesson> GetByTeacher(ITTTeacher teacher)
+        {
+            return GetAll()
+                        .Where(ls => ls.Teacher != null && ls.Teacher.Equals(teacher))
+                        .ToList();
         }
 
         #endregion

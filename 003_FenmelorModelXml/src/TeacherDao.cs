@@ -17,7 +17,7 @@ namespace Fenmelor.Model.Xml
             _doc = doc;
         }
         #region methods from ITeacherDao
-        public ITeacher Create(string name)
+        public ITeacher Create(ITeacher teacher)
         {
             throw new NotImplementedException();
         }

@@ -64,19 +64,19 @@ namespace Fenmelor.Model.Xml
         #region interface props
 
         [XmlIgnore]
-        public Color BackColor => ColorTranslator.FromHtml(backcolor);
+        public Color? BackColor => backcolor.ToColor();
 
         [XmlIgnore]
         public ITTDepartment Department => XmlDepartment;
 
         [XmlIgnore]
-        public Color ForeColor => ColorTranslator.FromHtml(forecolor);
+        public Color? ForeColor => forecolor.ToColor();
 
         [XmlIgnore]
         public ITTLessonsTable LessonsTable => XmlLessonsTable;
 
         [XmlIgnore()]
-        public int Level
+        public int ClassLevel
         {
             get
             {
@@ -87,6 +87,22 @@ namespace Fenmelor.Model.Xml
 
         [XmlIgnore]
         public string LongName => longname;
+
+        [XmlIgnore]
+        public int Id { get; set; }
+
+        [XmlIgnore]
+        public bool Marked { get; set; }
+
+        [XmlIgnore]
+        public bool WebUntisExclude { get; set; }
+
+        [XmlIgnore]
+        public bool WebUntisExcludeCentral { get; set; }
+
+        /// <summary>The document gives a class a home room, never a room group.</summary>
+        [XmlIgnore]
+        public ITTRoomGroup HomeRoomGroup => null;
 
         [XmlIgnore]
         public string Name => XmlUtils.StripIdPrefix(id);

@@ -27,13 +27,19 @@ namespace Fenmelor.Model.Xml
         #region interface props
 
         [XmlIgnore]
-        public Color BackColor => ColorTranslator.FromHtml(backcolor);
+        public Color? BackColor => backcolor.ToColor();
 
         [XmlIgnore]
-        public Color ForeColor => ColorTranslator.FromHtml(forecolor);
+        public Color? ForeColor => forecolor.ToColor();
 
         [XmlIgnore]
         public string LongName => longname;
+
+        [XmlIgnore]
+        public int Id { get; set; }
+
+        [XmlIgnore]
+        public bool Marked { get; set; }
 
         [XmlIgnore]
         public string Name => XmlUtils.StripIdPrefix(id);

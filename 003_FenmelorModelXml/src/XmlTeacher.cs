@@ -67,19 +67,38 @@ namespace Fenmelor.Model.Xml
         public IEnumerable<XmlDepartment> XmlDepartments { get; set; }
 
         [XmlIgnore]
-        public Color BackColor => ColorTranslator.FromHtml(backcolor);
+        public Color? BackColor => backcolor.ToColor();
 
         [XmlIgnore]
         public IEnumerable<ITTDepartment> Departments => XmlDepartments;
 
         [XmlIgnore]
-        public Color ForeColor => ColorTranslator.FromHtml(forecolor);
+        public Color? ForeColor => forecolor.ToColor();
 
         [XmlIgnore]
         public bool IsQuestionMarkTeacher => false;
 
         [XmlIgnore]
         public string LongName => longname;
+
+        [XmlIgnore]
+        public int Id { get; set; }
+
+        [XmlIgnore]
+        public int SortKey { get; set; }
+
+        [XmlIgnore]
+        public bool Marked { get; set; }
+
+        [XmlIgnore]
+        public bool WebUntisExclude { get; set; }
+
+        /// <summary>The document's rooms are not timetable rooms, so a teacher has no home room here.</summary>
+        [XmlIgnore]
+        public ITTRoom HomeRoom => null;
+
+        [XmlIgnore]
+        public ITTRoomGroup HomeRoomGroup => null;
 
         [XmlIgnore]
         public string Name => XmlUtils.StripIdPrefix(id);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
@@ -19,6 +20,13 @@ namespace Fenmelor.Model.Xml
 {
   public static class XmlUtils
   {
+
+    /// <summary>
+    /// The colour an HTML colour string names ("#FF0000", "Red"); null when the string is empty.
+    /// </summary>
+    public static Color? ToColor(this string htmlColor) {
+      return string.IsNullOrEmpty(htmlColor) ? (Color?)null : ColorTranslator.FromHtml(htmlColor);
+    }
 
     private static readonly string _idPattern = "[A-Z]{2}_(.+)";
 
@@ -50,22 +58,22 @@ namespace Fenmelor.Model.Xml
     /// insertion order.
     /// </summary>
     private static readonly Dictionary<TTPeriodicWeek, PropertyInfo> _periodWeeksMap = new Dictionary<TTPeriodicWeek, PropertyInfo> {
-        { TTPeriodicWeek.A, typeof(XmlPeriodicWeeks).GetProperty("WeekA") },
-        { TTPeriodicWeek.B, typeof(XmlPeriodicWeeks).GetProperty("WeekB") },
-        { TTPeriodicWeek.C, typeof(XmlPeriodicWeeks).GetProperty("WeekC") },
-        { TTPeriodicWeek.D, typeof(XmlPeriodicWeeks).GetProperty("WeekD") },
-        { TTPeriodicWeek.E, typeof(XmlPeriodicWeeks).GetProperty("WeekE") },
-        { TTPeriodicWeek.F, typeof(XmlPeriodicWeeks).GetProperty("WeekF") },
-        { TTPeriodicWeek.G, typeof(XmlPeriodicWeeks).GetProperty("WeekG") },
-        { TTPeriodicWeek.H, typeof(XmlPeriodicWeeks).GetProperty("WeekH") },
-        { TTPeriodicWeek.I, typeof(XmlPeriodicWeeks).GetProperty("WeekI") },
-        { TTPeriodicWeek.J, typeof(XmlPeriodicWeeks).GetProperty("WeekJ") },
-        { TTPeriodicWeek.K, typeof(XmlPeriodicWeeks).GetProperty("WeekK") },
-        { TTPeriodicWeek.L, typeof(XmlPeriodicWeeks).GetProperty("WeekL") },
-        { TTPeriodicWeek.M, typeof(XmlPeriodicWeeks).GetProperty("WeekM") },
-        { TTPeriodicWeek.N, typeof(XmlPeriodicWeeks).GetProperty("WeekN") },
-        { TTPeriodicWeek.O, typeof(XmlPeriodicWeeks).GetProperty("WeekO") },
-        { TTPeriodicWeek.P, typeof(XmlPeriodicWeeks).GetProperty("WeekP") } };
+        { TTPeriodicWeek.WeekA, typeof(XmlPeriodicWeeks).GetProperty("WeekA") },
+        { TTPeriodicWeek.WeekB, typeof(XmlPeriodicWeeks).GetProperty("WeekB") },
+        { TTPeriodicWeek.WeekC, typeof(XmlPeriodicWeeks).GetProperty("WeekC") },
+        { TTPeriodicWeek.WeekD, typeof(XmlPeriodicWeeks).GetProperty("WeekD") },
+        { TTPeriodicWeek.WeekE, typeof(XmlPeriodicWeeks).GetProperty("WeekE") },
+        { TTPeriodicWeek.WeekF, typeof(XmlPeriodicWeeks).GetProperty("WeekF") },
+        { TTPeriodicWeek.WeekG, typeof(XmlPeriodicWeeks).GetProperty("WeekG") },
+        { TTPeriodicWeek.WeekH, typeof(XmlPeriodicWeeks).GetProperty("WeekH") },
+        { TTPeriodicWeek.WeekI, typeof(XmlPeriodicWeeks).GetProperty("WeekI") },
+        { TTPeriodicWeek.WeekJ, typeof(XmlPeriodicWeeks).GetProperty("WeekJ") },
+        { TTPeriodicWeek.WeekK, typeof(XmlPeriodicWeeks).GetProperty("WeekK") },
+        { TTPeriodicWeek.WeekL, typeof(XmlPeriodicWeeks).GetProperty("WeekL") },
+        { TTPeriodicWeek.WeekM, typeof(XmlPeriodicWeeks).GetProperty("WeekM") },
+        { TTPeriodicWeek.WeekN, typeof(XmlPeriodicWeeks).GetProperty("WeekN") },
+        { TTPeriodicWeek.WeekO, typeof(XmlPeriodicWeeks).GetProperty("WeekO") },
+        { TTPeriodicWeek.WeekP, typeof(XmlPeriodicWeeks).GetProperty("WeekP") } };
 
 
     /// <summary>

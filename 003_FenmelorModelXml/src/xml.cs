@@ -1,6 +1,5 @@
 using Fenmelor.Model.Timetabling;
 using Fenmelor.Model.Administration;
-using Fenmelor.Model.Administration.Accounting;
 using Fenmelor.FrameworkExtensions.Accounting;
 using Fenmelor.FrameworkExtensions.Time;
 using NodaTime;
@@ -143,6 +142,7 @@ public class XmlLesson : ITTLesson, IEntity {
 
 			return -1;
 		}
+		set => id = "LS_" + value;
 	}
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -167,7 +167,37 @@ public class XmlLesson : ITTLesson, IEntity {
 	public IEnumerable<ITTRoomRequirement> RoomRequirements => throw new NotImplementedException();
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
-	public ITTSchedulingUnit SchedulingUnit => new XmlSchedulingUnit() { WeeklyPeriods = periods, YearlyPeriods = yearly_periods };  
+	public ITTSchedulingUnit SchedulingUnit
+	{
+		get => _schedulingUnit ?? (_schedulingUnit = new XmlSchedulingUnit() { WeeklyPeriods = periods, YearlyPeriods = yearly_periods });
+		set => _schedulingUnit = value;
+	}
+
+	private ITTSchedulingUnit _schedulingUnit;
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public int PupilsIntersex { get; set; }
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public string GegenstandsArt { get; set; }
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public LuxembourgAccountingData LuxembourgAccounting { get; set; } = new LuxembourgAccountingData();
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public bool WebUntisExclude { get; set; }
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public bool WebUntisExcludeCentral { get; set; }
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public bool WebUntisPerformanceGroup { get; set; }
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public bool WebUntisStudentAbsenceCheck { get; set; } = true;
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public bool WebUntisTeachingContentEntries { get; set; } = true;
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
 	public string StatisticalCode { get => flags; set => flags = value; }
@@ -543,16 +573,28 @@ public class XmlLessonDateScheme : XmlBaseElement, ITTLessonDateScheme {
     private XmlPeriodicWeeks periodic_weeksField;
     
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
-	public Color BackColor => throw new NotImplementedException();
+	public Color? BackColor => throw new NotImplementedException();
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
 	public DateScheme DateScheme => throw new NotImplementedException();
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
-	public Color ForeColor => throw new NotImplementedException();
+	public Color? ForeColor => throw new NotImplementedException();
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
 	public string LongName => longname;
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public int Id { get; set; }
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public bool Marked { get; set; }
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public bool Ignored { get; set; }
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public bool Fixed { get; set; }
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
 	public string Name => XmlUtils.StripIdPrefix(id);
@@ -636,13 +678,19 @@ public class XmlLessonsTable : XmlBaseElement, ITTLessonsTable {
     private System.Collections.Generic.List<XmlLessonsTableEntry> lesson_table_subjectsField;
     
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
-	public Color BackColor => ColorTranslator.FromHtml(backcolor);
+	public Color? BackColor => backcolor.ToColor();
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
-	public Color ForeColor => ColorTranslator.FromHtml(forecolor);
+	public Color? ForeColor => forecolor.ToColor();
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
 	public string LongName => longname;
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public int Id { get; set; }
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public bool Marked { get; set; }
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
 	public string Name => XmlUtils.StripIdPrefix(id);
@@ -729,13 +777,13 @@ public class XmlSchedulingUnit : ITTSchedulingUnit
 	{
 	}
 
-	public Color BackColor { get; set; }
+	public Color? BackColor { get; set; }
 
 	public DateRange DateRange { get; set; }
 
 	public ITTDepartment Department { get; set; }
 
-	public Color ForeColor { get; set; }
+	public Color? ForeColor { get; set; }
 
 	public int Id { get; set; }
 	public bool Ignored { get; set; }
@@ -749,8 +797,12 @@ public class XmlSchedulingUnit : ITTSchedulingUnit
 	public IEnumerable<ITTPeriod> Periods { get; set; }
 
 	public bool Valid => true;
-	public double WeeklyPeriods { get; set; }
+	public decimal WeeklyPeriods { get; set; }
 	public int YearlyPeriods { get; set; }
+	public ITTHorizon Horizon { get; set; }
+	public ITTTimeGrid TimeGrid { get; set; }
+	public string Text { get; set; }
+	public bool WebUntisExclude { get; set; }
 }
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
@@ -774,7 +826,7 @@ public class XmlStudentGroup : XmlBaseElement, IStudentGroup, ITTStudentGroup {
 	public IEnumerable<XmlClass> XmlClasses { get; set;}
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
-	public Color BackColor => ColorTranslator.FromHtml(backcolor);
+	public Color? BackColor => backcolor.ToColor();
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
 	IEnumerable<IClass> IStudentGroup.Classes => XmlClasses;
@@ -783,10 +835,23 @@ public class XmlStudentGroup : XmlBaseElement, IStudentGroup, ITTStudentGroup {
 	IEnumerable<ITTClass> ITTStudentGroup.Classes => XmlClasses;
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
-	public Color ForeColor => ColorTranslator.FromHtml(forecolor);
+	public Color? ForeColor => forecolor.ToColor();
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
 	public string LongName => longname;
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public int Id { get; set; }
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public bool Marked { get; set; }
+
+	/// <summary>The document lists the classes of a student group, not its students.</summary>
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	IEnumerable<IStudent> IStudentGroup.Students => System.Linq.Enumerable.Empty<IStudent>();
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	IEnumerable<ITTStudent> ITTStudentGroup.Students => System.Linq.Enumerable.Empty<ITTStudent>();
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
 	public string Name => XmlUtils.StripIdPrefix(id);
@@ -901,16 +966,35 @@ public class XmlSubject : XmlBaseElement, ISubject, ITTSubject {
     private string foreignkeyField;
     
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
-	public Color BackColor => ColorTranslator.FromHtml(backcolor);
+	public Color? BackColor => backcolor.ToColor();
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
 	public IEnumerable<ITTDepartment> Departments => null;
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
-	public Color ForeColor => ColorTranslator.FromHtml(forecolor);
+	public Color? ForeColor => forecolor.ToColor();
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
 	public string LongName => longname;
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public int Id { get; set; }
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public bool Marked { get; set; }
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public bool WebUntisExclude { get; set; }
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public bool WebUntisExcludeCentral { get; set; }
+
+	/// <summary>The document's rooms are not timetable rooms, so a subject has no home room here.</summary>
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public ITTRoom HomeRoom => null;
+
+	[System.Xml.Serialization.XmlIgnoreAttribute()]
+	public ITTRoomGroup HomeRoomGroup => null;
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
 	public string Name => XmlUtils.StripIdPrefix(id);
