@@ -41,7 +41,7 @@ namespace Fenmelor.DataModel
             {
                 // Elements are paired by Name only; with duplicate names the first match wins, and
                 // no match gives null.
-                return otherContext.SchedulableResources.Where(resource => resource is IElement).Cast<IElement>().Where(element => element.Name == ((IElement)entity).Name).FirstOrDefault();
+                return (IEntity)otherContext.SchedulableResources.Where(resource => resource is IElement).Cast<IElement>().Where(element => element.Name == ((IElement)entity).Name).FirstOrDefault();
             }
             else
             {

@@ -3,6 +3,7 @@ namespace Fenmelor.DataModel
     using System;
     using System.Collections;
     using System.Collections.Generic;
+    using Fenmelor.FrameworkExtensions.Configuration;
 
     /// <summary>
     /// Holds every entity of one timetable and raises BecomesInvalid when it can no longer be used.
@@ -55,5 +56,17 @@ namespace Fenmelor.DataModel
         /// The default filter used by the single-argument GetSchedulableResources.
         /// </summary>
         IDepartment CurrentDepartment { get; set; }
+
+        IEnumerable<ITerm> Terms { get; }
+
+        /// <summary>
+        /// Null, or a term that is its own AllTerms, lets every entity count as current.
+        /// </summary>
+        ITerm CurrentTerm { get; }
+
+        /// <summary>
+        /// The user's settings store, e.g. section "ValueCalculation", option "DecimalDigits".
+        /// </summary>
+        IUntisSettings UserSettings { get; }
     }
 }

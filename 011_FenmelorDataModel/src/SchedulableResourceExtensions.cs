@@ -67,12 +67,12 @@ namespace Fenmelor.DataModel
         }
 
         /// <summary>
-        /// Returns true while lesson plus reduction value is still below the weekly target.
-        /// Example: 20 + 2 against 24 gives true; 22 + 2 gives false.
+        /// Returns true once lesson plus reduction value reaches the weekly target.
+        /// Example: 22 + 2 against 24 gives true; 20 + 2 gives false.
         /// </summary>
         public static bool HasReachedTargetValue(this ITeacher teacher)
         {
-            return ((teacher.LessonValue + teacher.ReductionValue) < teacher.WeeklyTarget);
+            return ((teacher.LessonValue + teacher.ReductionValue) >= teacher.WeeklyTarget);
         }
 
         /// <summary>

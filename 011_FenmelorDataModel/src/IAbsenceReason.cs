@@ -1,0 +1,9 @@
+namespace Fenmelor.DataModel
+{
+    /// <summary>
+    /// A reason for an absence.
+    /// </summary>
+    public interface IAbsenceReason : IEntity, IElement
+    {
+    }
+}
