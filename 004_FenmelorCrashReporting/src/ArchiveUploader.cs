@@ -4,6 +4,7 @@ using System;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading.Tasks;
@@ -17,6 +18,7 @@ namespace Fenmelor.CrashReporting
   internal class ArchiveUploader
   {
     private Logger _logger;
+    private X509Certificate _serverCertificate;
 
     public ArchiveUploader(Logger logger)
     {
@@ -39,7 +41,7 @@ namespace Fenmelor.CrashReporting
         HttpContent content = new ByteArrayContent(reportData);
         content.Headers.ContentType = MediaTypeHeaderValue.Parse("application/zip");
 
-        using (HttpClient client = new HttpClient())
+        using (HttpClient client = new HttpClient(new HttpClientHandler { ServerCertificateCustomValidationCallback = KeepServerCertificate }))
         using (MultipartFormDataContent formData = new MultipartFormDataContent())
         {
           Uri serverUri = new Uri(Defines.SERVER_URL);
@@ -77,15 +79,25 @@ namespace Fenmelor.CrashReporting
     }
 
     /// <summary>
-    /// Makes a blocking GET first, because the service point holds the server certificate only
-    /// after a connection has been made.
+    /// Keeps the certificate the server presents (the service point does not hold it under Mono)
+    /// and leaves the platform's own TLS check in force.
+    /// </summary>
+    private bool KeepServerCertificate(HttpRequestMessage request, X509Certificate2 certificate, X509Chain chain, SslPolicyErrors errors)
+    {
+      _serverCertificate = new X509Certificate2(certificate);
+      return errors == SslPolicyErrors.None;
+    }
+
+    /// <summary>
+    /// Makes a blocking GET first, because the server certificate is known only after a
+    /// connection has been made.
     /// </summary>
     private bool ValidateServerCertificate(Uri serverUri, HttpClient client)
     {
       // ensure connection 
       HttpResponseMessage connectionResponse = client.GetAsync(serverUri).Result;
 
-      X509Certificate2 certificate = new X509Certificate2(ServicePointManager.FindServicePoint(serverUri).Certificate);
+      X509Certificate2 certificate = new X509Certificate2(_serverCertificate);
 
       if (certificate.Verify())
       {

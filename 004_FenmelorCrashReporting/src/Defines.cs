@@ -1,9 +1,14 @@
+using System;
+
 namespace Fenmelor.CrashReporting
 {
   internal class Defines
   {
     public static string POST_FILE_KEY = "report_archive";
-    public static string SERVER_URL = "https://crash.reports.example/";
+    /// <summary>
+    /// The environment variable CRASH_REPORT_SERVER_URL points runs and tests at another server.
+    /// </summary>
+    public static string SERVER_URL = Environment.GetEnvironmentVariable("CRASH_REPORT_SERVER_URL") ?? "https://crash.reports.example/";
     /// <summary>
     /// Built from SERVER_URL when the type initializes, so changing SERVER_URL later does not
     /// update it.
