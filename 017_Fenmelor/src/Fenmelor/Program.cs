@@ -1,14 +1,16 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Fenmelor.Lingua;
+using Fenmelor.Model.Xml;
 using Fenmelor.NativeCore;
 using Fenmelor.Services.Environment;
 
 namespace Fenmelor
 {
 	/// <summary>
-	/// The program's start: sets up logging, texts and settings, then shows the main frame and runs
-	/// the message loop.
+	/// The program's start: sets up logging, texts and settings, opens the school data, then shows
+	/// the main frame and runs the message loop.
 	/// </summary>
 	public static class Program
 	{
@@ -16,6 +18,7 @@ namespace Fenmelor
 		public static int Main(string[] args)
 		{
 			LoggingService.LogInformation("Program started with {Arguments}", string.Join(" ", args));
+			OpenSchoolData(args);
 			Application.EnableVisualStyles();
 			using (var mainFrame = CreateMainFrame())
 			{
@@ -23,6 +26,31 @@ namespace Fenmelor
 			}
 			LoggingService.CloseAndFlush();
 			return 0;
+		}
+
+		/// <summary>The school data the program works on.</summary>
+		public static XmlDataSource DataSource { get; private set; }
+
+		/// <summary>
+		/// Opens the school document named first on the command line, or the demo sample when none
+		/// is named.
+		/// </summary>
+		public static XmlDataSource OpenSchoolData(string[] args)
+		{
+			if (args.Length == 0)
+			{
+				DataSource = XmlDataSource.OpenSampleFile(SampleFile.Demo);
+			}
+			else
+			{
+				using (var stream = File.OpenRead(args[0]))
+				{
+					var document = XmlDataSource.OpenDocument(stream);
+					DataSource = new XmlDataSource(new[] { document }, document);
+				}
+			}
+			LoggingService.LogInformation("Opened {SchoolData} with the horizons {Horizons}", args.Length == 0 ? "the demo sample" : args[0], string.Join(", ", DataSource.Horizons));
+			return DataSource;
 		}
 
 		public static MainFrame CreateMainFrame()
