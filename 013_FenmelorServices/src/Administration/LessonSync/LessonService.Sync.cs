@@ -71,7 +71,7 @@ namespace Fenmelor.Services.Administration.LessonSync {
 			_lessonService = localLessonService;
 		}
 
-		public ActionType Type { get { return ActionType.ChangeLocal; } }
+		public ActionType Type { get { return ActionType.DeleteLocal; } }
 
 		public string Title { get { return "Lehrveranstaltung löschen"; } }
 
