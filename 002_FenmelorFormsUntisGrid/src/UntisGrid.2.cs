@@ -124,9 +124,6 @@ namespace Fenmelor.Forms.UntisGrid
     }
 
 
-    public delegate void ValidateCellEditEventHandler(object sender, ValidateCellEditEventArgs e);
-    public delegate void HeaderCheckboxChangedEventHandler(object sender, HeaderCheckboxChangedEventArgs e);
-
     /// <summary>
     /// Represents a user interface control that hosts a two dimensional table which is constructed out of columns and rows with a user interface inspired from Untis.
     /// </summary>

@@ -481,7 +481,7 @@ namespace Fenmelor.Forms.UntisGrid
         {
             switch (BorderDirection)
             {
-                case (BorderDirection.All):
+                case (BorderDirection.Both):
                     {
                         return C1.Win.C1FlexGrid.BorderDirEnum.Both;
                     }
@@ -497,7 +497,7 @@ namespace Fenmelor.Forms.UntisGrid
         {
             switch (SelSettings)
             {
-                case (SelectionModeSettings.Default):
+                case (SelectionModeSettings.Free):
                     {
                         return C1.Win.C1FlexGrid.SelectionModeEnum.Default;
                     }

@@ -58,7 +58,7 @@ internal partial class Module1
             GetHostedGrid(host).ClassicGrid.GiveFeedback += new GiveFeedbackEventHandler(GetEventRouter(router, pGrid).OnOLEGiveFeedback);
             GetHostedGrid(host).ClassicGrid.MouseEnterCell += new RowColEventHandler(GetEventRouter(router, pGrid).OnMouseEnterCell);
             GetHostedGrid(host).ClassicGrid.MouseLeaveCell += new RowColEventHandler(GetEventRouter(router, pGrid).OnMouseLeaveCell);
-            GetHostedGrid(host).ClassicGrid.MouseMove += new MouseEventHandler(GetEventRouter(router, pGrid).OnMouseMove);
+            GetHostedGrid(host).ClassicGrid.MouseMove += new System.Windows.Forms.MouseEventHandler(GetEventRouter(router, pGrid).OnMouseMove);
             GetHostedGrid(host).ClassicGrid.BeforeCollapse += new RowColEventHandler(GetEventRouter(router, pGrid).OnBeforeCollapse);
             GetHostedGrid(host).ClassicGrid.AfterCollapse += new RowColEventHandler(GetEventRouter(router, pGrid).OnAfterCollapse);
             GetHostedGrid(host).ClassicGrid.KeyDown += new KeyEventHandler(GetEventRouter(router, pGrid).OnKeyDown);
@@ -80,8 +80,8 @@ internal partial class Module1
             ((C1FlexGridBase)GetManagedGrid(pGrid).ClassicGrid).ValidateEdit += new ValidateEditEventHandler(GetEventRouter(router, pGrid).OnValidateEdit);
             ((C1FlexGridBase)GetManagedGrid(pGrid).ClassicGrid).LeaveEdit += new RowColEventHandler(GetEventRouter(router, pGrid).OnLeaveEdit);
             ((C1FlexGridBase)GetManagedGrid(pGrid).ClassicGrid).SelChange += new EventHandler(GetEventRouter(router, pGrid).OnSelChanged);
-            ((Control)GetManagedGrid(pGrid).ClassicGrid).MouseDown += new MouseEventHandler(GetEventRouter(router, pGrid).OnMouseDown);
-            ((Control)GetManagedGrid(pGrid).ClassicGrid).MouseUp += new MouseEventHandler(GetEventRouter(router, pGrid).OnMouseUp);
+            ((Control)GetManagedGrid(pGrid).ClassicGrid).MouseDown += new System.Windows.Forms.MouseEventHandler(GetEventRouter(router, pGrid).OnMouseDown);
+            ((Control)GetManagedGrid(pGrid).ClassicGrid).MouseUp += new System.Windows.Forms.MouseEventHandler(GetEventRouter(router, pGrid).OnMouseUp);
             ((C1FlexGridBase)GetManagedGrid(pGrid).ClassicGrid).ComboCloseUp += new RowColEventHandler(GetEventRouter(router, pGrid).OnComboCloseUp);
             ((Control)GetManagedGrid(pGrid).ClassicGrid).Paint += new PaintEventHandler(GetEventRouter(router, pGrid).OnGridPaint);
             ((C1FlexGridBase)GetManagedGrid(pGrid).ClassicGrid).CellChecked += new RowColEventHandler(GetEventRouter(router, pGrid).OnCellChecked);

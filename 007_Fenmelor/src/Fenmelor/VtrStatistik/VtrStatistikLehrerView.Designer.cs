@@ -2488,11 +2488,11 @@ namespace Fenmelor.VtrStatistik
 
 			this.fachvertretungenGrid.c1FlexGridClassic1.AfterResizeColumn += new C1.Win.C1FlexGrid.RowColEventHandler(this.fachvertretungenGrid_ColResize);
 			this.fachvertretungenGrid.c1FlexGridClassic1.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Blue;
-            this.fachvertretungenGrid.c1FlexGridClassic1.MouseMove +=new MouseEventHandler(this.fachvertretungenGrid_MouseMove);
+            this.fachvertretungenGrid.c1FlexGridClassic1.MouseMove +=new System.Windows.Forms.MouseEventHandler(this.fachvertretungenGrid_MouseMove);
 
             this.wochentagsverteilungGrid.c1FlexGridClassic1.AfterResizeColumn += new C1.Win.C1FlexGrid.RowColEventHandler(this.wochentagsverteilungGrid_ColResize);
             this.wochentagsverteilungGrid.c1FlexGridClassic1.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Blue;
-            this.wochentagsverteilungGrid.c1FlexGridClassic1.MouseMove +=new MouseEventHandler(this.wochentagsverteilungGrid_MouseMove);
+            this.wochentagsverteilungGrid.c1FlexGridClassic1.MouseMove +=new System.Windows.Forms.MouseEventHandler(this.wochentagsverteilungGrid_MouseMove);
 			// 
 			// verursachteVertretungenGrid
 			// 

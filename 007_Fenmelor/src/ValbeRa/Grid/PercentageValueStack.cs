@@ -5,7 +5,7 @@ using System.Resources;
 using System.Linq;
 using System.Drawing;
 
-namespace ValbeRa.Grid
+namespace Fenmelor.Forms.UntisGrid
 {
     /// <summary>
     /// Styling extras for a grid cell; a new instance has no gradient and an empty colour list.
