@@ -10,7 +10,6 @@ namespace C1.Win.C1FlexGrid.Classic
     public enum FillStyleSettings { flexFillSingle, flexFillRepeat }
     public enum EditableSettings { flexEDNone, flexEDKbd }
     public enum AllowUserResizeSettings { flexResizeNone, flexResizeBoth }
-    public enum AlignmentSettings { flexAlignLeftCenter }
 
     public class C1FlexGridClassic : C1FlexGrid
     {
@@ -40,7 +39,14 @@ namespace C1.Win.C1FlexGrid.Classic
 
         public ColumnCollection ColumnCollection => base.Cols;
         public bool AllowBigSelection { get; set; } = true;
-        public bool AllowSelection { get; set; } = true;
+
+        /// <summary>Whether the user may extend the selection beyond the cursor cell.</summary>
+        public bool AllowSelection
+        {
+            get { return ExtendSelection; }
+            set { ExtendSelection = value; }
+        }
+
         public FillStyleSettings FillStyle { get; set; }
         public Image NodeOpenPicture { get; set; }
         public Image NodeClosedPicture { get; set; }
@@ -78,15 +84,12 @@ namespace C1.Win.C1FlexGrid.Classic
         }
 
         public string get_TextMatrix(int row, int col) => GetDataDisplay(row, col);
-        public void set_TextMatrix(int row, int col, string value) => this[row, col] = value;
         public int get_ColWidth(int col) => base.Cols[col].Width;
         public bool get_ColHidden(int col) => !base.Cols[col].Visible;
         public bool get_RowHidden(int row) => !base.Rows[row].Visible;
         public bool get_IsSelected(int row) => base.Rows[row].Selected;
         public bool get_IsSubtotal(int row) => base.Rows[row].IsNode;
         public void set_IsSubtotal(int row, bool value) => base.Rows[row].IsNode = value;
-        public void set_RowData(int row, object value) => base.Rows[row].UserData = value;
-        public void set_ColAlignment(int col, AlignmentSettings value) => base.Cols[col].TextAlign = (TextAlignEnum)value;
 
         /// <summary>Sets one property (the picture) on a block of cells.</summary>
         public void set_Cell(CellPropertySettings setting, int row1, int col1, int row2, int col2, object value)

@@ -137,8 +137,6 @@ namespace C1.Win.C1FlexGrid
             Invalidate();
         }
 
-        public void SetCellStyle(int row, int col, string styleName) => SetCellStyle(row, col, Styles[styleName]);
-
         /// <summary>Normal (or Fixed), then Alternate on odd rows, the column's settings and the cell's style.</summary>
         internal CellStyle GetStyleDisplay(int row, int col)
         {
@@ -238,13 +236,16 @@ namespace C1.Win.C1FlexGrid
             set { Select(_row, _col, value, _colSel); }
         }
 
+        /// <summary>False keeps the selection to the cursor cell when the user clicks with Shift.</summary>
+        internal bool ExtendSelection { get; set; } = true;
+
         public CellRange Selection
         {
             get { return SelectionOf(_row, _col, _rowSel, _colSel); }
             set { Select(value.r1, value.c1, value.r2, value.c2); }
         }
 
-        public void Select(int row, int col) => Select(row, col, row, col);
+        private void Select(int row, int col) => Select(row, col, row, col);
 
         /// <summary>Puts the cursor on (row1, col1) and extends the selection to (row2, col2).</summary>
         public void Select(int row1, int col1, int row2, int col2)
@@ -668,7 +669,7 @@ namespace C1.Win.C1FlexGrid
                 if (!ctrl) foreach (Row r in Rows) r.Selected = false;
                 Rows[hit.Row].Selected = !ctrl || !was;
             }
-            if ((ModifierKeys & Keys.Shift) != 0) Select(_row, _col, hit.Row, hit.Column);
+            if ((ModifierKeys & Keys.Shift) != 0 && ExtendSelection) Select(_row, _col, hit.Row, hit.Column);
             else Select(hit.Row, hit.Column);
             if (Cols[hit.Column].DataType == typeof(bool)) ToggleCheck(hit.Row, hit.Column);
         }

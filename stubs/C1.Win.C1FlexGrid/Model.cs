@@ -110,7 +110,7 @@ namespace C1.Win.C1FlexGrid
         public Rectangle Bounds { get; }
         public CellStyle Style { get; set; }
         public string Text { get; set; }
-        public Image Image { get; set; }
+        internal Image Image { get; }
         public bool Handled { get; set; }
 
         public void DrawCell(DrawCellFlags flags)
@@ -289,7 +289,7 @@ namespace C1.Win.C1FlexGrid
         /// <summary>The column's own settings as a style layer for the cells of the column.</summary>
         internal CellStyle Layer(bool fixedCell)
         {
-            var s = new CellStyle(null, null);
+            var s = new CellStyle(null);
             var align = fixedCell ? _textAlignFixed : _textAlign;
             if (align.HasValue) s.TextAlign = align.Value;
             if (_imageAlign.HasValue) s.ImageAlign = _imageAlign.Value;
@@ -355,13 +355,8 @@ namespace C1.Win.C1FlexGrid
         public Column this[int index] => (Column)Items[index];
         internal override RowCol New() => new Column { Owner = this };
 
-        public Column Add(int index)
-        {
-            var col = (Column)New();
-            Items.Insert(index, col);
-            Grid.OnLayoutChanged();
-            return col;
-        }
+        /// <summary>Appends count columns.</summary>
+        public void Add(int count) => Count += count;
 
         public void Remove(int index) => RemoveRange(index, 1);
         public new void RemoveRange(int index, int count) => base.RemoveRange(index, count);
@@ -417,9 +412,7 @@ namespace C1.Win.C1FlexGrid
         internal readonly CellStyle Parent;
         internal C1FlexGridBase Grid;
 
-        internal CellStyle(string name, CellStyle parent) { Name = name; Parent = parent; }
-
-        public string Name { get; }
+        internal CellStyle(CellStyle parent) { Parent = parent; }
 
         internal T Get<T>(string key)
         {
@@ -448,7 +441,7 @@ namespace C1.Win.C1FlexGrid
 
         public CellStyle Clone()
         {
-            var s = new CellStyle(Name, Parent) { Grid = Grid };
+            var s = new CellStyle(Parent) { Grid = Grid };
             s.Overlay(this);
             return s;
         }
@@ -463,7 +456,7 @@ namespace C1.Win.C1FlexGrid
         /// <summary>A detached style with every setting of the chain base-first, then each layer's own.</summary>
         internal static CellStyle Compose(CellStyle baseStyle, params CellStyle[] layers)
         {
-            var s = new CellStyle(null, null);
+            var s = new CellStyle(null);
             var chain = new List<CellStyle>();
             for (var b = baseStyle; b != null; b = b.Parent) chain.Insert(0, b);
             foreach (var b in chain.Concat(layers)) s.Overlay(b);
@@ -532,7 +525,7 @@ namespace C1.Win.C1FlexGrid
         {
             var s = this[name];
             if (s != null) return s;
-            s = new CellStyle(name, Normal) { Grid = _grid };
+            s = new CellStyle(Normal) { Grid = _grid };
             if (basedOn != Normal) s.Overlay(basedOn);
             _styles[name] = s;
             return s;
@@ -574,7 +567,7 @@ namespace C1.Win.C1FlexGrid
                 var s = Style;
                 if (s == null)
                 {
-                    s = new CellStyle(null, _grid.Styles.Normal) { Grid = _grid };
+                    s = new CellStyle(_grid.Styles.Normal) { Grid = _grid };
                     Style = s;
                 }
                 return s;

@@ -310,17 +310,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class HitTestResult
     {
         public ChartElementType ChartElementType { get; internal set; }
-        public Series Series { get; internal set; }
         public int PointIndex { get; internal set; } = -1;
         public object Object { get; internal set; }
     }
 
     public class ViewEventArgs : EventArgs
     {
-        internal ViewEventArgs(Axis axis, double newPosition, double newSize) { Axis = axis; NewPosition = newPosition; NewSize = newSize; }
-        public Axis Axis { get; }
-        public double NewPosition { get; }
-        public double NewSize { get; }
     }
 
     public class Chart : Control, ISupportInitialize
@@ -366,7 +361,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         if (x >= r.Left - 3 && x <= r.Right + 3 && (s.ChartType != SeriesChartType.Column || y >= r.Top))
                         {
                             result.ChartElementType = ChartElementType.DataPoint;
-                            result.Series = s;
                             result.PointIndex = i;
                             result.Object = s.Points[i];
                             return result;
@@ -507,7 +501,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             double from = axis.PixelPositionToValue(Math.Min(_selectFrom, e.X)), to = axis.PixelPositionToValue(Math.Max(_selectFrom, e.X));
             if (!double.IsNaN(axis.ScaleView.MinSize)) to = Math.Max(to, from + axis.ScaleView.MinSize);
             axis.ScaleView.Zoom(from, to);
-            AxisViewChanged?.Invoke(this, new ViewEventArgs(axis, axis.ScaleView.Position, axis.ScaleView.Size));
+            AxisViewChanged?.Invoke(this, new ViewEventArgs());
         }
     }
 }
