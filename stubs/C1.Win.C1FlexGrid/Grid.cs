@@ -308,16 +308,15 @@ namespace C1.Win.C1FlexGrid
 
         private static int FixedExtent(RowColCollection coll) => Offset(coll, coll.Fixed);
 
-        /// <summary>Client positions of each item's start (fixed items stay, the rest move by scroll); one more for the end.</summary>
+        /// <summary>Client positions of each item's start: fixed items stay, the rest move by scroll.</summary>
         private static int[] Positions(RowColCollection coll, int scroll)
         {
-            var pos = new int[coll.Count + 1];
+            var pos = new int[coll.Count];
             int p = 0;
             for (int i = 0; i < coll.Count; i++)
             {
                 pos[i] = i < coll.Fixed ? p : p + scroll;
                 p += SizeOf(coll.Items[i]);
-                pos[i + 1] = i + 1 < coll.Fixed ? p : p + scroll;
             }
             return pos;
         }
@@ -480,7 +479,7 @@ namespace C1.Win.C1FlexGrid
                 {
                     var m = GetMergedRange(r, c);
                     if (m.r1 != r || m.c1 != c) continue;
-                    var rect = Rectangle.FromLTRB(xs[m.c1], ys[m.r1], xs[m.c2 + 1], ys[m.r2 + 1]);
+                    var rect = Rectangle.FromLTRB(xs[m.c1], ys[m.r1], xs[m.c2] + SizeOf(Cols[m.c2]), ys[m.r2] + SizeOf(Rows[m.r2]));
                     if (rect.Width > 0 && rect.Height > 0 && rect.IntersectsWith(clip)) PaintCell(g, r, c, rect);
                 }
             }
