@@ -2,6 +2,7 @@ using Xunit;
 
 namespace Fenmelor.Tests
 {
+	[Collection("MainFrame")]
 	public class StartTests
 	{
 		[Fact]

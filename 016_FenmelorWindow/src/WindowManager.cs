@@ -48,6 +48,8 @@ namespace Fenmelor.Window
             }
         }
 
+        public static WindowManager DefaultWindowManager => Default;
+
         #endregion
 
         #region Windows
@@ -136,6 +138,8 @@ namespace Fenmelor.Window
             // no Window found = false
             return false;
         }
+
+        public bool ContainsWindow(string name) => HasWindow(name);
 
         /// <summary>
         /// Gets all windows that match a pattern.
@@ -379,7 +383,7 @@ namespace Fenmelor.Window
         public async Task<IWindowArrangement> GetWindowArrangement(string name)
         {
             // use service
-            WindowArrangementInfo info = await Service.GetWindowArrangement(name);
+            WindowArrangementInfo info = Service.GetWindowArrangement(name);
 
             if(info != null)
             {
@@ -396,7 +400,7 @@ namespace Fenmelor.Window
             if (_storedWindowArrangements == null)
             {
                 _storedWindowArrangements = new HashSet<string>();
-                _storedWindowArrangements = new HashSet<string>(await Service.GetAllWindowArrangements());
+                _storedWindowArrangements = new HashSet<string>(Service.GetAllWindowArrangements());
             }
 
             return _storedWindowArrangements.Contains(name);
@@ -406,7 +410,7 @@ namespace Fenmelor.Window
         {
             // The cache is updated only after the service call completes, so a failed removal
             // leaves the cache unchanged.
-            await Service.RemoveWindowArrangement(name);
+            Service.RemoveWindowArrangement(name);
             if (_storedWindowArrangements != null && _storedWindowArrangements.Contains(name))
                 _storedWindowArrangements.Remove(name);
         }
@@ -417,7 +421,7 @@ namespace Fenmelor.Window
         public async Task SaveWindowArrangement(IWindowArrangement arrangement, string name)
         {
             WindowArrangementInfo info = arrangement.ToInfo(name);
-            await Service.SaveWindowArrangement(info);
+            Service.SaveWindowArrangement(info);
 
             // Before the cache is loaded, nothing is added; the first load fetches the list from
             // Service and includes this name. Saving a name twice leaves one entry.

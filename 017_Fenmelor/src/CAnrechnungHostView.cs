@@ -1,7 +1,6 @@
 using Fenmelor.Forms;
 using Fenmelor.Forms.Controls;
 using Fenmelor.Forms.UntisGrid;
-using Fenmelor.Window.Events;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

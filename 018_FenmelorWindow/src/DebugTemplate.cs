@@ -26,8 +26,8 @@ namespace Fenmelor.Window
 
         public static void LoadDebugTemplates(string path)
         {
-            // Keeps everything up to the last backslash, so a path without one cannot be used.
-            var templateDir = Regex.Match(path, @".*\\"); 
+            // Keeps everything up to the last path separator, so a path without one cannot be used.
+            var templateDir = Regex.Match(path, @".*[\\/]");
             if (!templateDir.Success)
             {
                 throw new WindowManagerException("Couldn't determine path.");

@@ -1,10 +1,12 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using Fenmelor.FrameworkExtensions.Configuration;
 using Fenmelor.Lingua;
 using Fenmelor.Model.Xml;
 using Fenmelor.NativeCore;
 using Fenmelor.Services.Environment;
+using Fenmelor.Window;
 
 namespace Fenmelor
 {
@@ -20,6 +22,10 @@ namespace Fenmelor
 			LoggingService.LogInformation("Program started with {Arguments}", string.Join(" ", args));
 			OpenSchoolData(args);
 			Application.EnableVisualStyles();
+			// The window manager reads its layout templates here, before the program's windows register
+			// with it; it saves and restores window arrangements in the settings through the window service.
+			WindowService.Instance.Settings = UntisSettings.Profile;
+			WindowManager.Default.Service = WindowService.Instance;
 			using (var mainFrame = CreateMainFrame())
 			{
 				Application.Run(mainFrame);

@@ -6,7 +6,6 @@ using Fenmelor.Lingua;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.Util;
-using Fenmelor.Window.Services;
 using Fenmelor.MFC.Services;
 using Serilog;
 using static Module1;

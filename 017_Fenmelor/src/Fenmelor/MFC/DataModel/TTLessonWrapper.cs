@@ -6,7 +6,6 @@ namespace Fenmelor.MFC.DataModel
     using Fenmelor.Model.Administration.Accounting;
     using Fenmelor.Model.Timetabling;
     using Fenmelor.Util;
-    using Fenmelor.Window.Extensions;
     using NodaTime;
     using System;
     using System.Runtime.InteropServices;
