@@ -9,6 +9,9 @@ namespace Fenmelor.Forms.UntisGrid
         ByRow,
         ByColumn,
         ListBox,
-        Cell
+        Cell,
+        /// <summary>Whole rows, as ByRow; combined with RowsSpanned the selection may span several rows.</summary>
+        Row = ByRow,
+        RowsSpanned = 8
     }
 }

@@ -442,6 +442,11 @@ namespace Fenmelor.Forms.UntisGrid
         /// Attaches an arbitrary object to a row; read back with GetRowData.
         /// </summary>
         public abstract void SetRowData(int iRow, object data);
+        public abstract void InsertRow(int iRow);
+        /// <summary>Makes the column show the outline of the node rows.</summary>
+        public abstract void SetTreeColumn(int iCol);
+        /// <summary>Makes the row a node of the outline at the given level (0 at the top).</summary>
+        public abstract void SetNode(int iRow, int iLevel);
         public abstract void SetRowVisible(int iRow, bool bVisible);
         public abstract void SetRowHeaderCheckbox(int iRow, bool bChecked, bool bShow);
         public abstract void SetSelectionMode(SelectionModeSettings SelSettings);

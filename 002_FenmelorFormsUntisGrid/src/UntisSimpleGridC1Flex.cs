@@ -517,6 +517,10 @@ namespace Fenmelor.Forms.UntisGrid
                     {
                         return C1.Win.C1FlexGrid.SelectionModeEnum.Cell;
                     }
+                case (SelectionModeSettings.Row | SelectionModeSettings.RowsSpanned):
+                    {
+                        return C1.Win.C1FlexGrid.SelectionModeEnum.RowRange;
+                    }
             }
             return C1.Win.C1FlexGrid.SelectionModeEnum.Default;
         }
@@ -1518,6 +1522,36 @@ namespace Fenmelor.Forms.UntisGrid
         {
             CheckRow(iRow);
             BaseGrid.Rows[iRow].UserData = data;
+        }
+
+        /// <summary>
+        /// Insert an empty row; the rows from iRow on move down by one.
+        /// </summary>
+        /// <param name="iRow">The index the new row gets.</param>
+        public override void InsertRow(int iRow)
+        {
+            BaseGrid.Rows.Insert(iRow);
+        }
+
+        /// <summary>
+        /// Show the outline of the node rows in a column.
+        /// </summary>
+        /// <param name="iCol">The column of the outline.</param>
+        public override void SetTreeColumn(int iCol)
+        {
+            BaseGrid.Tree.Column = iCol;
+        }
+
+        /// <summary>
+        /// Make a row a node of the outline.
+        /// </summary>
+        /// <param name="iRow">The row to make a node.</param>
+        /// <param name="iLevel">The node's level, 0 at the top.</param>
+        public override void SetNode(int iRow, int iLevel)
+        {
+            CheckRow(iRow);
+            BaseGrid.Rows[iRow].IsNode = true;
+            BaseGrid.Rows[iRow].Node.Level = iLevel;
         }
 
         /// <summary>

@@ -276,6 +276,7 @@ namespace C1.Win.C1FlexGrid
                     row2 = row1; col2 = col1;
                     break;
                 case SelectionModeEnum.Row:
+                case SelectionModeEnum.RowRange:
                 case SelectionModeEnum.ListBox:
                     col1 = Cols.Fixed; col2 = Cols.Count - 1;
                     break;

@@ -12,7 +12,7 @@ namespace C1.Win.C1FlexGrid
     public enum AllowDraggingEnum { None, Columns, Rows, Both }
     public enum AllowMergingEnum { None, Free, Spill, Nodes }
     public enum AllowSortingEnum { None, SingleColumn, MultiColumn }
-    public enum SelectionModeEnum { Default, Cell, Row, Column, ListBox }
+    public enum SelectionModeEnum { Default, Cell, Row, Column, ListBox, RowRange }
     public enum ImageAlignEnum { LeftCenter, CenterCenter, RightCenter }
     public enum TextAlignEnum { LeftCenter, CenterCenter, RightCenter }
     public enum BorderDirEnum { Both, Horizontal, Vertical }
@@ -220,6 +220,7 @@ namespace C1.Win.C1FlexGrid
 
         /// <summary>Node rows head the rows below them up to the next node row.</summary>
         public bool IsNode { get; set; }
+        internal int Level;
 
         /// <summary>This row's node, or for a plain row the node it lies under (null above the first node).</summary>
         public Node Node
@@ -347,6 +348,15 @@ namespace C1.Win.C1FlexGrid
         internal RowCollection(C1FlexGridBase grid) : base(grid, grid.Font.Height + 4) { }
         public Row this[int index] => (Row)Items[index];
         internal override RowCol New() => new Row { Owner = this };
+
+        /// <summary>Inserts an empty row at index; the rows from there on move down.</summary>
+        public Row Insert(int index)
+        {
+            var row = (Row)New();
+            Items.Insert(index, row);
+            Grid.OnLayoutChanged();
+            return row;
+        }
     }
 
     public class ColumnCollection : RowColCollection
@@ -368,6 +378,13 @@ namespace C1.Win.C1FlexGrid
         internal Node(Row row) { Row = row; }
 
         public Row Row { get; }
+
+        /// <summary>The node's depth in the outline, 0 at the top.</summary>
+        public int Level
+        {
+            get { return Row.Level; }
+            set { Row.Level = value; Row.Grid.Invalidate(); }
+        }
 
         public bool Collapsed
         {

@@ -1,6 +1,9 @@
 namespace Fenmelor.Model.Administration.Flags
 {
    using Fenmelor.FrameworkExtensions.Configuration;
+   using System;
+   using System.Reflection;
+   using System.Threading.Tasks;
 
    /// <summary>
    /// Static holder for switchable options; each property reads and writes one named flag, so
@@ -81,6 +84,8 @@ namespace Fenmelor.Model.Administration.Flags
       /// </summary>
       [FlagDescription("ID_72822_1", "ID_72833_1")]
       [DataSourceReloadRequired]
+      [AsyncTask(nameof(GenerateAdminLessons), FlagStateTransition.OnActivate)]
+      [AsyncTask(nameof(PurgeAdminLessons), FlagStateTransition.OnDeactivate)]
       public static bool AdminModelEnableLessons
       {
          get => _flags.GetFlag(nameof(AdminModelEnableLessons));
@@ -145,6 +150,49 @@ namespace Fenmelor.Model.Administration.Flags
       {
          get => _flags.GetFlag(nameof(ForeignKeysInPortugalDatabase));
          set => _flags.SetFlag(nameof(ForeignKeysInPortugalDatabase), value);
+      }
+
+      /// <summary>
+      /// The assembly of the environment service's runtime type. The service's library references
+      /// this one, so the service is reached by name at run time.
+      /// </summary>
+      private static Assembly EnvironmentServiceAssembly => Type.GetType("Fenmelor.Services.Environment.EnvironmentService, Fenmelor.Services").GetProperty("Instance").GetValue(null).GetType().Assembly;
+
+      /// <summary>
+      /// Creates lessons via a converter type looked up by name in the assembly of the
+      /// environment service's runtime type; the lookup and call run on a pool thread so the
+      /// caller's thread stays free while progress is reported.
+      /// </summary>
+      private static async Task GenerateAdminLessons(IProgress<FrameworkExtensions.TaskProgress> progress)
+      {
+         await Task.Run(() =>
+         {
+            // If the type name no longer matches, GetType returns null and the following line
+            // throws, surfacing as a faulted task.
+            var type23 = EnvironmentServiceAssembly.GetType("Fenmelor.MFC.DataModel.CLessonDataConverter");
+            // The overload is chosen by its single progress parameter; a changed signature
+            // makes this null.
+            var method23 = type23.GetMethod("CreateAdminLessons", new Type[] { typeof(IProgress<FrameworkExtensions.TaskProgress>) });
+            var con = Activator.CreateInstance(type23);
+            // Exceptions from the invoked method arrive wrapped in a
+            // TargetInvocationException.
+            method23.Invoke(con, new object[] { progress });
+         });
+      }
+
+      /// <summary>
+      /// Counterpart to GenerateAdminLessons: removes those lessons using the same converter type
+      /// and the same lookup rules.
+      /// </summary>
+      private static async Task PurgeAdminLessons(IProgress<FrameworkExtensions.TaskProgress> progress)
+      {
+         await Task.Run(() =>
+         {
+            var type23 = EnvironmentServiceAssembly.GetType("Fenmelor.MFC.DataModel.CLessonDataConverter");
+            var method23 = type23.GetMethod("PurgeAdminLessons", new Type[] { typeof(IProgress<FrameworkExtensions.TaskProgress>) });
+            var obj = Activator.CreateInstance(type23);
+            method23.Invoke(obj, new object[] { progress });
+         });
       }
    }
 }

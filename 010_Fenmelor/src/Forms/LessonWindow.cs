@@ -156,10 +156,10 @@ namespace Fenmelor.Forms
                 var data = Form.Grid.GetRowData(e.Row);
                 if (data is Lesson ls)
                 {
-                    NotificationCenter.Instance.EntityNotifications.Post(ls, CausingAction.Select, this);
+                    NotificationCenter.Instance.EntityNotifications.Post(ls, CausingAction.Selected, this);
                 } else if (data is LessonTeacherAssignment asgmt)
                 {
-                    NotificationCenter.Instance.EntityNotifications.Post(asgmt, CausingAction.Select, this);
+                    NotificationCenter.Instance.EntityNotifications.Post(asgmt, CausingAction.Selected, this);
                 }
             }
         }
@@ -192,7 +192,7 @@ namespace Fenmelor.Forms
             var lesson = GetSelectedLesson();
             if (lesson != null)
             {
-                await LessonService.Instance.RebuildTeacherAssignments(lesson);
+                LessonService.Instance.RebuildTeacherAssignments(lesson);
             }
         }
 
@@ -204,10 +204,10 @@ namespace Fenmelor.Forms
             var notificationEnabled_ = NotificationsEnabled;
             NotificationsEnabled = false;
             Form?.Grid.Clear();
-            var lessons = await LessonService.Instance.GetAllLessons();
+            var lessons = LessonService.Instance.GetAllLessons();
             foreach (var lesson in lessons)
             {
-                await LessonService.Instance.DeleteLesson(lesson);
+                LessonService.Instance.DeleteLesson(lesson);
             }
             NotificationsEnabled = notificationEnabled_;
         }
@@ -217,7 +217,7 @@ namespace Fenmelor.Forms
             var lesson = GetSelectedLesson();
             if (lesson != null)
             {
-                await LessonService.Instance.DeleteLesson(lesson);
+                LessonService.Instance.DeleteLesson(lesson);
             }
         }
 
@@ -226,7 +226,7 @@ namespace Fenmelor.Forms
             var lesson = GetSelectedLesson();
             if (lesson != null)
             {
-                await LessonService.Instance.DeleteLessonAndTimetableLessons(lesson);
+                LessonService.Instance.DeleteLessonAndTimetableLessons(lesson);
             }
         }
 
@@ -257,12 +257,11 @@ namespace Fenmelor.Forms
 
         private async Task<Dictionary<Lesson, IEnumerable<LessonTeacherAssignment>>> GetLessonsAndAssignments()
         {
-            var lessons = await LessonService.Instance.GetAllLessons();
+            var lessons = LessonService.Instance.GetAllLessons();
 
             var allLessons = lessons.OrderBy(ls => ls.SortKey);
-            // Assignments for every lesson are fetched in parallel. Zip relies on WhenAll keeping
-            // the sorted order of allLessons.
-            var allAssignments = await Task.WhenAll(allLessons.Select(ls => LessonService.Instance.GetTeacherAssignmentsByLesson(ls)).ToList());
+            // Zip relies on the assignments keeping the sorted order of allLessons.
+            var allAssignments = allLessons.Select(ls => LessonService.Instance.GetTeacherAssignmentsByLesson(ls)).ToList();
             return (allLessons.Zip(allAssignments)).ToDictionary(x => x.Item1, x => x.Item2);
         }
 
@@ -373,12 +372,12 @@ namespace Fenmelor.Forms
                 // Notifications that arrive before Show, or after the form has closed, are
                 // dropped. DetachForm sets Form to null on close.
                 if(Form == null || !NotificationsEnabled) { return; }
-                if(n.Action == CausingAction.Insert || 
-                    n.Action == CausingAction.Update || 
-                    n.Action == CausingAction.Delete)
+                if(n.Action == CausingAction.New || 
+                    n.Action == CausingAction.Altered || 
+                    n.Action == CausingAction.Deleted)
                 {
                     UpdateLesson(n.Entities.Cast<Lesson>(), n.Action);
-                } else if(n.Action == CausingAction.Select)
+                } else if(n.Action == CausingAction.Selected)
                 {
                     SelectLesson((Lesson)n.Entity);
                 }
@@ -392,18 +391,18 @@ namespace Fenmelor.Forms
             {
                 if (Form == null || !NotificationsEnabled) { return; }
 
-                if (n.Action == CausingAction.Insert || 
-                    n.Action == CausingAction.Update || 
-                    n.Action == CausingAction.Delete)
+                if (n.Action == CausingAction.New || 
+                    n.Action == CausingAction.Altered || 
+                    n.Action == CausingAction.Deleted)
                 {
                     var lessons = n.Entities.Cast<LessonTeacherAssignment>().
                         Select(asmt => asmt.Lesson).Distinct();
                     // A change to an assignment is turned into an Update of its owning lessons,
                     // which rebuilds each lesson's assignment rows. Distinct makes sure each
                     // lesson is handled once.
-                    UpdateLesson(lessons, CausingAction.Update);
+                    UpdateLesson(lessons, CausingAction.Altered);
                 }
-                else if (n.Action == CausingAction.Select)
+                else if (n.Action == CausingAction.Selected)
                 {
                     var lesson = n.Entities.Cast<LessonTeacherAssignment>().
                         Select(asmt => asmt.Lesson).First();
@@ -422,7 +421,7 @@ namespace Fenmelor.Forms
             {
                 if (Form == null || !NotificationsEnabled) { return; }
 
-                if (n.Action == CausingAction.Select)
+                if (n.Action == CausingAction.Selected)
                 {
                     // Timetable rows that have no Lesson are skipped, and the first linked lesson
                     // is selected.
@@ -441,10 +440,9 @@ namespace Fenmelor.Forms
         private async void UpdateLesson(IEnumerable<Lesson> lessons, CausingAction action)
         {
             if (Form == null) { return; }
-            // The results of Task.WhenAll come back in the order of the input list, which lets Zip
-            // pair each lesson with its own assignments. A repeated lesson in the input would make
-            // ToDictionary throw.
-            var assignments = await Task.WhenAll(lessons.Select(ls => LessonService.Instance.GetTeacherAssignmentsByLesson(ls)).ToList());
+            // The assignments come in the order of the input list, which lets Zip pair each lesson
+            // with its own assignments. A repeated lesson in the input would make ToDictionary throw.
+            var assignments = lessons.Select(ls => LessonService.Instance.GetTeacherAssignmentsByLesson(ls)).ToList();
             var lessonDict = (lessons.Zip(assignments)).ToDictionary(x => x.Item1, x => x.Item2);
 
             Form.Invoke(new Action(() =>
@@ -453,7 +451,7 @@ namespace Fenmelor.Forms
                 foreach (var lesson in lessonDict)
                 {
                     var lessonRow = -1;
-                    if(action == CausingAction.Insert)
+                    if(action == CausingAction.New)
                     {
                         // An inserted lesson is appended as a new last row, not placed at its
                         // SortKey position. It stays out of sort order until the grid is filled
@@ -489,7 +487,7 @@ namespace Fenmelor.Forms
                             }
                         }
 
-                        if (action == CausingAction.Delete)
+                        if (action == CausingAction.Deleted)
                         {
                             grid.RemoveRow(lessonRow);
                         }

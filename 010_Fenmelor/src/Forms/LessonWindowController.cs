@@ -78,12 +78,12 @@ namespace Fenmelor.Forms
 				{
 					return;
 				}
-				if (n.Action == CausingAction.Delete || n.Action == CausingAction.Update || n.Action == CausingAction.Create)
+				if (n.Action == CausingAction.Deleted || n.Action == CausingAction.Altered || n.Action == CausingAction.New)
 				{
 					var lessons = n.Entities.Cast<Lesson>();
 					UpdateLesson(lessons, n.Action);
 				}
-				else if (n.Action == CausingAction.ExternalSelect)
+				else if (n.Action == CausingAction.Selected)
 				{
 					SelectLesson((Lesson) n.Entity);
 				}
@@ -99,15 +99,15 @@ namespace Fenmelor.Forms
 				{
 					return;
 				}
-				if (n.Action == CausingAction.Delete || n.Action == CausingAction.Update || n.Action == CausingAction.Create)
+				if (n.Action == CausingAction.Deleted || n.Action == CausingAction.Altered || n.Action == CausingAction.New)
 				{
 					// Notification occurred, because an assignment was attached or detached to a lesson => update
 					// -> action on lesson level.
 					var lessons = n.Entities.Cast<LessonTeacherAssignment>()
 						.Select(asmt => asmt.Lesson).Distinct();
-					UpdateLesson(lessons, CausingAction.Update);
+					UpdateLesson(lessons, CausingAction.Altered);
 				}
-				else if (n.Action == CausingAction.ExternalSelect)
+				else if (n.Action == CausingAction.Selected)
 				{
 					// First() throws on a notification with no entities; a null lesson on the
 					// first assignment just skips selection.
@@ -130,7 +130,7 @@ namespace Fenmelor.Forms
 				{
 					return;
 				}
-				if (n.Action == CausingAction.ExternalSelect)
+				if (n.Action == CausingAction.Selected)
 				{
 					var lesson = n.Entities.Cast<ITTLesson>()
 						.Where(ls => ls.Lesson != null)
@@ -250,7 +250,7 @@ namespace Fenmelor.Forms
 			foreach (var lesson in toUpdate)
 			{
 				int row = -1;
-				if (action == CausingAction.Create)
+				if (action == CausingAction.New)
 				{
 					// A created lesson is always appended at the bottom, not placed by SortKey.
 					row = Grid.Rows;
@@ -277,7 +277,7 @@ namespace Fenmelor.Forms
 						}
 						Grid.RemoveRow(i);
 					}
-					if (action == CausingAction.Delete)
+					if (action == CausingAction.Deleted)
 					{
 						Grid.RemoveRow(row);
 					}
@@ -321,13 +321,13 @@ namespace Fenmelor.Forms
 				var lesson = rowData as Lesson;
 				if (lesson != null)
 				{
-					NotificationCenter.Instance.EntityNotifications.Post(lesson, CausingAction.ExternalSelect, this);
+					NotificationCenter.Instance.EntityNotifications.Post(lesson, CausingAction.Selected, this);
 					return;
 				}
 				var assgmt = rowData as LessonTeacherAssignment;
 				if (assgmt != null)
 				{
-					NotificationCenter.Instance.EntityNotifications.Post(assgmt, CausingAction.ExternalSelect, this);
+					NotificationCenter.Instance.EntityNotifications.Post(assgmt, CausingAction.Selected, this);
 					return;
 				}
 			}

@@ -12,6 +12,14 @@ namespace Fenmelor.FrameworkExtensions.Collections.Generic
 				action(item);
 		}
 
+		/// <summary>Calls the action with each item and its position, counted from 0.</summary>
+		public static void ForEach<T>(this IEnumerable<T> source, Action<T, int> action)
+		{
+			int index = 0;
+			foreach (T item in source)
+				action(item, index++);
+		}
+
 		/// <summary>The item as a sequence of one.</summary>
 		public static IEnumerable<T> Yield<T>(this T item)
 		{

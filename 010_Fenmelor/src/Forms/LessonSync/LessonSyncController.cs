@@ -184,8 +184,7 @@ namespace Fenmelor.Forms.LessonSync
 
             if (difference != null)
             {
-                SyncService.UpdateDifference(difference);
-                View.UpdateLessonDifference(difference);
+                View.UpdateLessonDifference(SyncService.UpdateDifference(difference));
             }
         }
 
