@@ -14,6 +14,7 @@ using Xunit;
 namespace Fenmelor.Tests
 {
 	/// <summary>The services over the demo sample's DAOs and the memory lesson stores, wired as the program wires them.</summary>
+	[Collection("MainFrame")] // LessonService.Instance is shared with LessonsTests
 	public class ServicesTests
 	{
 		private readonly XmlDataSource _source = XmlDataSource.OpenSampleFile(SampleFile.Demo);

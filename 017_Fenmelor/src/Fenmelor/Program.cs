@@ -1,10 +1,15 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using Fenmelor.Forms;
 using Fenmelor.FrameworkExtensions.Configuration;
 using Fenmelor.Lingua;
+using Fenmelor.Model.Administration;
+using Fenmelor.Model.Timetabling;
 using Fenmelor.Model.Xml;
 using Fenmelor.NativeCore;
+using Fenmelor.Notification;
+using Fenmelor.Services.Administration;
 using Fenmelor.Services.Environment;
 using Fenmelor.Window;
 
@@ -26,6 +31,7 @@ namespace Fenmelor
 			// with it; it saves and restores window arrangements in the settings through the window service.
 			WindowService.Instance.Settings = UntisSettings.Profile;
 			WindowManager.Default.Service = WindowService.Instance;
+			RegisterWindows();
 			using (var mainFrame = CreateMainFrame())
 			{
 				Application.Run(mainFrame);
@@ -57,6 +63,18 @@ namespace Fenmelor
 			}
 			LoggingService.LogInformation("Opened {SchoolData} with the horizons {Horizons}", args.Length == 0 ? "the demo sample" : args[0], string.Join(", ", DataSource.Horizons));
 			return DataSource;
+		}
+
+		/// <summary>
+		/// Registers the program's windows with the window manager, and sets up the stores behind them.
+		/// </summary>
+		public static void RegisterWindows()
+		{
+			// The lessons of the administration model live in memory, in the store of the main data (0).
+			LessonService.Instance.LessonDao = LessonMemoryDao.GetDao(0);
+			LessonService.Instance.LessonTeacherAssignmentDao = LessonTeacherAssignmentMemoryDao.GetDao(0);
+			var entities = NotificationCenter.Instance.EntityNotifications;
+			WindowManager.Default.RegisterWindow(new LessonWindow(new LessonWindowParams { Name = "AdminLessons", LessonUpdates = entities.WithType(typeof(Lesson)), TeacherAssignmentUpdates = entities.WithType(typeof(LessonTeacherAssignment)), TimetableLessonUpdates = entities.WithType(typeof(ITTLesson)) }));
 		}
 
 		public static MainFrame CreateMainFrame()
