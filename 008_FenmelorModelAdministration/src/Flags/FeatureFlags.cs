@@ -159,11 +159,27 @@ namespace Fenmelor.Model.Administration.Flags
       private static Assembly EnvironmentServiceAssembly => Type.GetType("Fenmelor.Services.Environment.EnvironmentService, Fenmelor.Services").GetProperty("Instance").GetValue(null).GetType().Assembly;
 
       /// <summary>
-      /// Creates lessons via a converter type looked up by name in the assembly of the
-      /// environment service's runtime type; the lookup and call run on a pool thread so the
-      /// caller's thread stays free while progress is reported.
+      /// Creates lessons via the converter of the environment service's assembly.
       /// </summary>
       private static async Task GenerateAdminLessons(IProgress<FrameworkExtensions.TaskProgress> progress)
+      {
+         await RunLessonDataConverter("CreateAdminLessons", progress);
+      }
+
+      /// <summary>
+      /// Counterpart to GenerateAdminLessons: removes those lessons using the same converter.
+      /// </summary>
+      private static async Task PurgeAdminLessons(IProgress<FrameworkExtensions.TaskProgress> progress)
+      {
+         await RunLessonDataConverter("PurgeAdminLessons", progress);
+      }
+
+      /// <summary>
+      /// Calls a method of a converter type looked up by name in the assembly of the environment
+      /// service's runtime type; the lookup and call run on a pool thread so the caller's thread
+      /// stays free while progress is reported.
+      /// </summary>
+      private static async Task RunLessonDataConverter(string methodName, IProgress<FrameworkExtensions.TaskProgress> progress)
       {
          await Task.Run(() =>
          {
@@ -172,26 +188,11 @@ namespace Fenmelor.Model.Administration.Flags
             var type23 = EnvironmentServiceAssembly.GetType("Fenmelor.MFC.DataModel.CLessonDataConverter");
             // The overload is chosen by its single progress parameter; a changed signature
             // makes this null.
-            var method23 = type23.GetMethod("CreateAdminLessons", new Type[] { typeof(IProgress<FrameworkExtensions.TaskProgress>) });
+            var method23 = type23.GetMethod(methodName, new Type[] { typeof(IProgress<FrameworkExtensions.TaskProgress>) });
             var con = Activator.CreateInstance(type23);
             // Exceptions from the invoked method arrive wrapped in a
             // TargetInvocationException.
             method23.Invoke(con, new object[] { progress });
-         });
-      }
-
-      /// <summary>
-      /// Counterpart to GenerateAdminLessons: removes those lessons using the same converter type
-      /// and the same lookup rules.
-      /// </summary>
-      private static async Task PurgeAdminLessons(IProgress<FrameworkExtensions.TaskProgress> progress)
-      {
-         await Task.Run(() =>
-         {
-            var type23 = EnvironmentServiceAssembly.GetType("Fenmelor.MFC.DataModel.CLessonDataConverter");
-            var method23 = type23.GetMethod("PurgeAdminLessons", new Type[] { typeof(IProgress<FrameworkExtensions.TaskProgress>) });
-            var obj = Activator.CreateInstance(type23);
-            method23.Invoke(obj, new object[] { progress });
          });
       }
    }
