@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DataModel.PersistentObjects;
-using FrameworkExtensions;
 using Fenmelor.Forms;
 using Fenmelor.Forms.Controls;
 
@@ -405,7 +403,7 @@ namespace Fenmelor
                 iSelected = Controller.QueryItems.IndexOf(selected[0]);
             }
             else
-                ComboBox.PerformQuery("");
+                ComboBox.PerformQuery("", null);
 
 
             // Height has to be settled before CorrectPosition, because the above-or-below decision

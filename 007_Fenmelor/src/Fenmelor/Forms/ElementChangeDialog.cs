@@ -173,7 +173,7 @@ namespace Fenmelor.Forms
       // 
       this.oldElement_comboBox1.OnlyOneElementPerType = false;
       this.oldElement_comboBox1.PictureBoxEnabled = true;        
-      this.oldElement_comboBox1.SelectionMode = SelectionMode.SINGLESELECT;
+      this.oldElement_comboBox1.SelectionMode = Fenmelor.SelectionMode.SINGLESELECT;
       this.oldElement_comboBox1.Location = new Point(199, 22);
       this.oldElement_comboBox1.Name = "oldElement_comboBox1";
       this.oldElement_comboBox1.Size = new Size(189, 21);
@@ -194,7 +194,7 @@ namespace Fenmelor.Forms
       // 
       this.newElement_comboBox1.OnlyOneElementPerType = false;
       this.newElement_comboBox1.PictureBoxEnabled = true;
-      this.newElement_comboBox1.SelectionMode = SelectionMode.SINGLESELECT;
+      this.newElement_comboBox1.SelectionMode = Fenmelor.SelectionMode.SINGLESELECT;
       this.newElement_comboBox1.Location = new Point(199, 52);
       this.newElement_comboBox1.Name = "newElement_comboBox1";
       this.newElement_comboBox1.Size = new Size(189, 21);

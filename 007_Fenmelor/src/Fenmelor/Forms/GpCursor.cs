@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using Fenmelor.Forms.Controls;
 
 namespace Fenmelor.Forms
 {

@@ -11,7 +11,7 @@ namespace Fenmelor.Notification
         {
             Entities = new List<IEntity>();
         }
-        public ActionEnum Action { get; set; }
+        public CausingAction Action { get; set; }
 
         /// <summary>
         /// Getter returns the first entity, or null when empty; setter replaces the whole list, so

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Fenmelor.Properties;
+using Fenmelor.Forms.Controls;
 
 namespace Fenmelor.Reports
 {

@@ -1737,12 +1737,12 @@ namespace Fenmelor.Forms.Controls
         }
 
         /// <summary>
-        /// Except with FullName display, the value returned to the grid comes from InternalText
+        /// Except with long-name display, the value returned to the grid comes from InternalText
         /// through the controller, not from the visible text.
         /// </summary>
         public object C1EditorGetValue()
         {
-            if (this.DisplayNameOption != CooleComboBoxDisplayNameEnum.FullName)
+            if (this.DisplayNameOption != CooleComboBoxDisplayNameEnum.LongName)
                 return GetReturnText();
             else
                 return this.ComboBoxText;

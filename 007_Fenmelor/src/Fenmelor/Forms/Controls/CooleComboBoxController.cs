@@ -126,14 +126,14 @@ namespace Fenmelor.Forms.Controls
         /// </summary>
         private void OnEntityChanged(EntityNotification notification)
         {
-            if(notification.Action != ActionEnum.New && notification.Action != ActionEnum.Deleted)
+            if(notification.Action != CausingAction.New && notification.Action != CausingAction.Deleted)
             {
                 return;
             }
 
-            IComboBoxItem element = FindItem(notification.Entity);
+            IComboBoxItem element = FindItem(notification.Entity as IEntity);
 
-            if(notification.Action == ActionEnum.New)
+            if(notification.Action == CausingAction.New)
             {
                 // A known entity is never added twice.
                 if (element == null)
@@ -155,7 +155,7 @@ namespace Fenmelor.Forms.Controls
                     }
                 }
             }
-            else if (element != null && notification.Action == ActionEnum.Deleted)
+            else if (element != null && notification.Action == CausingAction.Deleted)
             {
                 if(Items.Contains(element))
                 {

@@ -247,7 +247,9 @@ namespace Fenmelor.Forms.Controls
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.Panel DragDropCanvasPanel;
         public Fenmelor.Forms.Controls.DragDropCanvas m_DragDropCanvasPreview;
-        public System.Windows.Controls.TextBlock m_DragPositionText;
+        // Made on first use, so the preview is built without loading WPF.
+        public System.Windows.Controls.TextBlock m_DragPositionText => (System.Windows.Controls.TextBlock)(m_dragPositionText ?? (m_dragPositionText = new System.Windows.Controls.TextBlock()));
+        private object m_dragPositionText;
         private System.Windows.Forms.ToolStrip m_ToolStripPageChange;
         private System.Windows.Forms.ToolStripLabel m_LblPagePosition;
         public System.Windows.Forms.ToolStripButton m_ButtonPrev1;

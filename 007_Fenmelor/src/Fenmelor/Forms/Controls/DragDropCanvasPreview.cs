@@ -25,8 +25,6 @@ namespace Fenmelor.Forms.Controls
             m_DragDropCanvasPreview.m_defaultZIndexTextblock = 20;
 			
             float window_width = this.splitContainer1.Panel2.ClientSize.Width;
-            
-            m_DragPositionText = new System.Windows.Controls.TextBlock();
 
 			contextMenuStripTemplate.BackColor = ColorStore.ThemeBkColor;
             itemPortrait.BackColor = ColorStore.ThemeBkColor;
@@ -247,7 +245,7 @@ namespace Fenmelor.Forms.Controls
             return printSettings0110;
         }
 
-        public Fenmelor.Forms.PrintSettingsSPOverview AddPrintSettingsOverview()
+        public PrintSettingsSPOverview AddPrintSettingsOverview()
         {
             PrintSettingsSPOverview printSettingsOverview = new PrintSettingsSPOverview();
             this.PanelPrintSettings.Controls.Add(printSettingsOverview);

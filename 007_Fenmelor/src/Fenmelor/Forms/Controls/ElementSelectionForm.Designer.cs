@@ -25,7 +25,7 @@ namespace Fenmelor.Forms.Controls {
         /// </summary>
         private void InitializeComponent() {
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
-            this.gpStatic1 = new Fenmelor.GpStatic();
+            this.gpStatic1 = new GpStatic();
             this.comboBox1 = new System.Windows.Forms.ComboBox();
             this.listView1 = new System.Windows.Forms.ListView();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
@@ -34,7 +34,7 @@ namespace Fenmelor.Forms.Controls {
             this.btnSelectAll = new C1.Win.C1Input.C1Button();
             this.btnSelectInvers = new C1.Win.C1Input.C1Button();
             this.flowLayoutPanel2 = new System.Windows.Forms.FlowLayoutPanel();
-            this.gpStatic2 = new Fenmelor.GpStatic();
+            this.gpStatic2 = new GpStatic();
             this.comboBox2 = new System.Windows.Forms.ComboBox();
             this.radioButtonAscending = new System.Windows.Forms.RadioButton();
             this.radioButtonDescending = new System.Windows.Forms.RadioButton();

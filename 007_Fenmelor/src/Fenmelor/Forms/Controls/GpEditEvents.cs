@@ -1,6 +1,5 @@
 using System;
 using Fenmelor.PseudoDataModel;
-using Fenmelor.Infrastructure;
 
 namespace Fenmelor.Forms.Controls
 {

@@ -12,10 +12,7 @@ using System.Runtime.InteropServices;
 using Fenmelor.Lingua;
 using Fenmelor.Notification;
 using Fenmelor.DataModel;
-using Fenmelor.DataModel.Interfaces;
-using Fenmelor.Utilities;
 
-using UntisFormsResources;
 
 
 
@@ -895,7 +892,7 @@ namespace Fenmelor.Forms.Controls
 		{
 			foreach (Type type in this.VisibleTypes) 
 			{
-				NotificationCenter.DefaultNotificationCenter.UnsubscribeEntityNotifications(OnEntityChanged, type);
+				NotificationCenter.Instance.UnsubscribeEntityNotifications(OnEntityChanged, type);
 			}
 		}
 
@@ -939,7 +936,7 @@ namespace Fenmelor.Forms.Controls
 			{
 				foreach (Type type in this.VisibleTypes) 
 				{
-					NotificationCenter.DefaultNotificationCenter.UnsubscribeEntityNotifications(
+					NotificationCenter.Instance.UnsubscribeEntityNotifications(
 						OnEntityChanged,
 						type);
 				}
@@ -956,7 +953,7 @@ namespace Fenmelor.Forms.Controls
 				{
 					foreach (Type type in visibleTypes) 
 					{
-						NotificationCenter.DefaultNotificationCenter.SubscribeEntityNotifications(
+						NotificationCenter.Instance.SubscribeEntityNotifications(
 							OnEntityChanged,
 							type);
 					}
@@ -2073,14 +2070,14 @@ namespace Fenmelor.Forms.Controls
 		/// </summary>
 		private void OnEntityChanged(object sender, EntityChangedEventArgs e)
 		{
-			if (e.Action != ActionEnum.New && e.Action != ActionEnum.Deleted)
+			if (e.Action != CausingAction.New && e.Action != CausingAction.Deleted)
 			{
 				return;
 			}
 
 			IComboBoxItem item = FindEntity(e.Entity);
 
-			if (e.Action == ActionEnum.New)
+			if (e.Action == CausingAction.New)
 			{
 				if (item == null)
 				{
@@ -2097,7 +2094,7 @@ namespace Fenmelor.Forms.Controls
 					}
 				}
 			}
-			else if (item != null && e.Action == ActionEnum.Deleted)
+			else if (item != null && e.Action == CausingAction.Deleted)
 			{
 				if (this.OriginalElements.Contains(item))
 				{
@@ -2510,49 +2507,4 @@ namespace Fenmelor.Forms.Controls
 
 	}
 
-	#region HitTest Support Classes
-
-	public enum CooleComboBoxHitTestEnum
-	{
-		Nowhere = 0,
-		TextBox = 1,
-		DropDownButton = 2
-	}
-
-	public class CooleComboBoxHitTestInfo
-	{
-		private CooleComboBoxHitTestEnum _hitTestVal;
-
-		public CooleComboBoxHitTestEnum HitTestVal
-		{
-			set { _hitTestVal = value; }
-			get { return _hitTestVal; }
-		}
-
-		public override string ToString()
-		{
-			switch (_hitTestVal)
-			{
-				case CooleComboBoxHitTestEnum.Nowhere:
-					return "Nowhere";
-				case CooleComboBoxHitTestEnum.TextBox:
-					return "TextBox";
-				case CooleComboBoxHitTestEnum.DropDownButton:
-					return "DropDownButton";
-				default:
-					return base.ToString();
-			}
-		}
-
-		public CooleComboBoxHitTestInfo(CooleComboBoxHitTestEnum hitTestVal)
-		{
-			this._hitTestVal = hitTestVal;
-		}
-		public override bool Equals(object comp)
-		{
-			return this._hitTestVal == ((CooleComboBoxHitTestInfo)comp).HitTestVal;
-		}
-	}
-
-	#endregion
 }

@@ -1,4 +1,3 @@
-using Fenmelor.Forms.Helpers;
 
 namespace Fenmelor.Forms.Controls
 {
@@ -26,7 +25,7 @@ namespace Fenmelor.Forms.Controls
                     //  2. az már picked
                     IComboBoxItem item = ChosenElements[0];
                     // A null first element falls through to false.
-                    if (item != null && item.TypeKey == ComboBoxItemTypeKeys.TypeTimetableElementFilter)
+                    if (item != null && item.TypeKey == CooleComboBoxItemTypeEnum.TypeTimetableElementFilter)
                     {
                         return true;
                     }

@@ -31,7 +31,7 @@ namespace Fenmelor.Forms.Controls {
             BtnHeadline = new C1.Win.C1Input.C1Button();
             CheckMergeLessons = new System.Windows.Forms.CheckBox();
             CheckCombinedClasses = new System.Windows.Forms.CheckBox();
-            CheckReductions = new Fenmelor.Forms.Controls.CheckPrintReductions();
+            CheckReductions = new CheckPrintReductions();
             ((System.ComponentModel.ISupportInitialize)BtnHeadline).BeginInit();
             this.SuspendLayout();
             // 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Utilities;
 
 namespace Fenmelor.Forms.Controls {
     public partial class PrintSettingsSP0110 : UserControl {

@@ -1,5 +1,4 @@
 using System;
-using Fenmelor.Forms.Support;
 using Fenmelor.DataModel;
 
 namespace Fenmelor.Forms.Controls

@@ -626,7 +626,7 @@ namespace Fenmelor.Forms.Controls
             this.jalleRia1.Name = "jalleRia1";
             this.jalleRia1.OnlyOneElementPerType = false;
             this.jalleRia1.PictureBoxEnabled = true;
-            this.jalleRia1.SelectionMode = Fenmelor.Forms.Controls.SelectionMode.MULTISELECT;
+            this.jalleRia1.SelectionMode = SelectionMode.MULTISELECT;
             this.jalleRia1.Size = new System.Drawing.Size(168, 21);
             this.jalleRia1.TabIndex = 14;
             // 

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Fenmelor.DataModel.Deprecated;
 using Fenmelor.DataModel;
 
 namespace Fenmelor.Forms.Controls
