@@ -18,10 +18,14 @@ namespace C1.Win.C1Input
     {
     }
 
-    public class C1Button : Button
+    public class C1Button : Button, System.ComponentModel.ISupportInitialize
     {
         public VisualStyle VisualStyle { get; set; }
         public VisualStyle VisualStyleBaseStyle { get; set; }
+
+        // The designer brackets the button's settings with these; its layout waits until EndInit.
+        public void BeginInit() => SuspendLayout();
+        public void EndInit() => ResumeLayout();
     }
 
     public class C1CheckBox : CheckBox
