@@ -13,7 +13,7 @@ namespace Fenmelor.Tests
 	{
 		// In the program the native wrappers of 017 implement the 011 interfaces. Here one class holds
 		// every member, and each subclass picks the interface it stands for.
-		private class Fake
+		internal class Fake
 		{
 			public IObjectContext Context { get; set; }
 			public int Id { get; set; }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing.Design;
-using System.Runtime.InteropServices;
 using System.Drawing;
 using Fenmelor.DataModel;
 using Fenmelor.Lingua;
@@ -33,9 +32,13 @@ namespace Fenmelor.Forms.Controls
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.Panel panel4;
 
-        [DllImport("user32.dll", EntryPoint = "MapWindowPoints", ExactSpelling = true, CharSet = CharSet.Auto)]
-        public static extern Int32 MapWindowPoints(System.IntPtr hWndFrom, IntPtr hWndTo, [In, Out] ref System.Drawing.Point pt,
-           Int32 cPoints);
+        // MapWindowPoints for a single point, through the controls, so it also runs where user32
+        // is missing (Mono).
+        public static Int32 MapWindowPoints(System.IntPtr hWndFrom, IntPtr hWndTo, ref System.Drawing.Point pt, Int32 cPoints)
+        {
+            pt = Control.FromChildHandle(hWndTo).PointToClient(Control.FromChildHandle(hWndFrom).PointToScreen(pt));
+            return 0;
+        }
 
 
         /// <summary>

@@ -7,7 +7,6 @@ using System.Drawing.Design;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
 
 using Fenmelor.Lingua;
 using Fenmelor.Notification;
@@ -110,10 +109,14 @@ namespace Fenmelor.Forms.Controls
 		}
 
 		/// <summary>
-		/// Win32 MapWindowPoints, used with a single point (cPoints = 1).
+		/// MapWindowPoints for a single point (cPoints = 1), through the controls, so it also runs
+		/// where user32 is missing (Mono).
 		/// </summary>
-		[DllImport("user32.dll")]
-		public static extern int MapWindowPoints(IntPtr hWndFrom, IntPtr hWndTo, [In, Out] ref Point pt, int cPoints);
+		public static int MapWindowPoints(IntPtr hWndFrom, IntPtr hWndTo, ref Point pt, int cPoints)
+		{
+			pt = Control.FromChildHandle(hWndTo).PointToClient(Control.FromChildHandle(hWndFrom).PointToScreen(pt));
+			return 0;
+		}
 
 		private bool AbortSearch { get; set; }
 		public bool ArrowKeyOpensForm { get; set; }
