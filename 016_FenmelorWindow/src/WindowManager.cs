@@ -234,12 +234,14 @@ namespace Fenmelor.Window
             // find derived types from IWindow, use LINQ
             Type interfaceType = typeof(IWindow);
 
-            // The query scans every type in every loaded assembly and runs twice, once for Count()
-            // and once for First(). ToString() gives the namespace-qualified name, for example
-            // "Fenmelor.Window.SomeWindow".
+            // The query asks every loaded assembly for the type by its namespace-qualified name, for
+            // example "Fenmelor.Window.SomeWindow", and runs twice, once for Count() and once for
+            // First(). Asking by name loads no other type, so an assembly whose other types cannot
+            // load here (WPF under Mono) does not stop the search.
             var derivedTypes =
                 from s in AppDomain.CurrentDomain.GetAssemblies().ToList()
-                from p in s.GetTypes()
+                from p in new[] { s.GetType(typeName) }
+                where p != null
                 where interfaceType.IsAssignableFrom(p)
                 where !p.IsInterface
                 where p.ToString() == typeName
