@@ -38,6 +38,17 @@ namespace C1.Win.C1FlexGrid.Classic
         }
 
         public ColumnCollection ColumnCollection => base.Cols;
+
+        /// <summary>The column layout as the designer writes it ("count,fixed,...,Columns:"): sets the column count and the fixed columns.</summary>
+        public string ColumnInfo
+        {
+            set
+            {
+                var fields = value.Split(',');
+                base.Cols.Count = int.Parse(fields[0]);
+                base.Cols.Fixed = int.Parse(fields[1]);
+            }
+        }
         public bool AllowBigSelection { get; set; } = true;
 
         /// <summary>Whether the user may extend the selection beyond the cursor cell.</summary>

@@ -245,7 +245,7 @@ namespace C1.Win.C1FlexGrid
             set { Select(value.r1, value.c1, value.r2, value.c2); }
         }
 
-        private void Select(int row, int col) => Select(row, col, row, col);
+        public void Select(int row, int col) => Select(row, col, row, col);
 
         /// <summary>Puts the cursor on (row1, col1) and extends the selection to (row2, col2).</summary>
         public void Select(int row1, int col1, int row2, int col2)

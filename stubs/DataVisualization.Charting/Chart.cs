@@ -1,6 +1,6 @@
 // Stand-in for System.Windows.Forms.DataVisualization.Charting (Mono's assembly throws on
 // Series.Add and ChartAreas.Add): a chart control holding chart areas, series and data points,
-// drawing column, area and line series plainly. Written from the calls the project makes; only
+// drawing column, area, line and pie series plainly. Written from the calls the project makes; only
 // those members.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -13,7 +13,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 {
     public enum ChartElementType { Nothing, DataPoint, PlottingArea, Gridlines }
     public enum DateTimeIntervalType { Auto, Days, Months }
-    public enum SeriesChartType { Column, Area }
+    public enum SeriesChartType { Column, Area, Pie }
     public enum ChartValueType { Auto, Date, DateTime }
     public enum GradientStyle { None, TopBottom }
     public enum ChartDashStyle { NotSet }
@@ -66,6 +66,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public double XValue { get; set; }
         public double[] YValues { get; set; }
+        /// <summary>A pie segment's colour (the palette's when empty) and the text drawn on it.</summary>
+        public Color Color { get; set; }
+        public string Label { get; set; }
     }
 
     public class DataPointCollection : Collection<DataPoint>
@@ -99,6 +102,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Color BorderColor { get; set; }
         public int BorderWidth { get; set; } = 1;
         public ChartValueType XValueType { get; set; }
+        public Color LabelForeColor { get; set; } = Color.Black;
+        public int ShadowOffset { get; set; }
 
         /// <summary>Orders the points by "X" or by "Y" (their first Y value).</summary>
         public void Sort(PointSortOrder order, string sortBy)
@@ -350,6 +355,19 @@ namespace System.Windows.Forms.DataVisualization.Charting
             var result = new HitTestResult();
             foreach (var area in ChartAreas)
             {
+                var pie = area.SeriesOf().FirstOrDefault(s => s.ChartType == SeriesChartType.Pie);
+                if (pie != null)
+                {
+                    var r = PieRectangle(area);
+                    double dx = x - (r.X + r.Width / 2.0), dy = y - (r.Y + r.Height / 2.0);
+                    if (dx * dx + dy * dy > r.Width * r.Width / 4.0) continue;
+                    double angle = (Math.Atan2(dy, dx) * 180 / Math.PI + 450) % 360;
+                    var sweeps = PieSweeps(pie);
+                    double start = 0;
+                    for (int i = 0; i < sweeps.Length; start += sweeps[i++])
+                        if (angle < start + sweeps[i]) return new HitTestResult { ChartElementType = ChartElementType.DataPoint, PointIndex = i, Object = pie.Points[i] };
+                    continue;
+                }
                 var plot = area.PlotRectangle();
                 if (!plot.Contains(x, y)) continue;
                 result.ChartElementType = ChartElementType.PlottingArea;
@@ -382,6 +400,40 @@ namespace System.Windows.Forms.DataVisualization.Charting
             return Rectangle.FromLTRB(x - w / 2, Math.Min(y, bottom), x + w / 2, Math.Max(y, bottom));
         }
 
+        /// <summary>The circle of an area's pie: the largest square in the area, less a margin.</summary>
+        private static Rectangle PieRectangle(ChartArea area)
+        {
+            var a = area.Bounds();
+            int d = Math.Max(1, Math.Min(a.Width, a.Height) - 16);
+            return new Rectangle(a.X + (a.Width - d) / 2, a.Y + (a.Height - d) / 2, d, d);
+        }
+
+        /// <summary>Each point's share of the circle in degrees, clockwise from the top.</summary>
+        private static double[] PieSweeps(Series s)
+        {
+            double total = s.Points.Sum(p => Math.Max(0, p.YValues[0]));
+            return s.Points.Select(p => total > 0 ? Math.Max(0, p.YValues[0]) / total * 360 : 0).ToArray();
+        }
+
+        private void DrawPie(Graphics g, ChartArea area, Series s)
+        {
+            var r = PieRectangle(area);
+            var sweeps = PieSweeps(s);
+            if (s.ShadowOffset > 0)
+                using (var shadow = new SolidBrush(Color.FromArgb(80, Color.Black))) g.FillEllipse(shadow, r.X + s.ShadowOffset, r.Y + s.ShadowOffset, r.Width, r.Height);
+            double start = -90;
+            for (int i = 0; i < sweeps.Length; start += sweeps[i++])
+            {
+                if (sweeps[i] <= 0) continue;
+                using (var b = new SolidBrush(s.Points[i].Color.IsEmpty ? Palette[i % Palette.Length] : s.Points[i].Color)) g.FillPie(b, r, (float)start, (float)sweeps[i]);
+                if (string.IsNullOrEmpty(s.Points[i].Label)) continue;
+                double middle = (start + sweeps[i] / 2) * Math.PI / 180;
+                var size = g.MeasureString(s.Points[i].Label, Font);
+                float x = (float)(r.X + r.Width / 2.0 + Math.Cos(middle) * r.Width / 3), y = (float)(r.Y + r.Height / 2.0 + Math.Sin(middle) * r.Height / 3);
+                using (var text = new SolidBrush(s.LabelForeColor)) g.DrawString(s.Points[i].Label, Font, text, x - size.Width / 2, y - size.Height / 2);
+            }
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             var g = e.Graphics;
@@ -396,6 +448,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         private void DrawArea(Graphics g, ChartArea area, ref int colour)
         {
+            var pie = area.SeriesOf().FirstOrDefault(s => s.ChartType == SeriesChartType.Pie);
+            if (pie != null)
+            {
+                DrawPie(g, area, pie);
+                return;
+            }
             var plot = area.PlotRectangle();
             if (plot.Width <= 0 || plot.Height <= 0) return;
             var second = area.BackGradientStyle == GradientStyle.TopBottom && !area.BackSecondaryColor.IsEmpty ? area.BackSecondaryColor : area.BackColor;

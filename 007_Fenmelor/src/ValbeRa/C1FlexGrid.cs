@@ -3,16 +3,15 @@ using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using System.Runtime.Remoting.Messaging;
-using ValbeRa.Grid;
 
-namespace ValbeRa
+namespace Fenmelor.Forms.UntisGrid
 {
-	public class C1FlexGrid : System.Windows.Forms.UserControl
+	public class C1FlexGridControl : System.Windows.Forms.UserControl
 	{
 		private bool m_bIsExpanded;
 		private bool m_IsSortingAllowed;
 		private int m_nCurrentExpandColumnIndex;
-		public ValbeRa.Grid.C1GridEx c1FlexGridClassic1;
+		public C1FlexGridEx c1FlexGridClassic1;
 		
 		public object this[int r, int c]
 		{
@@ -27,7 +26,7 @@ namespace ValbeRa
 		private Color m_CAlternateRowColor = Color.Blue; 
 		private Color m_CSelectedCellColor = Color.White; 
 
-		public C1FlexGrid()
+		public C1FlexGridControl()
 		{
 			InitializeComponent();
 			// The grid starts with no expand column and in the expanded state, which matches the
@@ -363,7 +362,7 @@ namespace ValbeRa
 		{
 			this.components = new System.ComponentModel.Container();
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.c1FlexGridClassic1 = new ValbeRa.Grid.C1GridEx();
+			this.c1FlexGridClassic1 = new C1FlexGridEx();
 			((System.ComponentModel.ISupportInitialize)(this.c1FlexGridClassic1)).BeginInit();
 			this.SuspendLayout();
 			// 

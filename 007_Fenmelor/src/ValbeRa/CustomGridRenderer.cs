@@ -4,13 +4,13 @@ using System.Windows.Forms;
 
 using C1.Win.C1FlexGrid;
 
-namespace ValbeRa
+namespace Fenmelor.Forms.UntisGrid
 {
     /// <summary>
     /// Paints header, highlight and cursor cells with a vertical gradient. They start in the top
     /// colour and end in the bottom colour.
     /// </summary>
-    internal class CustomGridRenderer : GridRendererOffice2010Blue
+    public class CustomGridRenderer : GridRendererOffice2010Blue
     {
         private Color m_CTopColor;
         private Color m_CBottomColor;

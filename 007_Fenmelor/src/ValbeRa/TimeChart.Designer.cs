@@ -1,4 +1,4 @@
-namespace ValbeRa
+namespace Fenmelor.Forms.Controls
 {
     partial class TimeChart
     {

@@ -6,12 +6,11 @@ using System.Drawing.Imaging;
 using System.Resources;
 using System.Drawing.Printing;
 using System.Diagnostics;
-using CrystalDecisions.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms.DataVisualization.Charting;
 
 
-namespace ValbeRa
+namespace Fenmelor.Forms.Controls
 {
     public partial class TimeChart : UserControl
     {

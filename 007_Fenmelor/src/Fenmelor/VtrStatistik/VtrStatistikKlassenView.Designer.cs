@@ -1,5 +1,6 @@
 using C1.Win.C1FlexGrid;
 using C1.Win.C1SuperTooltip;
+using Fenmelor.Forms.Controls;
 using Fenmelor.Lingua;
 
 namespace Fenmelor.VtrStatistik

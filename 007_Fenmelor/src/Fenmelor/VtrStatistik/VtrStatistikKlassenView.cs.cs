@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Fenmelor.Forms.UntisGrid;
 using System.Collections;
-using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1FlexGrid;
 using Fenmelor.VtrStatistik.Events;
 using Fenmelor.Forms.Controls;
@@ -13,7 +12,6 @@ using System.Resources;
 using System.ComponentModel;
 using C1.Win.C1FlexGrid.Classic;
 using Fenmelor.Lingua;
-using FrameworkExtensions;
 using System.Windows.Forms.DataVisualization.Charting;
 
 

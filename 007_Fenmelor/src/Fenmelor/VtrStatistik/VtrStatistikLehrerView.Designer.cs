@@ -1,6 +1,5 @@
 namespace Fenmelor.VtrStatistik
 {
-    using C1.Win.C1FlexGrid.Util.BaseControls;
 	using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -13,7 +12,6 @@ namespace Fenmelor.VtrStatistik
 	using Fenmelor.Lingua;
 	using Fenmelor.VtrStatistik.Events;
     using C1.Win.C1FlexGrid;
-    using C1.Win.C1FlexGrid.Util;
 
     public class VtrStatistikLehrerView : System.Windows.Forms.UserControl
     {

@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using Fenmelor.Forms.Interfaces.VtrStatistik;
+using Fenmelor.Forms.Controls;
 using Fenmelor.Forms.UntisGrid;
 using Fenmelor.Lingua;
 using Fenmelor.VtrStatistik.Events;

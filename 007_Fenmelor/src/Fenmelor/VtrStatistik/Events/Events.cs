@@ -1,5 +1,4 @@
 using System;
-using Fenmelor.UntisGridControl.DataModel;
 using System.Windows.Forms;
 
 namespace Fenmelor.VtrStatistik.Events
