@@ -438,8 +438,11 @@ namespace C1.Win.C1FlexGrid
             return Parent != null ? Parent.Get<T>(key) : default(T);
         }
 
+        /// <summary>Stores the setting; the grid repaints only when it changes (a cell painter may set what it already holds).</summary>
         internal void Set(string key, object value)
         {
+            object old;
+            if (Values.TryGetValue(key, out old) && Equals(old, value)) return;
             Values[key] = value;
             Grid?.Invalidate();
         }

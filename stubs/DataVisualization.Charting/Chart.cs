@@ -332,7 +332,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public Chart()
         {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
             ChartAreas = new ChartNamedElementCollection<ChartArea>(this);
             Series = new ChartNamedElementCollection<Series>(this);
             Legends = new ChartNamedElementCollection<Legend>(this);

@@ -17,7 +17,7 @@ namespace Fenmelor.Reports
         /// </summary>
         public enum KindOfGrouping { NONE, DATE, TEACHER, CLASS, SUBJECT, ABSENCEREASON }
 
-        private static readonly string[] GroupingTexts = { "", "Datum", "Lehrer", "Klasse", "Fach", "Absenzgrund" };
+        private static readonly string[] GroupingTexts = { "keine", "Datum", "Lehrer", "Klasse", "Fach", "Absenzgrund" };
 
         public ReportTree reportTree1 = new ReportTree { Dock = DockStyle.Left, Width = 260 };
         private readonly DateTimePicker dateTimePickerVon = new DateTimePicker { Format = DateTimePickerFormat.Short };
@@ -68,6 +68,8 @@ namespace Fenmelor.Reports
             Add(prints, radioMatrixDruck, 120, 0, 110, 22);
             Add(settings, prints, 10, 470, 240, 24);
             radioClasses.CheckedChanged += (sender, e) => { listClasses.Visible = radioClasses.Checked; listTeacher.Visible = !radioClasses.Checked; };
+            // The statistics window's navigation bar lies over the panel's top.
+            Padding = new Padding(0, 32, 0, 0);
             Controls.Add(settings);
             Controls.Add(reportTree1);
         }

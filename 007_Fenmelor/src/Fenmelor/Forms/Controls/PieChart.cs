@@ -3,12 +3,14 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using C1.Win.C1FlexGrid;
+using Fenmelor.Forms.UntisGrid;
 
 namespace Fenmelor.Forms.Controls
 {
     /// <summary>
     /// A pie of one series, a segment per point (for the statistics: a point per absence reason,
-    /// in the order of the short and long names passed with it), with a legend table below it or
+    /// in the order of the short and long names passed with it), with a legend grid below it or
     /// right of it. Its seven columns: the value (#), its share (%), the segment colour, the short
     /// name, an empty column, the long name, an empty column. A click on a segment raises
     /// PieSegmentClicked with the segment's short name.
@@ -21,7 +23,7 @@ namespace Fenmelor.Forms.Controls
         private static readonly Color[] Palette = { Color.SteelBlue, Color.Orange, Color.SeaGreen, Color.IndianRed, Color.MediumPurple, Color.Goldenrod, Color.CadetBlue, Color.Peru };
 
         public Chart chart1 = new Chart { Dock = DockStyle.Fill };
-        private readonly ListView legend = new ListView { View = View.Details, Dock = DockStyle.Bottom, Height = 110, FullRowSelect = true, HeaderStyle = ColumnHeaderStyle.Nonclickable };
+        private readonly C1FlexGridControl legend = new C1FlexGridControl { Dock = DockStyle.Bottom, Height = 110 };
         private string[] m_shortNames = new string[0];
 
         /// <summary>
@@ -31,9 +33,14 @@ namespace Fenmelor.Forms.Controls
 
         public PieChart()
         {
-            foreach (int width in new[] { 40, 55, 20, 80, 10, 150, 60 })
-                legend.Columns.Add("", width);
-            chart1.ChartAreas.Add(new ChartArea { Name = "pie" });
+            legend.c1FlexGridClassic1.Cols = 7;
+            legend.c1FlexGridClassic1.FixedCols = 0;
+            legend.c1FlexGridClassic1.Rows = 1;
+            legend.c1FlexGridClassic1.AllowEditing = false;
+            legend.c1FlexGridClassic1.Styles.EmptyArea.BackColor = SystemColors.Window;
+            int[] widths = { 40, 55, 20, 80, 10, 150, 60 };
+            for (int i = 0; i < widths.Length; i++)
+                legend.c1FlexGridClassic1.ColumnCollection[i].Width = widths[i];
             chart1.MouseClick += chart1_MouseClick;
             Controls.Add(chart1);
             Controls.Add(legend);
@@ -57,23 +64,28 @@ namespace Fenmelor.Forms.Controls
         {
             m_shortNames = shortNames ?? new string[0];
             chart1.Series.Clear();
-            legend.Items.Clear();
+            chart1.ChartAreas.Clear();
+            legend.c1FlexGridClassic1.Rows = 1;
             if (series == null)
                 return;
+            chart1.ChartAreas.Add(new ChartArea { Name = "pie" });
             series.ChartType = SeriesChartType.Pie;
             series.ChartArea = "pie";
             series.LabelForeColor = pieLabelColor;
             double total = series.Points.Sum(p => p.YValues[0]);
+            legend.c1FlexGridClassic1.Rows = series.Points.Count + 1;
             for (int i = 0; i < series.Points.Count; i++)
             {
                 DataPoint point = series.Points[i];
                 point.Color = Palette[i % Palette.Length];
-                string share = total > 0 ? (point.YValues[0] / total).ToString("P1") : "";
-                point.Label = point.YValues[0] > 0 ? share : "";
-                ListViewItem row = new ListViewItem(new[] { point.YValues[0].ToString(), share, "", NameAt(m_shortNames, i), "", NameAt(longNames, i), "" });
-                row.UseItemStyleForSubItems = false;
-                row.SubItems[2].BackColor = point.Color;
-                legend.Items.Add(row);
+                point.Label = total > 0 ? (point.YValues[0] / total).ToString("P1") : "";
+                legend[i + 1, 0] = point.YValues[0].ToString();
+                legend[i + 1, 1] = point.Label;
+                legend[i + 1, 3] = NameAt(m_shortNames, i);
+                legend[i + 1, 5] = NameAt(longNames, i);
+                CellStyle colour = legend.c1FlexGridClassic1.Styles.Add("segment" + i);
+                colour.BackColor = point.Color;
+                legend.c1FlexGridClassic1.SetCellStyle(i + 1, 2, colour);
             }
             chart1.Series.Add(series);
         }
@@ -92,14 +104,17 @@ namespace Fenmelor.Forms.Controls
                 series.ShadowOffset = 3;
         }
 
-        public void setColors(Color backColor, Color foreColor)
+        /// <summary>
+        /// The legend's alternate rows and its header row take the two colours.
+        /// </summary>
+        public void setColors(Color alternateRowColor, Color headerColor)
         {
-            BackColor = chart1.BackColor = legend.BackColor = backColor;
-            ForeColor = chart1.ForeColor = legend.ForeColor = foreColor;
+            legend.SetAlternateRowColor(alternateRowColor);
+            legend.c1FlexGridClassic1.Styles.Fixed.BackColor = headerColor;
         }
 
         /// <summary>
-        /// Puts the legend table right of the pie instead of below it.
+        /// Puts the legend right of the pie instead of below it.
         /// </summary>
         public void putLegendRight()
         {
@@ -107,13 +122,13 @@ namespace Fenmelor.Forms.Controls
             legend.Width = 420;
         }
 
-        public void setColumn1Header(string text) { legend.Columns[0].Text = text; }
-        public void setColumn2Header(string text) { legend.Columns[1].Text = text; }
-        public void setColumn3Header(string text) { legend.Columns[2].Text = text; }
-        public void setColumn4Header(string text) { legend.Columns[3].Text = text; }
-        public void setColumn5Header(string text) { legend.Columns[4].Text = text; }
-        public void setColumn6Header(string text) { legend.Columns[5].Text = text; }
-        public void setColumn7Header(string text) { legend.Columns[6].Text = text; }
+        public void setColumn1Header(string text) { legend[0, 0] = text; }
+        public void setColumn2Header(string text) { legend[0, 1] = text; }
+        public void setColumn3Header(string text) { legend[0, 2] = text; }
+        public void setColumn4Header(string text) { legend[0, 3] = text; }
+        public void setColumn5Header(string text) { legend[0, 4] = text; }
+        public void setColumn6Header(string text) { legend[0, 5] = text; }
+        public void setColumn7Header(string text) { legend[0, 6] = text; }
 
         private void chart1_MouseClick(object sender, MouseEventArgs e)
         {
