@@ -96,7 +96,9 @@ namespace C1.Win.C1FlexGrid.Classic
 
         public string get_TextMatrix(int row, int col) => GetDataDisplay(row, col);
         public int get_ColWidth(int col) => base.Cols[col].Width;
+        public void set_ColWidth(int col, int width) => base.Cols[col].Width = width;
         public bool get_ColHidden(int col) => !base.Cols[col].Visible;
+        public void set_ColHidden(int col, bool hidden) => base.Cols[col].Visible = !hidden;
         public bool get_RowHidden(int row) => !base.Rows[row].Visible;
         public bool get_IsSelected(int row) => base.Rows[row].Selected;
         public bool get_IsSubtotal(int row) => base.Rows[row].IsNode;
