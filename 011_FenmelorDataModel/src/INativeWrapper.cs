@@ -5,7 +5,7 @@ namespace Fenmelor.DataModel
     /// </summary>
     public interface INativeWrapper
     {
-        int GetNativeAddress();
+        System.IntPtr GetNativeAddress();
         bool IsValid();
     }
 }

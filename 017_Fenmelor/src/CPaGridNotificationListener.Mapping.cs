@@ -23,9 +23,9 @@ unsafe struct CPaGridNotificationListener
             m_p_native_target = null;
         }
 
-        public virtual System.Int32 GetNativeAddress()
+        public virtual unsafe System.IntPtr GetNativeAddress()
         {
-            return (System.Int32)m_p_native_target;
+            return (System.IntPtr)m_p_native_target;
         }
 
         /// <summary>

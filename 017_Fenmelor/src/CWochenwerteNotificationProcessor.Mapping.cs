@@ -18,7 +18,7 @@ public struct CWochenwerteNotificationProcessor
         {
             m_p_native_target = null;
         }
-        public virtual unsafe System.Int32 GetNativeAddress() { return ((System.Int32)(m_p_native_target)); }
+        public virtual unsafe System.IntPtr GetNativeAddress() { return ((System.IntPtr)(m_p_native_target)); }
         /// <summary>
         /// Marshals the result as a one-byte bool for native callers.
         /// </summary>

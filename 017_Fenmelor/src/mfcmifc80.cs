@@ -18,12 +18,9 @@ public unsafe struct CAbstractEntityNotificationProcessor {
             this.m_p_native_target = pNativeTarget;
         }
 
-        /// <summary>
-        /// The pointer is narrowed to a 32-bit int.
-        /// </summary>
-        public virtual unsafe int GetNativeAddress( )
+        public virtual unsafe System.IntPtr GetNativeAddress( )
         {
-            return (int)(this.m_p_native_target);
+            return (System.IntPtr)(this.m_p_native_target);
         }
 
         /// <summary>
@@ -62,9 +59,9 @@ public unsafe struct CMaskeUntNotificationProcessor {
             this.m_p_native_target = pNativeTarget;
         }
 
-        public virtual unsafe int GetNativeAddress( )
+        public virtual unsafe System.IntPtr GetNativeAddress( )
         {
-            return (int)(this.m_p_native_target);
+            return (System.IntPtr)(this.m_p_native_target);
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]

@@ -9,6 +9,7 @@ using Fenmelor.MFC;
 using Fenmelor.MFC.Services;
 using Fenmelor.Model;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.Notification;

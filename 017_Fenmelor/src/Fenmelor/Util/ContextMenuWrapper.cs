@@ -7,6 +7,7 @@ using Fenmelor.MFC;
 using Fenmelor.MFC.Services;
 using Fenmelor.Model;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.Model.Administration;
 
 namespace Fenmelor.Util

@@ -1,5 +1,6 @@
 using System;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.Model.Administration;
 using Fenmelor.MFC.Services;
 namespace Fenmelor.Util {

@@ -18,7 +18,7 @@ using System.Runtime.Serialization;
 
 namespace Fenmelor.Util
 {
-	public partial class LessonDateSchemeNativeHolder : INativeWrapper, IDisposable
+	public partial class LessonDateSchemeNativeHolder : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
 		unsafe NativeGroup* m_pObject = null;
 		int m_bAutoDelete = 0;
@@ -69,7 +69,7 @@ namespace Fenmelor.Util
 		{
 			// Identity is the native address. Any INativeWrapper qualifies, so wrappers of
 			// different types over the same record compare equal.
-			INativeWrapper nativeWrapper = obj as INativeWrapper;
+			Fenmelor.DataModel.INativeWrapper nativeWrapper = obj as Fenmelor.DataModel.INativeWrapper;
 			if (nativeWrapper != null)
 			{
 				IntPtr intPtr = nativeWrapper.GetNativeAddress();
@@ -570,7 +570,7 @@ namespace Fenmelor.MFC.DataModel
 }
 namespace Fenmelor.Util
 {
-	public partial class TeacherNativeBase : INativeWrapper, IDisposable
+	public partial class TeacherNativeBase : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
 		unsafe NativeTeacher* m_pObject = null;
 		int m_bAutoDelete = 0;
@@ -615,7 +615,7 @@ namespace Fenmelor.Util
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override unsafe bool Equals(object obj)
 		{
-			INativeWrapper nativeWrapper = obj as INativeWrapper;
+			Fenmelor.DataModel.INativeWrapper nativeWrapper = obj as Fenmelor.DataModel.INativeWrapper;
 			if (nativeWrapper != null)
 			{
 				IntPtr intPtr = nativeWrapper.GetNativeAddress();

@@ -1,6 +1,6 @@
 namespace Fenmelor.Util
 {
-    public partial class NativeStudentBase : Fenmelor.FrameworkExtensions.INativeWrapper, System.IDisposable
+    public partial class NativeStudentBase : Fenmelor.DataModel.INativeWrapper, System.IDisposable
     {
         private unsafe global::CStudent* m_pObject;
         private int m_bAutoDelete;
@@ -47,7 +47,7 @@ namespace Fenmelor.Util
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public override unsafe bool Equals(object obj)
         {
-            Fenmelor.FrameworkExtensions.INativeWrapper other = obj as Fenmelor.FrameworkExtensions.INativeWrapper;
+            Fenmelor.DataModel.INativeWrapper other = obj as Fenmelor.DataModel.INativeWrapper;
             if ((object)other != null)
             {
                 System.IntPtr address = other.GetNativeAddress();
@@ -460,7 +460,7 @@ namespace Fenmelor.MFC.DataModel
 
 namespace Fenmelor.Util
 {
-    public partial class NativeRoomBase : Fenmelor.FrameworkExtensions.INativeWrapper, System.IDisposable
+    public partial class NativeRoomBase : Fenmelor.DataModel.INativeWrapper, System.IDisposable
     {
         private unsafe global::CRaum* m_pObject;
         private int m_bAutoDelete;
@@ -504,7 +504,7 @@ namespace Fenmelor.Util
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public override unsafe bool Equals(object obj)
         {
-            Fenmelor.FrameworkExtensions.INativeWrapper other = obj as Fenmelor.FrameworkExtensions.INativeWrapper;
+            Fenmelor.DataModel.INativeWrapper other = obj as Fenmelor.DataModel.INativeWrapper;
             if ((object)other != null)
             {
                 System.IntPtr address = other.GetNativeAddress();
@@ -853,7 +853,7 @@ namespace Fenmelor.MFC.DataModel
 
 namespace Fenmelor.Util
 {
-    public partial class NativeCorridorBase : Fenmelor.FrameworkExtensions.INativeWrapper, System.IDisposable
+    public partial class NativeCorridorBase : Fenmelor.DataModel.INativeWrapper, System.IDisposable
     {
         private unsafe global::CGang* m_pObject;
         private int m_bAutoDelete;
@@ -896,7 +896,7 @@ namespace Fenmelor.Util
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public override unsafe bool Equals(object obj)
         {
-            Fenmelor.FrameworkExtensions.INativeWrapper other = obj as Fenmelor.FrameworkExtensions.INativeWrapper;
+            Fenmelor.DataModel.INativeWrapper other = obj as Fenmelor.DataModel.INativeWrapper;
             if ((object)other != null)
             {
                 System.IntPtr address = other.GetNativeAddress();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.Model.Administration;
 
 namespace Fenmelor.Util {

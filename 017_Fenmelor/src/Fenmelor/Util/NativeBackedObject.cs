@@ -4,7 +4,7 @@ namespace Fenmelor.Util
     using System.Runtime.ExceptionServices;
     using System.Runtime.InteropServices;
 
-    public unsafe partial class NativeBackedObject : Fenmelor.FrameworkExtensions.INativeWrapper, IDisposable
+    public unsafe partial class NativeBackedObject : Fenmelor.DataModel.INativeWrapper, IDisposable
     {
         /// <summary>
         /// Raw pointer to the native record; every property of the derived wrappers reads through
@@ -56,8 +56,8 @@ namespace Fenmelor.Util
         [return: MarshalAs(UnmanagedType.U1)]
         public override bool Equals(object obj)
         {
-            Fenmelor.FrameworkExtensions.INativeWrapper wrapper;
-            wrapper = obj as Fenmelor.FrameworkExtensions.INativeWrapper;
+            Fenmelor.DataModel.INativeWrapper wrapper;
+            wrapper = obj as Fenmelor.DataModel.INativeWrapper;
             // Equality is identity of the native address, so two wrappers over the same record
             // compare equal regardless of their managed type.
             if (wrapper != null)

@@ -9,7 +9,7 @@ namespace Fenmelor.Util
     /// <summary>
     /// Base class of the managed wrappers around a native school class.
     /// </summary>
-    /// <seealso cref="Fenmelor.FrameworkExtensions.INativeWrapper" />
+    /// <seealso cref="Fenmelor.DataModel.INativeWrapper" />
     public partial class NativeClassBase : INativeWrapper, IDisposable
     {
         private unsafe ClassRecord* m_pObject;

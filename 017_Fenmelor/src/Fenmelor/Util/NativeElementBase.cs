@@ -9,7 +9,7 @@ namespace Fenmelor.Util
     /// <summary>
     /// Base class of the managed wrappers around a native element.
     /// </summary>
-    /// <seealso cref="Fenmelor.FrameworkExtensions.INativeWrapper" />
+    /// <seealso cref="Fenmelor.DataModel.INativeWrapper" />
     public partial class NativeElementBase : INativeWrapper, IDisposable
     {
         private unsafe NativeElementStruct* m_pObject;

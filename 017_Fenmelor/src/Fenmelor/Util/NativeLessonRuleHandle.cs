@@ -16,7 +16,7 @@ using NodaTime;
 
 namespace Fenmelor.Util
 {
-	public partial class NativeLessonRuleHandle : Fenmelor.FrameworkExtensions.INativeWrapper, IDisposable
+	public partial class NativeLessonRuleHandle : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
 		/// <summary>
 		/// Native lesson sequence rule. It is freed on dispose only when m_bAutoDelete is non-zero.
@@ -59,8 +59,8 @@ namespace Fenmelor.Util
 
 		public override unsafe bool Equals(object obj)
 		{
-			Fenmelor.FrameworkExtensions.INativeWrapper pNativeWrapper;
-			pNativeWrapper = obj as Fenmelor.FrameworkExtensions.INativeWrapper;
+			Fenmelor.DataModel.INativeWrapper pNativeWrapper;
+			pNativeWrapper = obj as Fenmelor.DataModel.INativeWrapper;
 			if (pNativeWrapper != null)
 			{
 				IntPtr pNativeAddress;

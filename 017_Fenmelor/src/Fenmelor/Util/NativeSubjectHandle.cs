@@ -9,7 +9,7 @@ using Fenmelor.MFC.Services;
 
 namespace Fenmelor.Util
 {
-	public partial class NativeSubjectHandle : Fenmelor.FrameworkExtensions.INativeWrapper, IDisposable
+	public partial class NativeSubjectHandle : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
 		/// <summary>
 		/// Native record this handle wraps. It is freed here only when m_bAutoDelete is non-zero.
@@ -54,8 +54,8 @@ namespace Fenmelor.Util
 
 		public override unsafe bool Equals(object obj)
 		{
-			Fenmelor.FrameworkExtensions.INativeWrapper pNativeWrapper;
-			pNativeWrapper = obj as Fenmelor.FrameworkExtensions.INativeWrapper;
+			Fenmelor.DataModel.INativeWrapper pNativeWrapper;
+			pNativeWrapper = obj as Fenmelor.DataModel.INativeWrapper;
 			if (pNativeWrapper != null)
 			{
 				IntPtr pNativeAddress;

@@ -2,6 +2,7 @@ using System;
 using Fenmelor.Model.Administration;
 using Fenmelor.MFC.Services;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using System.Runtime.ExceptionServices;
 
 namespace Fenmelor.Util

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.ExceptionServices;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.Model.Administration;
 using Fenmelor.MFC.Services;
 

@@ -1,6 +1,7 @@
 using System;
 using ATL;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.MFC.Services;
 using Fenmelor.Model.Administration;
 using System.Runtime.ExceptionServices;

@@ -9,6 +9,7 @@ using System.Security.Cryptography;
 using System.Reactive.Linq;
 
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.MFC.Services;
 using Fenmelor.Model.Administration;
 using System.Collections.Concurrent;

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Fenmelor.Util
 {
-    public unsafe partial class SubjectGroupNativeWrapper : Fenmelor.FrameworkExtensions.INativeWrapper, IDisposable
+    public unsafe partial class SubjectGroupNativeWrapper : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
 		public unsafe CFachGruppe* NativeObject{get; set;}
 		

@@ -3,6 +3,7 @@ using Fenmelor.Model.Administration;
 using Fenmelor.Util;
 using Fenmelor.MFC.Services;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using ATL;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Fenmelor.Util
 {
-    public unsafe class UnspecificSlotNativeWrapper : Fenmelor.FrameworkExtensions.INativeWrapper, IDisposable
+    public unsafe class UnspecificSlotNativeWrapper : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
 		public unsafe CStuWuUnbestimmt* NativeObject{get; set;}
 		

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Fenmelor.Util
 {
-    public unsafe class UnspecificTimeNativeWrapper : Fenmelor.FrameworkExtensions.INativeWrapper, IDisposable
+    public unsafe class UnspecificTimeNativeWrapper : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
 		public unsafe CTagWuUnbestimmt* NativeObject{get; set;}
 		
