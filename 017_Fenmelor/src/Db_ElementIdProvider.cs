@@ -1,3 +1,4 @@
+using Fenmelor.FrameworkExtensions.Profile;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Timetabling;
 
@@ -56,4 +57,15 @@ internal partial class Db_ElementIdProvider : IIdProvider
     public virtual void AddUsedSortKey(int id) {}
 
     public virtual void Clear(){}
+
+    /// <summary>
+    /// Fetches the next free id and sort key from the native element database.
+    /// </summary>
+    private unsafe void GetNewPair()
+    {
+        int id, sortKey;
+        Module1.GetNewPair(m_pDbElement, &id, &sortKey);
+        m_nextId = id;
+        m_nextSortKey = sortKey;
+    }
 }

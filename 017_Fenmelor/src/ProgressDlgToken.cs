@@ -16,4 +16,15 @@ unsafe public class ProgressDlgToken: IProgress<TaskProgress>
 		m_pProgressDlg = pProgressDlg;
 		
 	}
+
+	/// <summary>
+	/// Each report advances the native dialog's progress bar by one step.
+	/// </summary>
+	public void Report(TaskProgress value)
+	{
+		if (m_pProgressDlg != null)
+		{
+			Module1.StepIt(m_pProgressDlg);
+		}
+	}
 }

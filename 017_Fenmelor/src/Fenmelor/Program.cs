@@ -1,7 +1,13 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using Fenmelor.DataModel;
+using Fenmelor.FrameworkExtensions.Configuration;
 using Fenmelor.Lingua;
+using Fenmelor.MFC.Configuration;
+using Fenmelor.MFC.Services;
+using Fenmelor.MFC.UntisSettings;
+using Fenmelor.Model.Administration;
 using Fenmelor.Model.Xml;
 using Fenmelor.NativeCore;
 using Fenmelor.Services.Environment;
@@ -14,18 +20,47 @@ namespace Fenmelor
 	/// </summary>
 	public static class Program
 	{
+		/// <summary>The owners of the options in the settings file.</summary>
+		public const int GlobalSettingsOwner = 0, UserSettingsOwner = 1, ProgramSettingsOwner = 2;
+
 		[STAThread]
 		public static int Main(string[] args)
 		{
+			string settingsFile = Path.Combine(UntisSettings.ApplicationFolder, "Fenmelor.settings");
+			OpenSettings(settingsFile);
 			LoggingService.LogInformation("Program started with {Arguments}", string.Join(" ", args));
+			EnvironmentService.Instance = new CEnvironmentService();
 			OpenSchoolData(args);
 			Application.EnableVisualStyles();
 			using (var mainFrame = CreateMainFrame())
 			{
 				Application.Run(mainFrame);
 			}
+			SaveSettings(settingsFile);
 			LoggingService.CloseAndFlush();
 			return 0;
+		}
+
+		/// <summary>The options of the settings file (the native core's option store).</summary>
+		public static unsafe Options* SettingsOptions { get; private set; }
+
+		/// <summary>
+		/// Reads the settings file and sets the stores over its options: the user's and the global
+		/// settings, and those of the program's own part.
+		/// </summary>
+		public static unsafe void OpenSettings(string settingsFile)
+		{
+			SettingsOptions = NativeOptions.Load(settingsFile);
+			var userSettings = new UntisSettingsAdapter(SettingsOptions, UserSettingsOwner);
+			var globalSettings = new UntisSettingsAdapter(SettingsOptions, GlobalSettingsOwner);
+			UntisSettings.Profile = GlobalData.UserSettings = SettingsService.Instance.UserSettings = userSettings;
+			GlobalData.GlobalSettings = SettingsService.Instance.GlobalSettings = globalSettings;
+			PelratroSettings.Profile = new UntisSettingsGpn(SettingsOptions, ProgramSettingsOwner);
+		}
+
+		public static unsafe void SaveSettings(string settingsFile)
+		{
+			NativeOptions.Save(SettingsOptions, settingsFile);
 		}
 
 		/// <summary>The school data the program works on.</summary>
@@ -49,6 +84,7 @@ namespace Fenmelor
 					DataSource = new XmlDataSource(new[] { document }, document);
 				}
 			}
+			CEnvironmentService.OpenDataSource(CEnvironmentService.MainDatenArt, DataSourceType.GPNFile, args.Length == 0 ? new Uri("sample:" + SampleFile.Demo) : new Uri(Path.GetFullPath(args[0])));
 			LoggingService.LogInformation("Opened {SchoolData} with the horizons {Horizons}", args.Length == 0 ? "the demo sample" : args[0], string.Join(", ", DataSource.Horizons));
 			return DataSource;
 		}

@@ -30,6 +30,25 @@ namespace Fenmelor.Sync
             return arColumns;
         }
 
+        /// <summary>
+        /// The exchange field names of the columns; the unlabelled column has none.
+        /// </summary>
+        public override string GetColumnName(int Id)
+        {
+            switch (Id)
+            {
+                case 18:    return "LSNUMBER";
+                case 5:     return "DSTUNTKEY";
+                case 8:     return "CLDESC";
+                case 9:     return "FAIDESC";
+                case 10:    return "ROOMDESC";
+                case 49:    return "SUBJDESC";
+                case 13:    return "FACH";
+                case 14:    return "FACHT";
+                default:    return "";
+            }
+        }
+
         public override Type GetColumnDataType(int Id)
         {
             // Only the key column is numeric, so it sorts as a number rather than as text.

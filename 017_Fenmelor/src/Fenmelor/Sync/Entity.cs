@@ -17,6 +17,14 @@ namespace Fenmelor.Sync
         }
 
         /// <summary>
+        /// The text of the record's field with the given id.
+        /// </summary>
+        public unsafe string GetField(int Id)
+        {
+            return Fenmelor.Util.NetUtils.ConvertCStringToManaged(Module1.GetXchgField(m_pXchgData, Id));
+        }
+
+        /// <summary>
         /// Equality means matching entities as defined by Compare, not reference identity; a null
         /// left operand throws.
         /// </summary>

@@ -2,6 +2,10 @@ namespace Fenmelor.Sync
 {
     public partial class Lesson : Entity
     {
+        public unsafe Lesson(CXchgData* pXchgData) : base(pXchgData)
+        {
+        }
+
         /// <summary>
         /// Pairing relies on this key; it must agree with the key id the lesson engine reports.
         /// </summary>

@@ -75,6 +75,13 @@ public class Section {
 		}
 	}
 
+	/// <summary>
+	/// Whether the owner has an option of that name here that is not deleted.
+	/// </summary>
+	public unsafe bool HasOption(string name, int ownerId) {
+		return Options.Exists(option => option.Name == name && option.NativeObject->nOwnerId == ownerId && option.NativeObject->m_bDeleted == 0);
+	}
+
 	public void ResetEnumerator()
 	{
 		m_optionsEnumerator = null;

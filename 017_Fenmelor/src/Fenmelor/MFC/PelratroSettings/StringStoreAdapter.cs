@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 
 namespace Fenmelor.MFC.PelratroSettings
@@ -54,5 +55,25 @@ namespace Fenmelor.MFC.PelratroSettings
 		{
 			return ((pOption->m_Apply == m_ownerId) ? 1 : 0);
 		}
+
+		/// <summary>
+		/// The options are the ones the program's settings use (the same native store), so the
+		/// owner's options are read and written as UntisSettingsAdapter does.
+		/// </summary>
+		private Fenmelor.MFC.UntisSettings.UntisSettingsAdapter Options => new Fenmelor.MFC.UntisSettings.UntisSettingsAdapter(m_pOptions, m_ownerId);
+
+		public virtual bool HasSection(string name) => Options.HasSection(name);
+
+		public virtual bool RemoveSection(string name) => Options.RemoveSection(name);
+
+		public virtual IEnumerable<string> GetSections(string parentSection, bool wholePath) => Options.GetSections(parentSection, wholePath);
+
+		public virtual IEnumerable<string> GetOptions(string section) => Options.GetOptions(section);
+
+		public virtual string ReadString(string section, string option) => Options.ReadString(section, option);
+
+		public virtual void WriteString(string section, string option, string value) => Options.WriteString(section, option, value);
+
+		private COption* GetCOption(string section, string option) => Options.GetCOption(section, option);
     }
 }
