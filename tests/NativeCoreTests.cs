@@ -3,8 +3,10 @@ using System.IO;
 using System.Linq;
 using Fenmelor.DataModel;
 using Fenmelor.FrameworkExtensions.Configuration;
+using Fenmelor.MFC.DataModel;
 using Fenmelor.MFC.Services;
 using Fenmelor.Model.Administration;
+using Fenmelor.Model.Timetabling;
 using Xunit;
 
 namespace Fenmelor.Tests
@@ -26,6 +28,21 @@ namespace Fenmelor.Tests
 			CEnvironmentService.CloseDataSource(CEnvironmentService.CompareDatenArt);
 			Assert.False(second.Active);
 			Assert.Null(environment.GetCompareDataSource());
+		}
+
+		[Fact]
+		public void DepartmentsCreatedInTheNativeStoreAreFoundAndOneIsActive()
+		{
+			var departments = new TTDepartmentWrapperDao();
+			ITTDepartment north = departments.Create("Nord");
+			departments.Create("Süd");
+
+			Assert.Equal(north.Id, departments.GetByName("Nord").Id);
+			Assert.Contains(departments.GetAll(), department => department.Name == "Süd" && department.Id == north.Id + 1);
+			departments.SetActiveDepartment(north);
+			Assert.Equal("Nord", departments.GetActiveDepartment().Name);
+			departments.SetActiveDepartment(null);
+			Assert.Null(departments.GetActiveDepartment());
 		}
 
 		[Fact]

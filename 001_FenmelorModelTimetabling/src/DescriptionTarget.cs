@@ -16,6 +16,7 @@ namespace Fenmelor.Model.Timetabling
         Room,
         Subject,
         Reduction,
+        Cover,
         Unspecified
     }
 }

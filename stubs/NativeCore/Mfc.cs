@@ -23,7 +23,10 @@ internal partial class Module1
 {
 	internal static unsafe void* @new(uint size) => NativeHeap.Alloc(size);
 
-	internal static unsafe void delete(void* block, uint size) => NativeHeap.Free(block, size);
+	internal static unsafe void delete(void* block, uint size) => NativeHeap.Free(block);
+
+	/// <summary>delete on a CObject: its virtual destructor frees it, whatever its class.</summary>
+	internal static unsafe void DeleteObject(CObject* pObject) => NativeHeap.Free(pObject);
 
 	internal static void AfxThrowInvalidArgException() => throw new ArgumentException("Invalid argument.");
 
@@ -38,7 +41,7 @@ internal partial class Module1
 			{
 				data[i] = ((int*)array->m_pData)[i];
 			}
-			NativeHeap.Free((void*)array->m_pData, (uint)array->m_nMaxSize * 4);
+			NativeHeap.Free((void*)array->m_pData);
 			array->m_pData = (int)data;
 			array->m_nMaxSize = capacity;
 		}

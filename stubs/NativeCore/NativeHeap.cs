@@ -12,6 +12,7 @@ namespace Fenmelor.NativeCore
 		private const long RegionSize = 256L << 20;
 		private static readonly object s_lock = new object();
 		private static readonly Dictionary<uint, Stack<int>> s_freeBlocks = new Dictionary<uint, Stack<int>>();
+		private static readonly Dictionary<int, uint> s_blockSizes = new Dictionary<int, uint>();
 		private static long s_next;
 		private static long s_end;
 
@@ -31,6 +32,7 @@ namespace Fenmelor.NativeCore
 					{
 						reused[i] = 0;
 					}
+					s_blockSizes[(int)reused] = size;
 					return reused;
 				}
 				if (s_end == 0)
@@ -43,19 +45,21 @@ namespace Fenmelor.NativeCore
 				}
 				void* block = (void*)s_next;
 				s_next += size;
+				s_blockSizes[(int)block] = size;
 				return block;
 			}
 		}
 
-		public static void Free(void* block, uint size)
+		/// <summary>Gives the block back (a block the heap did not hand out, or gave back already, is left alone).</summary>
+		public static void Free(void* block)
 		{
-			if (block == null)
-			{
-				return;
-			}
-			size = Math.Max(4u, (size + 7u) & ~7u);
 			lock (s_lock)
 			{
+				if (!s_blockSizes.TryGetValue((int)block, out uint size))
+				{
+					return;
+				}
+				s_blockSizes.Remove((int)block);
 				if (!s_freeBlocks.TryGetValue(size, out Stack<int> free))
 				{
 					s_freeBlocks[size] = free = new Stack<int>();

@@ -10,40 +10,20 @@ global using NativeElementStruct = CElement;
 
 public struct CAbsenz { }
 public struct CAbsenzGrund { }
-public struct CAbt { }
-public struct CActiveCompareData { }
-public struct CActiveDepartment { }
-public struct CActiveTerm { }
-public struct CBeschreibung { }
-public struct CBinDatum { }
 public struct CChildFrameKlausurPlanung { }
 public struct CChildFrameKursStud { }
 public struct CChildFrameKursStudWahl { }
 public struct CChildFrameSkw { }
-public struct CClassLevelEntry { }
-public struct CClassLevelMenu { }
 public struct CClassResolver { }
-public struct CCompareModeColorFileA { }
-public struct CCompareModeColorFileB { }
-public struct CCompareTermsList { }
-public struct CCoverCalendar { }
-public struct CDatumsBereich { }
-public struct CDepartment { }
-public struct CDepartmentsList { }
 public struct CDlgWochenwerte { }
-public struct CElement { }
 public struct CExEl { }
-public struct CFa { }
-public struct CFachGruppe { }
 public struct CFeld { }
 public struct CGPExtStatusBarUMatrix { }
 public struct CGang { }
-public struct CGru { }
 public struct CJsRs { }
 public struct CJsTm { }
 public struct CKGs { }
 public struct CKSWForm { }
-public struct CKla { }
 public struct CKlaLeZuord { }
 public struct CKlausur { }
 public struct CKlausurMatrixView { }
@@ -53,17 +33,13 @@ public struct CKoppeln { }
 public struct CKursStudMatrixView { }
 public struct CKursSuler1 { }
 public struct CKursSuler3 { }
-public struct CLe { }
 public struct CLeVorschlagDlg { }
-public struct CLehrerGruppe { }
 public struct CLessonAssistantView { }
 public struct CLessonIdentifierGenerator { }
 public struct CLessonMatrixView { }
 public struct CLizenz { }
 public struct CMask0 { }
-public struct CMaskMenuFormats { }
 public struct CMaske { }
-public struct CMaskePeriodList { }
 public struct CMaskeUnt { }
 public struct CMaskeVm { }
 public struct CMaskeVtr { }
@@ -72,45 +48,37 @@ public struct CPaGrid { }
 public struct CPelratroDialog { }
 public struct CPelratroMDIChildWnd { }
 public struct CPeriode { }
-public struct CRaum { }
-public struct CRaumGruppe { }
 public struct CReduktionsGrund { }
-public struct CRibbonBar { }
 public struct CSp { }
 public struct CSpElementFilter { }
 public struct CSpStu { }
 public struct CSperrMinut { }
-public struct CStTafel { }
 public struct CStuWuUnbestimmt { }
 public struct CStuWuns { }
 public struct CStudent { }
-public struct CSulergruppe { }
 public struct CTabCtrlView { }
 public struct CTagWuJeTag { }
 public struct CTagWuUnbestimmt { }
-public struct CTerm { }
-public struct CTermsList { }
-public struct CTimetableMenuFormats { }
 public struct CURaum { }
 public struct CUZeit { }
 public struct CUnt { }
-public struct CUntFolg { }
 public struct CUntVorschlag { }
-public struct CUntisGridRow { }
-public struct CUntisMDIChildWnd { }
 public struct CUntisSimpleGridC1Flex { }
-public struct CVeranstaltung { }
 public struct CVertretung { }
 public struct CVorziehung { }
 public struct CVtrVorschlagExpandableViewPane { }
 public struct CZeit { }
 public struct CharBuffer { }
-public struct GridColumnList { }
 public struct HWND__ { }
 public struct LBef { }
-public struct NativeGroup { }
 public struct NativeModel { }
 public struct NativeUnitData { }
 public struct NativeVm { }
 public struct StepElement { }
-namespace Fenmelor.MFC { public struct CContextMenuEntry { } }
+namespace Fenmelor.MFC { public struct CContextMenuEntry { } public struct CContextMenu { } }
+namespace Fenmelor.MFC.Ribbon { public struct CRibbonBar { } }
+namespace Fenmelor.MFC.Ribbon.Buttons { public struct CCompareModeColorFileA { } public struct CCompareModeColorFileB { } public struct CClassLevelEntry { } public struct CCoverCalendar { } }
+namespace Fenmelor.MFC.Ribbon.DynamicMenuEntries { public struct CTermsList { } public struct CDepartmentsList { } public struct CTimetableMenuFormats { } public struct CMaskMenuFormats { } public struct CCompareTermsList { } public struct CClassLevelMenu { } }
+namespace Fenmelor.MFC.Ribbon.IndicatorPlugins { public struct CActiveTerm { } public struct CActiveDepartment { } public struct CActiveCompareData { } }
+namespace Fenmelor.MFC.Ribbon.PanelInfoCaptions { public struct CTerm { } public struct CDepartment { } }
+namespace Fenmelor.MFC.Maske { public struct CMaskePeriodList { } }

@@ -10,6 +10,8 @@ namespace Fenmelor.Util
 {
     public partial class AbsenceNativeWrapper : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         /// <summary>
         /// Same wrapper pattern, typed for a native absence record.
         /// </summary>

@@ -11,6 +11,9 @@ namespace Fenmelor.Util
         // currently only EntityNotifications are implemented
         public class NotificationObserver : IDisposable
         {
+            public unsafe NotificationObserver(CallbackDelegates.EntityCallback pCallbackFct, CMaskeVtr* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+            protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
             // Attributes
             public unsafe CMaskeVtr* m_pTarget;
             /// <summary>
@@ -57,6 +60,8 @@ namespace Fenmelor.Util
         };
         public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
         {
+            public unsafe EntityNotificationObserver(CallbackDelegates.EntityCallback pCallbackFct, CMaskeVtr* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
             /// <summary>
             /// The notification and its sender are stored in the shared statics before CallBack
             /// runs, so the native callback can read them through GetCurrentEntityNotification and
@@ -164,6 +169,9 @@ namespace Fenmelor.Util
     {
         public class NotificationObserver : IDisposable
         {
+            public unsafe NotificationObserver(CallbackDelegates.CustomCallback pCallbackFct, CMaskeVm* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+            protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
             // Attributes
             public unsafe CMaskeVm* m_pTarget;
             /// <summary>
@@ -202,6 +210,8 @@ namespace Fenmelor.Util
         };
         public partial class CustomNotificationObserver : NotificationObserver, IObserver<CustomNotification>
         {
+            public unsafe CustomNotificationObserver(CallbackDelegates.CustomCallback pCallbackFct, CMaskeVm* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
             /// <summary>
             /// Stores the notification and sender in the hub's statics before CallBack, so the
             /// callback can query them. A later notification overwrites them.

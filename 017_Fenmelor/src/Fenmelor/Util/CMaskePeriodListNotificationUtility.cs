@@ -15,6 +15,9 @@ namespace Fenmelor.Util
         /// </summary>
         public class NotificationObserver : IDisposable
         {
+            public unsafe NotificationObserver(CallbackDelegates.PeriodListCallback pCallbackFct, CMaskePeriodList* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+            protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
             // Attributes
             public unsafe CMaskePeriodList* m_pTarget;
             public CallbackDelegates.PeriodListCallback m_pCallbackFct;
@@ -49,6 +52,8 @@ namespace Fenmelor.Util
         };
         public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
         {
+            public unsafe EntityNotificationObserver(CallbackDelegates.PeriodListCallback pCallbackFct, CMaskePeriodList* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
             /// <summary>
             /// Stores the entity notification and sender for the callback to query. They are shared
             /// with custom notifications delivered through this hub.
@@ -63,6 +68,8 @@ namespace Fenmelor.Util
         }
         public partial class CustomNotificationObserver : NotificationObserver, IObserver<CustomNotification>
         {
+            public unsafe CustomNotificationObserver(CallbackDelegates.PeriodListCallback pCallbackFct, CMaskePeriodList* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
             /// <summary>
             /// Stores the custom notification and sender before CallBack. s_currentSender is shared
             /// with entity deliveries, so it always reflects whichever notification came last.

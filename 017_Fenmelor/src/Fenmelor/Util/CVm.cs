@@ -19,6 +19,8 @@ namespace Fenmelor.Util
 {
     public partial class VmWrapper : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         /// <summary>
         /// Raw address of the native object. It is owned by native code unless AutoDelete is
         /// nonzero.
@@ -190,6 +192,9 @@ namespace Fenmelor.Util
         // currently only EntityNotifications are implemented
         public class NotificationObserver : IDisposable
         {
+            public unsafe NotificationObserver(CallbackDelegates.PaGridCallback pCallbackFct, CPaGrid* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+            protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
             // Attributes
             public unsafe CPaGrid* m_pTarget;
             public CallbackDelegates.PaGridCallback m_pCallbackFct;
@@ -229,6 +234,8 @@ namespace Fenmelor.Util
         };
         public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
         {
+            public unsafe EntityNotificationObserver(CallbackDelegates.PaGridCallback pCallbackFct, CPaGrid* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
             #region IObserver<EntityNotification>
             public virtual void OnNext(EntityNotification notification)
             {

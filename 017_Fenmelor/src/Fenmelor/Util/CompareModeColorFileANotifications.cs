@@ -11,6 +11,9 @@ namespace Fenmelor.Util
     {
         public partial class NotificationObserver : IDisposable
         {
+            public unsafe NotificationObserver(CallbackDelegates.CompareModeColorFileACallback pCallbackFct, CCompareModeColorFileA* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+            protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
             /// <summary>
             /// Observers are found again by comparing this address in UnregisterAllCallbacks, so it
             /// must stay the address the component registered with.
@@ -67,6 +70,8 @@ namespace Fenmelor.Util
 
         public partial class CustomNotificationObserver : CompareModeColorFileANotifications.NotificationObserver, IObserver<CustomNotification>
         {
+            public unsafe CustomNotificationObserver(CallbackDelegates.CompareModeColorFileACallback pCallbackFct, CCompareModeColorFileA* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
             /// <summary>
             /// Both statics are set before the callback runs, so the callback can read them through
             /// GetCurrentNativeSender. They hold the last notification until the next one

@@ -14,6 +14,8 @@ namespace Fenmelor.Util
 {
     public partial class ContextMenuWrapper : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         /// <summary>
         /// Raw address of the native menu. It is deleted by Dispose only when AutoDelete is
         /// nonzero.

@@ -11,6 +11,9 @@ namespace Fenmelor.Util
 	{
 		public partial class NotificationObserver : IDisposable
 		{
+			public unsafe NotificationObserver(CallbackDelegates.UMatrixStatusBarNotificationCallback pCallbackFct, CGPExtStatusBarUMatrix* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+			protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 			public CallbackDelegates.UMatrixStatusBarNotificationCallback m_pCallbackFct;
 
 			public unsafe CGPExtStatusBarUMatrix* m_pTarget;
@@ -57,6 +60,8 @@ namespace Fenmelor.Util
 
 		public partial class CustomNotificationObserver : NotificationObserver, IObserver<Fenmelor.Notification.CustomNotification>
 		{
+			public unsafe CustomNotificationObserver(CallbackDelegates.UMatrixStatusBarNotificationCallback pCallbackFct, CGPExtStatusBarUMatrix* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 			/// <summary>
 			/// Stores the notification and sender in statics before the callback so native code can
 			/// read them during it; they keep the last values afterwards.

@@ -137,6 +137,9 @@ namespace Fenmelor.Util {
 
 		public partial class NotificationObserver : IDisposable
 		{
+			public unsafe NotificationObserver(CallbackDelegates.ActiveTermCallback pCallbackFct, CActiveTerm* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+			protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 			public IDisposable m_subscription;
 			public CallbackDelegates.ActiveTermCallback m_pCallbackFct;
 			public unsafe CActiveTerm* m_pTarget;
@@ -178,6 +181,8 @@ namespace Fenmelor.Util {
 		}
 		public partial class CustomNotificationObserver : NotificationObserver, System.IObserver<CustomNotification>
 		{
+			public unsafe CustomNotificationObserver(CallbackDelegates.ActiveTermCallback pCallbackFct, CActiveTerm* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 
 			/// <summary>
 			/// Records the notification and sender before CallBack, so the native callback can
@@ -192,6 +197,8 @@ namespace Fenmelor.Util {
 		}
 		public partial class EntityNotificationObserver : NotificationObserver, System.IObserver<EntityNotification>
 		{
+			public unsafe EntityNotificationObserver(CallbackDelegates.ActiveTermCallback pCallbackFct, CActiveTerm* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 
 			/// <summary>
 			/// Same order as the custom observer: the statics are written first, then the callback
@@ -290,6 +297,9 @@ namespace Fenmelor.Util {
 
 		public partial class NotificationObserver : IDisposable
 		{
+			public unsafe NotificationObserver(CallbackDelegates.ActiveCompareDataCallback pCallbackFct, CActiveCompareData* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+			protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 			public IDisposable m_subscription;
 			public CallbackDelegates.ActiveCompareDataCallback m_pCallbackFct;
 			public unsafe CActiveCompareData* m_pTarget;
@@ -332,6 +342,8 @@ namespace Fenmelor.Util {
 		}
 		public partial class CustomNotificationObserver : NotificationObserver, System.IObserver<CustomNotification>
 		{
+			public unsafe CustomNotificationObserver(CallbackDelegates.ActiveCompareDataCallback pCallbackFct, CActiveCompareData* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 
 			/// <summary>
 			/// The statics must be set before CallBack so the callback can read the current sender.
@@ -437,6 +449,9 @@ namespace Fenmelor.Util {
 
 		public partial class NotificationObserver : IDisposable
 		{
+			public unsafe NotificationObserver(CallbackDelegates.ActiveDepartmentCallback pCallbackFct, CActiveDepartment* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+			protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 			public IDisposable m_subscription;
 			public CallbackDelegates.ActiveDepartmentCallback m_pCallbackFct;
 			public unsafe CActiveDepartment* m_pTarget;
@@ -479,6 +494,8 @@ namespace Fenmelor.Util {
 		}
 		public partial class CustomNotificationObserver : NotificationObserver, System.IObserver<CustomNotification>
 		{
+			public unsafe CustomNotificationObserver(CallbackDelegates.ActiveDepartmentCallback pCallbackFct, CActiveDepartment* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 
 			/// <summary>
 			/// Stores the notification and sender first so they are readable while CallBack runs.
@@ -574,6 +591,9 @@ namespace Fenmelor.Util {
 
 		public partial class NotificationObserver : IDisposable
 		{
+			public unsafe NotificationObserver(CallbackDelegates.IndicatorDepartmentCallback pCallbackFct, CDepartment* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+			protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 			public IDisposable m_subscription;
 			public CallbackDelegates.IndicatorDepartmentCallback m_pCallbackFct;
 			public unsafe CDepartment* m_pTarget;
@@ -613,6 +633,8 @@ namespace Fenmelor.Util {
 		}
 		public partial class CustomNotificationObserver : NotificationObserver, System.IObserver<CustomNotification>
 		{
+			public unsafe CustomNotificationObserver(CallbackDelegates.IndicatorDepartmentCallback pCallbackFct, CDepartment* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 
 			/// <summary>
 			/// The statics are written before CallBack so the callback can read the sender.
@@ -711,6 +733,9 @@ namespace Fenmelor.Util {
 
 		public partial class NotificationObserver : IDisposable
 		{
+			public unsafe NotificationObserver(CallbackDelegates.ClassLevelMenuCallback pCallbackFct, CClassLevelMenu* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+			protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 			public IDisposable m_subscription;
 			public CallbackDelegates.ClassLevelMenuCallback m_pCallbackFct;
 			public unsafe CClassLevelMenu* m_pTarget;
@@ -750,6 +775,8 @@ namespace Fenmelor.Util {
 		}
 		public partial class EntityNotificationObserver : NotificationObserver, System.IObserver<EntityNotification>
 		{
+			public unsafe EntityNotificationObserver(CallbackDelegates.ClassLevelMenuCallback pCallbackFct, CClassLevelMenu* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 
 			/// <summary>
 			/// Records the notification and sender before CallBack so the callback can query them.
@@ -837,6 +864,9 @@ namespace Fenmelor.Util {
 
 		public partial class NotificationObserver : IDisposable
 		{
+			public unsafe NotificationObserver(CallbackDelegates.IndicatorTermCallback pCallbackFct, CTerm* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+			protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 			public IDisposable m_subscription;
 			public CallbackDelegates.IndicatorTermCallback m_pCallbackFct;
 			public unsafe CTerm* m_pTarget;
@@ -876,6 +906,8 @@ namespace Fenmelor.Util {
 		}
 		public partial class EntityNotificationObserver : NotificationObserver, System.IObserver<EntityNotification>
 		{
+			public unsafe EntityNotificationObserver(CallbackDelegates.IndicatorTermCallback pCallbackFct, CTerm* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 
 			/// <summary>
 			/// The statics are set before CallBack so the current sender is available during the

@@ -98,6 +98,9 @@ namespace Fenmelor.Util {
     }
 
     public class NotificationObserver  : IDisposable {
+      public unsafe NotificationObserver(CallbackDelegates.CustomNotificationCallback pCallbackFct, CCoverCalendar* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+      protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
       public void Dispose() {
         Dispose(true);
         GC.SuppressFinalize(this);
@@ -126,6 +129,8 @@ namespace Fenmelor.Util {
     }
 
     public partial class CustomNotificationObserver : NotificationObserver, IObserver<CustomNotification> {
+      public unsafe CustomNotificationObserver(CallbackDelegates.CustomNotificationCallback pCallbackFct, CCoverCalendar* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
       /// <summary>
       /// Publishes notification and sender before the callback so it can read them through the
       /// static getters.

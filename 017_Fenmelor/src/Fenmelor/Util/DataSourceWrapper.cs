@@ -9,6 +9,8 @@ namespace Fenmelor.Util
 {
   public unsafe partial class DataSourceWrapper : INativeWrapper, IDisposable
   {
+  	public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
 
     private NativeUnit* m_pObject;                  // The wrapper's object used by the wrapper.
     private int  m_bAutoDelete;                     // TRUE if the wrapper should delete the wrapped C++ object when our delete operator is called.

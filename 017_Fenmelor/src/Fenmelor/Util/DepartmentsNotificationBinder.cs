@@ -129,6 +129,9 @@ namespace Fenmelor.Util {
 
         public partial class NotificationObserver : IDisposable
         {
+        	public unsafe NotificationObserver(CallbackDelegates.DepartmentsCallback pCallbackFct, CDepartmentsList* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+        	protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 
             public CallbackDelegates.DepartmentsCallback m_pCallbackFct;
 
@@ -176,6 +179,8 @@ namespace Fenmelor.Util {
 
         public partial class CustomNotificationObserver : NotificationObserver, System.IObserver<CustomNotification>
         {
+        	public unsafe CustomNotificationObserver(CallbackDelegates.DepartmentsCallback pCallbackFct, CDepartmentsList* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 
             /// <summary>
             /// Stores the notification and its sender in the binder's statics before CallBack, so

@@ -9,6 +9,8 @@ namespace Fenmelor.Util
 {
     public unsafe partial class DescriptionNativeWrapper : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         /// <summary>
         /// DatenArt value that marks a record with no data source token; such records skip the
         /// token lookup here and the source check in IsValid.

@@ -5,6 +5,8 @@ using Fenmelor.Model.Administration;
 using Fenmelor.MFC.Services;
 namespace Fenmelor.Util {
   public unsafe partial class DialogWrapper : INativeWrapper, IDisposable {
+    public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
     /// <summary>
     /// Captures the guid of the data source so IsValid can notice a replaced source. DatenArt 999
     /// skips this and leaves the guid empty.

@@ -11,6 +11,9 @@ namespace Fenmelor.Util
 	{
 		public partial class NotificationObserver : IDisposable
 		{
+			public unsafe NotificationObserver(CallbackDelegates.UntVorschlagNotificationCallback pCallbackFct, CUntVorschlag* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+			protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 			public CallbackDelegates.UntVorschlagNotificationCallback m_pCallbackFct;
 
 			public unsafe CUntVorschlag* m_pTarget;
@@ -56,6 +59,8 @@ namespace Fenmelor.Util
 
 		public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
 		{
+			public unsafe EntityNotificationObserver(CallbackDelegates.UntVorschlagNotificationCallback pCallbackFct, CUntVorschlag* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 			/// <summary>
 			/// Stores the notification and sender in statics before the callback so native code can
 			/// read them through GetCurrentEntityNotification and GetCurrentNativeSender while it

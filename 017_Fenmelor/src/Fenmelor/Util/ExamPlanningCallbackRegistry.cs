@@ -164,6 +164,9 @@ namespace Fenmelor.Util
 		//Observer-Implementierung:
 		public partial class NotificationObserver: IDisposable
 		{
+			public unsafe NotificationObserver(CallbackDelegates.ExamPlanningCallback pCallbackFct, CChildFrameKlausurPlanung* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+			protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 			public CallbackDelegates.ExamPlanningCallback m_pCallbackFct;
 			unsafe public CChildFrameKlausurPlanung* m_pTarget;	
 			public int m_bNotifyMyself;
@@ -204,6 +207,8 @@ namespace Fenmelor.Util
 
 		public partial class CustomNotificationObserver : NotificationObserver, IObserver<CustomNotification>
 		{
+			public unsafe CustomNotificationObserver(CallbackDelegates.ExamPlanningCallback pCallbackFct, CChildFrameKlausurPlanung* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 			//-------------------
 			//IObserverMember:
 			public virtual  void OnNext (CustomNotification notification)       
@@ -219,6 +224,8 @@ namespace Fenmelor.Util
 
 		public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
 		{
+			public unsafe EntityNotificationObserver(CallbackDelegates.ExamPlanningCallback pCallbackFct, CChildFrameKlausurPlanung* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 			//-------------------
 			//IObserverMember:
 			public virtual  void OnNext (EntityNotification notification)       

@@ -160,6 +160,9 @@ namespace Fenmelor.Util
 		//Observer-Implementierung:
 		public partial class NotificationObserver: IDisposable
 		{
+			public unsafe NotificationObserver(CallbackDelegates.ExamResultsCallback pCallbackFct, CKlausurResultsView* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+			protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 			public CallbackDelegates.ExamResultsCallback m_pCallbackFct;
 			unsafe public CKlausurResultsView* m_pTarget;	
 			public int m_bNotifyMyself;
@@ -199,6 +202,8 @@ namespace Fenmelor.Util
 
 		public partial class CustomNotificationObserver : NotificationObserver, IObserver<CustomNotification>
 		{
+			public unsafe CustomNotificationObserver(CallbackDelegates.ExamResultsCallback pCallbackFct, CKlausurResultsView* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 			//-------------------
 			//IObserverMember:
 			public virtual  void OnNext (CustomNotification notification)       
@@ -213,6 +218,8 @@ namespace Fenmelor.Util
 
 		public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
 		{
+			public unsafe EntityNotificationObserver(CallbackDelegates.ExamResultsCallback pCallbackFct, CKlausurResultsView* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 			//-------------------
 			//IObserverMember:
 			public virtual  void OnNext (EntityNotification notification)       

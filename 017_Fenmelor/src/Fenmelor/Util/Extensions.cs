@@ -125,6 +125,8 @@ return null;
 		}
 		public partial class NotificationObserver : IDisposable
 		{
+public unsafe NotificationObserver(CallbackDelegates.NativeCallback pCallbackFct, global::CChildFrameSkw *pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
 public CallbackDelegates.NativeCallback m_pCallbackFct;
 unsafe public global::CChildFrameSkw *m_pTarget;
 public int m_bNotifyMyself;
@@ -160,6 +162,7 @@ GC.SuppressFinalize (this);
 		}
 		public partial class CustomNotificationObserver : NotificationObserver, IObserver<Fenmelor.Notification.CustomNotification>
 		{
+public unsafe CustomNotificationObserver(CallbackDelegates.NativeCallback pCallbackFct, global::CChildFrameSkw *pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
 /// <summary>
 /// Globals are assigned before the callback so native code can query them during the call.
 /// </summary>
@@ -172,6 +175,7 @@ CallBack ();
 		}
 		public partial class EntityNotificationObserver : NotificationObserver, IObserver<Fenmelor.Notification.EntityNotification>
 		{
+public unsafe EntityNotificationObserver(CallbackDelegates.NativeCallback pCallbackFct, global::CChildFrameSkw *pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
 public virtual void OnNext(Fenmelor.Notification.EntityNotification notification)
 {
 s_currentEntityNotification = notification;
@@ -182,6 +186,8 @@ CallBack ();
 	}
 	public partial class NativeObjectWrapper : INativeWrapper, IDisposable
 	{
+		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
 private unsafe global::CElement *m_pObject;
 private int m_bAutoDelete;
 private int m_datenArt;

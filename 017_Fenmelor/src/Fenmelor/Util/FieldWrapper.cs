@@ -5,6 +5,8 @@ using Fenmelor.Model.Administration;
 using Fenmelor.MFC.Services;
 namespace Fenmelor.Util {
   public unsafe partial class FieldWrapper : INativeWrapper, IDisposable {
+    public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
     /// <summary>
     /// Records the guid of the data source for later validity checks; DatenArt 999 opts out of the
     /// check.

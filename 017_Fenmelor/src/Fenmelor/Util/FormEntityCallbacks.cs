@@ -106,6 +106,9 @@ internal partial class FormEntityCallbacks
     /// </summary>
     public class NotificationObserver : IDisposable
     {
+        public unsafe NotificationObserver(CallbackDelegates.FormCallback pCallbackFct, CKSWForm* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+        protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
         public CallbackDelegates.FormCallback m_pCallbackFct = null;
         public unsafe global::CKSWForm* m_pTarget = null;
         public int m_bNotifyMyself = 0;
@@ -147,6 +150,8 @@ internal partial class FormEntityCallbacks
     
     public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
     {
+        public unsafe EntityNotificationObserver(CallbackDelegates.FormCallback pCallbackFct, CKSWForm* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
         /// <summary>
         /// The static state is set before the callback so that the callback can read it through
         /// GetCurrentEntityNotification and GetCurrentNativeSender.

@@ -20,6 +20,8 @@ namespace Fenmelor.Util
 {
 	public partial class LessonDateSchemeNativeHolder : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
+		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
 		unsafe NativeGroup* m_pObject = null;
 		int m_bAutoDelete = 0;
 		readonly int m_datenArt;
@@ -371,74 +373,78 @@ namespace Fenmelor.MFC.DataModel
 				List<TTPeriodicWeek> list = new List<TTPeriodicWeek>();
 				// Bits of the ushort at offset 230 are tested from 0x8000 downward, and the first
 				// set bit wins, so the list holds at most one entry. For example, 0x4001 yields
-				// only Odd, and 0 yields an empty list.
+				// only WeekB, and 0 yields an empty list.
 				if ((*(ushort*)((byte*)NativeObject + 230) & 0x8000) != 0)
 				{
-					list.Add(TTPeriodicWeek.All);
+					list.Add(TTPeriodicWeek.WeekA);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 0x4000) != 0)
 				{
-					list.Add(TTPeriodicWeek.Odd);
+					list.Add(TTPeriodicWeek.WeekB);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 0x2000) != 0)
 				{
-					list.Add(TTPeriodicWeek.Two);
+					list.Add(TTPeriodicWeek.WeekC);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 0x1000) != 0)
 				{
-					list.Add(TTPeriodicWeek.Three);
+					list.Add(TTPeriodicWeek.WeekD);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 0x800) != 0)
 				{
-					list.Add(TTPeriodicWeek.Four);
+					list.Add(TTPeriodicWeek.WeekE);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 0x400) != 0)
 				{
-					list.Add(TTPeriodicWeek.Five);
+					list.Add(TTPeriodicWeek.WeekF);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 0x200) != 0)
 				{
-					list.Add(TTPeriodicWeek.Six);
+					list.Add(TTPeriodicWeek.WeekG);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 0x100) != 0)
 				{
-					list.Add(TTPeriodicWeek.Seven);
+					list.Add(TTPeriodicWeek.WeekH);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 0x80) != 0)
 				{
-					list.Add(TTPeriodicWeek.Eight);
+					list.Add(TTPeriodicWeek.WeekI);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 0x40) != 0)
 				{
-					list.Add(TTPeriodicWeek.Nine);
+					list.Add(TTPeriodicWeek.WeekJ);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 0x20) != 0)
 				{
-					list.Add(TTPeriodicWeek.Ten);
+					list.Add(TTPeriodicWeek.WeekK);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 0x10) != 0)
 				{
-					list.Add(TTPeriodicWeek.Eleven);
+					list.Add(TTPeriodicWeek.WeekL);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 8) != 0)
 				{
-					list.Add(TTPeriodicWeek.Twelve);
+					list.Add(TTPeriodicWeek.WeekM);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 4) != 0)
 				{
-					list.Add(TTPeriodicWeek.Thirteen);
+					list.Add(TTPeriodicWeek.WeekN);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 2) != 0)
 				{
-					list.Add(TTPeriodicWeek.Fourteen);
+					list.Add(TTPeriodicWeek.WeekO);
 				}
 				else if ((*(ushort*)((byte*)NativeObject + 230) & 1) != 0)
 				{
-					list.Add(TTPeriodicWeek.Undefined);
+					list.Add(TTPeriodicWeek.WeekP);
 				}
 				return list;
 			}
 		}
+
+		public unsafe virtual bool Ignored => NativeObject->m_bIgnored != 0;
+
+		public unsafe virtual bool Fixed => NativeObject->m_bFixed != 0;
 
 		public virtual bool Valid
 		{
@@ -478,13 +484,19 @@ namespace Fenmelor.MFC.DataModel
 			}
 		}
 
-		public unsafe virtual DateTimeRange Time
+		public unsafe virtual Fenmelor.FrameworkExtensions.Time.DateTimeRange Time
 		{
 			get
 			{
 				return NetUtils.ConvertDateTimeRange(*(CBinDatum*)((byte*)NativeObject + 160), Module1.avmg(NativeObject, -1), *(CBinDatum*)((byte*)NativeObject + 172), Module1.avmh(NativeObject, -1));
 			}
 		}
+
+		public unsafe virtual IEnumerable<ITeacher> Teachers => NativeElementList.Wrap(&NativeObject->m_arElemente, 'L', p => (ITeacher)new TeacherWrapper((NativeTeacher*)p, DatenArt));
+
+		public unsafe virtual IEnumerable<IClass> Classes => NativeElementList.Wrap(&NativeObject->m_arElemente, 'K', p => (IClass)new ClassWrapper((ClassRecord*)p, DatenArt));
+
+		public unsafe virtual IEnumerable<IRoom> Rooms => NativeElementList.Wrap(&NativeObject->m_arElemente, 'R', p => (IRoom)new RoomWrapper((CRaum*)p, DatenArt));
 
 		public unsafe virtual ISubject Subject
 		{
@@ -572,6 +584,8 @@ namespace Fenmelor.Util
 {
 	public partial class TeacherNativeBase : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
+		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
 		unsafe NativeTeacher* m_pObject = null;
 		int m_bAutoDelete = 0;
 		readonly int m_datenArt;
@@ -862,6 +876,9 @@ namespace Fenmelor.MFC.DataModel
 		{
 		}
 
+		/// <summary>Whether the element's statistic codes (the byte array at offset 84) hold the code.</summary>
+		public unsafe bool IsStatistikKzSet(char kz) => Module1.IndexOf((CByteArray*)((byte*)NativeObject + 84), (byte)kz) >= 0;
+
 		public unsafe void SetStatistikKz([MarshalAs(UnmanagedType.U2)] char kz, [MarshalAs(UnmanagedType.U1)] bool value)
 		{
 			// The native array is touched only when the state actually changes. This keeps a code
@@ -940,6 +957,26 @@ namespace Fenmelor.MFC.DataModel
 			}
 		}
 
+		/// <summary>
+		/// The home room number can name a room group as well; the group of that number, if any.
+		/// </summary>
+		public unsafe virtual ITTRoomGroup HomeRoomGroup
+		{
+			get
+			{
+				if (*(int*)((byte*)NativeObject + 112) == 0)
+				{
+					return null;
+				}
+				return Module1.xcy(*(int*)((byte*)NativeObject + 112), 0);
+			}
+		}
+
+		/// <summary>
+		/// The department of the teacher's record, as a class has one; number 0 is none.
+		/// </summary>
+		public unsafe virtual IEnumerable<ITTDepartment> Departments => Module1.GetDepartments(NativeObject->m_iAbteilung, DatenArt);
+
 		public virtual bool Valid
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
@@ -984,6 +1021,11 @@ namespace Fenmelor.MFC.DataModel
 				return num != 0;
 			}
 		}
+
+		/// <summary>
+		/// Statistic code '0' marks an element that WebUntis leaves out, as for classes.
+		/// </summary>
+		public virtual bool WebUntisExclude => IsStatistikKzSet('0');
 
 		public virtual bool Valid
 		{

@@ -11,6 +11,9 @@ namespace Fenmelor.Util
 	{
 		public partial class NotificationObserver : IDisposable
 		{
+			public unsafe NotificationObserver(CallbackDelegates.KoppelnNotificationCallback pCallbackFct, CKoppeln* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+			protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 			public CallbackDelegates.KoppelnNotificationCallback m_pCallbackFct;
 
 			public unsafe CKoppeln* m_pTarget;
@@ -56,6 +59,8 @@ namespace Fenmelor.Util
 
 		public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
 		{
+			public unsafe EntityNotificationObserver(CallbackDelegates.KoppelnNotificationCallback pCallbackFct, CKoppeln* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 			/// <summary>
 			/// Sets the static notification and sender before the callback so native code can query
 			/// them during it.

@@ -13,6 +13,9 @@ namespace Fenmelor.Util
 	{
 		public partial class NotificationObserver : IDisposable
 		{
+			public unsafe NotificationObserver(CallbackDelegates.KursWahlCallbackDelegate pCallbackFct, CChildFrameKursStudWahl* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+			protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 			public CallbackDelegates.KursWahlCallbackDelegate m_pCallbackFct;
 
 			/// <summary>
@@ -63,6 +66,8 @@ namespace Fenmelor.Util
 
 		public partial class CustomNotificationObserver : NotificationObserver, IObserver<CustomNotification>
 		{
+			public unsafe CustomNotificationObserver(CallbackDelegates.KursWahlCallbackDelegate pCallbackFct, CChildFrameKursStudWahl* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 			public virtual void OnNext(CustomNotification notification)
 			{
 				// The custom notification and its sender are stored in statics before the callback
@@ -76,6 +81,8 @@ namespace Fenmelor.Util
 
 		public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
 		{
+			public unsafe EntityNotificationObserver(CallbackDelegates.KursWahlCallbackDelegate pCallbackFct, CChildFrameKursStudWahl* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 			public virtual void OnNext(EntityNotification notification)
 			{
 				// The entity notification and its sender are stored before the callback runs. The

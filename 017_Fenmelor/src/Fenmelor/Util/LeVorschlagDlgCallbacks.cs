@@ -84,6 +84,9 @@ namespace Fenmelor.Util
         // -------------------------------------------------------------------------------------------------------------------
         public partial class NotificationObserver : IDisposable
         {
+            public unsafe NotificationObserver(CallbackDelegates.ILeVorschlagDlgCallback pCallbackFct, CLeVorschlagDlg* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+            protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
             public CallbackDelegates.ILeVorschlagDlgCallback m_pCallbackFct;
             unsafe public CLeVorschlagDlg* m_pTarget;
             public Int32 m_bNotifyMyself;
@@ -117,6 +120,8 @@ namespace Fenmelor.Util
 
         public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
         {
+            public unsafe EntityNotificationObserver(CallbackDelegates.ILeVorschlagDlgCallback pCallbackFct, CLeVorschlagDlg* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
             /// <summary>
             /// The statics are updated before the callback so the dialog can query the triggering
             /// notification and sender while it runs.

@@ -14,6 +14,8 @@ namespace Fenmelor.Util
     /// </summary>
     public partial class LessonsTableNativeHolder : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe CStTafel* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;

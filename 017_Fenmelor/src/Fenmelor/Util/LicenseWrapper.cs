@@ -5,6 +5,8 @@ using Fenmelor.Model.Administration;
 using Fenmelor.MFC.Services;
 namespace Fenmelor.Util {
   public unsafe partial class LicenseWrapper : INativeWrapper, IDisposable {
+    public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
     /// <summary>
     /// Stores the guid of the current data source token so IsValid can tell when the source
     /// changed. DatenArt 999 means no source check.

@@ -2,6 +2,8 @@ namespace Fenmelor.Util
 {
     public partial class NativeStudentBase : Fenmelor.DataModel.INativeWrapper, System.IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe global::CStudent* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;
@@ -462,6 +464,8 @@ namespace Fenmelor.Util
 {
     public partial class NativeRoomBase : Fenmelor.DataModel.INativeWrapper, System.IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe global::CRaum* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;
@@ -795,6 +799,8 @@ namespace Fenmelor.MFC.DataModel
             return;
         }
 
+        public virtual unsafe System.Collections.Generic.IEnumerable<Fenmelor.Model.Timetabling.ITTDepartment> Departments => Module1.GetDepartments(NativeObject->m_iAbteilung, DatenArt);
+
         public virtual bool Valid
         {
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -855,6 +861,8 @@ namespace Fenmelor.Util
 {
     public partial class NativeCorridorBase : Fenmelor.DataModel.INativeWrapper, System.IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe global::CGang* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;

@@ -128,6 +128,9 @@ internal partial class MaskeCallbacks
     /// </summary>
     public class NotificationObserver : IDisposable
     {
+        public unsafe NotificationObserver(CallbackDelegates.MaskeCallback pCallbackFct, CMaske* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+        protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
         public CallbackDelegates.MaskeCallback m_pCallbackFct = null;
         public unsafe global::CMaske* m_pTarget = null;
         public int m_bNotifyMyself = 0;
@@ -169,6 +172,8 @@ internal partial class MaskeCallbacks
     
     public partial class CustomNotificationObserver : NotificationObserver, IObserver<CustomNotification>
     {
+        public unsafe CustomNotificationObserver(CallbackDelegates.MaskeCallback pCallbackFct, CMaske* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
         /// <summary>
         /// The state is stored before the callback so that the callback can query the notification
         /// and its sender. The entity notification field is left as it was.
@@ -183,6 +188,8 @@ internal partial class MaskeCallbacks
 
     public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
     {
+        public unsafe EntityNotificationObserver(CallbackDelegates.MaskeCallback pCallbackFct, CMaske* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
         /// <summary>
         /// The state is stored before the callback so that the callback can query it. The custom
         /// notification field is left as it was.

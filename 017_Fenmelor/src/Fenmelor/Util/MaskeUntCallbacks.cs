@@ -118,6 +118,9 @@ internal partial class MaskeUntCallbacks
     /// </summary>
     public class NotificationObserver : IDisposable
     {
+        public unsafe NotificationObserver(CallbackDelegates.MaskeUntCallback pCallbackFct, CMaskeUnt* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+        protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
         public CallbackDelegates.MaskeUntCallback m_pCallbackFct = null;
         public unsafe global::CMaskeUnt* m_pTarget = null;
         public int m_bNotifyMyself = 0;
@@ -159,6 +162,8 @@ internal partial class MaskeUntCallbacks
     
     public partial class CustomNotificationObserver : NotificationObserver, IObserver<CustomNotification>
     {
+        public unsafe CustomNotificationObserver(CallbackDelegates.MaskeUntCallback pCallbackFct, CMaskeUnt* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
         /// <summary>
         /// The state is stored before the callback so that the callback can query it. The entity
         /// notification field is left as it was.
@@ -173,6 +178,8 @@ internal partial class MaskeUntCallbacks
 
     public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
     {
+        public unsafe EntityNotificationObserver(CallbackDelegates.MaskeUntCallback pCallbackFct, CMaskeUnt* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
         /// <summary>
         /// The state is stored before the callback so that the callback can query it. The custom
         /// notification field is left as it was.

@@ -9,6 +9,8 @@ using Fenmelor.MFC.Services;
 
 namespace Fenmelor.Util {
   public unsafe partial class MdiChildWrapper : INativeWrapper, IDisposable {
+    public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
     /// <summary>
     /// Remembers the data source guid at construction so IsValid can later detect that the source
     /// was replaced. DatenArt 999 skips the lookup entirely and leaves the guid empty.

@@ -6,12 +6,19 @@ using Fenmelor.Model.Administration;
 
 namespace Fenmelor.Util {
 
-	public partial class NativeObjectWrapper4 : INativeWrapper, IDisposable {
+	public partial class ObjectWrapper : INativeWrapper, IDisposable {
 
 		private unsafe CObject* m_pObject;
 		private int m_bAutoDelete;
 		private int m_datenArt;
 		private Guid m_dataSourceGuid;
+
+		public unsafe void DeleteObject() {
+			if (m_pObject != null) {
+				Module1.DeleteObject(m_pObject);
+				m_pObject = null;
+			}
+		}
 
 		public virtual unsafe nint GetNativeAddress() {
 			nint a = new System.IntPtr((void*)m_pObject);
@@ -116,7 +123,7 @@ namespace Fenmelor.Util {
 			GC.SuppressFinalize(this);
 		}
 
-		public unsafe NativeObjectWrapper4(CObject* pObject, int bAutoDelete, int DatenArt)
+		public unsafe ObjectWrapper(CObject* pObject, int bAutoDelete, int DatenArt)
 		{
 			m_pObject = pObject;
 			m_bAutoDelete = bAutoDelete;
@@ -138,7 +145,7 @@ namespace Fenmelor.Util {
 		/// <summary>
 		/// Data kind 0 is assumed, so validity follows the token for kind 0.
 		/// </summary>
-		public unsafe NativeObjectWrapper4(CObject* pObject, int bAutoDelete) : this(pObject, bAutoDelete, 0)
+		public unsafe ObjectWrapper(CObject* pObject, int bAutoDelete) : this(pObject, bAutoDelete, 0)
 		{
 		}
 	}
@@ -227,6 +234,28 @@ namespace Fenmelor.MFC.UntisGrid {
 			{
 				m_sortSetting = value;
 			}
+		}
+
+		/// <summary>
+		/// The listed columns decide, in their order; a descending sort turns the result round.
+		/// </summary>
+		protected override unsafe int Compare(CUntisGridRow* pRowX, CUntisGridRow* pRowY)
+		{
+			int result = Module1.CompareGridRows(m_arColumns, pRowX, pRowY);
+			return m_sortSetting == UntisGridColumnSortSettings.SortSettingsDescending ? -result : result;
+		}
+
+		/// <summary>
+		/// The column list belongs to the grid; the comparer only lets go of it.
+		/// </summary>
+		private unsafe void ReleaseOnDispose()
+		{
+			m_arColumns = null;
+		}
+
+		private unsafe void ReleaseOnFinalize()
+		{
+			m_arColumns = null;
 		}
 
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

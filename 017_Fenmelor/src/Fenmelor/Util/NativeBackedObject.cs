@@ -6,6 +6,8 @@ namespace Fenmelor.Util
 
     public unsafe partial class NativeBackedObject : Fenmelor.DataModel.INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         /// <summary>
         /// Raw pointer to the native record; every property of the derived wrappers reads through
         /// it at fixed offsets, so it must stay valid for the wrapper's lifetime.

@@ -18,6 +18,8 @@ namespace Fenmelor.Util
 {
 	public partial class NativeDepartmentHandle : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
+		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
 		/// <summary>
 		/// Native department record. It is owned and freed only when m_bAutoDelete is non-zero.
 		/// </summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.ExceptionServices;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.MFC.Services;
 using Fenmelor.Model.Administration;
 
@@ -12,6 +13,8 @@ namespace Fenmelor.Util
     /// <seealso cref="Fenmelor.DataModel.INativeWrapper" />
     public partial class NativeElementBase : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe NativeElementStruct* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;

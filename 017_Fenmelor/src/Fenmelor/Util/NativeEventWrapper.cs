@@ -12,6 +12,8 @@ namespace Fenmelor.Util
 	/// </summary>
 	public partial class NativeEventWrapper : INativeWrapper, IDisposable
 	{		
+		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
 		/// <summary>
 		/// Data type value denoting the current data source.
 		/// </summary>

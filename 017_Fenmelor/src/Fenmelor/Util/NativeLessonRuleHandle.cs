@@ -18,6 +18,8 @@ namespace Fenmelor.Util
 {
 	public partial class NativeLessonRuleHandle : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
+		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
 		/// <summary>
 		/// Native lesson sequence rule. It is freed on dispose only when m_bAutoDelete is non-zero.
 		/// </summary>

@@ -7,6 +7,8 @@ namespace Fenmelor.Util
 {
     public partial class NativeProxy : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe global::CVertretung* m_pObject;
 
         private int m_bAutoDelete;
@@ -72,7 +74,7 @@ namespace Fenmelor.Util
         {
             var nativeAddress = GetNativeAddress();
             // Hashes the same address Equals compares, keeping the two consistent.
-            return nativeAddress.ToInt64().GetHashCode();
+            return ((IntPtr)nativeAddress).ToInt64().GetHashCode();
         }
 
         public unsafe global::CVertretung* NativeObject

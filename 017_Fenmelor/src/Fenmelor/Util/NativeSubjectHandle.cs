@@ -11,6 +11,8 @@ namespace Fenmelor.Util
 {
 	public partial class NativeSubjectHandle : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
+		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
 		/// <summary>
 		/// Native record this handle wraps. It is freed here only when m_bAutoDelete is non-zero.
 		/// </summary>

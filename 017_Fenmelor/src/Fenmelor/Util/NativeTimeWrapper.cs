@@ -12,6 +12,8 @@ namespace Fenmelor.Util
 {
 	public partial class NativeTimeWrapper : INativeWrapper, IDisposable
 	{
+		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
 		private unsafe global::CUZeit* m_pObject;
 		private int m_bAutoDelete;
 		private int m_datenArt;

@@ -10,6 +10,8 @@ namespace Fenmelor.Util
 
     public partial class NativeWrapper : INativeWrapper, IDisposable
     {
+    	public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
 
         /// <summary>
         /// Wraps a native NativeModel pointer. DatenArt 999 skips the data-source check; any other

@@ -130,6 +130,9 @@ namespace Fenmelor.Util {
     }
 
     public class NotificationObserver  : IDisposable {
+      public unsafe NotificationObserver(CallbackDelegates.EntityNotificationCallback pCallbackFct, CClassLevelEntry* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+      protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
       public void Dispose() {
         Dispose(true);
         GC.SuppressFinalize(this);
@@ -158,6 +161,8 @@ namespace Fenmelor.Util {
     }
 
     public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification> {
+      public unsafe EntityNotificationObserver(CallbackDelegates.EntityNotificationCallback pCallbackFct, CClassLevelEntry* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
       /// <summary>
       /// Sets the current notification and sender first, since the callback reads them from the
       /// statics.
@@ -171,6 +176,8 @@ namespace Fenmelor.Util {
     }
 
     public partial class CustomNotificationObserver : NotificationObserver, IObserver<CustomNotification> {
+      public unsafe CustomNotificationObserver(CallbackDelegates.EntityNotificationCallback pCallbackFct, CClassLevelEntry* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
       /// <summary>
       /// Records the custom notification and sender before the callback reads them.
       /// </summary>

@@ -10,6 +10,9 @@ namespace Fenmelor.Util
 	{
         public partial class NotificationObserver : IDisposable
         {
+            public unsafe NotificationObserver(CallbackDelegates.CallbackHandler pCallbackFct, CLessonMatrixView* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+            protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
             /// <summary>
             /// The native view that registered this observer; UnregisterAllCallbacks uses it to
             /// find the observers to remove.
@@ -50,6 +53,8 @@ namespace Fenmelor.Util
         }
         public partial class CustomNotificationObserver : NotificationObserver, IObserver<CustomNotification>
 		{
+			public unsafe CustomNotificationObserver(CallbackDelegates.CallbackHandler pCallbackFct, CLessonMatrixView* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 			/// <summary>
 			/// The notification and sender are stored in static fields before the callback runs, so
 			/// native code can read them through GetCurrentNativeSender while it handles the

@@ -9,6 +9,9 @@ namespace Fenmelor.Util {
         
         public partial class NotificationObserver: 
             IDisposable{
+        public unsafe NotificationObserver(CallbackDelegates.xx pCallbackFct, CKursStudMatrixView* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+        protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
         
             /// <summary>
             /// Native callback invoked for every notification this observer receives; set by the
@@ -66,6 +69,8 @@ namespace Fenmelor.Util {
             NotificationObserver,
             IObserver<CustomNotification>
         {
+        	public unsafe CustomNotificationObserver(CallbackDelegates.xx pCallbackFct, CKursStudMatrixView* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 
             #region IObserver<CustomNotification> Members
 
@@ -85,6 +90,8 @@ namespace Fenmelor.Util {
             NotificationObserver,
             IObserver<EntityNotification>
         {
+            public unsafe EntityNotificationObserver(CallbackDelegates.xx pCallbackFct, CKursStudMatrixView* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
             #region IObserver<EntityNotification> Members
 
             /// <summary>
@@ -215,6 +222,9 @@ namespace Fenmelor.Util {
         
         public partial class NotificationObserver: 
             IDisposable{
+        public unsafe NotificationObserver(CallbackDelegates.ys pCallbackFct, CChildFrameKursStud* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+        protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
         
             /// <summary>
             /// Same layout as the matrix-view registry but keyed on a child-frame pointer and
@@ -257,6 +267,8 @@ namespace Fenmelor.Util {
             NotificationObserver,
             IObserver<CustomNotification>
         {
+        	public unsafe CustomNotificationObserver(CallbackDelegates.ys pCallbackFct, CChildFrameKursStud* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 
             #region IObserver<CustomNotification> Members
 
@@ -277,6 +289,8 @@ namespace Fenmelor.Util {
             NotificationObserver,
             IObserver<EntityNotification>
         {
+            public unsafe EntityNotificationObserver(CallbackDelegates.ys pCallbackFct, CChildFrameKursStud* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
             #region IObserver<EntityNotification> Members
 
             public virtual void OnNext(EntityNotification notification) {

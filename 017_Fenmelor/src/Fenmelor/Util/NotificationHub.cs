@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Fenmelor.Security;
 using Fenmelor.Notification;
 
 namespace Fenmelor.Util

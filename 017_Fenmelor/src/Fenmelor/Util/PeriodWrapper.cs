@@ -13,6 +13,8 @@ namespace Fenmelor.Util
     /// </summary>
     public partial class PeriodWrapper : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe CPeriode* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;

@@ -11,6 +11,8 @@ namespace Fenmelor.Util
 {
     public partial class RoomNativeWrapper : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe CURaum* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;

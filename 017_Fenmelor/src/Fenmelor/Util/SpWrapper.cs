@@ -10,6 +10,8 @@ namespace Fenmelor.Util
 {
 	public partial class SpWrapper : INativeWrapper, IDisposable
 	{
+		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
 		private unsafe CSp* m_pObject;
 
 		private int m_bAutoDelete;

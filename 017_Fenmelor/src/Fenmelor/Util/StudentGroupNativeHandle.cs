@@ -19,6 +19,8 @@ namespace Fenmelor.Util
 {
     public unsafe partial class StudentGroupNativeHandle : IDisposable, INativeWrapper
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private CSulergruppe* m_pObject;
         private int m_bAutoDelete;
 

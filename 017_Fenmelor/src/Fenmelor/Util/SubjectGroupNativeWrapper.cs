@@ -7,6 +7,8 @@ namespace Fenmelor.Util
     public unsafe partial class SubjectGroupNativeWrapper : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
 		public unsafe CFachGruppe* NativeObject{get; set;}
+
+		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)NativeObject); NativeObject = null; }
 		
 		public int AutoDelete { get; set; }
 
@@ -56,7 +58,7 @@ namespace Fenmelor.Util
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override unsafe bool Equals(object obj) 
 		{
-			var other = obj as FrameworkExtensions.INativeWrapper;
+			var other = obj as Fenmelor.DataModel.INativeWrapper;
 			if (other != null)
 			{ 
 				return (NativeObject == other.GetNativeAddress().ToPointer()); 

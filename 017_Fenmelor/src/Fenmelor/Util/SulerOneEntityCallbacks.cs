@@ -100,6 +100,9 @@ internal partial class SulerOneEntityCallbacks
     /// </summary>
     public class NotificationObserver : IDisposable
     {
+        public unsafe NotificationObserver(CallbackDelegates.SulerOneCallback pCallbackFct, CKursSuler1* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+        protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
         public CallbackDelegates.SulerOneCallback m_pCallbackFct = null;
         public unsafe global::CKursSuler1* m_pTarget = null;
         public int m_bNotifyMyself = 0;
@@ -141,6 +144,8 @@ internal partial class SulerOneEntityCallbacks
     
     public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
     {
+        public unsafe EntityNotificationObserver(CallbackDelegates.SulerOneCallback pCallbackFct, CKursSuler1* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
         /// <summary>
         /// The current notification and sender are stored first so that the callback can query
         /// them. They remain until the next notification overwrites them.

@@ -100,6 +100,9 @@ internal partial class SulerThreeEntityCallbacks
     /// </summary>
     public class NotificationObserver : IDisposable
     {
+        public unsafe NotificationObserver(CallbackDelegates.SulerThreeCallback pCallbackFct, CKursSuler3* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+        protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
         public CallbackDelegates.SulerThreeCallback m_pCallbackFct = null;
         public unsafe global::CKursSuler3* m_pTarget = null;
         public int m_bNotifyMyself = 0;
@@ -141,6 +144,8 @@ internal partial class SulerThreeEntityCallbacks
     
     public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
     {
+        public unsafe EntityNotificationObserver(CallbackDelegates.SulerThreeCallback pCallbackFct, CKursSuler3* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
         /// <summary>
         /// The current notification and sender are stored first so that the callback can query
         /// them. They remain until the next notification overwrites them.

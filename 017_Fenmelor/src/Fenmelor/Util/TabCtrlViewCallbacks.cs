@@ -88,6 +88,9 @@ namespace Fenmelor.Util
         // -------------------------------------------------------------------------------------------------------------------
         public partial class NotificationObserver : IDisposable
         {
+            public unsafe NotificationObserver(CallbackDelegates.ITabCtrlViewCallback pCallbackFct, CTabCtrlView* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+            protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
             public CallbackDelegates.ITabCtrlViewCallback m_pCallbackFct;
             unsafe public CTabCtrlView* m_pTarget;
             public Int32 m_bNotifyMyself;
@@ -125,6 +128,8 @@ namespace Fenmelor.Util
 
         public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
         {
+            public unsafe EntityNotificationObserver(CallbackDelegates.ITabCtrlViewCallback pCallbackFct, CTabCtrlView* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
             /// <summary>
             /// The static current notification and sender are set before the callback so native
             /// code can read them through the getters during the call; they stay set afterwards.

@@ -14,6 +14,8 @@ namespace Fenmelor.Util
     /// </summary>
     public partial class TeacherGroupNativeBase : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe CLehrerGruppe* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;

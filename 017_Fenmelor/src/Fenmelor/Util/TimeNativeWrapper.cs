@@ -10,6 +10,8 @@ namespace Fenmelor.Util
 {
     public partial class TimeNativeWrapper : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe CZeit* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;

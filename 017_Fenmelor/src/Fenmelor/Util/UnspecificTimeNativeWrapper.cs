@@ -64,7 +64,7 @@ namespace Fenmelor.Util
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override unsafe bool Equals(object obj) 
 		{
-			var other = obj as FrameworkExtensions.INativeWrapper;
+			var other = obj as Fenmelor.DataModel.INativeWrapper;
 			if (other != null)
 			{ 
 				return (NativeObject == other.GetNativeAddress().ToPointer()); 

@@ -13,6 +13,9 @@ namespace Fenmelor.Util
 	{
 		public partial class NotificationObserver : IDisposable
 		{
+			public unsafe NotificationObserver(CallbackDelegates.VtrCallbackDelegate pCallbackFct, CVtrVorschlagExpandableViewPane* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+			protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 			public CallbackDelegates.VtrCallbackDelegate m_pCallbackFct;
 
 			/// <summary>
@@ -64,6 +67,8 @@ namespace Fenmelor.Util
 
 		public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
 		{
+			public unsafe EntityNotificationObserver(CallbackDelegates.VtrCallbackDelegate pCallbackFct, CVtrVorschlagExpandableViewPane* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 			public virtual void OnNext(EntityNotification notification)
 			{
 				// The notification and sender are stored in static fields before the callback

@@ -11,6 +11,9 @@ namespace Fenmelor.Util
 	{
 		public partial class NotificationObserver : IDisposable
 		{
+			public unsafe NotificationObserver(CallbackDelegates.WochenwerteNotificationCallback pCallbackFct, CDlgWochenwerte* pTarget, int bNotifyMyself) { m_pCallbackFct = pCallbackFct; m_pTarget = pTarget; m_bNotifyMyself = bNotifyMyself; }
+			protected unsafe void CallBack() { if (CallbackDelegates.Reaches(s_currentSender, m_pTarget, m_bNotifyMyself)) m_pCallbackFct(m_pTarget); }
+
 			public CallbackDelegates.WochenwerteNotificationCallback m_pCallbackFct;
 
 			public unsafe CDlgWochenwerte* m_pTarget;
@@ -56,6 +59,8 @@ namespace Fenmelor.Util
 
 		public partial class EntityNotificationObserver : NotificationObserver, IObserver<EntityNotification>
 		{
+			public unsafe EntityNotificationObserver(CallbackDelegates.WochenwerteNotificationCallback pCallbackFct, CDlgWochenwerte* pTarget, int bNotifyMyself) : base(pCallbackFct, pTarget, bNotifyMyself) { }
+
 			/// <summary>
 			/// Exposes the notification and sender via statics for the duration of the native
 			/// callback; the last values remain afterwards.

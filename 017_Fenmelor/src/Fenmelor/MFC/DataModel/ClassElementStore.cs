@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model;
 using Fenmelor.Model.Administration;
 
@@ -69,6 +70,12 @@ namespace Fenmelor.MFC.DataModel
                 throw new DataModelError("Cannot delete entity");
             }
         }
+
+        public unsafe IReadOnlyList<IClass> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((ClassRecord*)p), p => (IClass)new ClassWrapper((ClassRecord*)p, m_datenArt));
+
+        public unsafe IClass GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((ClassRecord*)p), p => (IClass)new ClassWrapper((ClassRecord*)p, m_datenArt));
+
+        public unsafe IClass Create(string name) => new ClassWrapper((ClassRecord*)NativeElementList.Create(m_pElementDaten, sizeof(ClassRecord), name), m_datenArt);
 
         /// <summary>
         /// Returns the filter's verdict for the record, or true for every record when no filter was

@@ -21,6 +21,9 @@ namespace Fenmelor.MFC.DataModel
 
         #region Interface IClass
 
+        /// <summary>Statistic code '0' marks an element that WebUntis leaves out.</summary>
+        public virtual bool WebUntisExclude => IsStatistikKzSet('0');
+
         /// <summary>
         /// Gets the validity flag.
         /// </summary>

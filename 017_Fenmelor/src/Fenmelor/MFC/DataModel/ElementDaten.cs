@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using Fenmelor.MFC.DataModel;
 using Fenmelor.Util;
@@ -119,6 +120,12 @@ namespace Fenmelor.MFC.DataModel
             get { return m_datenArt; }
         }
 
+        public unsafe IReadOnlyList<IAbsenceReason> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((CAbsenzGrund*)p), p => (IAbsenceReason)new AbsenceReasonWrapper((CAbsenzGrund*)p, m_datenArt));
+
+        public unsafe IAbsenceReason GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((CAbsenzGrund*)p), p => (IAbsenceReason)new AbsenceReasonWrapper((CAbsenzGrund*)p, m_datenArt));
+
+        public unsafe IAbsenceReason Create(string name) => new AbsenceReasonWrapper((CAbsenzGrund*)NativeElementList.Create(m_pElementDaten, sizeof(CAbsenzGrund), name), m_datenArt);
+
         /// <summary>
         /// Skips the element.
         /// </summary>
@@ -215,6 +222,12 @@ namespace Fenmelor.MFC.DataModel
         {
             get { return m_datenArt; }
         }
+
+        public unsafe IReadOnlyList<ITTExternalClass> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((NativeElementStruct*)p), p => (ITTExternalClass)new TTExternalClassWrapper((NativeElementStruct*)p, m_datenArt));
+
+        public unsafe ITTExternalClass GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((NativeElementStruct*)p), p => (ITTExternalClass)new TTExternalClassWrapper((NativeElementStruct*)p, m_datenArt));
+
+        public unsafe ITTExternalClass Create(string name) => new TTExternalClassWrapper((NativeElementStruct*)NativeElementList.Create(m_pElementDaten, sizeof(NativeElementStruct), name), m_datenArt);
 
         /// <summary>
         /// Skips the element.

@@ -2,6 +2,7 @@ namespace Fenmelor.MFC.DataModel
 {
     using System;
     using System.Runtime.InteropServices;
+    using ATL;
 
     /// <summary>
     /// Wrapper over a native master-data element; every member reads or writes raw fields at fixed

@@ -384,6 +384,9 @@ namespace Fenmelor.MFC.DataModel
         /// </param>
         /// <param name="value">if set to <c>true</c> [value].</param>
         /// <exception cref="InvalidOperationException">nativer Zugriff auf gelöschten ManagedObject</exception>
+        /// <summary>Whether the class's statistic codes hold the code.</summary>
+        public unsafe bool IsStatistikKzSet(char kz) => Module1.IndexOf(&NativeObject->m_cpKurzArr, (byte)kz) >= 0;
+
         public unsafe void SetStatistikKz(char kz, bool value)
         {
             // Checking first keeps the byte list free of duplicates and avoids removing an absent

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model;
 using Fenmelor.Model.Administration;
 using Fenmelor.Util;
@@ -84,6 +85,12 @@ namespace Fenmelor.MFC.DataModel
         {
             get { return m_datenArt; }
         }
+
+        public unsafe IReadOnlyList<IReductionReason> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((CReduktionsGrund*)p), p => (IReductionReason)new ReductionReasonWrapper((CReduktionsGrund*)p, m_datenArt));
+
+        public unsafe IReductionReason GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((CReduktionsGrund*)p), p => (IReductionReason)new ReductionReasonWrapper((CReduktionsGrund*)p, m_datenArt));
+
+        public unsafe IReductionReason Create(string name) => new ReductionReasonWrapper((CReduktionsGrund*)NativeElementList.Create(m_pElementDaten, sizeof(CReduktionsGrund), name), m_datenArt);
 
         /// <summary>
         /// With no filter every element yields true; otherwise the filter's answer is returned as

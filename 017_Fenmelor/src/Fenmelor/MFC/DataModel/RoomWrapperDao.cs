@@ -1,11 +1,16 @@
+using System.Collections.Generic;
+using Fenmelor.Util;
 using Fenmelor.Model.Administration;
 
 namespace Fenmelor.MFC.DataModel
 {
     /// <summary>
-    /// Marker implementation of IRoomDao with no members of its own.
+    /// The rooms of the school data (DatenArt 0), by the native room records.
     /// </summary>
-    public class RoomWrapperDao : IRoomDao
+    public unsafe class RoomWrapperDao : IRoomDao
     {
+        public virtual IEnumerable<IRoom> GetAll() => NativeElementList.GetAll(Module1.GetElementDaten('R', 0), p => true, p => (IRoom)new RoomWrapper((CRaum*)p, 0));
+
+        public virtual IRoom GetByName(string name) => NativeElementList.GetByName(Module1.GetElementDaten('R', 0), name, p => true, p => (IRoom)new RoomWrapper((CRaum*)p, 0));
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model;
 using Fenmelor.Model.Administration;
 using Fenmelor.Util;
@@ -78,6 +79,12 @@ namespace Fenmelor.MFC.DataModel
         {
             get { return m_datenArt; }
         }
+
+        public unsafe IReadOnlyList<IStudentGroup> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((CSulergruppe*)p), p => (IStudentGroup)new StudentGroupWrapper((CSulergruppe*)p, m_datenArt));
+
+        public unsafe IStudentGroup GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((CSulergruppe*)p), p => (IStudentGroup)new StudentGroupWrapper((CSulergruppe*)p, m_datenArt));
+
+        public unsafe IStudentGroup Create(string name) => new StudentGroupWrapper((CSulergruppe*)NativeElementList.Create(m_pElementDaten, sizeof(CSulergruppe), name), m_datenArt);
 
         /// <summary>
         /// Returns the filter's answer, or true with no filter.

@@ -1,11 +1,16 @@
+using System.Collections.Generic;
 using System;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Timetabling;
 
 namespace Fenmelor.MFC.DataModel
 {
-    public unsafe class StudentGroupWrapper : pn, IStudentGroup 
+    public unsafe class StudentGroupWrapper : DataElement, IStudentGroup 
     {
+
+        public virtual unsafe IEnumerable<IClass> Classes => NativeElementList.Wrap(&((CSulergruppe*)NativeObject)->m_arElemente, 'K', p => (IClass)new ClassWrapper((ClassRecord*)p, DatenArt));
+
+        public virtual unsafe IEnumerable<IStudent> Students => NativeElementList.Wrap(&((CSulergruppe*)NativeObject)->m_arElemente, 'T', p => (IStudent)new StudentWrapper((CStudent*)p, DatenArt));
 
         public virtual bool Valid
         {

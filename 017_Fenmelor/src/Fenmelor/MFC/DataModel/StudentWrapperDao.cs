@@ -1,11 +1,16 @@
+using System.Collections.Generic;
+using Fenmelor.Util;
 using Fenmelor.Model.Administration;
 
 namespace Fenmelor.MFC.DataModel
 {
     /// <summary>
-    /// Marker implementation of IStudentDao with no members of its own.
+    /// The students of the school data (DatenArt 0), by the native student records.
     /// </summary>
-    public class StudentWrapperDao : IStudentDao
+    public unsafe class StudentWrapperDao : IStudentDao
     {
+        public virtual IEnumerable<IStudent> GetAll() => NativeElementList.GetAll(Module1.GetElementDaten('T', 0), p => true, p => (IStudent)new StudentWrapper((CStudent*)p, 0));
+
+        public virtual IStudent GetByName(string name) => NativeElementList.GetByName(Module1.GetElementDaten('T', 0), name, p => true, p => (IStudent)new StudentWrapper((CStudent*)p, 0));
     }
 }

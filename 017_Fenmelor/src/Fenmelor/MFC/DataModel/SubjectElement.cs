@@ -146,6 +146,9 @@ namespace Fenmelor.MFC.DataModel
         /// Adds or removes kz in the statistics code list. Nothing changes when the list already
         /// matches the request, so no duplicates are inserted.
         /// </summary>
+        /// <summary>Whether the subject's statistic codes hold the code.</summary>
+        public unsafe bool IsStatistikKzSet(char kz) => Module1.IndexOf(&NativeObject->stkz, (byte)kz) >= 0;
+
         public unsafe void SetStatistikKz(char kz, bool value)
         {
             if (IsStatistikKzSet(kz))

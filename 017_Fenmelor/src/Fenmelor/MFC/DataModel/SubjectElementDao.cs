@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model;
 using Fenmelor.Model.Administration;
 using Fenmelor.Util;
@@ -71,6 +72,12 @@ namespace Fenmelor.MFC.DataModel
         {
             get { return m_datenArt; }
         }
+
+        public unsafe IReadOnlyList<ISubject> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((NativeSubject*)p), p => (ISubject)new SubjectWrapper((NativeSubject*)p, m_datenArt));
+
+        public unsafe ISubject GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((NativeSubject*)p), p => (ISubject)new SubjectWrapper((NativeSubject*)p, m_datenArt));
+
+        public unsafe ISubject Create(string name) => new SubjectWrapper((NativeSubject*)NativeElementList.Create(m_pElementDaten, sizeof(NativeSubject), name), m_datenArt);
 
         /// <summary>
         /// Returns the filter's answer, or true when none is set.

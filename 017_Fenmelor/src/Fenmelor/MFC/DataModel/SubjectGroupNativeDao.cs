@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model;
 using Fenmelor.Model.Timetabling;
 
@@ -67,6 +68,12 @@ namespace Fenmelor.MFC.DataModel
 		{
 			get { return m_datenArt; }
 		}
+
+		public unsafe IReadOnlyList<ITTSubjectGroup> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((CFachGruppe*)p), p => (ITTSubjectGroup)new TTSubjectGroupWrapper((CFachGruppe*)p, m_datenArt));
+
+		public unsafe ITTSubjectGroup GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((CFachGruppe*)p), p => (ITTSubjectGroup)new TTSubjectGroupWrapper((CFachGruppe*)p, m_datenArt));
+
+		public unsafe ITTSubjectGroup Create(string name) => new TTSubjectGroupWrapper((CFachGruppe*)NativeElementList.Create(m_pElementDaten, sizeof(CFachGruppe), name), m_datenArt);
 
 		/// <summary>
 		/// Returns the filter's answer unchanged; with no filter set it always returns true.

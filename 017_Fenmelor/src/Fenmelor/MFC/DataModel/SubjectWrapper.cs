@@ -14,6 +14,9 @@ namespace Fenmelor.MFC.DataModel
     {
         public unsafe SubjectWrapper(NativeSubject* pSubject, int DatenArt) : base(pSubject, DatenArt) { }
 
+        /// <summary>Statistic code '0' marks an element that WebUntis leaves out.</summary>
+        public virtual bool WebUntisExclude => IsStatistikKzSet('0');
+
         public virtual bool Valid
         {
             get

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model;
 using Fenmelor.Model.Timetabling;
 
@@ -69,6 +70,12 @@ namespace Fenmelor.MFC.DataModel
                 throw new DataModelError("Cannot delete entity");
             }
         }
+
+        public unsafe IReadOnlyList<ITTClass> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((ClassRecord*)p), p => (ITTClass)new TTClassWrapper((ClassRecord*)p, m_datenArt));
+
+        public unsafe ITTClass GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((ClassRecord*)p), p => (ITTClass)new TTClassWrapper((ClassRecord*)p, m_datenArt));
+
+        public unsafe ITTClass Create(string name) => new TTClassWrapper((ClassRecord*)NativeElementList.Create(m_pElementDaten, sizeof(ClassRecord), name), m_datenArt);
 
         /// <summary>
         /// Returns the filter's verdict for the record, or true for every record when no filter was

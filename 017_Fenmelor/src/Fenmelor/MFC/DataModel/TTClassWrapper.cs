@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Security.Cryptography;
 using Fenmelor.MFC.DataModel;
@@ -118,6 +119,11 @@ namespace Fenmelor.MFC.DataModel
             }
         }
         
+        public virtual unsafe IEnumerable<ITTTeacher> ClassTeachers => NativeElementList.Wrap(&NativeObject->m_arElemente, 'L', p => (ITTTeacher)new TTTeacherWrapper((NativeTeacher*)p, DatenArt));
+
+        /// <summary>The home room number can name a room group as well; the group of that number, if any.</summary>
+        public virtual unsafe ITTRoomGroup HomeRoomGroup => NativeObject->m_iStdRaumNr == 0 ? null : Module1.xcy(NativeObject->m_iStdRaumNr, 0);
+
         /// <summary>
         /// Gets the validity flag.
         /// </summary>

@@ -117,6 +117,12 @@ namespace Fenmelor.MFC.DataModel
             }
         }
 
+        public unsafe IReadOnlyList<ITTCorridor> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((CGang*)p), p => (ITTCorridor)new TTCorridorWrapper((CGang*)p, m_datenArt));
+
+        public unsafe ITTCorridor GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((CGang*)p), p => (ITTCorridor)new TTCorridorWrapper((CGang*)p, m_datenArt));
+
+        public unsafe ITTCorridor Create(string name) => new TTCorridorWrapper((CGang*)NativeElementList.Create(m_pElementDaten, sizeof(CGang), name), m_datenArt);
+
         /// <summary>
         /// Returns the filter's verdict for the record, or true for every record when no filter was
         /// given.

@@ -42,6 +42,14 @@ namespace Fenmelor.MFC.DataModel
         }
 
         /// <summary>
+        /// The active department is kept natively by its number; null makes none active.
+        /// </summary>
+        public void SetActiveDepartment(ITTDepartment department)
+        {
+            NativeModule.pDaten->nAktEinrichtung = department == null ? 0 : department.Id;
+        }
+
+        /// <summary>
         /// A native value of 0 means no department is active, and the method then returns null. Any
         /// other value is converted using this store's DatenArt.
         /// </summary>
@@ -126,6 +134,12 @@ namespace Fenmelor.MFC.DataModel
                 throw new DataModelError("Cannot delete entity");
             }
         }
+
+        public unsafe IReadOnlyList<ITTDepartment> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((NativeDepartment*)p), p => (ITTDepartment)new TTDepartmentWrapper((NativeDepartment*)p, m_datenArt));
+
+        public unsafe ITTDepartment GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((NativeDepartment*)p), p => (ITTDepartment)new TTDepartmentWrapper((NativeDepartment*)p, m_datenArt));
+
+        public unsafe ITTDepartment Create(string name) => new TTDepartmentWrapper((NativeDepartment*)NativeElementList.Create(m_pElementDaten, sizeof(NativeDepartment), name), m_datenArt);
 
         /// <summary>
         /// Returns the filter's verdict for the record, or true for every record when no filter was

@@ -1,7 +1,9 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Timetabling;
+using Fenmelor.Util;
 
 namespace Fenmelor.MFC.DataModel
 {
@@ -23,17 +25,17 @@ namespace Fenmelor.MFC.DataModel
         static TTDescriptionWrapper()
         {
             s_mapArt2Target = new Dictionary<char, DescriptionTarget>();
-            s_mapArt2Target['U'] = DescriptionTarget.Lesson;
+            s_mapArt2Target['U'] = DescriptionTarget.SchedulingUnit;
             s_mapArt2Target['L'] = DescriptionTarget.Teacher;
             s_mapArt2Target['R'] = DescriptionTarget.Room;
             s_mapArt2Target['F'] = DescriptionTarget.Subject;
             s_mapArt2Target['K'] = DescriptionTarget.Class;
             s_mapArt2Target['C'] = DescriptionTarget.Cover;
-            s_mapArt2Target[' '] = DescriptionTarget.Neutral;
+            s_mapArt2Target[' '] = DescriptionTarget.Unspecified;
         }
 
         /// <summary>
-        /// Unknown kinds fall back to Neutral instead of throwing.
+        /// Unknown kinds fall back to Unspecified instead of throwing.
         /// </summary>
         public static DescriptionTarget TargetFromArt(char art)
         {
@@ -41,8 +43,11 @@ namespace Fenmelor.MFC.DataModel
             {
                 return s_mapArt2Target[art];
             }
-            return DescriptionTarget.Neutral;
+            return DescriptionTarget.Unspecified;
         }
+
+        /// <summary>The elements the description applies to, one kind letter each in its kinds text.</summary>
+        public virtual IEnumerable<DescriptionTarget> Targets => NetUtils.ConvertCStringToManaged(&NativeObject->m_strArt).Select(TargetFromArt).Distinct().ToList();
 
         public virtual bool Valid
         {

@@ -134,6 +134,12 @@ namespace Fenmelor.MFC.DataModel
             }
         }
 
+        public unsafe IReadOnlyList<ITTDescription> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((CBeschreibung*)p), p => (ITTDescription)new TTDescriptionWrapper((CBeschreibung*)p, m_datenArt));
+
+        public unsafe ITTDescription GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((CBeschreibung*)p), p => (ITTDescription)new TTDescriptionWrapper((CBeschreibung*)p, m_datenArt));
+
+        public unsafe ITTDescription Create(string name) => new TTDescriptionWrapper((CBeschreibung*)NativeElementList.Create(m_pElementDaten, sizeof(CBeschreibung), name), m_datenArt);
+
         /// <summary>
         /// Returns the filter's verdict for the record, or true for every record when no filter was
         /// given.

@@ -109,6 +109,12 @@ namespace Fenmelor.MFC.DataModel
             }
         }
 
+        public unsafe IReadOnlyList<ITTExternalRoom> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((NativeElementStruct*)p), p => (ITTExternalRoom)new TTExternalRoomWrapper((NativeElementStruct*)p, m_datenArt));
+
+        public unsafe ITTExternalRoom GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((NativeElementStruct*)p), p => (ITTExternalRoom)new TTExternalRoomWrapper((NativeElementStruct*)p, m_datenArt));
+
+        public unsafe ITTExternalRoom Create(string name) => new TTExternalRoomWrapper((NativeElementStruct*)NativeElementList.Create(m_pElementDaten, sizeof(NativeElementStruct), name), m_datenArt);
+
         /// <summary>
         /// Returns the filter's verdict for the record, or true for every record when no filter was
         /// given.

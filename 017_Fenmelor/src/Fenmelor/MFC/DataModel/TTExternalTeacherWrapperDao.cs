@@ -109,6 +109,12 @@ namespace Fenmelor.MFC.DataModel
             }
         }
 
+        public unsafe IReadOnlyList<ITTExternalTeacher> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((NativeElementStruct*)p), p => (ITTExternalTeacher)new TTExternalTeacherWrapper((NativeElementStruct*)p, m_datenArt));
+
+        public unsafe ITTExternalTeacher GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((NativeElementStruct*)p), p => (ITTExternalTeacher)new TTExternalTeacherWrapper((NativeElementStruct*)p, m_datenArt));
+
+        public unsafe ITTExternalTeacher Create(string name) => new TTExternalTeacherWrapper((NativeElementStruct*)NativeElementList.Create(m_pElementDaten, sizeof(NativeElementStruct), name), m_datenArt);
+
         /// <summary>
         /// Returns the filter's verdict for the record, or true for every record when no filter was
         /// given.

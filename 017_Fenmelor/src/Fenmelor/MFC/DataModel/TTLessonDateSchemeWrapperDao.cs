@@ -116,6 +116,12 @@ namespace Fenmelor.MFC.DataModel
             }
         }
 
+        public unsafe IReadOnlyList<ITTLessonDateScheme> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((CGru*)p), p => (ITTLessonDateScheme)new TTLessonDateSchemeWrapper((CGru*)p, m_datenArt));
+
+        public unsafe ITTLessonDateScheme GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((CGru*)p), p => (ITTLessonDateScheme)new TTLessonDateSchemeWrapper((CGru*)p, m_datenArt));
+
+        public unsafe ITTLessonDateScheme Create(string name) => new TTLessonDateSchemeWrapper((CGru*)NativeElementList.Create(m_pElementDaten, sizeof(CGru), name), m_datenArt);
+
         /// <summary>
         /// Returns the filter's verdict for the record, or true for every record when no filter was
         /// given.

@@ -117,6 +117,12 @@ namespace Fenmelor.MFC.DataModel
             }
         }
 
+        public unsafe IReadOnlyList<ITTLessonsTable> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((CStTafel*)p), p => (ITTLessonsTable)new TTLessonsTableWrapper((CStTafel*)p, m_datenArt));
+
+        public unsafe ITTLessonsTable GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((CStTafel*)p), p => (ITTLessonsTable)new TTLessonsTableWrapper((CStTafel*)p, m_datenArt));
+
+        public unsafe ITTLessonsTable Create(string name) => new TTLessonsTableWrapper((CStTafel*)NativeElementList.Create(m_pElementDaten, sizeof(CStTafel), name), m_datenArt);
+
         /// <summary>
         /// Returns the filter's verdict for the record, or true for every record when no filter was
         /// given.

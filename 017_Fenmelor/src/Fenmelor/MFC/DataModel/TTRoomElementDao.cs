@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.Util;
@@ -71,6 +72,12 @@ namespace Fenmelor.MFC.DataModel
         {
             get { return m_datenArt; }
         }
+
+        public unsafe IReadOnlyList<ITTRoom> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((CRaum*)p), p => (ITTRoom)new TTRoomWrapper((CRaum*)p, m_datenArt));
+
+        public unsafe ITTRoom GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((CRaum*)p), p => (ITTRoom)new TTRoomWrapper((CRaum*)p, m_datenArt));
+
+        public unsafe ITTRoom Create(string name) => new TTRoomWrapper((CRaum*)NativeElementList.Create(m_pElementDaten, sizeof(CRaum), name), m_datenArt);
 
         /// <summary>
         /// Returns the filter's verdict unchanged, or true when no filter is set.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.Util;
@@ -72,6 +73,12 @@ namespace Fenmelor.MFC.DataModel
         {
             get { return m_datenArt; }
         }
+
+        public unsafe IReadOnlyList<ITTRoomGroup> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((CRaumGruppe*)p), p => (ITTRoomGroup)new TTRoomGroupWrapper((CRaumGruppe*)p, m_datenArt));
+
+        public unsafe ITTRoomGroup GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((CRaumGruppe*)p), p => (ITTRoomGroup)new TTRoomGroupWrapper((CRaumGruppe*)p, m_datenArt));
+
+        public unsafe ITTRoomGroup Create(string name) => new TTRoomGroupWrapper((CRaumGruppe*)NativeElementList.Create(m_pElementDaten, sizeof(CRaumGruppe), name), m_datenArt);
 
         /// <summary>
         /// Passes the filter's answer through, or true when none is set.

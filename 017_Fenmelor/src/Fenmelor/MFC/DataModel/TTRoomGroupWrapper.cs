@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Runtime.CompilerServices;
 using Serilog;
@@ -20,6 +21,8 @@ namespace Fenmelor.MFC.DataModel
 			: base(pRoomGroup, DatenArt)
 		{
 		}
+
+		public virtual unsafe IEnumerable<ITTRoom> Rooms => NativeElementList.Wrap(&((CRaumGruppe*)NativeObject)->m_arElemente, 'R', p => (ITTRoom)new TTRoomWrapper((CRaum*)p, DatenArt));
 
 		public virtual bool Valid
 		{

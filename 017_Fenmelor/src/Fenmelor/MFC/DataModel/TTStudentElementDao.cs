@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.Util;
@@ -78,6 +79,12 @@ namespace Fenmelor.MFC.DataModel
         {
             get { return m_datenArt; }
         }
+
+        public unsafe IReadOnlyList<ITTStudent> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((CStudent*)p), p => (ITTStudent)new TTStudentWrapper((CStudent*)p, m_datenArt));
+
+        public unsafe ITTStudent GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((CStudent*)p), p => (ITTStudent)new TTStudentWrapper((CStudent*)p, m_datenArt));
+
+        public unsafe ITTStudent Create(string name) => new TTStudentWrapper((CStudent*)NativeElementList.Create(m_pElementDaten, sizeof(CStudent), name), m_datenArt);
 
         /// <summary>
         /// Returns the filter's verdict, or true when no filter is set.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.Util;
@@ -78,6 +79,12 @@ namespace Fenmelor.MFC.DataModel
         {
             get { return m_datenArt; }
         }
+
+        public unsafe IReadOnlyList<ITTStudentGroup> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((CSulergruppe*)p), p => (ITTStudentGroup)new TTStudentGroupWrapper((CSulergruppe*)p, m_datenArt));
+
+        public unsafe ITTStudentGroup GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((CSulergruppe*)p), p => (ITTStudentGroup)new TTStudentGroupWrapper((CSulergruppe*)p, m_datenArt));
+
+        public unsafe ITTStudentGroup Create(string name) => new TTStudentGroupWrapper((CSulergruppe*)NativeElementList.Create(m_pElementDaten, sizeof(CSulergruppe), name), m_datenArt);
 
         /// <summary>
         /// Filter verdict passed through, true when no filter is set.

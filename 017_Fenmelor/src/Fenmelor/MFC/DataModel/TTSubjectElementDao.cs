@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.Util;
@@ -71,6 +72,12 @@ namespace Fenmelor.MFC.DataModel
         {
             get { return m_datenArt; }
         }
+
+        public unsafe IReadOnlyList<ITTSubject> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((NativeSubject*)p), p => (ITTSubject)new TTSubjectWrapper((NativeSubject*)p, m_datenArt));
+
+        public unsafe ITTSubject GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((NativeSubject*)p), p => (ITTSubject)new TTSubjectWrapper((NativeSubject*)p, m_datenArt));
+
+        public unsafe ITTSubject Create(string name) => new TTSubjectWrapper((NativeSubject*)NativeElementList.Create(m_pElementDaten, sizeof(NativeSubject), name), m_datenArt);
 
         /// <summary>
         /// Filter verdict returned unchanged, true when unset.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Fenmelor.FrameworkExtensions.Time;
 using Fenmelor.Model.Administration;
@@ -10,6 +11,8 @@ namespace Fenmelor.MFC.DataModel
     public unsafe class TTSubjectGroupWrapper : ElementWrapper4, Model.Timetabling.ITTSubjectGroup
     {
         public TTSubjectGroupWrapper(CFachGruppe* pFachGruppe, int DatenArt) : base(pFachGruppe, DatenArt) { }
+
+        public virtual unsafe IEnumerable<Model.Timetabling.ITTSubject> Subjects => NativeElementList.Wrap(&((CFachGruppe*)NativeObject)->m_arElemente, 'F', p => (Model.Timetabling.ITTSubject)new TTSubjectWrapper((NativeSubject*)p, DatenArt));
 
         public virtual bool Valid => IsValid();
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.MFC.DataModel;
@@ -21,7 +22,7 @@ namespace Fenmelor.MFC.DataModel
         /// The flag is stored as the character '0' in the record's statistics code list. Setting it
         /// adds that character and clearing it removes it.
         /// </summary>
-        public virtual bool WebPelratroExcludeCentral
+        public virtual bool WebUntisExcludeCentral
         {
             get
             {
@@ -32,6 +33,13 @@ namespace Fenmelor.MFC.DataModel
                 SetStatistikKz('0', value);
             }
         }
+
+        /// <summary>The department of the subject's record, as a class has one; number 0 is none.</summary>
+        public virtual unsafe IEnumerable<ITTDepartment> Departments => Module1.GetDepartments(NativeObject->m_iAbteilung, DatenArt);
+
+        public virtual unsafe ITTRoom HomeRoom => NativeObject->m_iStdRaumNr == 0 ? null : Module1.GetRoom(NativeObject->m_iStdRaumNr, 0);
+
+        public virtual unsafe ITTRoomGroup HomeRoomGroup => NativeObject->m_iStdRaumNr == 0 ? null : Module1.xcy(NativeObject->m_iStdRaumNr, 0);
 
         /// <summary>
         /// Valid only while the record belongs to the data source that is active now; see IsValid.

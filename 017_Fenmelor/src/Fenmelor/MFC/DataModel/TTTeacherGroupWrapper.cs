@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.Util;
@@ -15,6 +16,8 @@ namespace Fenmelor.MFC.DataModel
 			: base(pTeacherGroup, DatenArt)
 		{
 		}
+
+		public virtual unsafe IEnumerable<ITTTeacher> Teachers => NativeElementList.Wrap(&((CLehrerGruppe*)NativeObject)->m_arElemente, 'L', p => (ITTTeacher)new TTTeacherWrapper((NativeTeacher*)p, DatenArt));
 
 		public virtual bool Valid => IsValid();
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model;
 using Fenmelor.Model.Timetabling;
 
@@ -58,6 +59,12 @@ namespace Fenmelor.MFC.DataModel
 		{
 			get { return m_datenArt; }
 		}
+
+		public unsafe IReadOnlyList<ITTTeacher> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((NativeTeacher*)p), p => (ITTTeacher)new TTTeacherWrapper((NativeTeacher*)p, m_datenArt));
+
+		public unsafe ITTTeacher GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((NativeTeacher*)p), p => (ITTTeacher)new TTTeacherWrapper((NativeTeacher*)p, m_datenArt));
+
+		public unsafe ITTTeacher Create(string name) => new TTTeacherWrapper((NativeTeacher*)NativeElementList.Create(m_pElementDaten, sizeof(NativeTeacher), name), m_datenArt);
 
 		/// <summary>
 		/// With a null filter every teacher yields true.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model;
 using Fenmelor.Model.Timetabling;
 
@@ -75,6 +76,12 @@ namespace Fenmelor.MFC.DataModel
 		{
 			get { return m_datenArt; }
 		}
+
+		public unsafe IReadOnlyList<ITTTeacherGroup> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((CLehrerGruppe*)p), p => (ITTTeacherGroup)new TTTeacherGroupWrapper((CLehrerGruppe*)p, m_datenArt));
+
+		public unsafe ITTTeacherGroup GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((CLehrerGruppe*)p), p => (ITTTeacherGroup)new TTTeacherGroupWrapper((CLehrerGruppe*)p, m_datenArt));
+
+		public unsafe ITTTeacherGroup Create(string name) => new TTTeacherGroupWrapper((CLehrerGruppe*)NativeElementList.Create(m_pElementDaten, sizeof(CLehrerGruppe), name), m_datenArt);
 
 		/// <summary>
 		/// True for every group when no filter is set, otherwise the filter's answer.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.Model;
 using Fenmelor.Model.Administration;
 
@@ -54,6 +55,12 @@ namespace Fenmelor.MFC.DataModel
 		{
 			get { return m_datenArt; }
 		}
+
+		public unsafe IReadOnlyList<ITeacher> GetAll() => NativeElementList.GetAll(m_pElementDaten, p => SkipElement((NativeTeacher*)p), p => (ITeacher)new TeacherWrapper((NativeTeacher*)p, m_datenArt));
+
+		public unsafe ITeacher GetByName(string name) => NativeElementList.GetByName(m_pElementDaten, name, p => SkipElement((NativeTeacher*)p), p => (ITeacher)new TeacherWrapper((NativeTeacher*)p, m_datenArt));
+
+		public unsafe ITeacher Create(string name) => new TeacherWrapper((NativeTeacher*)NativeElementList.Create(m_pElementDaten, sizeof(NativeTeacher), name), m_datenArt);
 
 		/// <summary>
 		/// Returns the filter result, or true when no filter is set.
