@@ -9,10 +9,7 @@ using Fenmelor.NativeCore;
 [StructLayout(LayoutKind.Explicit, Size = 64)]
 public unsafe struct CDaten
 {
-	[FieldOffset(0)] public int m_bVtrModus;
-	[FieldOffset(4)] public int m_bModified;
-	[FieldOffset(8)] public int nAktEinrichtung;
-	[FieldOffset(12)] public int m_pAbtGlb;
+	[FieldOffset(0)] public int m_bVtrModus; [FieldOffset(4)] public int m_bModified; [FieldOffset(8)] public int nAktEinrichtung; [FieldOffset(12)] public int m_pAbtGlb;
 
 	/// <summary>The department the program shows (null: all).</summary>
 	public CAbt* pAbtGlb { get => (CAbt*)m_pAbtGlb; set => m_pAbtGlb = (int)value; }
@@ -20,28 +17,13 @@ public unsafe struct CDaten
 
 /// <summary>The elements of one kind: their sort format, type letter, records (nAnzElemente is their number) and whether they changed.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 44)]
-public unsafe struct CElementDaten
-{
-	[FieldOffset(4)] public NativeFormat m_fxSortierung;
-	[FieldOffset(8)] public sbyte m_chTyp;
-	[FieldOffset(12)] public int m_nDatenArt;
-	[FieldOffset(16)] public CPtrArray m_arElemente;
-	[FieldOffset(24)] public int nAnzElemente;
-	[FieldOffset(36)] public int m_bModified;
-}
+public unsafe struct CElementDaten { [FieldOffset(4)] public NativeFormat m_fxSortierung; [FieldOffset(8)] public sbyte m_chTyp; [FieldOffset(12)] public int m_nDatenArt; [FieldOffset(16)] public CPtrArray m_arElemente; [FieldOffset(24)] public int nAnzElemente; [FieldOffset(36)] public int m_bModified; }
 
 /// <summary>The element database: the last id and sort key handed out.</summary>
-public struct CDb_Element
-{
-	public int m_nLastId;
-	public int m_nLastSortKey;
-}
+public struct CDb_Element { public int m_nLastId; public int m_nLastSortKey; }
 
 /// <summary>A progress dialog: its position.</summary>
-public struct CProgressDlg
-{
-	public int m_nPos;
-}
+public struct CProgressDlg { public int m_nPos; }
 
 /// <summary>An exchange record of the data sync: one text per field id.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 256)]

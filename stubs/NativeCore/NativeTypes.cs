@@ -23,17 +23,14 @@ public struct CGang { }
 public struct CJsRs { }
 public struct CJsTm { }
 public struct CKGs { }
-public struct CKSWForm { }
 public struct CKlaLeZuord { }
 public struct CKlausur { }
-public struct CKlausurMatrixView { }
 public struct CKlausurResultsView { }
 public struct CKoppZeile { }
 public struct CKoppeln { }
 public struct CKursStudMatrixView { }
 public struct CKursSuler1 { }
 public struct CKursSuler3 { }
-public struct CLeVorschlagDlg { }
 public struct CLessonAssistantView { }
 public struct CLessonIdentifierGenerator { }
 public struct CLessonMatrixView { }

@@ -13,22 +13,13 @@ using Fenmelor.Util;
 
 /// <summary>One option: its section path, name, value, owner, and whether it is deleted.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 32)]
-public struct COption
-{
-	[FieldOffset(0)] public ScalarBox m_strSection;
-	[FieldOffset(4)] public ScalarBox m_strName;
-	[FieldOffset(8)] public ScalarBox m_strValue;
-	[FieldOffset(16)] public int m_bDeleted;
-	[FieldOffset(28)] public int nOwnerId;
-	[FieldOffset(28)] public int m_Apply;
-}
+public struct COption { [FieldOffset(0)] public ScalarBox m_strSection; [FieldOffset(4)] public ScalarBox m_strName; [FieldOffset(8)] public ScalarBox m_strValue; [FieldOffset(16)] public int m_bDeleted; [FieldOffset(28)] public int nOwnerId; [FieldOffset(28)] public int m_Apply; }
 
 /// <summary>The option array (a CTypedPtrArray of COption, laid out as CPtrArray).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 20)]
 public unsafe struct Options
 {
-	[FieldOffset(4)] public int m_pData;
-	[FieldOffset(8)] public int m_nSize;
+	[FieldOffset(4)] public int m_pData; [FieldOffset(8)] public int m_nSize;
 
 	public COption* this[int index] => (COption*)((int*)m_pData)[index];
 }

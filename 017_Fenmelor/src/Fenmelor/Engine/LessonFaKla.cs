@@ -41,6 +41,25 @@ namespace Fenmelor.Engine
 			this.m_pLe = null;
 		}
 
+		/// <summary>
+		/// Ordered by the short names of subject, class and teacher (no teacher first).
+		/// </summary>
+		public unsafe int CompareTo(object obj)
+		{
+			var other = (LessonFaKla)obj;
+			int result = string.CompareOrdinal(Name(m_pFa), Name(other.m_pFa));
+			if (result == 0)
+			{
+				result = string.CompareOrdinal(Name(m_pKla), Name(other.m_pKla));
+			}
+			return result != 0 ? result : string.CompareOrdinal(Name(m_pLe), Name(other.m_pLe));
+		}
+
+		private static unsafe string Name(void* pElement)
+		{
+			return pElement == null ? "" : Fenmelor.Util.NetUtils.ConvertCStringToManaged(&((CElement*)pElement)->m_atlKurz);
+		}
+
 		private unsafe ClassRecord* m_pKla;
 
 		private unsafe NativeSubject* m_pFa;

@@ -49,6 +49,14 @@ namespace Fenmelor.Engine
 		/// <summary>
 		/// Stored as ValueType, so the subject and class pair is boxed.
 		/// </summary>
+		/// <summary>
+		/// Ordered by subject, class and teacher.
+		/// </summary>
+		public int CompareTo(object obj)
+		{
+			return ((IComparable)m_FaKla).CompareTo(((LessonStatistik)obj).m_FaKla);
+		}
+
 		private ValueType m_FaKla;
 
 		private DateTime m_DatVon;

@@ -11,7 +11,7 @@ namespace Fenmelor.Util
 	/// The native callbacks the notification registries call. Each is handed the native object it was
 	/// registered for, which reads the notification through its registry's GetCurrent* methods.
 	/// </summary>
-	public static unsafe class CallbackDelegates
+	internal static unsafe class CallbackDelegates
 	{
 		public delegate void ActiveCompareDataCallback(CActiveCompareData* pTarget);
 		public delegate void ActiveDepartmentCallback(CActiveDepartment* pTarget);
