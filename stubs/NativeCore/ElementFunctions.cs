@@ -15,6 +15,10 @@ public struct CBinDatum { public int m_nJahr; public int m_nMonat; public int m_
 /// <summary>A date range: first and last day.</summary>
 public struct CDatumsBereich { public CBinDatum m_von; public CBinDatum m_bis; }
 
+/// <summary>A horizon (a period of the timetable): its name, first and last day (yyyymmdd) and number.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 44)]
+public struct CPeriode { [FieldOffset(4)] public ATL.ScalarBox m_strName; [FieldOffset(12)] public int m_datVon; [FieldOffset(16)] public int m_datBis; [FieldOffset(41)] public byte m_nNummer; }
+
 /// <summary>The school year's dates (pDatum); its date range at 144.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 168)]
 public struct CDatum { [FieldOffset(144)] public CDatumsBereich m_schuljahr; }
@@ -122,6 +126,10 @@ internal partial class Module1
 
 	/// <summary>The first student group of a list of them, or null.</summary>
 	internal static unsafe CSulergruppe* avmf(CSulergruppeContainer* pGroups) => pGroups->m_nSize > 0 ? (CSulergruppe*)(*pGroups)[0] : null;
+
+	/// <summary>A horizon's first and last day.</summary>
+	internal static unsafe int avmb(CPeriode* pPeriode) => pPeriode->m_datVon;
+	internal static unsafe int avma(CPeriode* pPeriode) => pPeriode->m_datBis;
 
 	/// <summary>An event's start and end time (hhmm).</summary>
 	internal static unsafe int avmg(CVeranstaltung* pEvent, int index) => pEvent->m_nVonZeit;

@@ -44,7 +44,6 @@ public struct COP { }
 public struct CPaGrid { }
 public struct CPelratroDialog { }
 public struct CPelratroMDIChildWnd { }
-public struct CPeriode { }
 public struct CReduktionsGrund { }
 public struct CSp { }
 public struct CSpElementFilter { }

@@ -53,6 +53,12 @@ namespace Fenmelor.Util
 			return new NodaTime.LocalDate(date.m_nJahr, date.m_nMonat, date.m_nTag);
 		}
 
+		/// <summary>A date kept as one number, yyyymmdd.</summary>
+		public static NodaTime.LocalDate ConvertBinDatIntToLocalDate(int date)
+		{
+			return new NodaTime.LocalDate(date / 10000, date / 100 % 100, date % 100);
+		}
+
 		public static Fenmelor.Model.Administration.DateScheme ConvertDatumsBereich(CDatumsBereich* range)
 		{
 			var scheme = new Fenmelor.Model.Administration.DateScheme();

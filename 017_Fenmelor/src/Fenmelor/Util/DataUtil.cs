@@ -121,14 +121,14 @@ namespace Fenmelor.Util
         }
 
         /// <summary>
-        /// Unlike the other overloads, this one returns the PeriodWrapper straight from
+        /// Unlike the other overloads, this one returns the TimetablePeriodWrapper straight from
         /// WrapperManager and never assigns its Context.
         /// </summary>
         public static unsafe IPeriod GetWrapper(CSpStu *pSpStu)
         {
             if (pSpStu == null)
                 return null;
-            return WrapperManager<PeriodWrapper, CSpStu>.GetInstance().GetWrapper(pSpStu);
+            return WrapperManager<TimetablePeriodWrapper, CSpStu>.GetInstance().GetWrapper(pSpStu);
         }
 
         public static unsafe ILessonTT GetWrapper(CKoppZeile *pKoppZeile)

@@ -7,12 +7,12 @@ using System.Windows.Forms;
 
 namespace Fenmelor.MFC.DataModel
 {
-    public partial class PeriodWrapper : PeriodWrapperBase, IPeriod
+    public partial class TimetablePeriodWrapper : PeriodWrapperBase, IPeriod
     {
         /// <summary>
         /// A period wrapper built directly starts in the NativeWrappers context.
         /// </summary>
-        unsafe public PeriodWrapper(CSpStu* pSpStu) : base(pSpStu)
+        unsafe public TimetablePeriodWrapper(CSpStu* pSpStu) : base(pSpStu)
         {
             Context = ObjectContext.NativeWrappers ;
         }

@@ -38,6 +38,8 @@ namespace Fenmelor.MFC.DataModel
             }
         }
 
+        public virtual unsafe string Name => NetUtils.ConvertCStringToManaged(&NativeObject->m_strName);
+
         public virtual unsafe DateRange DateRange
         {
             get
