@@ -505,7 +505,7 @@ namespace Fenmelor.MFC.DataModel
 				// A null pointer means no subject and yields null. Otherwise each call builds a
 				// fresh wrapper carrying this event's DatenArt, so its validity follows the same
 				// data source.
-				NativeSubject* ptr = *(NativeSubject**)((byte*)NativeObject + 156);
+				NativeSubject* ptr = (NativeSubject*)*(int*)((byte*)NativeObject + 156);
 				if (ptr != null)
 				{
 					return new SubjectWrapper(ptr, base.DatenArt);
@@ -534,7 +534,7 @@ namespace Fenmelor.MFC.DataModel
 			get
 			{
 				// A null pointer means no reason is attached.
-				CAbsenzGrund* ptr = *(CAbsenzGrund**)((byte*)NativeObject + 152);
+				CAbsenzGrund* ptr = (CAbsenzGrund*)*(int*)((byte*)NativeObject + 152);
 				if (ptr != null)
 				{
 					return new AbsenceReasonWrapper(ptr, base.DatenArt);
