@@ -2,6 +2,7 @@ using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.Model.Administration;
 using Fenmelor.MFC.Services;
 
@@ -9,6 +10,8 @@ namespace Fenmelor.Util
 {
     public partial class AbsenceNativeWrapper : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         /// <summary>
         /// Same wrapper pattern, typed for a native absence record.
         /// </summary>

@@ -7,12 +7,15 @@ using Fenmelor.MFC;
 using Fenmelor.MFC.Services;
 using Fenmelor.Model;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.Model.Administration;
 
 namespace Fenmelor.Util
 {
     public partial class ContextMenuEntryWrapper : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         /// <summary>
         /// Raw address of the native menu entry. It is deleted by Dispose only when AutoDelete is
         /// nonzero.

@@ -1,4 +1,5 @@
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.MFC.Services;
 using Fenmelor.Model.Administration;
 using Fenmelor.Services;
@@ -13,6 +14,8 @@ namespace Fenmelor.Util
     /// </summary>
     public partial class LessonsTableNativeHolder : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe CStTafel* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;

@@ -1,7 +1,9 @@
 namespace Fenmelor.Util
 {
-    public partial class NativeStudentBase : Fenmelor.FrameworkExtensions.INativeWrapper, System.IDisposable
+    public partial class NativeStudentBase : Fenmelor.DataModel.INativeWrapper, System.IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe global::CStudent* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;
@@ -47,7 +49,7 @@ namespace Fenmelor.Util
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public override unsafe bool Equals(object obj)
         {
-            Fenmelor.FrameworkExtensions.INativeWrapper other = obj as Fenmelor.FrameworkExtensions.INativeWrapper;
+            Fenmelor.DataModel.INativeWrapper other = obj as Fenmelor.DataModel.INativeWrapper;
             if ((object)other != null)
             {
                 System.IntPtr address = other.GetNativeAddress();
@@ -460,8 +462,10 @@ namespace Fenmelor.MFC.DataModel
 
 namespace Fenmelor.Util
 {
-    public partial class NativeRoomBase : Fenmelor.FrameworkExtensions.INativeWrapper, System.IDisposable
+    public partial class NativeRoomBase : Fenmelor.DataModel.INativeWrapper, System.IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe global::CRaum* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;
@@ -504,7 +508,7 @@ namespace Fenmelor.Util
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public override unsafe bool Equals(object obj)
         {
-            Fenmelor.FrameworkExtensions.INativeWrapper other = obj as Fenmelor.FrameworkExtensions.INativeWrapper;
+            Fenmelor.DataModel.INativeWrapper other = obj as Fenmelor.DataModel.INativeWrapper;
             if ((object)other != null)
             {
                 System.IntPtr address = other.GetNativeAddress();
@@ -795,6 +799,8 @@ namespace Fenmelor.MFC.DataModel
             return;
         }
 
+        public virtual unsafe System.Collections.Generic.IEnumerable<Fenmelor.Model.Timetabling.ITTDepartment> Departments => Module1.GetDepartments(NativeObject->m_iAbteilung, DatenArt);
+
         public virtual bool Valid
         {
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -853,8 +859,10 @@ namespace Fenmelor.MFC.DataModel
 
 namespace Fenmelor.Util
 {
-    public partial class NativeCorridorBase : Fenmelor.FrameworkExtensions.INativeWrapper, System.IDisposable
+    public partial class NativeCorridorBase : Fenmelor.DataModel.INativeWrapper, System.IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe global::CGang* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;
@@ -896,7 +904,7 @@ namespace Fenmelor.Util
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public override unsafe bool Equals(object obj)
         {
-            Fenmelor.FrameworkExtensions.INativeWrapper other = obj as Fenmelor.FrameworkExtensions.INativeWrapper;
+            Fenmelor.DataModel.INativeWrapper other = obj as Fenmelor.DataModel.INativeWrapper;
             if ((object)other != null)
             {
                 System.IntPtr address = other.GetNativeAddress();

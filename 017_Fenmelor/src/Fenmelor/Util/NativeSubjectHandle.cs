@@ -9,8 +9,10 @@ using Fenmelor.MFC.Services;
 
 namespace Fenmelor.Util
 {
-	public partial class NativeSubjectHandle : Fenmelor.FrameworkExtensions.INativeWrapper, IDisposable
+	public partial class NativeSubjectHandle : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
+		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
 		/// <summary>
 		/// Native record this handle wraps. It is freed here only when m_bAutoDelete is non-zero.
 		/// </summary>
@@ -54,8 +56,8 @@ namespace Fenmelor.Util
 
 		public override unsafe bool Equals(object obj)
 		{
-			Fenmelor.FrameworkExtensions.INativeWrapper pNativeWrapper;
-			pNativeWrapper = obj as Fenmelor.FrameworkExtensions.INativeWrapper;
+			Fenmelor.DataModel.INativeWrapper pNativeWrapper;
+			pNativeWrapper = obj as Fenmelor.DataModel.INativeWrapper;
 			if (pNativeWrapper != null)
 			{
 				IntPtr pNativeAddress;

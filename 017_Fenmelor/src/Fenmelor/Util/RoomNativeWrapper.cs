@@ -2,6 +2,7 @@ using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.FrameworkExtensions.Time;
 using Fenmelor.Model.Administration;
 using Fenmelor.MFC.Services;
@@ -10,6 +11,8 @@ namespace Fenmelor.Util
 {
     public partial class RoomNativeWrapper : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe CURaum* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;

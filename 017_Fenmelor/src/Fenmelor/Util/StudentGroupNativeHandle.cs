@@ -9,6 +9,7 @@ using System.Security.Cryptography;
 using System.Reactive.Linq;
 
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.MFC.Services;
 using Fenmelor.Model.Administration;
 using System.Collections.Concurrent;
@@ -18,6 +19,8 @@ namespace Fenmelor.Util
 {
     public unsafe partial class StudentGroupNativeHandle : IDisposable, INativeWrapper
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private CSulergruppe* m_pObject;
         private int m_bAutoDelete;
 

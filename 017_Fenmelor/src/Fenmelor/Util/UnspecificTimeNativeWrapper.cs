@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Fenmelor.Util
 {
-    public unsafe class UnspecificTimeNativeWrapper : Fenmelor.FrameworkExtensions.INativeWrapper, IDisposable
+    public unsafe class UnspecificTimeNativeWrapper : Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
 		public unsafe CTagWuUnbestimmt* NativeObject{get; set;}
 		
@@ -64,7 +64,7 @@ namespace Fenmelor.Util
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override unsafe bool Equals(object obj) 
 		{
-			var other = obj as FrameworkExtensions.INativeWrapper;
+			var other = obj as Fenmelor.DataModel.INativeWrapper;
 			if (other != null)
 			{ 
 				return (NativeObject == other.GetNativeAddress().ToPointer()); 
