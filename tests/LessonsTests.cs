@@ -6,12 +6,14 @@ using Fenmelor.Forms;
 using Fenmelor.Forms.FlagsEditor;
 using Fenmelor.Forms.LessonSync;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.MFC.Services;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Administration.Flags;
 using Fenmelor.Model.Api.WebUntis;
 using Fenmelor.Model.Xml;
 using Fenmelor.Services.Administration;
 using Fenmelor.Services.Administration.LessonSync;
+using Fenmelor.Services.Environment;
 using Fenmelor.Services.Timetabling;
 using Fenmelor.Window;
 using NodaTime;
@@ -118,9 +120,16 @@ namespace Fenmelor.Tests
 			var adminLessons = typeof(FeatureFlags).GetProperty(nameof(FeatureFlags.AdminModelEnableLessons));
 			var generate = AsyncTask.ForFlagChange(adminLessons, true).Single();
 			Assert.Single(AsyncTask.ForFlagChange(adminLessons, false));
-			// The task looks the lesson converter up in the assembly of the environment service (017's), which is not set here.
-			var error = await Assert.ThrowsAsync<NullReferenceException>(() => generate.TheTask(new Progress<TaskProgress>()));
-			Assert.Contains("GenerateAdminLessons", error.StackTrace);
+			// The tasks run 017's lesson converter (found through the environment service) over the program's data and services.
+			EnvironmentService.Instance = new CEnvironmentService();
+			Program.OpenSchoolData(new string[0]);
+			Program.ConnectServices();
+			await generate.TheTask(new Progress<TaskProgress>());
+			var ttLessons = TTHorizonService.Instance.GetAllHorizons().SelectMany(h => TTLessonService.Instance.GetLessonsByHorizon(h)).ToList();
+			Assert.All(ttLessons, l => Assert.Equal(l.Subject.Name, l.Lesson.Subject.Name));
+			Assert.Contains(_service.GetTeacherAssignmentsByLesson(ttLessons[0].Lesson), a => a.Teacher.Name == ttLessons[0].Teacher.Name);
+			await AsyncTask.ForFlagChange(adminLessons, false).Single().TheTask(new Progress<TaskProgress>());
+			Assert.Empty(_service.GetAllLessons());
 
 			var flag = typeof(TestFlags).GetProperty(nameof(TestFlags.Flag));
 			Assert.Equal("Missing", Assert.Throws<TaskMethodNotFoundError>(() => AsyncTask.ForFlagChange(flag, true)).MethodName);

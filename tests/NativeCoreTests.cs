@@ -11,6 +11,7 @@ using Xunit;
 
 namespace Fenmelor.Tests
 {
+	[Collection("MainFrame")] // the native store is shared with DataTests
 	public class NativeCoreTests
 	{
 		[Fact]

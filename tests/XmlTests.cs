@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Fenmelor.Tests
 {
+	[Collection("MainFrame")] // opens the school data into the native store, as DataTests do
 	public class XmlTests
 	{
 		private const string School = @"<?xml version=""1.0"" encoding=""utf-8""?>

@@ -19,9 +19,11 @@ public struct CDatumsBereich { public CBinDatum m_von; public CBinDatum m_bis; }
 [StructLayout(LayoutKind.Explicit, Size = 44)]
 public struct CPeriode { [FieldOffset(4)] public ATL.ScalarBox m_strName; [FieldOffset(12)] public int m_datVon; [FieldOffset(16)] public int m_datBis; [FieldOffset(41)] public byte m_nNummer; }
 
-/// <summary>The school year's dates (pDatum); its date range at 144.</summary>
+/// <summary>The school year's dates (pDatum): first day (yyyymmdd) at 0, first and last day at 4 and 16, last day at 28,
+/// the official school start (Luxembourg) at 32, school days a week at 36, holidays (CDatumsBereich*) at 40, the school
+/// year's date range at 144.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 168)]
-public struct CDatum { [FieldOffset(144)] public CDatumsBereich m_schuljahr; }
+public struct CDatum { [FieldOffset(0)] public int m_dat1; [FieldOffset(4)] public CBinDatum m_von; [FieldOffset(16)] public CBinDatum m_bis; [FieldOffset(28)] public int m_dat3; [FieldOffset(32)] public int m_datSchulbeginnLux; [FieldOffset(36)] public int m_nSchultage; [FieldOffset(40)] public CPtrArray m_arFerien; [FieldOffset(144)] public CDatumsBereich m_schuljahr; }
 
 internal partial class Module1
 {

@@ -38,9 +38,28 @@ public struct CUntFolg { [FieldOffset(4)] public ScalarBox kurz; [FieldOffset(8)
 [StructLayout(LayoutKind.Explicit, Size = 256)]
 public struct CStTafel { [FieldOffset(4)] public ScalarBox m_strName; [FieldOffset(8)] public ScalarBox m_strLongName; [FieldOffset(104)] public int m_bFlags; [FieldOffset(128)] public int m_iNummer; [FieldOffset(136)] public uint m_clrForeColor; [FieldOffset(140)] public uint m_clrBackColor; [FieldOffset(144)] public sbyte m_cElementType; }
 
-/// <summary>Groups of elements (students and classes, rooms, subjects, teachers): the element head and the members.</summary>
+/// <summary>A student: the element head and the number of the student's class at 5408.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 5416)]
+public struct CStudent { [FieldOffset(5408)] public int m_iKlasse; }
+
+/// <summary>Absence reasons, reduction reasons and corridors: the element head.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 256)]
-public struct CSulergruppe { [FieldOffset(148)] public CPtrArray m_arElemente; }
+public struct CAbsenzGrund { [FieldOffset(144)] public sbyte m_chTyp; }
+
+[StructLayout(LayoutKind.Explicit, Size = 256)]
+public struct CReduktionsGrund { [FieldOffset(144)] public sbyte m_chTyp; }
+
+[StructLayout(LayoutKind.Explicit, Size = 256)]
+public struct CGang { [FieldOffset(124)] public int m_iAbteilung; }
+
+/// <summary>A reduction of a teacher's duties: the element head, the teacher at 148, the value (100000ths) at 152, the reason at 156.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 256)]
+public struct CReduktion { [FieldOffset(148)] public int m_pLehrer; [FieldOffset(152)] public int m_lWert; [FieldOffset(156)] public int m_pGrund; }
+
+/// <summary>Groups of elements (students and classes, rooms, subjects, teachers): the element head and the members (a
+/// student group's subject at 168).</summary>
+[StructLayout(LayoutKind.Explicit, Size = 256)]
+public struct CSulergruppe { [FieldOffset(148)] public CPtrArray m_arElemente; [FieldOffset(168)] public int m_pFach; }
 
 [StructLayout(LayoutKind.Explicit, Size = 256)]
 public struct CRaumGruppe { [FieldOffset(148)] public CPtrArray m_arElemente; }

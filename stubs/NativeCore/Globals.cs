@@ -29,7 +29,7 @@ public struct CProgressDlg { public int m_nPos; }
 [StructLayout(LayoutKind.Sequential, Size = 256)]
 public struct CXchgData { }
 
-internal static unsafe class NativeModule
+internal static unsafe partial class NativeModule
 {
 	public static CDaten* pDaten => Module1.pDaten;
 	public static CElementDaten* pMin => Module1.pMin;
@@ -38,6 +38,7 @@ internal static unsafe class NativeModule
 	public static CElementDaten* pStTafelDat => Module1.GetElementDaten('S', 0);
 	public static CElementDaten* pGruDat => Module1.GetElementDaten('G', 0);
 	public static CElementDaten* pExElDat => Module1.GetElementDaten('X', 0);
+	public static CElementDaten* pBeschreibungDat => Module1.GetElementDaten('B', 0);
 
 	public static void UpdateNativeElement(CElement* pElement) => Module1.UpdateElement(pElement);
 	public static void UpdateNativeData(CElementDaten* pElementDaten) => Module1.SaveElementData(pElementDaten);

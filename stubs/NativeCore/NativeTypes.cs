@@ -9,7 +9,6 @@ global using NativeUnit = CUnt;
 global using NativeElementStruct = CElement;
 
 public struct CAbsenz { }
-public struct CAbsenzGrund { }
 public struct CChildFrameKlausurPlanung { }
 public struct CChildFrameKursStud { }
 public struct CChildFrameKursStudWahl { }
@@ -19,14 +18,12 @@ public struct CDlgWochenwerte { }
 public struct CExEl { }
 public struct CFeld { }
 public struct CGPExtStatusBarUMatrix { }
-public struct CGang { }
 public struct CJsRs { }
 public struct CJsTm { }
 public struct CKGs { }
 public struct CKlaLeZuord { }
 public struct CKlausur { }
 public struct CKlausurResultsView { }
-public struct CKoppZeile { }
 public struct CKoppeln { }
 public struct CKursStudMatrixView { }
 public struct CKursSuler1 { }
@@ -44,31 +41,24 @@ public struct COP { }
 public struct CPaGrid { }
 public struct CPelratroDialog { }
 public struct CPelratroMDIChildWnd { }
-public struct CReduktionsGrund { }
 public struct CSp { }
 public struct CSpElementFilter { }
-public struct CSpStu { }
 public struct CSperrMinut { }
 public struct CStuWuUnbestimmt { }
 public struct CStuWuns { }
-public struct CStudent { }
 public struct CTabCtrlView { }
 public struct CTagWuJeTag { }
 public struct CTagWuUnbestimmt { }
-public struct CURaum { }
 public struct CUZeit { }
-public struct CUnt { }
 public struct CUntVorschlag { }
 public struct CUntisSimpleGridC1Flex { }
 public struct CVertretung { }
 public struct CVorziehung { }
 public struct CVtrVorschlagExpandableViewPane { }
-public struct CZeit { }
 public struct CharBuffer { }
 public struct HWND__ { }
 public struct LBef { }
 public struct NativeModel { }
-public struct NativeUnitData { }
 public struct NativeVm { }
 public struct StepElement { }
 namespace Fenmelor.MFC { public struct CContextMenuEntry { } public struct CContextMenu { } }

@@ -59,4 +59,12 @@ namespace Fenmelor.FrameworkExtensions.Accounting
 		Ratio,
 		Multiplier
 	}
+
+	/// <summary>A value was asked for in a unit other than the one values are counted in.</summary>
+	public sealed class InvalidUnitException : System.Exception
+	{
+		public InvalidUnitException() : base("Values are not counted in this unit.")
+		{
+		}
+	}
 }

@@ -6,6 +6,7 @@ using Fenmelor.Forms;
 using Fenmelor.FrameworkExtensions.Configuration;
 using Fenmelor.Lingua;
 using Fenmelor.MFC.Configuration;
+using Fenmelor.MFC.DataModel;
 using Fenmelor.MFC.Services;
 using Fenmelor.MFC.UntisSettings;
 using Fenmelor.Model.Administration;
@@ -15,6 +16,7 @@ using Fenmelor.NativeCore;
 using Fenmelor.Notification;
 using Fenmelor.Services.Administration;
 using Fenmelor.Services.Environment;
+using Fenmelor.Services.Timetabling;
 using Fenmelor.Window;
 
 namespace Fenmelor
@@ -36,6 +38,7 @@ namespace Fenmelor
 			LoggingService.LogInformation("Program started with {Arguments}", string.Join(" ", args));
 			EnvironmentService.Instance = new CEnvironmentService();
 			OpenSchoolData(args);
+			ConnectServices();
 			Application.EnableVisualStyles();
 			// The window manager reads its layout templates here, before the program's windows register
 			// with it; it saves and restores window arrangements in the settings through the window service.
@@ -78,7 +81,7 @@ namespace Fenmelor
 
 		/// <summary>
 		/// Opens the school document named first on the command line, or the demo sample when none
-		/// is named.
+		/// is named, and hands it to the native core.
 		/// </summary>
 		public static XmlDataSource OpenSchoolData(string[] args)
 		{
@@ -94,9 +97,68 @@ namespace Fenmelor
 					DataSource = new XmlDataSource(new[] { document }, document);
 				}
 			}
+			SchoolDocumentLoader.Load(DataSource);
 			CEnvironmentService.OpenDataSource(CEnvironmentService.MainDatenArt, DataSourceType.GPNFile, args.Length == 0 ? new Uri("sample:" + SampleFile.Demo) : new Uri(Path.GetFullPath(args[0])));
 			LoggingService.LogInformation("Opened {SchoolData} with the horizons {Horizons}", args.Length == 0 ? "the demo sample" : args[0], string.Join(", ", DataSource.Horizons));
 			return DataSource;
+		}
+
+		/// <summary>
+		/// Sets the registries the parts read: each service's stores (017's DAOs over the native
+		/// data; the lessons of the administration model get their ids from the native element
+		/// database) and the services each service uses, and the accounting service.
+		/// </summary>
+		public static unsafe void ConnectServices()
+		{
+			ClassService.Instance.ClassDao = new ClassWrapperDao();
+			TeacherService.Instance.TeacherDao = new TeacherWrapperDao();
+			SubjectService.Instance.SubjectDao = new SubjectWrapperDao();
+			StudentGroupService.Instance.StudentGroupDao = new StudentGroupWrapperDao();
+			StudentService.Instance.StudentDao = new StudentWrapperDao();
+			RoomService.Instance.RoomDao = new RoomWrapperDao();
+			ReductionReasonService.Instance.ReductionReasonDao = new ReductionReasonWrapperDao();
+			SchoolService.Instance.SchoolDao = new SchoolDao();
+			TimetableService.Instance.PeriodDao = new PeriodWrapperDao();
+			TTClassService.Instance.ClassDao = new TTClassWrapperDao();
+			TTTeacherService.Instance.TeacherDao = new TTTeacherWrapperDao();
+			TTSubjectService.Instance.SubjectDao = new TTSubjectWrapperDao();
+			TTSubjectService.Instance.SubjectGroupDao = new TTSubjectGroupWrapperDao();
+			TTRoomService.Instance.RoomDao = new TTRoomWrapperDao();
+			TTRoomService.Instance.RoomGroupDao = new TTRoomGroupWrapperDao();
+			TTStudentService.Instance.StudentDao = new TTStudentWrapperDao();
+			TTStudentService.Instance.StudentGroupDao = new TTStudentGroupWrapperDao();
+			TTDepartmentService.Instance.DepartmentDao = new TTDepartmentWrapperDao();
+			TTDescriptionService.Instance.DescriptionDao = new TTDescriptionWrapperDao();
+			TTHorizonService.Instance.HorizonDao = new TTHorizonWrapperDao();
+			TTLessonService.Instance.TTLessonDao = new TTLessonWrapperDao(CEnvironmentService.MainDatenArt);
+			TTLessonService.Instance.TTSchedulingUnitDao = new TTSchedulingUnitWrapperDao(CEnvironmentService.MainDatenArt);
+			LessonMemoryDao.GetDao(CEnvironmentService.MainDatenArt).CustomIdProvider = new Db_ElementIdProvider(Module1.pDb_Element);
+			TTAccountingService.Instance = new CAccountingService();
+
+			var lessons = LessonService.Instance;
+			lessons.TeacherService = TeacherService.Instance;
+			lessons.ClassService = ClassService.Instance;
+			lessons.SubjectService = SubjectService.Instance;
+			lessons.StudentGroupService = StudentGroupService.Instance;
+			lessons.TTHorizonService = TTHorizonService.Instance;
+			lessons.TTLessonService = TTLessonService.Instance;
+			var ttLessons = TTLessonService.Instance;
+			ttLessons.LessonService = lessons;
+			ttLessons.TTClassService = TTClassService.Instance;
+			ttLessons.TTTeacherService = TTTeacherService.Instance;
+			ttLessons.TTSubjectService = TTSubjectService.Instance;
+			ttLessons.TTStudentService = TTStudentService.Instance;
+			ttLessons.TTHorizonService = TTHorizonService.Instance;
+			TTTimetableService.Instance.LessonService = ttLessons;
+			TTTimetableService.Instance.TeacherService = TTTeacherService.Instance;
+			var sync = LessonSyncService.Instance;
+			sync.LessonService = lessons;
+			sync.SettingsService = SettingsService.Instance;
+			sync.TimetableService = TimetableService.Instance;
+			sync.TTLessonService = ttLessons;
+			sync.SchoolService = SchoolService.Instance;
+			sync.TTHorizonService = TTHorizonService.Instance;
+			sync.TTAccountingService = TTAccountingService.Instance;
 		}
 
 		/// <summary>

@@ -11,6 +11,14 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         private ClassElementStore m_elementDao;
 
+        /// <summary>
+        /// Over the elements of the school data (DatenArt 0).
+        /// </summary>
+        public unsafe ClassWrapperDao()
+        {
+            m_elementDao = new ClassElementStore(Module1.GetElementDaten('K', 0), 0);
+        }
+
         public virtual IReadOnlyList<IClass> GetAll()
         {
             return m_elementDao.GetAll();

@@ -16,5 +16,13 @@ namespace Fenmelor.MFC.DataModel
 		{
 			return Enumerable.Empty<Period>();
 		}
+
+		/// <summary>
+		/// The lesson's periods that start within the date range.
+		/// </summary>
+		public virtual IEnumerable<Period> GetByLessonAndDateRange(Lesson lesson, Fenmelor.FrameworkExtensions.Time.DateRange dateRange)
+		{
+			return GetByLesson(lesson).Where(period => dateRange.Contains(period.Time.Start.Date)).ToList();
+		}
     }
 }

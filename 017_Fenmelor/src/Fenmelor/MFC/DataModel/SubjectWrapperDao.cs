@@ -8,10 +8,15 @@ namespace Fenmelor.MFC.DataModel
     /// </summary>
     public class SubjectWrapperDao : ISubjectDao
     {
-        /// <summary>
-        /// No constructor shown assigns this field.
-        /// </summary>
         private readonly SubjectElementDao m_elementDao;
+
+        /// <summary>
+        /// Over the elements of the school data (DatenArt 0).
+        /// </summary>
+        public unsafe SubjectWrapperDao()
+        {
+            m_elementDao = new SubjectElementDao(Module1.GetElementDaten('F', 0), 0);
+        }
 
         public virtual IReadOnlyList<ISubject> GetAll()
         {

@@ -11,6 +11,14 @@ namespace Fenmelor.MFC.DataModel
     {
         private TTClassElementStore m_elementDao;
 
+        /// <summary>
+        /// Over the elements of the school data (DatenArt 0).
+        /// </summary>
+        public unsafe TTClassWrapperDao()
+        {
+            m_elementDao = new TTClassElementStore(Module1.GetElementDaten('K', 0), 0);
+        }
+
         public virtual IReadOnlyList<ITTClass> GetAll()
         {
             return m_elementDao.GetAll();

@@ -13,9 +13,9 @@ namespace Fenmelor.MFC.DataModel
     public unsafe class TTDescriptionWrapperDao : ITTDescriptionDao
     {
         /// <summary>
-        /// Bound once to the native collection behind NativeModule.pGangDat, with no filter.
+        /// Bound once to the native descriptions (NativeModule.pBeschreibungDat), with no filter.
         /// </summary>
-        private TTDescriptionElementStore m_elementDao = new TTDescriptionElementStore(NativeModule.pGangDat);
+        private TTDescriptionElementStore m_elementDao = new TTDescriptionElementStore(NativeModule.pBeschreibungDat);
 
         public IReadOnlyList<ITTDescription> GetAll()
         {

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Fenmelor.Model;
 using Fenmelor.Model.Timetabling;
 
@@ -16,6 +18,47 @@ namespace Fenmelor.MFC.DataModel
         public unsafe ITTHorizon GetActiveHorizon()
         {
             return NativeModule.HorizonToManaged(NativeModule.pPerioden->nCurrHorizon, 0);
+        }
+
+        public unsafe IEnumerable<ITTHorizon> GetAll()
+        {
+            var result = new List<ITTHorizon>();
+            for (int i = 0; i < NativeModule.pPerioden->m_arPerioden.m_nSize; i++)
+            {
+                result.Add(NativeModule.HorizonToManaged(i, 0));
+            }
+            return result;
+        }
+
+        public ITTHorizon GetByName(string name)
+        {
+            return GetAll().FirstOrDefault(horizon => horizon.Name == name);
+        }
+
+        /// <summary>
+        /// The new horizon takes the parent's name, dates and lessons.
+        /// </summary>
+        public unsafe ITTHorizon Create(ITTHorizon parent)
+        {
+            return new TTHorizonWrapper(Module1.CreatePeriode(Module1.GetPeriode(parent.Id)), 0);
+        }
+
+        public unsafe void Update(ITTHorizon horizon)
+        {
+            Module1.UpdatePeriode(Module1.GetPeriode(horizon.Id));
+        }
+
+        /// <summary>
+        /// Deletes the horizon with its lessons.
+        /// </summary>
+        public unsafe void Delete(ITTHorizon horizon)
+        {
+            Module1.DeletePeriode(Module1.GetPeriode(horizon.Id));
+        }
+
+        public unsafe void SetActiveHorizon(ITTHorizon horizon)
+        {
+            Module1.SetCurrentPeriode(Module1.GetPeriode(horizon.Id));
         }
     }
 }

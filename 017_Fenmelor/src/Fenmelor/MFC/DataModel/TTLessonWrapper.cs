@@ -1,18 +1,28 @@
 namespace Fenmelor.MFC.DataModel
 {
+    using ATL;
     using Fenmelor.FrameworkExtensions;
     using Fenmelor.FrameworkExtensions.Accounting;
+    using Fenmelor.FrameworkExtensions.Time;
     using Fenmelor.Model.Administration;
-    using Fenmelor.Model.Administration.Accounting;
+    using Fenmelor.Lingua;
     using Fenmelor.Model.Timetabling;
     using Fenmelor.Util;
     using NodaTime;
     using System;
+    using System.Collections.Generic;
+    using System.Linq;
     using System.Runtime.InteropServices;
 
     public unsafe partial class TTLessonWrapper : NativeObjectBase, ITTLesson
     {
         private int m_datenArt;
+
+        public TTLessonWrapper(CKoppZeile* pKoppZeile, int DatenArt)
+            : base(pKoppZeile, 0, DatenArt)
+        {
+            m_datenArt = DatenArt;
+        }
 
         /// <summary>
         /// Ratio and multiplier values are dimensionless, so they use ValueUnit.One; every other
@@ -88,6 +98,86 @@ namespace Fenmelor.MFC.DataModel
             {
                 return Module1.xde(*(int*)((IntPtr)this.NativeObject + 116), this.DatenArt);
             }
+            set
+            {
+                // The line moves to the end of the other lesson's lines.
+                CUnt* pUnt = Module1.avcc(Module1.pUntDat, value.Id, 0);
+                Module1.RemoveAt(&this.NativeObject->Einheit->KoppZeilen, Module1.IndexOf(&this.NativeObject->Einheit->KoppZeilen, this.NativeObject));
+                Module1.auzy(&pUnt->KoppZeilen, pUnt->KoppZeilen.m_nSize, this.NativeObject);
+                this.NativeObject->Einheit = pUnt;
+            }
+        }
+
+        /// <summary>
+        /// The horizon of the line's lesson.
+        /// </summary>
+        public virtual ITTHorizon Horizon => this.SchedulingUnit.Horizon;
+
+        /// <summary>
+        /// The lesson's dates within its horizon.
+        /// </summary>
+        public virtual DateRange ValidDateRange
+        {
+            get
+            {
+                DateRange range = new DateRange(this.SchedulingUnit.DateRange);
+                range.Restrict(this.Horizon.DateRange);
+                return range;
+            }
+        }
+
+        public virtual IEnumerable<ITTClass> Classes => NativeElementList.Wrap(&this.NativeObject->m_arKlassen, 'K', p => (ITTClass)new TTClassWrapper((ClassRecord*)p, this.DatenArt));
+
+        public virtual ITTLessonDateScheme LessonDateScheme => this.NativeObject->m_pGruppe == 0 ? null : new TTLessonDateSchemeWrapper((NativeGroup*)this.NativeObject->m_pGruppe, this.DatenArt);
+
+        public virtual IEnumerable<ITTRoomRequirement> RoomRequirements
+        {
+            get
+            {
+                var result = new List<ITTRoomRequirement>();
+                for (int i = 0; i < this.NativeObject->m_arURaeume.m_nSize; i++)
+                {
+                    result.Add(new TTRoomRequirementWrapper(this, (CURaum*)this.NativeObject->m_arURaeume[i], this.DatenArt));
+                }
+                return result;
+            }
+        }
+
+        public virtual ValueOperator ValueOperator
+        {
+            get { return (ValueOperator)this.NativeObject->m_byWertOperator; }
+            set { this.NativeObject->m_byWertOperator = (byte)value; }
+        }
+
+        /// <summary>
+        /// The value entered for the lesson (a fixed value or a factor, after its operator).
+        /// </summary>
+        public virtual IValue Value => FrameworkExtensions.Accounting.Value.Fixed(this.NativeObject->m_lFaktor / 100000m, UnitForOperator(this.ValueOperator), LingNet.Instance.Txt(0x2b31, 2));
+
+        public virtual int PupilsIntersex
+        {
+            get { return this.NativeObject->m_nSchuelerDivers; }
+            set { this.NativeObject->m_nSchuelerDivers = (short)value; }
+        }
+
+        public virtual string GegenstandsArt
+        {
+            get { return NetUtils.ConvertCStringToManaged(&this.NativeObject->m_strGegenstandsArt); }
+            set { NetUtils.ConvertManagedToCString(&this.NativeObject->m_strGegenstandsArt, value); }
+        }
+
+        /// <summary>
+        /// Left out of WebUntis with its whole lesson.
+        /// </summary>
+        public virtual bool WebUntisExclude => this.SchedulingUnit.WebUntisExclude;
+
+        /// <summary>
+        /// Bit 0 of the line's flags: the lesson starts on the official school start.
+        /// </summary>
+        public virtual LuxembourgAccountingData LuxembourgAccounting
+        {
+            get { return new LuxembourgAccountingData { UseOfficialSchoolStart = (this.NativeObject->m_bFlags & 1) != 0 }; }
+            set { this.NativeObject->m_bFlags = (byte)(this.NativeObject->m_bFlags & ~1 | (value != null && value.UseOfficialSchoolStart ? 1 : 0)); }
         }
 
         public virtual Lesson Lesson
@@ -133,7 +223,7 @@ namespace Fenmelor.MFC.DataModel
             get
             {
                 NativeTeacher* teacher = null;
-                teacher = *(NativeTeacher**)((IntPtr)this.NativeObject + 128);
+                teacher = (NativeTeacher*)*(int*)((IntPtr)this.NativeObject + 128);
                 if (teacher != null)
                 {
                     return Module1.xcs(teacher, this.DatenArt);
@@ -147,7 +237,7 @@ namespace Fenmelor.MFC.DataModel
             get
             {
                 NativeSubject* subject = null;
-                subject = *(NativeSubject**)((IntPtr)this.NativeObject + 132);
+                subject = (NativeSubject*)*(int*)((IntPtr)this.NativeObject + 132);
                 if (subject != null)
                 {
                     return Module1.xdb(subject, this.DatenArt);

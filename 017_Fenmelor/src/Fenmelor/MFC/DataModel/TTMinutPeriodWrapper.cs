@@ -14,6 +14,12 @@ namespace Fenmelor.MFC.DataModel
 	{
 		private unsafe NativeUnit* m_pUnt;
 
+		public unsafe TTMinutPeriodWrapper(NativeUnit* pUnt, CSpStu* pStunde, int DatenArt)
+			: base((CUZeit*)pStunde, 0, DatenArt)
+		{
+			m_pUnt = pUnt;
+		}
+
 		public virtual unsafe int Id
 		{
 			get

@@ -23,6 +23,12 @@ namespace Fenmelor.MFC.DataModel
 
 		private unsafe NativeUnit* m_pUnt;
 
+		public unsafe TTPeriodWrapper(NativeUnit* pUnt, CSpStu* pStunde, int DatenArt)
+			: base((CUZeit*)pStunde, 0, DatenArt)
+		{
+			m_pUnt = pUnt;
+		}
+
 		/// <summary>
 		/// Id = unit number * 1000000 + index of this entry in the unit's 44-byte-per-entry array.
 		/// For example, unit 7 at index 3 gives 7000003. Returns -1 when the entry is not found.

@@ -9,10 +9,15 @@ namespace Fenmelor.MFC.DataModel
     /// </summary>
     public class TTRoomGroupWrapperDao : ITTRoomGroupDao
     {
-        /// <summary>
-        /// Not assigned in any constructor shown here.
-        /// </summary>
         private readonly TTRoomGroupElementDao m_elementDao;
+
+        /// <summary>
+        /// Over the elements of the school data (DatenArt 0).
+        /// </summary>
+        public unsafe TTRoomGroupWrapperDao()
+        {
+            m_elementDao = new TTRoomGroupElementDao(Module1.GetElementDaten('r', 0), 0);
+        }
 
         public virtual IReadOnlyList<ITTRoomGroup> GetAll()
         {

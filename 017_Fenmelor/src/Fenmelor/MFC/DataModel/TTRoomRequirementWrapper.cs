@@ -15,6 +15,12 @@ namespace Fenmelor.MFC.DataModel
 
 		private int m_documentCount;
 
+		public unsafe TTRoomRequirementWrapper(TTLessonWrapper lesson, CURaum* pURaum, int DatenArt)
+			: base(pURaum, 0, DatenArt)
+		{
+			m_lesson = lesson;
+		}
+
 		public virtual ITTLesson Lesson => m_lesson;
 
 		public virtual unsafe ITTRoom HomeRoom

@@ -8,10 +8,15 @@ namespace Fenmelor.MFC.DataModel
     /// </summary>
     public class TTRoomWrapperDao : ITTRoomDao
     {
-        /// <summary>
-        /// No constructor is shown here, so this field keeps its default unless set elsewhere.
-        /// </summary>
         private readonly TTRoomElementDao m_elementDao;
+
+        /// <summary>
+        /// Over the elements of the school data (DatenArt 0).
+        /// </summary>
+        public unsafe TTRoomWrapperDao()
+        {
+            m_elementDao = new TTRoomElementDao(Module1.GetElementDaten('R', 0), 0);
+        }
 
         public virtual IReadOnlyList<ITTRoom> GetAll()
         {

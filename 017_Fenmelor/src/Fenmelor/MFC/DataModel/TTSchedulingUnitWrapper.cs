@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using Fenmelor.FrameworkExtensions.Time;
 using Fenmelor.MFC.Services;
@@ -21,6 +22,13 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         private decimal m_pointFive;
         private decimal m_zero;
+
+        public unsafe TTSchedulingUnitWrapper(NativeUnit* pUnt, int DatenArt)
+            : base(pUnt, 0, DatenArt)
+        {
+            m_pointFive = 0.5M;
+            m_zero = 0M;
+        }
 
         //
         // Properties
@@ -64,6 +72,73 @@ namespace Fenmelor.MFC.DataModel
                     dateFrom,
                     dateTo);
             }
+            set
+            {
+                // The lesson gets its own begin and end date.
+                NativeObject->ZeitRaum.m_zeBegDat = NetUtils.ConvertLocalDateToBinDatInt(value.Start);
+                NativeObject->ZeitRaum.m_zeEndDat = NetUtils.ConvertLocalDateToBinDatInt(value.End);
+                NativeObject->m_bDateFlags &= unchecked((byte)~3);
+            }
+        }
+
+        /// <summary>
+        /// The lesson's lines.
+        /// </summary>
+        public virtual unsafe IEnumerable<ITTLesson> Lessons
+        {
+            get
+            {
+                var result = new List<ITTLesson>();
+                for (int i = 0; i < NativeObject->KoppZeilen.m_nSize; i++)
+                    result.Add(new TTLessonWrapper((CKoppZeile*)NativeObject->KoppZeilen[i], DatenArt));
+                return result;
+            }
+        }
+
+        public virtual unsafe ITTHorizon Horizon
+        {
+            get
+            {
+                CPeriode* pPeriode = Module1.GetPeriode(NativeObject->m_nPeriode);
+                return pPeriode != null ? new TTHorizonWrapper(pPeriode, DatenArt) : null;
+            }
+        }
+
+        /// <summary>
+        /// The lesson's periods are minute periods when the document plans in minutes.
+        /// </summary>
+        public virtual unsafe IEnumerable<ITTPeriod> Periods
+        {
+            get
+            {
+                var result = new List<ITTPeriod>();
+                for (int i = 0; NativeModule.pMin->nAnzElemente == 0 && i < NativeObject->UntSInd.AnzElemente; i++)
+                    result.Add(new TTPeriodWrapper(NativeObject, (CSpStu*)NativeObject->UntSInd.pFirstElement + i, DatenArt));
+                return result;
+            }
+        }
+
+        public virtual unsafe IEnumerable<ITTMinutPeriod> MinutPeriods
+        {
+            get
+            {
+                var result = new List<ITTMinutPeriod>();
+                for (int i = 0; NativeModule.pMin->nAnzElemente != 0 && i < NativeObject->UntSInd.AnzElemente; i++)
+                    result.Add(new TTMinutPeriodWrapper(NativeObject, (CSpStu*)NativeObject->UntSInd.pFirstElement + i, DatenArt));
+                return result;
+            }
+        }
+
+        public virtual unsafe string Text
+        {
+            get { return NetUtils.ConvertCStringToManaged(&NativeObject->m_strText); }
+            set { NetUtils.ConvertManagedToCString(&NativeObject->m_strText, value); }
+        }
+
+        public virtual unsafe bool WebUntisExclude
+        {
+            get { return NativeObject->m_bWebUntisExclude != 0; }
+            set { NativeObject->m_bWebUntisExclude = (byte)(value ? 1 : 0); }
         }
 
         public virtual unsafe PeriodDistributionType PeriodDistribution
@@ -74,11 +149,11 @@ namespace Fenmelor.MFC.DataModel
                 switch (NativeObject->m_byDistribution)
                 {
                     case 0:
-                        return PeriodDistributionType.Distribute;
+                        return PeriodDistributionType.WeeklyPeriods;
                     case 1:
-                        return PeriodDistributionType.Evenly;
+                        return PeriodDistributionType.YearlyPeriods;
                     default:
-                        return PeriodDistributionType.Concentrate;
+                        return PeriodDistributionType.VariableDistributedPeriods;
                 }
             }
             set
@@ -86,13 +161,13 @@ namespace Fenmelor.MFC.DataModel
                 // A value outside the three named members leaves the stored byte unchanged.
                 switch (value)
                 {
-                    case PeriodDistributionType.Distribute:
+                    case PeriodDistributionType.WeeklyPeriods:
                         NativeObject->m_byDistribution = 0;
                         break;
-                    case PeriodDistributionType.Evenly:
+                    case PeriodDistributionType.YearlyPeriods:
                         NativeObject->m_byDistribution = 1;
                         break;
-                    case PeriodDistributionType.Concentrate:
+                    case PeriodDistributionType.VariableDistributedPeriods:
                         NativeObject->m_byDistribution = 2;
                         break;
                 }
@@ -124,7 +199,7 @@ namespace Fenmelor.MFC.DataModel
             {
                 // Under Evenly, m_iPerAnz holds the yearly count (see YearlyPeriods), so no weekly
                 // count is reported.
-                if (PeriodDistribution == PeriodDistributionType.Evenly)
+                if (PeriodDistribution == PeriodDistributionType.YearlyPeriods)
                     return 0M;
 
                 decimal EigeneStunde = NativeObject->m_iPerAnz;
@@ -163,7 +238,7 @@ namespace Fenmelor.MFC.DataModel
             {
                 // Weekly and yearly counts share m_iPerAnz. The active PeriodDistribution decides
                 // which meaning it has, and the other property reports 0.
-                if (PeriodDistribution == PeriodDistributionType.Evenly)
+                if (PeriodDistribution == PeriodDistributionType.YearlyPeriods)
                     return NativeObject->m_iPerAnz;
                 else
                     return 0;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Threading;
 
 using Fenmelor.Model.Timetabling;
@@ -30,6 +31,13 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         public TTSchedulingUnitWrapperDao(int DatenArt) : this(DatenArt, new object()) { }
 
+        public unsafe TTSchedulingUnitWrapperDao(int DatenArt, object lockObject)
+        {
+            m_pUntDatUser = pUntDat;
+            m_datenArt = DatenArt;
+            m_lockObject = lockObject;
+        }
+
         #endregion
 
         #region Overrides
@@ -59,6 +67,63 @@ namespace Fenmelor.MFC.DataModel
             // Reuses the pointer found under the lock; null skips this call too.
             if (null != coreDataUnit)
                 xak(coreDataUnit);
+        }
+
+        /// <summary>
+        /// The lessons of the current horizon.
+        /// </summary>
+        public virtual unsafe IReadOnlyList<ITTSchedulingUnit> GetAll()
+        {
+            var result = new List<ITTSchedulingUnit>();
+            for (int i = 0; i < m_pUntDatUser->m_arUnt.m_nSize; i++)
+            {
+                NativeUnit* pUnt = (NativeUnit*)m_pUntDatUser->m_arUnt[i];
+                if (NativeModule.pPerioden->pPrd != null && pUnt->m_nPeriode == NativeModule.pPerioden->pPrd->m_nNummer)
+                    result.Add(xde(pUnt, m_datenArt));
+            }
+            return result;
+        }
+
+        public virtual unsafe ITTSchedulingUnit GetById(int id)
+        {
+            return xde(avcc(m_pUntDatUser, id, 0), m_datenArt);
+        }
+
+        /// <summary>
+        /// A unit whose Id names a lesson of another horizon becomes that lesson's version in the unit's horizon
+        /// (the current one when it has none); any other unit becomes a new lesson.
+        /// </summary>
+        public virtual unsafe ITTSchedulingUnit Create(ITTSchedulingUnit unit)
+        {
+            CPeriode* pCreatePeriode = unit.Horizon != null ? GetPeriode(unit.Horizon.Id) : NativeModule.pPerioden->pPrd;
+            Monitor.Enter(m_lockObject);
+            try
+            {
+                NativeUnit* pTemplateUnt = unit.Id != 0 ? avcc(m_pUntDatUser, unit.Id, 0) : null;
+                if (pTemplateUnt != null && pTemplateUnt->m_nPeriode != pCreatePeriode->m_nNummer)
+                    return CreateFromOtherHorizonUnt(pTemplateUnt, pCreatePeriode, unit);
+                int lessonNumber = 0;
+                for (int i = 0; i < m_pUntDatUser->m_arUnt.m_nSize; i++)
+                    lessonNumber = System.Math.Max(lessonNumber, ((NativeUnit*)m_pUntDatUser->m_arUnt[i])->m_nUntNr);
+                NativeUnit* pUnt = avns(lessonNumber + 1, pCreatePeriode->m_nNummer);
+                TransferDataFromSchedulingUnitToUnt(unit, pUnt);
+                return xde(pUnt, m_datenArt);
+            }
+            finally
+            {
+                Monitor.Exit(m_lockObject);
+            }
+        }
+
+        /// <summary>
+        /// Writes the unit's data to its native lesson (a unit of the document writes it itself).
+        /// </summary>
+        public virtual unsafe void Update(ITTSchedulingUnit unit)
+        {
+            NativeUnit* pUnt = avcc(m_pUntDatUser, unit.Id, 0);
+            if (!(unit is TTSchedulingUnitWrapper))
+                TransferDataFromSchedulingUnitToUnt(unit, pUnt);
+            avnk(pUnt, 0);
         }
 
         #endregion

@@ -1,5 +1,6 @@
 using Fenmelor.Model.Timetabling;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Fenmelor.MFC.DataModel
 {
@@ -15,9 +16,26 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         private unsafe readonly CElementDaten* m_pFaDatUser;
 
+        /// <summary>
+        /// Over the subject groups and subjects of the school data (DatenArt 0).
+        /// </summary>
+        public unsafe TTSubjectGroupWrapperDao()
+        {
+            m_elementDao = new SubjectGroupNativeDao(Module1.GetElementDaten('f', 0), 0);
+            m_pFaDatUser = Module1.GetElementDaten('F', 0);
+        }
+
         public virtual IReadOnlyList<ITTSubjectGroup> GetAll()
         {
             return m_elementDao.GetAll();
+        }
+
+        /// <summary>
+        /// The groups the subject belongs to.
+        /// </summary>
+        public virtual IEnumerable<ITTSubjectGroup> GetBySubject(ITTSubject subject)
+        {
+            return m_elementDao.GetAll().Where(group => group.Subjects.Contains(subject)).ToList();
         }
 
         public virtual ITTSubjectGroup GetByName(string name)

@@ -8,10 +8,15 @@ namespace Fenmelor.MFC.DataModel
     /// </summary>
     public class TTSubjectWrapperDao : ITTSubjectDao
     {
-        /// <summary>
-        /// Not assigned in any constructor shown here.
-        /// </summary>
         private readonly TTSubjectElementDao m_elementDao;
+
+        /// <summary>
+        /// Over the elements of the school data (DatenArt 0).
+        /// </summary>
+        public unsafe TTSubjectWrapperDao()
+        {
+            m_elementDao = new TTSubjectElementDao(Module1.GetElementDaten('F', 0), 0);
+        }
 
         public virtual IReadOnlyList<ITTSubject> GetAll()
         {

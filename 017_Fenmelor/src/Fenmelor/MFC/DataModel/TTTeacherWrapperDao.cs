@@ -12,6 +12,14 @@ namespace Fenmelor.MFC.DataModel
 	{
 		private TTTeacherNativeDao m_elementDao;
 
+		/// <summary>
+		/// Over the elements of the school data (DatenArt 0).
+		/// </summary>
+		public unsafe TTTeacherWrapperDao()
+		{
+			m_elementDao = new TTTeacherNativeDao(Module1.GetElementDaten('L', 0), 0, Filter);
+		}
+
 		#region ITTTeacherDao members
 		
 		public virtual IReadOnlyList<ITTTeacher> GetAll()

@@ -11,6 +11,14 @@ namespace Fenmelor.MFC.DataModel
 	{
 		private TeacherNativeDao m_elementDao;
 
+		/// <summary>
+		/// Over the elements of the school data (DatenArt 0).
+		/// </summary>
+		public unsafe TeacherWrapperDao()
+		{
+			m_elementDao = new TeacherNativeDao(Module1.GetElementDaten('L', 0), 0, Filter);
+		}
+
 		#region ITeacherDao members
 		
 		public virtual IReadOnlyList<ITeacher> GetAll()
