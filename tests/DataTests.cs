@@ -2,7 +2,11 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using Fenmelor.DataModel;
+using Fenmelor.Forms;
+using Fenmelor.Forms.Controls;
 using Fenmelor.MFC.Services;
+using Fenmelor.NativeCore;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.Notification;
 using Fenmelor.Services.Administration;
@@ -58,6 +62,35 @@ namespace Fenmelor.Tests
 			Assert.Equal(Color.Red.ToArgb(), lessons.GetLessonById(german.Id).SchedulingUnit.BackColor.Value.ToArgb());
 			TTTeacherService.Instance.DeleteTeacher(TTTeacherService.Instance.GetTeacherByName("Ann"));
 			Assert.Equal("Bob", Names(TeacherService.Instance.GetAllTeachers(), t => t.Name));
+		}
+
+		[Fact]
+		public unsafe void AChangePostedByAServiceReachesTheCallbacksRegisteredForItsKind()
+		{
+			var target = (CUntVorschlag*)NativeHeap.Alloc(4);
+			int calls = 0;
+			EntityCallbackRegistry.RegisterCallback(typeof(ITTLesson), target, p => calls++);
+			ITTLesson lesson = TTLessonService.Instance.GetAllLessons().First();
+			TTLessonService.Instance.UpdateLesson(lesson);
+			Assert.Equal(1, calls);
+			Assert.Same(lesson, EntityCallbackRegistry.s_currentEntityNotification.Entity);
+			EntityCallbackRegistry.UnregisterAllCallbacks(target);
+			TTLessonService.Instance.UpdateLesson(lesson);
+			Assert.Equal(1, calls);
+		}
+
+		[Fact]
+		public void SearchBoxOfADialogFindsTheDocumentsTeachersInTheObjectContext()
+		{
+			using (var dialog = new DynamicElementSelectionDialog())
+			{
+				dialog.AddElementSelection<ITeacher>("Teachers", "Lehrer", false);
+				var box = (CooleComboBox)dialog.Controls.Find("Teachers", true).Single();
+				dialog.Show();
+				box.DropDown();
+				box.ComboBoxText = "b";
+				Assert.Equal(new[] { "Bob" }, box.Controller.QueryItems.Select(i => i.Name));
+			}
 		}
 	}
 }

@@ -5,11 +5,12 @@ using System.Runtime.InteropServices;
 using ATL;
 using Fenmelor.NativeCore;
 
-/// <summary>The document's global data (pDaten): the planning mode and whether the document changed.</summary>
+/// <summary>The document's global data (pDaten): the planning mode, whether the document changed, the department shown and
+/// the lesson sequences.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 64)]
 public unsafe struct CDaten
 {
-	[FieldOffset(0)] public int m_bVtrModus; [FieldOffset(4)] public int m_bModified; [FieldOffset(8)] public int nAktEinrichtung; [FieldOffset(12)] public int m_pAbtGlb;
+	[FieldOffset(0)] public int m_bVtrModus; [FieldOffset(4)] public int m_bModified; [FieldOffset(8)] public int nAktEinrichtung; [FieldOffset(12)] public int m_pAbtGlb; [FieldOffset(16)] public CPtrArray m_sStPool;
 
 	/// <summary>The department the program shows (null: all).</summary>
 	public CAbt* pAbtGlb { get => (CAbt*)m_pAbtGlb; set => m_pAbtGlb = (int)value; }
@@ -38,7 +39,7 @@ internal static unsafe partial class NativeModule
 	public static CElementDaten* pStTafelDat => Module1.GetElementDaten('S', 0);
 	public static CElementDaten* pGruDat => Module1.GetElementDaten('G', 0);
 	public static CElementDaten* pExElDat => Module1.GetElementDaten('X', 0);
-	public static CElementDaten* pBeschreibungDat => Module1.GetElementDaten('B', 0);
+	public static CElementDaten* pBeschreibungDat => Module1.GetElementDaten('=', 0);
 
 	public static void UpdateNativeElement(CElement* pElement) => Module1.UpdateElement(pElement);
 	public static void UpdateNativeData(CElementDaten* pElementDaten) => Module1.SaveElementData(pElementDaten);

@@ -4,6 +4,7 @@
 // (44-byte entries); the horizons (CPeriode) and the time grids (CZeit, 3840 bytes each, one array) are kept
 // by the document. The functions hand back the record, the list or the field their callers read.
 global using ElementTable = CPtrArray;
+global using NativePtrList = CPtrArray;
 using System;
 using System.Runtime.InteropServices;
 using ATL;
@@ -54,25 +55,45 @@ public struct CSpStu { [FieldOffset(4)] public CPtrArray m_arRaeume; [FieldOffse
 [StructLayout(LayoutKind.Explicit, Size = 16)]
 public struct CEntryArray { [FieldOffset(4)] public int pFirstElement; [FieldOffset(8)] public int AnzElemente; [FieldOffset(12)] public int m_nMaxSize; }
 
+/// <summary>A date range with its first and last day at 24 and 36.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 48)]
+public struct CZeitBereich { [FieldOffset(24)] public CBinDatum m_von; [FieldOffset(36)] public CBinDatum m_bis; }
+
+/// <summary>A substitution: id, the substituted and substituting teacher, new and old subject, the lesson line.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 24)]
+public unsafe struct CVertretung
+{
+	[FieldOffset(0)] public int iId; [FieldOffset(4)] public int m_pErsetzptLe; [FieldOffset(8)] public int m_pErsetzendLe; [FieldOffset(12)] public int m_pVtrNeuesFach; [FieldOffset(16)] public int m_pVtrAltesFach; [FieldOffset(20)] public int m_pKoppZeile;
+
+	public CLe* pErsetzptLe => (CLe*)m_pErsetzptLe;
+	public CLe* pErsetzendLe => (CLe*)m_pErsetzendLe;
+	public CFa* pVtrNeuesFach => (CFa*)m_pVtrNeuesFach;
+	public CFa* pVtrAltesFach => (CFa*)m_pVtrAltesFach;
+}
+
 /// <summary>The date range of a lesson, as days yyyymmdd.</summary>
 public struct CZeitRaum { public int m_zeBegDat; public int m_zeEndDat; }
 
-/// <summary>A lesson (scheduling unit): periods at 156, lines at 184, text at 204, room requirement count at 208,
-/// date range at 212, flags from 220, half period and colour flags at 632 and 635, periods per week at 678, colours at
-/// 712 and 716, number at 720 and 724, lesson number (the same in every horizon) at 760, distribution at 780, horizon,
-/// time grid and department from 784.</summary>
+/// <summary>A lesson (scheduling unit): periods at 156, lines at 184, text at 204, room requirements (CURaum) at 208 and
+/// 228, date range at 212, flags from 220, statistic codes at 248, its dates as read by the lesson views at 256, half
+/// period and colour flags at 632 and 635, periods per week at 678, colours at 712 and 716, number at 720 and 724, lesson
+/// number (the same in every horizon) at 760, distribution at 780, horizon, time grid and department from 784.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 800)]
 public unsafe struct CUnt
 {
 	[FieldOffset(156)] public CEntryArray UntSInd;
 	[FieldOffset(184)] public CPtrArray KoppZeilen;
 	[FieldOffset(204)] public ScalarBox m_strText;
+	[FieldOffset(208)] public int URaumCount;
 	[FieldOffset(212)] public CZeitRaum ZeitRaum;
 	[FieldOffset(220)] public byte m_bDateFlags;
 	[FieldOffset(221)] public byte m_bModified;
 	[FieldOffset(222)] public byte m_bMiscFlags;
 	[FieldOffset(223)] public byte m_bFlags;
 	[FieldOffset(224)] public byte m_bWebUntisExclude;
+	[FieldOffset(228)] public CByteArray URaumz;
+	[FieldOffset(248)] public ScalarBox m_strStatistikKz;
+	[FieldOffset(256)] public CZeitBereich m_zeitBereich;
 	[FieldOffset(678)] public short m_iPerAnz;
 	[FieldOffset(712)] public uint m_clrForeColor;
 	[FieldOffset(716)] public uint m_clrBackColor;
@@ -84,6 +105,9 @@ public unsafe struct CUnt
 	[FieldOffset(788)] public int m_nZeitraster;
 	[FieldOffset(792)] public int m_iAbteilung;
 }
+
+/// <summary>A slot of a time grid as a period of the day (a JeStw).</summary>
+public struct JeStu { }
 
 /// <summary>The lessons of the document (pUntDat).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 24)]
@@ -106,9 +130,9 @@ public unsafe struct CPerioden
 public struct CZeit { [FieldOffset(24)] public CEntryArray m_arStunden; [FieldOffset(68)] public ScalarBox m_strName; [FieldOffset(74)] public short m_iNummer; [FieldOffset(88)] public int m_nErsteStunde; [FieldOffset(116)] public int m_nMittagVon; [FieldOffset(120)] public int m_nMittagBis; [FieldOffset(156)] public byte m_nErsterTag; }
 
 /// <summary>A slot of a time grid: day (1 Monday), period of the day, slot of the week, start and end (hhmm), the grid's
-/// number, the part of the day.</summary>
+/// number, the part of the day, start and end in minutes of the day at 48 and 52.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 108)]
-public struct JeStw { [FieldOffset(0)] public int m_nTag; [FieldOffset(4)] public int m_nStunde; [FieldOffset(8)] public int m_nWochenStunde; [FieldOffset(12)] public int m_nVon; [FieldOffset(16)] public int m_nBis; [FieldOffset(20)] public int m_nZeitraster; [FieldOffset(24)] public int m_nTageszeit; }
+public struct JeStw { [FieldOffset(0)] public int m_nTag; [FieldOffset(4)] public int m_nStunde; [FieldOffset(8)] public int m_nWochenStunde; [FieldOffset(12)] public int m_nVon; [FieldOffset(16)] public int m_nBis; [FieldOffset(20)] public int m_nZeitraster; [FieldOffset(24)] public int m_nTageszeit; [FieldOffset(48)] public int m_nVonMinuten; [FieldOffset(52)] public int m_nBisMinuten; }
 
 internal static unsafe partial class NativeModule
 {
@@ -430,7 +454,7 @@ internal partial class Module1
 	internal static unsafe int GetReduktionWert(NativeTeacher* pTeacher)
 	{
 		int total = 0;
-		CElementDaten* pDaten = GetElementDaten('=', 0);
+		CElementDaten* pDaten = GetElementDaten('e', 0);
 		for (int i = 0; i < pDaten->nAnzElemente; i++)
 		{
 			if (((CReduktion*)pDaten->m_arElemente[i])->m_pLehrer == (int)pTeacher)

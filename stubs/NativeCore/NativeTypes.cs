@@ -52,7 +52,6 @@ public struct CTagWuUnbestimmt { }
 public struct CUZeit { }
 public struct CUntVorschlag { }
 public struct CUntisSimpleGridC1Flex { }
-public struct CVertretung { }
 public struct CVorziehung { }
 public struct CVtrVorschlagExpandableViewPane { }
 public struct CharBuffer { }

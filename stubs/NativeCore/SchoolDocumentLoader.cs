@@ -2,11 +2,13 @@
 // the repository): it empties the native store and fills it from the records of an XML exchange document as
 // 003 reads it (XmlDataSource): school year, time grid, departments, rooms, subjects (and their groups), teachers, classes,
 // students, student groups, descriptions, reduction reasons and reductions, then per horizon document its
-// horizon and its lessons (one lesson with one line each, with their elements, periods a week and periods).
+// horizon and its lessons (one lesson with one line each, with their elements, periods a week and periods); and
+// hands the records to the data model's object context.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using ATL;
+using Fenmelor.MFC.DataModel;
 using Fenmelor.Model.Xml;
 using Fenmelor.NativeCore;
 using Fenmelor.Util;
@@ -68,12 +70,12 @@ namespace Fenmelor.NativeCore
 				pGroup->m_pFach = (int)Find(elements, group.subject?.id);
 			}
 			foreach (XmlDescription description in document.descriptions)
-				elements[description.id] = Add('B', sizeof(CBeschreibung), description.id.StripIdPrefix(), description.longname, description.forecolor, description.backcolor);
+				elements[description.id] = Add('=', sizeof(CBeschreibung), description.id.StripIdPrefix(), description.longname, description.forecolor, description.backcolor);
 			foreach (XmlReductionReason reason in document.reduction_reasons)
 				elements[reason.id] = Add('E', sizeof(CReduktionsGrund), reason.id.StripIdPrefix(), reason.longname, reason.forecolor, reason.backcolor);
 			foreach (XmlReduction reduction in document.reductions)
 			{
-				CReduktion* pReduction = (CReduktion*)Add('=', sizeof(CReduktion), reduction.id.StripIdPrefix(), reduction.text, null, null);
+				CReduktion* pReduction = (CReduktion*)Add('e', sizeof(CReduktion), reduction.id.StripIdPrefix(), reduction.text, null, null);
 				pReduction->m_pLehrer = (int)Find(elements, reduction.reduction_teacher);
 				pReduction->m_pGrund = (int)Find(elements, reduction.reduction_reason);
 				pReduction->m_lWert = (int)System.Math.Round(reduction.value * 100000);
@@ -94,6 +96,38 @@ namespace Fenmelor.NativeCore
 					LoadLesson(lesson, pPeriode, elements);
 			}
 			Module1.pDaten->m_bModified = 0;
+		}
+
+		/// <summary>Hands the document's records to the object context of the data model, as the native core does when it
+		/// opens a document: its elements by kind and the lessons of every horizon.</summary>
+		public static WrapperObjectContext FillObjectContext(WrapperObjectContext context)
+		{
+			Each('M', p => context.AddDepartmentUnique((CAbt*)p));
+			Each('K', p => context.AddClassUnique((CKla*)p));
+			Each('L', p => context.AddTeacherUnique((CLe*)p));
+			Each('R', p => context.AddRoomUnique((CRaum*)p));
+			Each('T', p => context.AddStudentUnique((CStudent*)p));
+			Each('H', p => context.AddCorridorUnique((CGang*)p));
+			Each('F', p => context.AddSubjectUnique((CFa*)p));
+			Each('#', p => context.AddStudentGroupUnique((CSulergruppe*)p));
+			Each('r', p => context.AddRoomGroupUnique((CRaumGruppe*)p));
+			Each('l', p => context.AddTeacherGroupUnique((CLehrerGruppe*)p));
+			Each('S', p => context.AddLessonsTableUnique((CStTafel*)p));
+			Each('G', p => context.AddLessonTimeSchemeUnique((NativeGroup*)p));
+			Each('=', p => context.AddDescriptionUnique((CBeschreibung*)p));
+			Each('W', p => context.AddAbsenceReasonUnique((CAbsenzGrund*)p));
+			Each('E', p => context.AddReductionReasonUnique((CReduktionsGrund*)p));
+			Each('X', p => context.AddExternElementUnique((CExEl*)p));
+			for (int i = 0; i < Module1.pUntDat->m_arUnt.m_nSize; i++)
+				context.AddLessonUnique((CUnt*)Module1.pUntDat->m_arUnt[i]);
+			return context;
+		}
+
+		private static void Each(char typ, System.Action<System.IntPtr> add)
+		{
+			CElementDaten* pDaten = Module1.GetElementDaten(typ, 0);
+			for (int i = 0; i < pDaten->nAnzElemente; i++)
+				add((System.IntPtr)pDaten->m_arElemente[i]);
 		}
 
 		/// <summary>One lesson of a horizon: the lesson (its periods a week or a year, dates, colours, text, department and
@@ -173,6 +207,8 @@ namespace Fenmelor.NativeCore
 				pSlot->m_nVon = slots[i].starttime;
 				pSlot->m_nBis = slots[i].endtime;
 				pSlot->m_nZeitraster = 1;
+				pSlot->m_nVonMinuten = slots[i].starttime / 100 * 60 + slots[i].starttime % 100;
+				pSlot->m_nBisMinuten = slots[i].endtime / 100 * 60 + slots[i].endtime % 100;
 				pSlot->m_nTageszeit = (int)(slots[i].starttime < 1200 ? Fenmelor.FrameworkExtensions.Time.TimeOfDay.Morning : Fenmelor.FrameworkExtensions.Time.TimeOfDay.Afternoon);
 			}
 			Module1.pDatum->m_nSchultage = slots.Count > 0 ? slots.Max(s => s.day) : 5;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Fenmelor.DataModel;
 using Fenmelor.Forms;
@@ -17,7 +18,10 @@ using Fenmelor.Notification;
 using Fenmelor.Services.Administration;
 using Fenmelor.Services.Environment;
 using Fenmelor.Services.Timetabling;
+using Fenmelor.Util;
 using Fenmelor.Window;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Fenmelor.Tests")]
 
 namespace Fenmelor
 {
@@ -106,7 +110,9 @@ namespace Fenmelor
 		/// <summary>
 		/// Sets the registries the parts read: each service's stores (017's DAOs over the native
 		/// data; the lessons of the administration model get their ids from the native element
-		/// database) and the services each service uses, and the accounting service.
+		/// database) and the services each service uses, the accounting service, the data model's
+		/// object context over the native data (the one before it becomes invalid) and the global
+		/// data.
 		/// </summary>
 		public static unsafe void ConnectServices()
 		{
@@ -134,6 +140,20 @@ namespace Fenmelor
 			TTLessonService.Instance.TTSchedulingUnitDao = new TTSchedulingUnitWrapperDao(CEnvironmentService.MainDatenArt);
 			LessonMemoryDao.GetDao(CEnvironmentService.MainDatenArt).CustomIdProvider = new Db_ElementIdProvider(Module1.pDb_Element);
 			TTAccountingService.Instance = new CAccountingService();
+			if (ObjectContext.NativeWrappers is WrapperObjectContext opened)
+				opened.Valid = false;
+			ObjectContext.NativeWrappers = SchoolDocumentLoader.FillObjectContext(new WrapperObjectContext());
+			GlobalData.CurrentHorizon = DataUtil.GetWrapper(Module1.pPerioden->pPrd);
+			GlobalData.TTHorizons.Clear();
+			GlobalData.TTHorizons.AddRange(TTHorizonService.Instance.GetAllHorizons().Select(horizon => DataUtil.GetWrapper(Module1.GetPeriode(horizon.Id))));
+			var schoolYear = SchoolService.Instance.GetCurrentSchoolYear().DateRange;
+			GlobalData.SchoolYear = new FrameworkExtensions.DateTimeRange(schoolYear.Start.ToDateTimeUnspecified(), schoolYear.End.ToDateTimeUnspecified());
+			GlobalData.Departments.Clear();
+			GlobalData.Departments.AddRange(ObjectContext.NativeWrappers.Departments);
+			GlobalData.ReductionReasons.Clear();
+			GlobalData.ReductionReasons.AddRange(ObjectContext.NativeWrappers.ReductionReasons);
+			GlobalData.AbsenceReasons.Clear();
+			GlobalData.AbsenceReasons.AddRange(ObjectContext.NativeWrappers.AbsenceReasons);
 
 			var lessons = LessonService.Instance;
 			lessons.TeacherService = TeacherService.Instance;

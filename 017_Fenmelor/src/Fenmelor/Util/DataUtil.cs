@@ -253,7 +253,7 @@ namespace Fenmelor.Util
             // and cast to ElementTyp. Each case then reinterprets the same pointer as its concrete
             // native type. This routes the call to the typed overload, so the right wrapper class
             // is created and its Context is set.
-            switch ((ElementTyp)*(sbyte*)((byte*)pElement + 0x90))
+            switch ((ElementTyp)(*(sbyte*)((byte*)pElement + 0x90)))
             {
                 case ElementTyp.Student:
                     wrapper = GetWrapper((CSulergruppe*)pElement);
@@ -310,7 +310,7 @@ namespace Fenmelor.Util
                 // this branch because no typed overload runs to do it.
                 default:
                     wrapper = WrapperManager<ElementWrapper,CElement>.GetInstance().GetWrapper(pElement);
-                    wrapper.Context = GetWrapperContext();
+                    ((IEntity)wrapper).Context = GetWrapperContext();
                     break;
             }
             
@@ -744,6 +744,14 @@ namespace Fenmelor.Util
         public static IElement[] GetElementCollectionArray(char Art)
         {
             return GetElementCollection(Art).ToArray();
+        }
+
+        /// <summary>
+        /// The native record of a subject of the document, or null.
+        /// </summary>
+        public static unsafe CFa* GetNativeSubject(ISubject subject)
+        {
+            return subject is INativeWrapper wrapper ? (CFa*)wrapper.GetNativeAddress() : null;
         }
 
         /// <summary>

@@ -469,7 +469,7 @@ namespace Fenmelor.MFC.DataModel
 			return false;
 		}
 	}
-	public class EventWrapper : NativeEventWrapper, IEvent
+	public class EventWrapper : NativeEventWrapper, IEvent, Fenmelor.DataModel.IEvent
 	{
 		public unsafe EventWrapper(CVeranstaltung* pVA, int DatenArt)
 			: base(pVA, 0, DatenArt)
@@ -497,6 +497,10 @@ namespace Fenmelor.MFC.DataModel
 		public unsafe virtual IEnumerable<IClass> Classes => NativeElementList.Wrap(&NativeObject->m_arElemente, 'K', p => (IClass)new ClassWrapper((ClassRecord*)p, DatenArt));
 
 		public unsafe virtual IEnumerable<IRoom> Rooms => NativeElementList.Wrap(&NativeObject->m_arElemente, 'R', p => (IRoom)new RoomWrapper((CRaum*)p, DatenArt));
+
+		unsafe IEnumerable<Fenmelor.DataModel.IClass> Fenmelor.DataModel.IEvent.Classes => NativeElementList.Wrap(&NativeObject->m_arElemente, 'K', p => DataUtil.GetWrapper((ClassRecord*)p));
+
+		unsafe Fenmelor.DataModel.ISubject Fenmelor.DataModel.IEvent.Subject => DataUtil.GetWrapper((NativeSubject*)*(int*)((byte*)NativeObject + 156));
 
 		public unsafe virtual ISubject Subject
 		{
@@ -582,7 +586,7 @@ namespace Fenmelor.MFC.DataModel
 }
 namespace Fenmelor.Util
 {
-	public partial class TeacherNativeBase : Fenmelor.DataModel.INativeWrapper, IDisposable
+	public partial class TeacherNativeBase : DataModelEntity, Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
 		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
 
@@ -997,12 +1001,35 @@ namespace Fenmelor.MFC.DataModel
 			return false;
 		}
 	}
-	public class TeacherWrapper : TeacherElement, ITeacher
+	public class TeacherWrapper : TeacherElement, ITeacher, Fenmelor.DataModel.ITeacher
 	{
 		public unsafe TeacherWrapper(NativeTeacher* pLe, int DatenArt)
 			: base(pLe, DatenArt)
 		{
 		}
+
+		public static unsafe TeacherWrapper CreateTeacher(NativeTeacher* pLe, Fenmelor.DataModel.IObjectContext pContext)
+		{
+			TeacherWrapper teacher = TeacherWrapperFactory.GetInstance().GetWrapper(pLe, 1);
+			teacher.Context = pContext;
+			return teacher;
+		}
+
+		/// <summary>
+		/// The subjects the teacher is qualified to teach.
+		/// </summary>
+		public unsafe virtual IEnumerable<Fenmelor.DataModel.ITeacherQualification> Qualifications => NativeElementList.Wrap(&NativeObject->m_arFaecher, 'F', p => (Fenmelor.DataModel.ITeacherQualification)new TeacherQualification(DataUtil.GetWrapper((NativeSubject*)p)));
+
+		/// <summary>
+		/// A standby lesson of the teacher takes a period of the slot.
+		/// </summary>
+		public unsafe virtual bool IsStandby(Fenmelor.DataModel.ScheduleSlot slot) => Module1.IsElementBusy((CElement*)NativeObject, slot.Day, slot.PeriodNumberFrom, slot.PeriodNumberTo, Module1.StandbyLesson);
+
+		public unsafe virtual double WeeklyTarget => (double)new TTTeacherWrapper(NativeObject, DatenArt).WeeklyTarget.Amount;
+
+		public unsafe virtual double LessonValue => (double)Fenmelor.Services.Timetabling.TTAccountingService.Instance.GetTotalLessonValueForTeacher(new TTTeacherWrapper(NativeObject, DatenArt), null).Amount;
+
+		public unsafe virtual double ReductionValue => Module1.GetReduktionWert(NativeObject) / 100000.0;
 
 		public unsafe virtual bool IsQuestionMarkTeacher
 		{

@@ -1,6 +1,6 @@
 namespace Fenmelor.Util
 {
-    public partial class NativeStudentBase : Fenmelor.DataModel.INativeWrapper, System.IDisposable
+    public partial class NativeStudentBase : DataModelEntity, Fenmelor.DataModel.INativeWrapper, System.IDisposable
     {
         public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
 
@@ -416,13 +416,22 @@ namespace Fenmelor.MFC.DataModel
 
     }
 
-    public class StudentWrapper : Fenmelor.MFC.DataModel.StudentElement, Fenmelor.Model.Administration.IStudent
+    public class StudentWrapper : Fenmelor.MFC.DataModel.StudentElement, Fenmelor.Model.Administration.IStudent, Fenmelor.DataModel.IStudent
     {
         public unsafe StudentWrapper(global::CStudent* pStudent, int DatenArt)
             : base(pStudent, DatenArt)
         {
             return;
         }
+
+        public static unsafe StudentWrapper CreateStudent(global::CStudent* pStudent, Fenmelor.DataModel.IObjectContext pContext)
+        {
+            StudentWrapper student = Fenmelor.Util.StudentWrapperStore.GetInstance().GetWrapper(pStudent, 1);
+            student.Context = pContext;
+            return student;
+        }
+
+        unsafe Fenmelor.DataModel.IClass Fenmelor.DataModel.IStudent.Class => Fenmelor.Util.DataUtil.GetWrapper((global::CKla*)global::Module1.FindElement('K', NativeObject->m_iKlasse, 0));
 
         public virtual bool Valid
         {
@@ -462,7 +471,7 @@ namespace Fenmelor.MFC.DataModel
 
 namespace Fenmelor.Util
 {
-    public partial class NativeRoomBase : Fenmelor.DataModel.INativeWrapper, System.IDisposable
+    public partial class NativeRoomBase : DataModelEntity, Fenmelor.DataModel.INativeWrapper, System.IDisposable
     {
         public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
 
@@ -824,12 +833,19 @@ namespace Fenmelor.MFC.DataModel
 
     }
 
-    public class RoomWrapper : Fenmelor.MFC.DataModel.RoomElement, Fenmelor.Model.Administration.IRoom
+    public class RoomWrapper : Fenmelor.MFC.DataModel.RoomElement, Fenmelor.Model.Administration.IRoom, Fenmelor.DataModel.IRoom
     {
         public unsafe RoomWrapper(global::CRaum* pRoom, int DatenArt)
             : base(pRoom, DatenArt)
         {
             return;
+        }
+
+        public static unsafe RoomWrapper CreateRoom(global::CRaum* pRoom, Fenmelor.DataModel.IObjectContext pContext)
+        {
+            RoomWrapper room = Fenmelor.Util.RoomWrapperFactory.GetInstance().GetWrapper(pRoom, 1);
+            room.Context = pContext;
+            return room;
         }
 
         public virtual bool Valid

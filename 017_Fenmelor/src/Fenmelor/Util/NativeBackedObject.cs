@@ -4,7 +4,7 @@ namespace Fenmelor.Util
     using System.Runtime.ExceptionServices;
     using System.Runtime.InteropServices;
 
-    public unsafe partial class NativeBackedObject : Fenmelor.DataModel.INativeWrapper, IDisposable
+    public unsafe partial class NativeBackedObject : DataModelEntity, Fenmelor.DataModel.INativeWrapper, IDisposable
     {
         public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
 

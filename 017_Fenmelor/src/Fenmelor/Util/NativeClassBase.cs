@@ -11,7 +11,7 @@ namespace Fenmelor.Util
     /// Base class of the managed wrappers around a native school class.
     /// </summary>
     /// <seealso cref="Fenmelor.DataModel.INativeWrapper" />
-    public partial class NativeClassBase : INativeWrapper, IDisposable
+    public partial class NativeClassBase : DataModelEntity, INativeWrapper, IDisposable
     {
         public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
 

@@ -10,7 +10,7 @@ namespace Fenmelor.Util
 	/// <summary>
 	/// Wraps a native timetabling event object.
 	/// </summary>
-	public partial class NativeEventWrapper : INativeWrapper, IDisposable
+	public partial class NativeEventWrapper : DataModelEntity, INativeWrapper, IDisposable
 	{		
 		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
 

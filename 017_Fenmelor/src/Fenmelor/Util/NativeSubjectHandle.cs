@@ -9,7 +9,7 @@ using Fenmelor.MFC.Services;
 
 namespace Fenmelor.Util
 {
-	public partial class NativeSubjectHandle : Fenmelor.DataModel.INativeWrapper, IDisposable
+	public partial class NativeSubjectHandle : DataModelEntity, Fenmelor.DataModel.INativeWrapper, IDisposable
 	{
 		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
 

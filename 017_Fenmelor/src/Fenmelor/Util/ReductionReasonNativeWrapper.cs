@@ -7,7 +7,7 @@ using Fenmelor.MFC.Services;
 
 namespace Fenmelor.Util
 {
-    public unsafe partial class ReductionReasonNativeWrapper : INativeWrapper, IDisposable
+    public unsafe partial class ReductionReasonNativeWrapper : DataModelEntity, INativeWrapper, IDisposable
     {
         public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
 

@@ -17,7 +17,7 @@ using System.Collections.Concurrent;
 
 namespace Fenmelor.Util
 {
-    public unsafe partial class StudentGroupNativeHandle : IDisposable, INativeWrapper
+    public unsafe partial class StudentGroupNativeHandle : DataModelEntity, IDisposable, INativeWrapper
     {
         public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
 

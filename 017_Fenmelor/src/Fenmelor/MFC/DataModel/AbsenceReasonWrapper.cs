@@ -9,8 +9,15 @@ namespace Fenmelor.MFC.DataModel
     /// Declarer that represents an absence reason.
     /// </summary>
     /// <seealso cref="Fenmelor.Model.Administration.IAbsenceReason" />
-    public class AbsenceReasonWrapper : ElementWrapper, IAbsenceReason
+    public class AbsenceReasonWrapper : ElementWrapper, IAbsenceReason, Fenmelor.DataModel.IAbsenceReason
     {
+        public static unsafe AbsenceReasonWrapper CreateAbsenceReason(CAbsenzGrund* pAbsenzGrund, Fenmelor.DataModel.IObjectContext pContext)
+        {
+            AbsenceReasonWrapper reason = AbsenceReasonWrapperStore.GetInstance().GetWrapper(pAbsenzGrund, 1);
+            reason.Context = pContext;
+            return reason;
+        }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="AbsenceReasonWrapper"/> class.
         /// </summary>

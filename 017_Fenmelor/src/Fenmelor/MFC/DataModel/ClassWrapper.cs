@@ -13,11 +13,25 @@ namespace Fenmelor.MFC.DataModel
     /// <summary>
     /// School class wrapper over a native class record; the school year decides validity.
     /// </summary>
-    public class ClassWrapper : NativeClassElement, IClass
+    public class ClassWrapper : NativeClassElement, IClass, Fenmelor.DataModel.IClass
     {
         public unsafe ClassWrapper(ClassRecord* pKla, int DatenArt)
             : base(pKla, DatenArt)
         { }
+
+        public static unsafe ClassWrapper CreateClass(ClassRecord* pKla, Fenmelor.DataModel.IObjectContext pContext)
+        {
+            ClassWrapper schoolClass = ClassWrapperFactory.GetInstance().GetWrapper(pKla, 1);
+            schoolClass.Context = pContext;
+            return schoolClass;
+        }
+
+        /// <summary>
+        /// The lessons table the class's record names (by number), or null.
+        /// </summary>
+        public virtual unsafe Fenmelor.DataModel.ILessonsTable LessonsTable => DataUtil.GetWrapper((CStTafel*)Module1.FindElement('S', ((ClassRecord*)NativeObject)->m_iStPlNr, 0));
+
+        public virtual unsafe string Level => NetUtils.ConvertCStringToManaged(&((ClassRecord*)NativeObject)->m_atlStufe);
 
         #region Interface IClass
 

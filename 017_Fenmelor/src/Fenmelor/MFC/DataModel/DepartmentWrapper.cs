@@ -1,6 +1,5 @@
 namespace Fenmelor.MFC.DataModel
 {
-	using Fenmelor.MFC.Util;
 	using Fenmelor.DataModel;
 	using Fenmelor.Util;
 

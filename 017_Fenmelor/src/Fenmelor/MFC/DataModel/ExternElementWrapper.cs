@@ -3,10 +3,8 @@ namespace Fenmelor.MFC.DataModel
 	using System.Windows;
 
 	using Fenmelor.DataModel;
-	using Fenmelor.MFC.Util;
 	using Fenmelor.Util;
 	
-	using Fenmelor.FrameworkExtensions.Windows;
 	
 	
 

@@ -27,8 +27,9 @@ namespace Fenmelor.MFC.DataModel
         /// <summary>
         /// Dates are re-read from native memory on each get; nothing is cached.
         /// </summary>
-        public virtual DateTime StartTime { get { unsafe { return NetUtils.ConvertBinDatToDateTime(Module1.pDatum + 4 ); } } }
-        public virtual DateTime EndTime { get { unsafe { return NetUtils.ConvertBinDatToDateTime(Module1.pDatum + 16); }  } }
+        public virtual DateTime StartTime { get { unsafe { return NetUtils.ConvertBinDatToDateTime((CBinDatum*)((byte*)Module1.pDatum + 4)); } } }
+        public virtual DateTime EndTime { get { unsafe { return NetUtils.ConvertBinDatToDateTime((CBinDatum*)((byte*)Module1.pDatum + 16)); }  } }
         public virtual ITTHorizon GlobalHorizon { get { return this; } }
+        public virtual System.Collections.Generic.IEnumerable<ITTEntity> Entities { get { return m_pEntities; } }
     }
 }

@@ -44,7 +44,18 @@ namespace Fenmelor.MFC.DataModel
         /// '1' maps to formation kind, '2' to subject and '3' to class group; any other character
         /// gives Custom.
         /// </summary>
-        unsafe public virtual LessonSequenceTypeEnum Type { get { char cType = (char)(*(CUntFolg*)m_pObject).cArt; switch (cType) { case '1': return LessonSequenceTypeEnum.FormationKind; case '3': return LessonSequenceTypeEnum.ClassGroupOrStudentsInClass ; case '2': return LessonSequenceTypeEnum.Subject ; default: return LessonSequenceTypeEnum.Custom ;} } }
+        unsafe public virtual LessonSequenceTypeEnum Type { get { char cType = (char)(*(CUntFolg*)m_pObject).cArt; switch (cType) { case '1': return LessonSequenceTypeEnum.WeeklySequence; case '3': return LessonSequenceTypeEnum.LessonCluster ; case '2': return LessonSequenceTypeEnum.LessonSequence ; default: return LessonSequenceTypeEnum.CalendarSequence ;} } }
         protected IEnumerable<ISchedulingUnit> m_pLessons;
+
+        /// <summary>
+        /// The lessons of the sequence, in its order.
+        /// </summary>
+        unsafe protected void RefreshLessons()
+        {
+            var lessons = new List<ISchedulingUnit>();
+            for (int i = 0; i < ((CUntFolg*)m_pObject)->m_arUnt.m_nSize; i++)
+                lessons.Add(DataUtil.GetWrapper((CUnt*)((CUntFolg*)m_pObject)->m_arUnt[i]));
+            m_pLessons = lessons;
+        }
     }
 }

@@ -69,6 +69,13 @@ namespace Fenmelor.MFC.DataModel
 
 		public virtual ISubject Subject
 		{
+			get
+			{
+				unsafe
+				{
+					return DataUtil.GetWrapper((CFa*)m_pObject->m_pFach);
+				}
+			}
 			set
 			{
 				unsafe
@@ -174,16 +181,16 @@ namespace Fenmelor.MFC.DataModel
 			{
 				unsafe
 				{
-					// The text and code properties convert between a native ANSI string at a fixed
-					// offset and a managed string.
-					return NetUtils.ConvertCStringToManaged((ATL.CStringA*)((byte*)m_pObject + 72));
+					// The text and code properties convert between a native string at a fixed offset
+					// and a managed string.
+					return NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((byte*)m_pObject + 72));
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					NetUtils.ConvertManagedToCString((ATL.CStringA*)((byte*)m_pObject + 72), value);
+					NetUtils.ConvertManagedToCString((ATL.ScalarBox*)((byte*)m_pObject + 72), value);
 				}
 			}
 		}
@@ -194,14 +201,14 @@ namespace Fenmelor.MFC.DataModel
 			{
 				unsafe
 				{
-					return NetUtils.ConvertCStringToManaged((ATL.CStringA*)((byte*)m_pObject + 76));
+					return NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((byte*)m_pObject + 76));
 				}
 			}
 			set 
 			{
 				unsafe
 				{
-					NetUtils.ConvertManagedToCString((ATL.CStringA*)((byte*)m_pObject + 76), value);
+					NetUtils.ConvertManagedToCString((ATL.ScalarBox*)((byte*)m_pObject + 76), value);
 				}
 			}
 		}
@@ -212,14 +219,14 @@ namespace Fenmelor.MFC.DataModel
 			{
 				unsafe
 				{
-					return NetUtils.ConvertCStringToManaged((ATL.CStringA*)((byte*)m_pObject + 100));
+					return NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((byte*)m_pObject + 100));
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					NetUtils.ConvertManagedToCString((ATL.CStringA*)((byte*)m_pObject + 100), value);
+					NetUtils.ConvertManagedToCString((ATL.ScalarBox*)((byte*)m_pObject + 100), value);
 				}
 			}
 
@@ -331,7 +338,7 @@ namespace Fenmelor.MFC.DataModel
                 // into None.
                 if (OperatorForValue.Method.Name == "ValueEquals")
                 {
-                    return ValueCalculationOperatorEnum.Equals;
+                    return ValueCalculationOperatorEnum.Equal;
                 }
                 else if (OperatorForValue.Method.Name == "ValueMultiply")
                 {
@@ -431,6 +438,101 @@ namespace Fenmelor.MFC.DataModel
 		}
 
 		#endregion
+
+		public unsafe LessonTTWrapper(CKoppZeile* pKoppZeile)
+			: base(pKoppZeile)
+		{
+			this.Refresh();
+		}
+
+		public virtual ITeacher Teacher
+		{
+			get
+			{
+				unsafe
+				{
+					return DataUtil.GetWrapper((CLe*)m_pObject->m_pLehrer);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The line's (first) student group; setting one replaces the line's student groups.
+		/// </summary>
+		public virtual IStudentGroup StudentGroup
+		{
+			get
+			{
+				unsafe
+				{
+					return DataUtil.GetWrapper(Module1.avmf(&m_pObject->m_arSulergruppen));
+				}
+			}
+			set
+			{
+				unsafe
+				{
+					m_pObject->m_arSulergruppen.m_nSize = 0;
+					if (value != null)
+					{
+						Module1.auzy(&m_pObject->m_arSulergruppen, 0, (void*)((INativeWrapper)value).GetNativeAddress());
+					}
+				}
+			}
+		}
+
+		public virtual bool Ignored
+		{
+			get { return SchedulingUnit.Ignored; }
+			set { SchedulingUnit.Ignored = value; }
+		}
+
+		public virtual TimeSpan SchedulableStandardDuration => SchedulingUnit.SchedulableStandardDuration;
+
+		public virtual TimeSpan TotalTimeTarget => SchedulingUnit.TotalTimeTarget;
+
+		public virtual ISchedulable CreateSchedulable()
+		{
+			return SchedulingUnit.CreateSchedulable();
+		}
+
+		protected unsafe IEnumerable<IClass> GetClasses()
+		{
+			return NativeElementList.Wrap(&m_pObject->m_arKlassen, 'K', p => DataUtil.GetWrapper((CKla*)p));
+		}
+
+		protected ITeacher GetTeacher()
+		{
+			return Teacher;
+		}
+
+		/// <summary>
+		/// The line's teacher and classes.
+		/// </summary>
+		protected void BuildSchedulableResourcesList()
+		{
+			m_pSchedulableResources = new BindingListEx<ISchedulableResource>();
+			if (Teacher != null)
+			{
+				m_pSchedulableResources.Add(Teacher);
+			}
+			foreach (IClass aClass in GetClasses())
+			{
+				m_pSchedulableResources.Add(aClass);
+			}
+		}
+
+		/// <summary>
+		/// The room requirements of the line's lesson.
+		/// </summary>
+		protected unsafe void RefreshRoomRequirements()
+		{
+			m_pRoomRequirements = new BindingListEx<IRoomRequirement>();
+			for (int i = 0; i < m_pObject->Einheit->URaumCount; i++)
+			{
+				m_pRoomRequirements.Add(new RoomRequirementWrapper(m_pObject->Einheit, i));
+			}
+		}
 
 		#region Privat Methoden
 

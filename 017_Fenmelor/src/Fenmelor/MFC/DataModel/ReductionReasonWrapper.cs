@@ -1,12 +1,20 @@
 using System;
 using Fenmelor.Model.Administration;
+using Fenmelor.Util;
 using Fenmelor.Model.Timetabling;
 
 
 namespace Fenmelor.MFC.DataModel
 {
-    public unsafe class ReductionReasonWrapper : ReductionReasonElement, IReductionReason
+    public unsafe class ReductionReasonWrapper : ReductionReasonElement, IReductionReason, Fenmelor.DataModel.IReductionReason
     {
+        public static ReductionReasonWrapper CreateReductionReason(CReduktionsGrund* pReduktionsGrund, Fenmelor.DataModel.IObjectContext pContext)
+        {
+            ReductionReasonWrapper reason = ReductionReasonWrapperStore.GetInstance().GetWrapper(pReduktionsGrund, 1);
+            reason.Context = pContext;
+            return reason;
+        }
+
         public virtual bool Valid
         {
             get { return IsValid(); }

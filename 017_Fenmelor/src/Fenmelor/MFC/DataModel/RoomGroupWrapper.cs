@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fenmelor.DataModel;
 using Fenmelor.Util;
 using Fenmelor.FrameworkExtensions;
@@ -19,5 +20,7 @@ namespace Fenmelor.MFC.DataModel
             pWrapper.Context = pContext;
             return pWrapper;
         }
+
+        public virtual unsafe IEnumerable<IRoom> Rooms => NativeElementList.Wrap(&m_pObject->m_arElemente, 'R', p => DataUtil.GetWrapper((CRaum*)p));
     }
 }

@@ -19,7 +19,7 @@ using CKlaType = CKla;
 
 namespace Fenmelor.MFC.DataModel
 {
-	public partial class SchedulingUnitWrapper : ObjectWrapper, ISchedulingUnit
+	public partial class SchedulingUnitWrapper : SchedulingUnitWrapperBase, ISchedulingUnit
 	{
 		protected BindingListEx<ILessonTT> m_pLessonTTCollection;
 
@@ -30,6 +30,12 @@ namespace Fenmelor.MFC.DataModel
 		protected ITTHorizon m_pTTHorizon;
 
 		protected bool m_bRefreshing;
+
+		public unsafe SchedulingUnitWrapper(CUntType* pUnt)
+			: base(pUnt)
+		{
+			this.Refresh();
+		}
 
 		public static unsafe SchedulingUnitWrapper CreateLesson(CUntType* pUnt, IObjectContext pContext)
 		{
@@ -66,22 +72,23 @@ namespace Fenmelor.MFC.DataModel
 		{
 			get
 			{
-				// A stored 0 means None and 1 means Yearly; any other value counts as Weekly.
+				// A stored 0 means weekly periods and 1 yearly ones; any other value counts as variably
+				// distributed periods.
 				switch (*(byte*)((byte*)this.m_pObject + 780 / sizeof(byte)))
 				{
 					case 0:
 					{
-						return LessonType.None;
+						return LessonType.WeeklyPeriods;
 					}
 
 					case 1:
 					{
-						return LessonType.Yearly;
+						return LessonType.YearlyPeriods;
 					}
 
 					default:
 					{
-						return LessonType.Weekly;
+						return LessonType.VariableDistributedPeriods;
 					}
 				}
 			}
@@ -174,7 +181,7 @@ namespace Fenmelor.MFC.DataModel
 				unsafe
 				{
 					// Yearly lessons report zero weekly periods.
-					if (this.Type == LessonType.Yearly)
+					if (this.Type == LessonType.YearlyPeriods)
 					{
 						result = 0;
 					}
@@ -226,7 +233,7 @@ namespace Fenmelor.MFC.DataModel
 				unsafe
 				{
 					// Only yearly lessons report a yearly count; all others give zero.
-					if (this.Type == LessonType.Yearly)
+					if (this.Type == LessonType.YearlyPeriods)
 					{
 						result = (*(short*)((byte*)this.m_pObject + 682 / sizeof(byte)));
 					}
@@ -375,7 +382,7 @@ namespace Fenmelor.MFC.DataModel
 		public override unsafe ITTEntity CreateVersion(ITTHorizon horizon)
 		{
 			TTHorizonWrapper wrapper = (TTHorizonWrapper)horizon;
-			int num = Module1Type.FindPeriodIndex((NativePtrList*)((byte*)Module1Type.pPerioden + 24), ((NativeWrapper)wrapper).NativeObject);
+			int num = Module1Type.FindPeriodIndex((NativePtrList*)((byte*)Module1Type.pPerioden + 24), wrapper.NativeObject);
 			CUntType* pUnit = Module1Type.GetLessonVersionForGivenTime(this.m_pObject, num);
 			ITTEntity result;
 			// A version exists only if the native lookup returns one and bit 7 of byte 635 is
@@ -474,6 +481,83 @@ namespace Fenmelor.MFC.DataModel
 			// record.
 			int num = *(int*)((byte*)this.m_pObject + 208 / sizeof(byte));
 			for (int index = 0; index < num; ++index) ((Collection<IRoomRequirement>)(this.m_pRoomRequirements)).Add(new RoomRequirementWrapper(this.m_pObject, index));
+		}
+
+		/// <summary>
+		/// The horizon the lesson belongs to.
+		/// </summary>
+		public override unsafe ITTHorizon Horizon => DataUtil.GetWrapper(Module1Type.GetPeriode(this.m_pObject->m_nPeriode));
+
+		/// <summary>
+		/// The lesson's periods as slots of the week within its dates.
+		/// </summary>
+		public virtual unsafe IEnumerable<ScheduleSlot> Slots
+		{
+			get
+			{
+				var slots = new List<ScheduleSlot>();
+				int grid = Module1Type.avnf(this.m_pObject);
+				for (int i = 0; i < this.m_pObject->UntSInd.AnzElemente; i++)
+				{
+					JeStw* pSlot = Module1Type.avne(Module1Type.avkl(grid), grid, ((CSpStu*)this.m_pObject->UntSInd.pFirstElement + i)->m_nStunde);
+					if (pSlot != null)
+					{
+						slots.Add(new ScheduleSlot(this.TimeRange, pSlot->m_nStunde, pSlot->m_nStunde, pSlot->m_nZeitraster) { Day = pSlot->m_nTag });
+					}
+				}
+				return slots;
+			}
+		}
+
+		public virtual unsafe string StatisticalCode
+		{
+			get { return NetUtils.ConvertCStringToManaged(&this.m_pObject->m_strStatistikKz); }
+			set { NetUtils.ConvertManagedToCString(&this.m_pObject->m_strStatistikKz, value); }
+		}
+
+		/// <summary>
+		/// A new period of the lesson, not placed yet.
+		/// </summary>
+		public virtual unsafe ISchedulable CreateSchedulable()
+		{
+			return DataUtil.GetWrapper(Module1Type.NewStunde(this.m_pObject));
+		}
+
+		public override unsafe void DestroyNative()
+		{
+			Module1Type.xak(this.m_pObject);
+		}
+
+		/// <summary>
+		/// One timetable entry per line of the lesson.
+		/// </summary>
+		protected unsafe void RefreshLessonTTCollection()
+		{
+			this.m_pLessonTTCollection = new BindingListEx<ILessonTT>();
+			for (int i = 0; i < this.m_pObject->KoppZeilen.m_nSize; i++)
+			{
+				ILessonTT lessonTT = DataUtil.GetWrapper((CKoppZeile*)this.m_pObject->KoppZeilen[i]);
+				lessonTT.Context = this.Context;
+				this.m_pLessonTTCollection.Add(lessonTT);
+			}
+		}
+
+		/// <summary>
+		/// The teachers, classes and student groups' classes of the lesson's lines, each once.
+		/// </summary>
+		protected void BuildSchedulableResourcesList()
+		{
+			this.m_pSchedulableResources = new BindingListEx<ISchedulableResource>();
+			foreach (ILessonTT lessonTT in this.m_pLessonTTCollection)
+			{
+				foreach (ISchedulableResource resource in lessonTT.SchedulableResources)
+				{
+					if (!this.m_pSchedulableResources.Contains(resource))
+					{
+						this.m_pSchedulableResources.Add(resource);
+					}
+				}
+			}
 		}
 	}
 }

@@ -1,12 +1,23 @@
 using System.Collections.Generic;
 using System;
 using Fenmelor.Model.Administration;
+using Fenmelor.Util;
 using Fenmelor.Model.Timetabling;
 
 namespace Fenmelor.MFC.DataModel
 {
-    public unsafe class StudentGroupWrapper : DataElement, IStudentGroup 
+    public unsafe class StudentGroupWrapper : DataElement, IStudentGroup, Fenmelor.DataModel.IStudentGroup
     {
+        public static StudentGroupWrapper CreateStudentGroup(CSulergruppe* pSulergruppe, Fenmelor.DataModel.IObjectContext pContext)
+        {
+            StudentGroupWrapper group = WrapperManager<StudentGroupWrapper, CSulergruppe>.GetInstance().GetWrapper(pSulergruppe, 1);
+            group.Context = pContext;
+            return group;
+        }
+
+        IEnumerable<Fenmelor.DataModel.IClass> Fenmelor.DataModel.IStudentGroup.Classes => NativeElementList.Wrap(&((CSulergruppe*)NativeObject)->m_arElemente, 'K', p => DataUtil.GetWrapper((ClassRecord*)p));
+
+        public virtual Fenmelor.DataModel.ISubject Subject => DataUtil.GetWrapper((NativeSubject*)((CSulergruppe*)NativeObject)->m_pFach);
 
         public virtual unsafe IEnumerable<IClass> Classes => NativeElementList.Wrap(&((CSulergruppe*)NativeObject)->m_arElemente, 'K', p => (IClass)new ClassWrapper((ClassRecord*)p, DatenArt));
 

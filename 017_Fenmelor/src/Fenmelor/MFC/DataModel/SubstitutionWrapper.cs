@@ -39,6 +39,10 @@ namespace Fenmelor.MFC.DataModel
         /// The new subject takes precedence; the old subject is used only when no new one is set.
         /// </summary>
         unsafe public virtual ISubject Subject { get { CVertretung* pVtr = m_pObject; CFa* pFa = (*pVtr).pVtrNeuesFach; if (pFa == null) { pFa = (*pVtr).pVtrAltesFach; } return DataUtil.GetWrapper(pFa); } }
+        /// <summary>
+        /// The classes of the substituted lesson.
+        /// </summary>
+        public virtual System.Collections.Generic.IEnumerable<IClass> Classes => LessonTT?.Classes ?? new IClass[0];
         protected ISchedulableResource m_pAbsenteeWrapper;
         protected ISchedulableResource m_pSubstituteWrapper;
     }

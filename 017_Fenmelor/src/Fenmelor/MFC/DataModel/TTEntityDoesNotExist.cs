@@ -1,5 +1,4 @@
 using Fenmelor.DataModel;
-using Fenmelor.MFC.Elements;
 using System.Runtime.InteropServices;
 using Fenmelor.Util;
 

@@ -11,7 +11,8 @@ namespace Fenmelor.MFC.DataModel
     /// </summary>
     public partial class TTHorizonWrapper :
         PeriodWrapper,
-        ITTHorizon
+        ITTHorizon,
+        Fenmelor.DataModel.ITTHorizon
     {
         private int m_documentCount;
 
@@ -53,6 +54,27 @@ namespace Fenmelor.MFC.DataModel
                     dateFrom,
                     dateTo);
             }
+        }
+
+        public virtual Fenmelor.DataModel.IObjectContext Context { get; set; }
+
+        public virtual Fenmelor.DataModel.ITTHorizon GlobalHorizon => GlobalHorizonWrapper.Instance;
+
+        public virtual System.DateTime StartTime => DateRange.Start.ToDateTimeUnspecified();
+
+        public virtual System.DateTime EndTime => DateRange.End.ToDateTimeUnspecified();
+
+        /// <summary>
+        /// The entities of the horizon in its object context: its lessons.
+        /// </summary>
+        public virtual System.Collections.Generic.IEnumerable<Fenmelor.DataModel.ITTEntity> Entities => System.Linq.Enumerable.Where(System.Linq.Enumerable.OfType<Fenmelor.DataModel.ITTEntity>(Context.SchedulableFactories), entity => Equals(entity.Horizon));
+
+        /// <summary>
+        /// Deletes the horizon with its lessons.
+        /// </summary>
+        public virtual unsafe void DestroyNative()
+        {
+            Module1.DeletePeriode(NativeObject);
         }
 
         public virtual bool Valid

@@ -6,6 +6,15 @@ namespace Fenmelor.MFC.DataModel
 	public class TeacherQualification : ITeacherQualification
 	{
 		protected ISubject m_pSubject;
+
+		/// <summary>
+		/// Qualified for the subject at every level.
+		/// </summary>
+		public TeacherQualification(ISubject subject)
+		{
+			m_pSubject = subject;
+			m_ToLevel = int.MaxValue;
+		}
 		
 		protected IObjectContext m_pContext;
 

@@ -9,7 +9,6 @@ using Fenmelor.FrameworkExtensions.Collections;
 
 using Fenmelor.DataModel;
 using Fenmelor.Util;
-using ValbeRa;
 using System.Runtime.InteropServices;
 
 namespace Fenmelor.MFC.DataModel
@@ -61,9 +60,8 @@ namespace Fenmelor.MFC.DataModel
         }
 
         /// <summary>
-        /// Only these fields are set here; every list field stays null. The lists must be assigned
-        /// before any Add, Remove or list getter is used, or those calls throw
-        /// NullReferenceException.
+        /// Starts valid with empty lists; the native core adds its records through the Add*Unique
+        /// methods.
         /// </summary>
         public WrapperObjectContext()
         {
@@ -71,8 +69,34 @@ namespace Fenmelor.MFC.DataModel
             m_bValid = true;
             p_eBecomesInvalid = null;
 
-            m_pSchedulableFactories = null;
+            m_pSchedulableFactories = new BindingListEx<ISchedulableFactory>();
+            m_pSubjects = new BindingListEx<ISubject>();
+            m_pStudentGroups = new BindingListEx<IStudentGroup>();
+            m_pSchedulableResources = new BindingListEx<ISchedulableResource>();
+            m_pDepartments = new BindingListEx<IDepartment>();
+            m_pLessonsTables = new BindingListEx<ILessonsTable>();
+            m_pRoomGroups = new BindingListEx<IRoomGroup>();
+            m_pLessonTimeSchemes = new BindingListEx<ILessonTimeScheme>();
+            m_pLessonSequences = new BindingListEx<ILessonSequence>();
+            m_pDescriptions = new BindingListEx<IDescription>();
+            m_pAbsenceReasons = new BindingListEx<IAbsenceReason>();
+            m_pReductionReasons = new BindingListEx<IReductionReason>();
+            m_pExternElements = new BindingListEx<IExternElement>();
+            m_pTTElementFilters = new BindingListEx<ITTElementFilter>();
+            m_pTeacherGroups = new BindingListEx<ITeacherGroup>();
+            m_pSubstitutions = new BindingListEx<ISubstitution>();
+            m_pEvents = new BindingListEx<IEvent>();
         }
+
+        /// <summary>
+        /// The document keeps no terms (its horizons are the timetable's periods), so every entity
+        /// counts as current.
+        /// </summary>
+        public virtual IEnumerable<ITerm> Terms => new ITerm[0];
+
+        public virtual ITerm CurrentTerm => null;
+
+        public virtual Fenmelor.FrameworkExtensions.Configuration.IUntisSettings UserSettings => GlobalData.UserSettings;
         public virtual unsafe IDepartment CurrentDepartment
         {
             get
