@@ -71,10 +71,81 @@ namespace Fenmelor.Tests
 			}
 		}
 
+		// Finds a control by its designer name and, as the user does before typing, focuses it.
+		private static T Find<T>(Control parent, string name) where T : Control
+		{
+			var control = (T)parent.Controls.Find(name, true)[0];
+			control.Focus();
+			return control;
+		}
+
+		// Shows the dialog modally; once it is up, "the user" fills it in and clicks the OK button.
+		private static DialogResult Enter(Form dialog, string okButton, Action<Form> fill)
+		{
+			dialog.Shown += (s, e) =>
+			{
+				try
+				{
+					fill(dialog);
+					Find<Button>(dialog, okButton).PerformClick();
+				}
+				finally
+				{
+					dialog.Close();
+				}
+			};
+			return dialog.ShowDialog();
+		}
+
+		[Fact]
+		public void DialogsReturnWhatTheUserEntered()
+		{
+			using (var dialog = new DlgEditBox())
+			{
+				dialog.SetValue("5a");
+				Assert.Equal(DialogResult.OK, Enter(dialog, "BtnOK", d => Find<TextBox>(d, "EditField").Text = "5b"));
+				Assert.Equal("5b", dialog.GetValue());
+			}
+
+			using (var dialog = new AddPrefixForm())
+			{
+				Assert.Equal(DialogResult.OK, Enter(dialog, "okButton", d =>
+				{
+					Find<TextBox>(d, "prefixEdit").Text = "X-";
+					Find<TextBox>(d, "suffixEdit").Text = "-2";
+					Find<ComboBox>(d, "elArtComboBox").SelectedIndex = 1;
+					Find<CheckBox>(d, "markiertCheckBox").Checked = true;
+				}));
+				Assert.Equal(new object[] { "X-", "-2", 'L', true }, new object[] { dialog.Prefix, dialog.Suffix, dialog.ElementType, dialog.OnlyMarked });
+			}
+
+			using (var dialog = new DlgDatumAbStatusNeu { StatusComboActive = true })
+			{
+				dialog.AddToStatusCombo("A");
+				dialog.AddToStatusCombo("T");
+				Assert.Equal(DialogResult.OK, Enter(dialog, "Button_OK", d =>
+				{
+					Find<ComboBox>(d, "comboBox_StatusNeu").SelectedIndex = 1;
+					Find<TextBox>(d, "textBox_SollNeu").Text = "12";
+					Find<DateTimePicker>(d, "dateTimePicker_DatumNeu").Value = new DateTime(2024, 3, 4);
+				}));
+				Assert.Equal(new object[] { "T", "12", new DateTime(2024, 3, 4) }, new object[] { dialog.StatusNeu, dialog.SollNeu, dialog.DatumNeu.Date });
+			}
+
+			var classes = new[] { new Klass { Name = "5a", Level = "5" }, new Klass { Name = "6a", Level = "6" }, new Klass { Name = "5b", Level = "5" } };
+			using (var dialog = new ClassFilterForm(classes, new Klass { Name = "Alle" }))
+			{
+				Assert.Equal(classes, dialog.SelectedClasses);
+				Assert.Equal(DialogResult.OK, Enter(dialog, "Button_OK", d => Find<ComboBox>(d, "classLevelComboBox1").SelectedItem = "5"));
+				Assert.Equal(new[] { "5a", "5b" }, dialog.SelectedClasses.Select(c => c.Name));
+			}
+		}
+
 		[Fact]
 		public void EveryFormAndControlWithoutArgumentsCanBeBuilt()
 		{
 			var failures = new List<string>();
+			// IsSubclassOf, not IsAssignableFrom: the latter loads the print-layout canvas's WPF half, which Mono lacks.
 			foreach (var type in typeof(CooleComboBox).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(Control)) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null))
 			{
 				try
