@@ -145,8 +145,7 @@ namespace Fenmelor.Tests
 		public void EveryFormAndControlWithoutArgumentsCanBeBuilt()
 		{
 			var failures = new List<string>();
-			// IsSubclassOf, not IsAssignableFrom: the latter loads the print-layout canvas's WPF half, which Mono lacks.
-			foreach (var type in typeof(CooleComboBox).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(Control)) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null))
+			foreach (var type in typeof(CooleComboBox).Assembly.GetTypes().Where(t => typeof(Control).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null))
 			{
 				try
 				{

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -14,20 +13,12 @@ namespace Fenmelor.Forms.Controls
     /// </summary>
     public class DragDropCanvas : UserControl
     {
-        /// <summary>
-        /// The WPF part, made on first use: a panel holding this control is built without loading
-        /// WPF.
-        /// </summary>
-        private sealed class Wpf
-        {
-            public readonly System.Windows.Controls.Canvas Canvas = new System.Windows.Controls.Canvas();
-            public readonly System.Windows.Forms.Integration.ElementHost Host = new System.Windows.Forms.Integration.ElementHost { Dock = DockStyle.Fill };
-            public IEnumerator<System.Windows.UIElement> Children;
-            public System.Windows.UIElement Dragged;
-            public System.Windows.Point DragOffset;
-        }
-
-        private Wpf m_wpf;
+        // The WPF part, made on first use and kept untyped, so Mono, which has no WPF, can build a
+        // panel holding this control and list its types.
+        private object m_canvas;
+        private System.Collections.IEnumerator m_children;
+        private object m_dragged;
+        private System.Drawing.PointF m_dragOffset;
 
         // Z-index a new child gets by its kind.
         public int m_defaultZIndexImage;
@@ -37,44 +28,43 @@ namespace Fenmelor.Forms.Controls
         public int m_defaultZIndexRectangle;
         public int m_defaultZIndexTextblock;
 
-        private Wpf Part
+        private System.Windows.Controls.Canvas Canvas
         {
             get
             {
-                if (m_wpf == null)
+                if (m_canvas == null)
                 {
-                    m_wpf = new Wpf();
                     var c = BackColor;
-                    m_wpf.Canvas.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(c.A, c.R, c.G, c.B));
-                    m_wpf.Canvas.MouseLeftButtonDown += OnChildMouseDown;
-                    m_wpf.Canvas.MouseMove += OnChildMouseMove;
-                    m_wpf.Canvas.MouseLeftButtonUp += OnChildMouseUp;
-                    m_wpf.Host.Child = m_wpf.Canvas;
-                    Controls.Add(m_wpf.Host);
+                    var canvas = new System.Windows.Controls.Canvas { Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(c.A, c.R, c.G, c.B)) };
+                    canvas.MouseLeftButtonDown += OnChildMouseDown;
+                    canvas.MouseMove += OnChildMouseMove;
+                    canvas.MouseLeftButtonUp += OnChildMouseUp;
+                    Controls.Add(new System.Windows.Forms.Integration.ElementHost { Dock = DockStyle.Fill, Child = canvas });
+                    m_canvas = canvas;
                 }
-                return m_wpf;
+                return (System.Windows.Controls.Canvas)m_canvas;
             }
         }
 
         public void Add(System.Windows.UIElement element)
         {
-            Part.Canvas.Children.Add(element);
+            Canvas.Children.Add(element);
             System.Windows.Controls.Panel.SetZIndex(element, DefaultZIndex(element));
         }
 
-        public bool Contains(System.Windows.UIElement element) => Part.Canvas.Children.Contains(element);
+        public bool Contains(System.Windows.UIElement element) => Canvas.Children.Contains(element);
 
-        public void Remove(System.Windows.UIElement element) => Part.Canvas.Children.Remove(element);
+        public void Remove(System.Windows.UIElement element) => Canvas.Children.Remove(element);
 
         public void ClearCanvas()
         {
-            m_wpf?.Canvas.Children.Clear();
+            (m_canvas as System.Windows.Controls.Canvas)?.Children.Clear();
         }
 
         public void SetCanvasSize(int width, int height)
         {
-            Part.Canvas.Width = width;
-            Part.Canvas.Height = height;
+            Canvas.Width = width;
+            Canvas.Height = height;
         }
 
         /// <summary>
@@ -83,7 +73,7 @@ namespace Fenmelor.Forms.Controls
         /// </summary>
         public void InitCanvasChildrenEnumerator(string ID, string ElementType = null)
         {
-            Part.Children = Part.Canvas.Children.Cast<System.Windows.UIElement>()
+            m_children = Canvas.Children.Cast<System.Windows.UIElement>()
                 .Where(child => child.Uid == ID && (ElementType == null || child.GetType().Name == ElementType))
                 .ToList().GetEnumerator();
         }
@@ -93,8 +83,7 @@ namespace Fenmelor.Forms.Controls
         /// </summary>
         public System.Windows.UIElement GetNextCanvasChild()
         {
-            var children = Part.Children;
-            return children != null && children.MoveNext() ? children.Current : null;
+            return m_children != null && m_children.MoveNext() ? (System.Windows.UIElement)m_children.Current : null;
         }
 
         // Canvas units are 1/96 inch.
@@ -111,7 +100,7 @@ namespace Fenmelor.Forms.Controls
         /// <summary>
         /// True while a child is moved with the mouse.
         /// </summary>
-        public bool IsDragActive() => m_wpf?.Dragged != null;
+        public bool IsDragActive() => m_dragged != null;
 
         public static System.Windows.Controls.Image CreateCanvasImage(Image image, ImageFormat format)
         {
@@ -142,25 +131,26 @@ namespace Fenmelor.Forms.Controls
         private void OnChildMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             var child = e.Source as System.Windows.UIElement;
-            if (child == null || child == m_wpf.Canvas) return;
-            m_wpf.Dragged = child;
-            var position = e.GetPosition(m_wpf.Canvas);
-            m_wpf.DragOffset = new System.Windows.Point(position.X - System.Windows.Controls.Canvas.GetLeft(child), position.Y - System.Windows.Controls.Canvas.GetTop(child));
+            if (child == null || child == m_canvas) return;
+            m_dragged = child;
+            var position = e.GetPosition(Canvas);
+            m_dragOffset = new System.Drawing.PointF((float)(position.X - System.Windows.Controls.Canvas.GetLeft(child)), (float)(position.Y - System.Windows.Controls.Canvas.GetTop(child)));
             child.CaptureMouse();
         }
 
         private void OnChildMouseMove(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (m_wpf.Dragged == null) return;
-            var position = e.GetPosition(m_wpf.Canvas);
-            System.Windows.Controls.Canvas.SetLeft(m_wpf.Dragged, position.X - m_wpf.DragOffset.X);
-            System.Windows.Controls.Canvas.SetTop(m_wpf.Dragged, position.Y - m_wpf.DragOffset.Y);
+            var child = m_dragged as System.Windows.UIElement;
+            if (child == null) return;
+            var position = e.GetPosition(Canvas);
+            System.Windows.Controls.Canvas.SetLeft(child, position.X - m_dragOffset.X);
+            System.Windows.Controls.Canvas.SetTop(child, position.Y - m_dragOffset.Y);
         }
 
         private void OnChildMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            m_wpf.Dragged?.ReleaseMouseCapture();
-            m_wpf.Dragged = null;
+            (m_dragged as System.Windows.UIElement)?.ReleaseMouseCapture();
+            m_dragged = null;
         }
     }
 }
