@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Fenmelor.DataModel;
 using Fenmelor.Lingua;
 using Fenmelor.Forms.Controls;
+using Fenmelor.Forms.Controls.ComboBox;
 
 namespace Fenmelor.Forms
 {

@@ -9,6 +9,7 @@ namespace Fenmelor.Forms
   using Fenmelor.DataModel;
   using Fenmelor.Lingua;
   using Controls;
+  using Controls.ComboBox;
 
 
   /// <summary>

@@ -8,6 +8,7 @@ using System.Drawing.Design;
 using System.Drawing;
 using Fenmelor.DataModel;
 using Fenmelor.Lingua;
+using Fenmelor.Forms.Controls.ComboBox;
 
 namespace Fenmelor.Forms.Controls
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace Fenmelor.Forms.Controls
+namespace Fenmelor.Forms.Controls.ComboBox
 {
     public class CooleComboBoxFinishedEditEventArgs : EventArgs
     {
@@ -21,6 +21,10 @@ namespace Fenmelor.Forms.Controls
             SelectedElements = elements;
         }
     }
+}
+
+namespace Fenmelor.Forms.Controls
+{
 
     public class CooleComboBoxKeyUpEditEventArgs : EventArgs
     {

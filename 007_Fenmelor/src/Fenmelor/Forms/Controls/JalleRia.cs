@@ -9,6 +9,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using Fenmelor.Lingua;
+using Fenmelor.Forms.Controls.ComboBox;
 using Fenmelor.Notification;
 using Fenmelor.DataModel;
 
@@ -1262,7 +1263,7 @@ namespace Fenmelor.Forms.Controls
 
 			if (this.FinishedEdit != null && ChosenElements != null)
 			{
-				Fenmelor.Forms.Controls.CooleComboBoxFinishedEditEventArgs args = new Fenmelor.Forms.Controls.CooleComboBoxFinishedEditEventArgs(ChosenElements.ToArray());
+				CooleComboBoxFinishedEditEventArgs args = new CooleComboBoxFinishedEditEventArgs(ChosenElements.ToArray());
 				FinishedEdit(this, args);
 			}
 

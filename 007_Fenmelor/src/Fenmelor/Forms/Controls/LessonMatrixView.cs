@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Fenmelor.DataModel;
 using Fenmelor.Forms.UntisGrid;
 using Fenmelor.Lingua;
+using Fenmelor.Forms.Controls.ComboBox;
 
 #endregion
 

@@ -4,6 +4,7 @@ using System.Linq;
 using C1.Win.C1FlexGrid.Util;
 using Fenmelor.DataModel;
 using Fenmelor.Forms.UntisGrid;
+using Fenmelor.Forms.Controls.ComboBox;
 using System.Windows.Forms;
 
 namespace Fenmelor.Forms.Controls
