@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Fenmelor.Forms.Controls;
+using Fenmelor.Forms.Controls.ComboBox;
 #pragma warning disable 169
 
 /// <summary>

@@ -1,5 +1,6 @@
 using Fenmelor.Forms;
 using Fenmelor.Forms.Controls;
+using Fenmelor.Forms.Controls.ComboBox;
 using Fenmelor.Forms.UntisGrid;
 using System.Drawing;
 using System.Runtime.CompilerServices;

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Fenmelor.Forms.Controls;
+using Fenmelor.Forms.Controls.ComboBox;
 
 	/// <summary>
 	/// Fixed-size native layout; the nested proxies route combo box events for this form to native

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Fenmelor.Forms.Controls;
+using Fenmelor.Forms.Controls.ComboBox;
 
 	/// <summary>
 	/// Managed mirror of a native view, kept only at its fixed byte size; the nested proxies let

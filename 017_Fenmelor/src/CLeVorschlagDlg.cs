@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Fenmelor.Forms.Controls;
+using Fenmelor.Forms.Controls.ComboBox;
 
 /// <summary>
 /// Native dialog layout exposed to managed code; the proxies below hold a raw pointer to it, so the
