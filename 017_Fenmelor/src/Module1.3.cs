@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Security;
 using C1.Win.C1FlexGrid;
-using FontAwesome.Sharp;
 using Fenmelor.FrameworkExtensions;
 using Fenmelor.Forms;
 using Fenmelor.Forms.UntisGrid;
@@ -238,7 +237,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe GcHandleRef* AllocDateTimeHandle(GcHandleRef* a)
     {
-        *(int*)a = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToPointer();
+        *(int*)a = (int)GCHandle.ToIntPtr(GCHandle.Alloc(null));
         return a;
     }
 
@@ -252,12 +251,12 @@ internal partial class Module1
         {
             // Slots are 4 bytes wide starting from the data pointer at offset 4, so index 3 lies
             // 12 bytes past the start.
-            return nIndex * 4 + *(int*)((IntPtr)a + 4);
+            return (CAbsenzGrund**)(nIndex * 4 + *(int*)((IntPtr)a + 4));
         }
         // An out-of-range index throws; the return after it is never reached when the throw
         // happens.
         AfxThrowInvalidArgException();
-        return 0;
+        return null;
     }
 
     /// <summary>
@@ -311,7 +310,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe DelegateProxyHandle* AllocDelegateProxyHandle(DelegateProxyHandle* a)
     {
-        *(int*)a = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToPointer();
+        *(int*)a = (int)GCHandle.ToIntPtr(GCHandle.Alloc(null));
         return a;
     }
 

@@ -8,8 +8,6 @@ global using NativeDepartment = CAbt;
 global using NativeUnit = CUnt;
 global using NativeElementStruct = CElement;
 
-public struct CAbsenz { }
-public struct CAbsenzGrund { }
 public struct CChildFrameKlausurPlanung { }
 public struct CChildFrameKursStud { }
 public struct CChildFrameKursStudWahl { }
@@ -60,11 +58,9 @@ public struct CUZeit { }
 public struct CUnt { }
 public struct CUntVorschlag { }
 public struct CUntisSimpleGridC1Flex { }
-public struct CVertretung { }
 public struct CVorziehung { }
 public struct CVtrVorschlagExpandableViewPane { }
 public struct CZeit { }
-public struct CharBuffer { }
 public struct HWND__ { }
 public struct LBef { }
 public struct NativeModel { }

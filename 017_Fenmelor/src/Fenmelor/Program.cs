@@ -94,6 +94,7 @@ namespace Fenmelor
 					DataSource = new XmlDataSource(new[] { document }, document);
 				}
 			}
+			NativeSubstitutions.Load(DataSource.AdminDataDocument, args.Length == 0 ? null : args[0]);
 			CEnvironmentService.OpenDataSource(CEnvironmentService.MainDatenArt, DataSourceType.GPNFile, args.Length == 0 ? new Uri("sample:" + SampleFile.Demo) : new Uri(Path.GetFullPath(args[0])));
 			LoggingService.LogInformation("Opened {SchoolData} with the horizons {Horizons}", args.Length == 0 ? "the demo sample" : args[0], string.Join(", ", DataSource.Horizons));
 			return DataSource;

@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms.DataVisualization.Charting;
+using Fenmelor.Forms.UntisGrid;
+using Fenmelor.Util;
+
+namespace Fenmelor.Engine
+{
+    public partial class VtrStatistikCalcEngine
+    {
+        #region Vertretungen
+
+        /// <summary>
+        /// Die Vertretungen eines Elements (abwesender oder vertretender Lehrer, Klasse; null: alle)
+        /// an den Tagen von TimeVon bis TimeBis (beide eingeschlossen): mit bEntfall die Entfälle,
+        /// sonst die Vertretungen; Arten, die keines von beiden sind, nie. Ist arAbsGrund nicht
+        /// leer, nur die mit einem dieser Absenzgründe; nTag (1 = Montag) und nStunde schränken,
+        /// wenn nicht 0, auf diesen Wochentag und diese Stunde ein. Eine Zeile je Vertretung, nach
+        /// Datum und Stunde: Datum, Stunde, abwesender Lehrer, Art, Vertreter, Klassen, Fach, Raum,
+        /// 1 bei Entfall, Absenzgrund, Absenznummer.
+        /// </summary>
+        public unsafe static object[,] GetAllVertretungen(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, bool bEntfall, CharBuffer* arAbsGrund, int nTag, int nStunde)
+        {
+            PresentData* pData = (PresentData*)((long)Module1.pPresent + 352);
+            var gefunden = new List<IntPtr>();
+            for (int i = 0; i < pData->m_arVertretungen.m_nSize; i++)
+            {
+                CVertretung* pVtr = (CVertretung*)pData->m_arVertretungen[i];
+                if (IsOfElement(pVtr, pStpEl, TimeVon, TimeBis) && (bEntfall ? IsKindOfEntfall(pVtr->m_nArt) : IsKindOfVertretung(pVtr->m_nArt))
+                    && (arAbsGrund == null || arAbsGrund->m_nSize == 0 || IsAbsGrundIn(AbsGrundOf(pVtr), arAbsGrund))
+                    && (nTag == 0 || WochenTag(pVtr) + 1 == nTag) && (nStunde == 0 || pVtr->m_nStunde == nStunde))
+                {
+                    gefunden.Add((IntPtr)pVtr);
+                }
+            }
+            gefunden.Sort((a, b) => (Datum((CVertretung*)a).CompareTo(Datum((CVertretung*)b)) * 2 + ((CVertretung*)a)->m_nStunde.CompareTo(((CVertretung*)b)->m_nStunde)));
+
+            var result = new object[gefunden.Count, 11];
+            for (int i = 0; i < gefunden.Count; i++)
+            {
+                CVertretung* pVtr = (CVertretung*)gefunden[i];
+                CAbsenzGrund* pGrund = AbsGrundOf(pVtr);
+                var klassen = new List<string>();
+                for (int k = 0; k < pVtr->m_arKlassen.m_nSize; k++)
+                {
+                    klassen.Add(Name(pVtr->m_arKlassen[k]));
+                }
+                result[i, 0] = Datum(pVtr);
+                result[i, 1] = pVtr->m_nStunde;
+                result[i, 2] = Name(pVtr->pErsetzptLe);
+                result[i, 3] = pVtr->m_nArt.ToString();
+                result[i, 4] = Name(pVtr->pErsetzendLe);
+                result[i, 5] = string.Join(", ", klassen);
+                result[i, 6] = Name(pVtr->pVtrNeuesFach != null ? pVtr->pVtrNeuesFach : pVtr->pVtrAltesFach);
+                result[i, 7] = Name(pVtr->pRaum);
+                result[i, 8] = IsKindOfEntfall(pVtr->m_nArt) ? 1 : 0;
+                result[i, 9] = Name(pGrund);
+                result[i, 10] = pVtr->pAbsenz == null ? 0 : pVtr->pAbsenz->m_nId;
+            }
+            return result;
+        }
+
+        #endregion
+
+        #region Wochentagsverteilung
+
+        /// <summary>
+        /// Verteilung der Vertretungen (bVtr) und Entfälle (bEntfall) eines Elements im Zeitraum auf
+        /// die Stunden (Zeilen) und Wochentage (Spalten) des Zeitrasters: je Zelle der Anteil an
+        /// allen gezählten und ihre Anzahl.
+        /// </summary>
+        public unsafe static Percentage[,] CalculateWochenVtrVerteilung(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, CharBuffer* arAbsGrund, bool bVtr, bool bEntfall)
+        {
+            int nStunden = Module1.pZeiten->m_nStunden;
+            int nTage = Module1.pZeiten->m_nTage;
+            var anzahl = new int[nStunden, nTage];
+            int gesamt = 0;
+            foreach (bool entfall in new[] { false, true })
+            {
+                if (entfall ? !bEntfall : !bVtr)
+                {
+                    continue;
+                }
+                object[,] arVtr = GetAllVertretungen(pStpEl, TimeVon, TimeBis, entfall, arAbsGrund, 0, 0);
+                for (int i = 0; i < arVtr.GetLength(0); i++)
+                {
+                    int tag = ((int)((DateTime)arVtr[i, 0]).DayOfWeek + 6) % 7;
+                    int stunde = (int)arVtr[i, 1] - 1;
+                    if (tag < nTage && stunde >= 0 && stunde < nStunden)
+                    {
+                        anzahl[stunde, tag]++;
+                        gesamt++;
+                    }
+                }
+            }
+            var result = new Percentage[nStunden, nTage];
+            for (int stunde = 0; stunde < nStunden; stunde++)
+            {
+                for (int tag = 0; tag < nTage; tag++)
+                {
+                    result[stunde, tag] = new Percentage(gesamt == 0 ? 0 : (double)anzahl[stunde, tag] / gesamt, anzahl[stunde, tag]);
+                }
+            }
+            return result;
+        }
+
+        #endregion
+
+        #region Histogramme
+
+        /// <summary>
+        /// Anzahl der Vertretungen und Entfälle eines Elements (null: aller) im Zeitraum je
+        /// Absenzgrund: Punkt i für den Absenzgrund AbsGruNamen[i] (Kurzname) bzw.
+        /// AbsGruLangNamen[i] (Langname), in der Reihenfolge der Absenzgründe; beide Listen werden
+        /// damit neu gefüllt.
+        /// </summary>
+        public unsafe static Series CalculateAbsenzGrundHistogram(PresentData* pData, StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, List<string> AbsGruNamen, List<string> AbsGruLangNamen)
+        {
+            CElementDaten* pGruende = Module1.pAbsenzGrundDat;
+            var anzahl = new int[pGruende->nAnzElemente];
+            for (int i = 0; i < pData->m_arVertretungen.m_nSize; i++)
+            {
+                CVertretung* pVtr = (CVertretung*)pData->m_arVertretungen[i];
+                if (IsOfElement(pVtr, pStpEl, TimeVon, TimeBis) && (IsKindOfVertretung(pVtr->m_nArt) || IsKindOfEntfall(pVtr->m_nArt)) && AbsGrundOf(pVtr) != null)
+                {
+                    int index = Module1.IndexOf(&pGruende->m_arElemente, AbsGrundOf(pVtr));
+                    if (index >= 0)
+                    {
+                        anzahl[index]++;
+                    }
+                }
+            }
+            AbsGruNamen.Clear();
+            AbsGruLangNamen.Clear();
+            var series = new Series();
+            for (int i = 0; i < anzahl.Length; i++)
+            {
+                CAbsenzGrund* pGrund = (CAbsenzGrund*)pGruende->m_arElemente[i];
+                AbsGruNamen.Add(NetUtils.ConvertCStringToManaged(&pGrund->m_atlKurz));
+                AbsGruLangNamen.Add(NetUtils.ConvertCStringToManaged(&pGrund->m_atlLang));
+                series.Points.Add(new DataPoint(i, anzahl[i]));
+            }
+            return series;
+        }
+
+        #endregion
+
+        #region Hilfsfunktionen
+
+        private unsafe static bool IsOfElement(CVertretung* pVtr, StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis)
+        {
+            DateTime datum = Datum(pVtr);
+            if (datum < TimeVon.Date || datum > TimeBis.Date)
+            {
+                return false;
+            }
+            if (pStpEl == null || pVtr->pErsetzptLe == pStpEl || pVtr->pErsetzendLe == pStpEl)
+            {
+                return true;
+            }
+            return Module1.IndexOf(&pVtr->m_arKlassen, pStpEl) >= 0;
+        }
+
+        private unsafe static bool IsAbsGrundIn(CAbsenzGrund* pGrund, CharBuffer* arAbsGrund)
+        {
+            for (int i = 0; i < arAbsGrund->m_nSize; i++)
+            {
+                if (*Module1.GetElementAt((ElementArray*)arAbsGrund, i) == pGrund)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private unsafe static CAbsenzGrund* AbsGrundOf(CVertretung* pVtr)
+        {
+            return pVtr->pAbsenz == null ? null : pVtr->pAbsenz->pAbsenzGrund;
+        }
+
+        private unsafe static DateTime Datum(CVertretung* pVtr)
+        {
+            return new DateTime(pVtr->m_datum.m_nJahr, pVtr->m_datum.m_nMonat, pVtr->m_datum.m_nTag);
+        }
+
+        private unsafe static int WochenTag(CVertretung* pVtr)
+        {
+            return ((int)Datum(pVtr).DayOfWeek + 6) % 7;
+        }
+
+        private unsafe static string Name(void* pElement)
+        {
+            return pElement == null ? "" : NetUtils.ConvertCStringToManaged(&((CElement*)pElement)->m_atlKurz);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Fenmelor.Forms.UntisGrid;
+using Fenmelor.NativeCore;
+using Xunit;
+
+namespace Fenmelor.Tests
+{
+	/// <summary>Part 017: the statistics window as its host opens it, over the substitutions file beside the school document.</summary>
+	[Collection("MainFrame")]
+	public class StatisticsEngineTests
+	{
+		private const string School = @"<document xmlns=""https://untis.at/untis/UntisXmlDocument""><general><schoolyearbegindate>20250901</schoolyearbegindate><schoolyearenddate>20260630</schoolyearenddate><termbegindate>20250901</termbegindate><termenddate>20260630</termenddate></general><timeperiods>{0}</timeperiods></document>";
+
+		// Mo 1.9. period 1, Tu 2.9. period 2 (cancelled), We 3.9. kind 14 (neither), Fr 5.9. period 1, Mo 8.9. period 2.
+		private static readonly string[] Substitutions =
+		{
+			"reason\tKRX\tKrank", "absence\t71\tSTA\t20250901\t20250908\tKRX",
+			"substitution\t1\t2\t20250901\t1\tSTA\tSTB\tSTM\t\tS1X,S2X\t71", "substitution\t2\t6\t20250902\t2\tSTA\t\tSTM\t\tS1X\t71",
+			"substitution\t3\t14\t20250903\t2\tSTA\tSTB\tSTM\t\tS1X\t71", "substitution\t4\t3\t20250905\t1\tSTA\tSTB\tSTM\tR1\tS1X\t71",
+			"substitution\t5\t2\t20250908\t2\tSTA\tSTB\tSTM\t\tS1X\t",
+		};
+
+		private static void Pick(DateTimePicker picker, DateTime value)
+		{
+			foreach (string step in new[] { "OnDropDown", null, "OnCloseUp" })
+			{
+				if (step == null) picker.Value = value;
+				else picker.GetType().GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(picker, new object[] { EventArgs.Empty });
+			}
+		}
+
+		private static double[] Week(C1.Win.C1FlexGrid.Classic.C1FlexGridClassic grid) =>
+			new[] { (1, 2), (2, 3), (2, 4), (1, 6), (2, 2) }.Select(cell => ((Percentage)grid[cell.Item1, cell.Item2]).AbsValue).ToArray();
+
+		[Fact]
+		public void WindowCountsTheTeachersAndClassesSubstitutionsAndCancellationsInTheTimeRange()
+		{
+			string school = Path.GetTempFileName();
+			File.WriteAllText(school, string.Format(School, string.Concat(from day in Enumerable.Range(1, 5) from period in new[] { 1, 2 } select $"<timeperiod id=\"T{day}{period}\"><day>{day}</day><period>{period}</period><starttime>{700 + period * 100}</starttime><endtime>{745 + period * 100}</endtime></timeperiod>")));
+			File.WriteAllLines(school + ".substitutions.txt", Substitutions);
+			Program.OpenSchoolData(new[] { school });
+			File.Delete(school + ".substitutions.txt");
+			File.Delete(school);
+			using (var frame = new Form { ClientSize = new System.Drawing.Size(1342, 910) })
+			{
+				frame.Show();
+				var window = StatisticsHost.Open(frame);
+				var teacher = window.vtrStatistikLehrerView1;
+				var schoolClass = window.vtrStatistikKlassenView1;
+				teacher.comboBox1.SelectedItem = "STA";
+				schoolClass.comboBox1.SelectedItem = "S1X";
+
+				// The whole school year: kind 14 counts as neither, the weekday grid is [period, day] from row 1, column 2.
+				Assert.Contains("(1)", teacher.GetTabControlTab1Text());
+				Assert.Contains("(3)", teacher.GetTabControlTab2Text());
+				Assert.Equal(new double[] { 1, 1, 0, 1, 1 }, Week(teacher.wochentagsverteilungGrid.c1FlexGridClassic1));
+				Assert.Equal(0.25, ((Percentage)schoolClass.wochentagsverteilungGrid.c1FlexGridClassic1[2, 3]).Value);
+
+				// From Tuesday to Friday: both ends are in the range, the Mondays before and after are not.
+				Pick(teacher.timeChart1.dateTimePicker1, new DateTime(2025, 9, 2));
+				Pick(teacher.timeChart1.dateTimePicker2, new DateTime(2025, 9, 5));
+				Assert.Contains("(1)", teacher.GetTabControlTab2Text());
+				Assert.Contains("(1)", schoolClass.GetTabControlTab1Text());
+				Assert.Contains("(1)", schoolClass.GetTabControlTab2Text());
+				Assert.Equal(new double[] { 0, 1, 0, 1, 0 }, Week(teacher.wochentagsverteilungGrid.c1FlexGridClassic1));
+				Assert.Equal(0.5, ((Percentage)schoolClass.wochentagsverteilungGrid.c1FlexGridClassic1[2, 3]).Value);
+			}
+		}
+	}
+}
