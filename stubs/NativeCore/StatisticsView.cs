@@ -203,6 +203,7 @@ internal partial class Module1
 		a->m_von = pDatum->m_schuljahr.m_von;
 		a->m_bis = pDatum->m_schuljahr.m_bis;
 		ApplyLocalizedTexts(a);
+		window.DateFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
 		window.setBarriers(Datum(a->m_von), Datum(a->m_bis));
 		window.setTimeRange(Datum(a->m_von), Datum(a->m_bis));
 		string[] teachers = ElementNames('L'), classes = ElementNames('K');
