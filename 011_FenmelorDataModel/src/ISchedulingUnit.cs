@@ -10,7 +10,9 @@ namespace Fenmelor.DataModel
     {
         WeeklyPeriods = 0,
         YearlyPeriods = 1,
-        VariableDistributedPeriods = 2
+        VariableDistributedPeriods = 2,
+        /// <summary>No type chosen yet.</summary>
+        None = 3
     }
 
     /// <summary>

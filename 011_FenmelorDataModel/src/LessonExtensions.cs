@@ -50,7 +50,7 @@ namespace Fenmelor.DataModel
             return (lesson as ILessonTT).HasAllResources(resource1, resource2);
         }
 
-        public static bool HasLessonsTable(this IAbstractLesson lesson, ILessonsTable lessonstable)
+        public static bool HasLessonsTable(this ISchedulableFactory lesson, ILessonsTable lessonstable)
         {
             // True when any class resource of the lesson belongs to the table. A lesson with no
             // classes never matches.
@@ -179,25 +179,67 @@ namespace Fenmelor.DataModel
         /// <summary>
         /// Returns the first teacher in resource order, or null when there is none.
         /// </summary>
-        public static ITeacher GetTeacher(this IAbstractLesson lesson)
+        public static ITeacher GetTeacher(this ISchedulableFactory lesson)
         {
             var retVal =
                 lesson.SchedulableResources.Where(resource => resource is ITeacher).Cast<ITeacher>().FirstOrDefault();
             return retVal;
         }
 
-        public static IEnumerable<ITeacher> GetTeachers(this IAbstractLesson lesson)
+        public static IEnumerable<ITeacher> GetTeachers(this ISchedulableFactory lesson)
         {
             var retVal =
                 lesson.SchedulableResources.Where(resource => resource is ITeacher).Cast<ITeacher>();
             return retVal;
         }
 
-        public static IEnumerable<IClass> GetClasses(this IAbstractLesson lesson)
+        public static IEnumerable<IClass> GetClasses(this ISchedulableFactory lesson)
         {
             var retVal =
                 lesson.SchedulableResources.Where(resource => resource is IClass).Cast<IClass>();
             return retVal;
+        }
+
+        /// <summary>
+        /// The coupling lines of a lesson of the term model: a parent lesson's couplings, or the
+        /// coupling itself.
+        /// </summary>
+        private static IEnumerable<ICoupling> GetCouplingLines(this ILesson lesson)
+        {
+            var parent = lesson as IParentLesson;
+            return parent != null ? parent.Couplings : new[] { lesson }.OfType<ICoupling>();
+        }
+
+        /// <summary>
+        /// As for a scheduling unit, a term-model lesson has the subject when one of its couplings
+        /// has it.
+        /// </summary>
+        public static bool HasSubject(this ILesson lesson, ISubject aSubject)
+        {
+            return lesson.GetCouplingLines().Any(coupling => coupling.Subject == aSubject);
+        }
+
+        public static bool HasSubjectGroup(this ILesson lesson, string sSubjectGroup)
+        {
+            return lesson.GetCouplingLines().Any(coupling => coupling.Subject != null && coupling.Subject.SubjectGroup == sSubjectGroup);
+        }
+
+        /// <summary>
+        /// Subject and resource must sit on the same coupling.
+        /// </summary>
+        public static bool HasSubjectAndResource(this ILesson lesson, ISubject aSubject, ISchedulableResource resource)
+        {
+            return lesson.GetCouplingLines().Any(coupling => coupling.Subject == aSubject && coupling.SchedulableResources.Contains(resource));
+        }
+
+        public static bool HasSubjectGroupAndResource(this ILesson lesson, string sSubjectGroup, ISchedulableResource resource)
+        {
+            return lesson.GetCouplingLines().Any(coupling => coupling.HasSubjectGroup(sSubjectGroup) && coupling.SchedulableResources.Contains(resource));
+        }
+
+        public static bool HasAllResources(this ILesson lesson, ISchedulableResource resource1, ISchedulableResource resource2)
+        {
+            return lesson.GetCouplingLines().Any(coupling => coupling.SchedulableResources.Contains(resource1) && coupling.SchedulableResources.Contains(resource2));
         }
 
         /// <summary>

@@ -49,12 +49,27 @@ namespace Fenmelor.DataModel
         public static bool SuitableTeachersExist(this ILessonTT lessontt, bool bOnlyQualified,
                                                  bool bOnlyNotFullTeachers)
         {
+            return SuitableTeachersExist(lessontt, lessontt.Subject, bOnlyQualified, bOnlyNotFullTeachers);
+        }
+
+        /// <summary>
+        /// The same for a coupling of the term model.
+        /// </summary>
+        public static bool SuitableTeachersExist(this ICoupling coupling, bool bOnlyQualified,
+                                                 bool bOnlyNotFullTeachers)
+        {
+            return SuitableTeachersExist(coupling, coupling.Subject, bOnlyQualified, bOnlyNotFullTeachers);
+        }
+
+        private static bool SuitableTeachersExist(ISchedulableFactory lessontt, ISubject subject, bool bOnlyQualified,
+                                                  bool bOnlyNotFullTeachers)
+        {
             var functor = (System.Func<ITeacher, bool>)((ITeacher teacher) =>
                                                             {
                                                                 if (teacher.IsQuestionMarkTeacher) return false;
                                                                 if (lessontt.SchedulableResources.Contains(teacher))
                                                                     return false;
-                                                                if (bOnlyQualified && !teacher.IsQualified(lessontt.Subject))
+                                                                if (bOnlyQualified && !teacher.IsQualified(subject))
                                                                     return false;
                                                                 if (bOnlyNotFullTeachers && teacher.HasReachedTargetValue())
                                                                     return false;

@@ -237,21 +237,21 @@ namespace Fenmelor.Forms.Controls
 
         private void OnNotification(EntityNotification notification)
         {
-            if (notification.Action == ActionEnum.Altered)
+            if (notification.Action == CausingAction.Altered)
             {
-                AlterEntity(notification.Entity);
+                AlterEntity(notification.Entity as IEntity);
                 UpdateView();
             }
-            else if (notification.Action == ActionEnum.Deleted)
+            else if (notification.Action == CausingAction.Deleted)
             {
                 // For deletions the view is updated before the entity is removed, so the figures
                 // drawn at that moment still include the deleted entity.
                 UpdateView();
-                DeleteEntity(notification.Entity);
+                DeleteEntity(notification.Entity as IEntity);
             }
-            else if (notification.Action == ActionEnum.New)
+            else if (notification.Action == CausingAction.New)
             {
-                CreateEntity(notification.Entity);
+                CreateEntity(notification.Entity as IEntity);
                 UpdateView();
             }
         }

@@ -45,36 +45,6 @@ namespace Fenmelor.Forms.Controls
 		}
 	}
 
-	public class ContextMenuClickedEventArgs : EventArgs
-	{
-		public enum ContextMenuClickedEnum
-		{
-			TeacherProposal,
-			Delete,
-		}
-
-		public ITeacher Teacher
-		{
-			get;
-			set;
-		}
-
-		public ContextMenuClickedEnum Type
-		{
-			get;
-			private set;
-		}
-
-		/// <summary>
-		/// Teacher starts as null; a handler for TeacherProposal reads it after the caller sets it.
-		/// </summary>
-		public ContextMenuClickedEventArgs(ContextMenuClickedEnum type)
-		{
-			this.Type = type;
-			this.Teacher = null;
-		}
-	}
-
 	public class CouplingLineCreatedEventArgs : EventArgs
 	{
 		public IClass[] Classes

@@ -9,8 +9,8 @@ namespace Fenmelor.Forms.Controls
         /// The setter is protected, so after construction only derived event types can replace the
         /// coupling.
         /// </summary>
-        public ILessonTT Coupling { get; protected set; }
-        public ProposalRequestedEventArgs(ILessonTT coupling)
+        public ICoupling Coupling { get; protected set; }
+        public ProposalRequestedEventArgs(ICoupling coupling)
         {
             this.Coupling = coupling;
         }

@@ -210,4 +210,34 @@ namespace Fenmelor.Forms.Controls
         #endregion
     }
 
+    public class ContextMenuClickedEventArgs : EventArgs
+    {
+        public enum ContextMenuClickedEnum
+        {
+            TeacherProposal,
+            Delete,
+        }
+
+        public DataModel.ITeacher Teacher
+        {
+            get;
+            set;
+        }
+
+        public ContextMenuClickedEnum Type
+        {
+            get;
+            private set;
+        }
+
+        /// <summary>
+        /// Teacher starts as null; a handler for TeacherProposal reads it after the caller sets it.
+        /// </summary>
+        public ContextMenuClickedEventArgs(ContextMenuClickedEnum type)
+        {
+            this.Type = type;
+            this.Teacher = null;
+        }
+    }
+
 }

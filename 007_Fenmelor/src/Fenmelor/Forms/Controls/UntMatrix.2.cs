@@ -79,7 +79,7 @@ namespace Fenmelor.Forms.Controls
 
                 // Yearly lessons leave the weekly column empty, and the yearly column shows a
                 // value only for yearly lessons.
-                if (lesson.Type != LessonType.YEARLY)
+                if (lesson.Type != LessonType.YearlyPeriods)
                 {
                     string weekly = lesson.WeeklyPeriods.ToString();
                     if (lesson.WeeklyPeriodsWithHalfHour)
@@ -98,7 +98,7 @@ namespace Fenmelor.Forms.Controls
 
                 if (ShowYearlyPeriods)
                 {
-                    if (lesson.Type == LessonType.YEARLY)
+                    if (lesson.Type == LessonType.YearlyPeriods)
                     {
                         string yearly = lesson.YearlyPeriods.ToString();
                         if (lesson.WeeklyPeriodsWithHalfHour)
@@ -326,8 +326,8 @@ namespace Fenmelor.Forms.Controls
             foreach (var element in elements)
             {
                 matrixGrid[0, iCol + 2] = GetGroupingName(element);
-                matrixGrid.SetColumnImageAlignment(iCol + 2, AlignmentSettings.CenterCenter);
-                matrixGrid.SetCellAlignment(0, iCol + 2, AlignmentSettings.TopLeft);
+                matrixGrid.SetColumnImageAlignment(iCol + 2, AlignmentSettings.Center);
+                matrixGrid.SetCellAlignment(0, iCol + 2, AlignmentSettings.Left);
                 bool isFilterElement = FilterColumnElements.Contains(element);
                 if (Einstellungen.FilterModus)
                 {
@@ -430,7 +430,7 @@ namespace Fenmelor.Forms.Controls
         }
         private void CalculateSumRow()
         {
-            if (Einstellungen.Zellen == UntMatrixEinstellungen.ZellenEnum.UNTERRICHT ||
+            if (Einstellungen.Zellen == UntMatrixEinstellungen.ZellenEnum.WST_ANZEIGEN ||
                 Einstellungen.Zellen == UntMatrixEinstellungen.ZellenEnum.UNR_ANZEIGEN)
             {
                 for (int iCol = 2; iCol < matrixGrid.Cols; iCol++)
@@ -451,10 +451,10 @@ namespace Fenmelor.Forms.Controls
                             // lessons already counted in rows above. The list grows only after
                             // both calls for a cell, so the weekly and the yearly pass for the
                             // same cell see the same list.
-                            fVal += data.CalculatePeriods(LessonType.NORMAL, null, pUsedLessons);
+                            fVal += data.CalculatePeriods(LessonType.WeeklyPeriods, null, pUsedLessons);
                             if (ShowYearlyPeriods)
                             {
-                                fValYear += data.CalculatePeriods(LessonType.YEARLY, null, pUsedLessons); 
+                                fValYear += data.CalculatePeriods(LessonType.YearlyPeriods, null, pUsedLessons); 
                             }
 
                             if (data.Lessons != null)
@@ -469,7 +469,7 @@ namespace Fenmelor.Forms.Controls
                     if (ShowYearlyPeriods && fValYear > 0)
                     {
                         matrixGrid[1, iCol] = fVal + "/" + fValYear;
-                        matrixGrid.SetCellAlignment(1, iCol, AlignmentSettings.CenterCenter);
+                        matrixGrid.SetCellAlignment(1, iCol, AlignmentSettings.Center);
                     }
                 }
             }
@@ -533,7 +533,7 @@ namespace Fenmelor.Forms.Controls
                 matrixGrid[iRow, 1] = valSum;
             }
 
-            if (Einstellungen.Zellen == UntMatrixEinstellungen.ZellenEnum.UNTERRICHT ||
+            if (Einstellungen.Zellen == UntMatrixEinstellungen.ZellenEnum.WST_ANZEIGEN ||
                 Einstellungen.Zellen == UntMatrixEinstellungen.ZellenEnum.UNR_ANZEIGEN)
             {
                 for (int iRow = 2; iRow < matrixGrid.Rows; iRow++)
@@ -553,10 +553,10 @@ namespace Fenmelor.Forms.Controls
                             // Hidden columns are skipped. The used lesson list is rebuilt for
                             // every row, so a lesson seen in two columns of the same row is
                             // counted once, while it may still count again in another row.
-                            fVal += data.CalculatePeriods(LessonType.NORMAL, null, pUsedLessons);
+                            fVal += data.CalculatePeriods(LessonType.WeeklyPeriods, null, pUsedLessons);
                             if (ShowYearlyPeriods)
                             {
-                                fValYear += data.CalculatePeriods(LessonType.YEARLY, null, pUsedLessons);
+                                fValYear += data.CalculatePeriods(LessonType.YearlyPeriods, null, pUsedLessons);
                             }
 
                             if (data.Lessons != null)
@@ -571,7 +571,7 @@ namespace Fenmelor.Forms.Controls
                     if (ShowYearlyPeriods && fValYear > 0)
                     {
                         matrixGrid[iRow, 1] = fVal + "/" + fValYear;
-                        matrixGrid.SetCellAlignment(iRow, 1, AlignmentSettings.CenterCenter);
+                        matrixGrid.SetCellAlignment(iRow, 1, AlignmentSettings.Center);
                     }
                 }
             }
@@ -692,46 +692,50 @@ namespace Fenmelor.Forms.Controls
             }
 
 
+            // The term's parent lessons: those of the department or lessons table, else the
+            // resource's, matched with the common resource on one coupling.
+            IEnumerable<ILesson> lessons = resource.Context.GetSchedulableFactories<IParentLesson>().Where(lesson => lesson.BelongsToCurrentTerm());
+
             // The subject check comes first. If a subject type also counts as a schedulable
             // resource, it still gets the subject overload.
             if (commonResource is ISubject)
             {
                 if (department != null)
                 {
-                    return department.GetCommonLessons(commonResource as ISubject);
+                    return lessons.Where(lesson => lesson.Department == department && lesson.HasSubject(commonResource as ISubject));
                 }
                 if (lessonsTable != null)
                 {
-                    return lessonsTable.GetCommonLessons(commonResource as ISubject);
+                    return lessons.Where(lesson => lesson.HasLessonsTable(lessonsTable) && lesson.HasSubject(commonResource as ISubject));
                 }
 
-                return resource.GetCommonLessons(commonResource as ISubject);
+                return lessons.Where(lesson => lesson.HasSubjectAndResource(commonResource as ISubject, resource));
             }
             else if (commonResource is ISchedulableResource)
             {
                 if (department != null)
                 {
-                    return department.GetCommonLessons(commonResource as ISchedulableResource);
+                    return lessons.Where(lesson => lesson.Department == department && lesson.SchedulableResources.Contains(commonResource as ISchedulableResource));
                 }
                 if (lessonsTable != null)
                 {
-                    return lessonsTable.GetCommonLessons(commonResource as ISchedulableResource);
+                    return lessons.Where(lesson => lesson.HasLessonsTable(lessonsTable) && lesson.SchedulableResources.Contains(commonResource as ISchedulableResource));
                 }
 
-                return resource.GetCommonLessons(commonResource as ISchedulableResource);
+                return lessons.Where(lesson => lesson.HasAllResources(resource, commonResource as ISchedulableResource));
             }
             else if (commonResource is String)
             {
                 if (department != null)
                 {
-                    return department.GetCommonLessons(commonResource as string);
+                    return lessons.Where(lesson => lesson.Department == department && lesson.HasSubjectGroup(commonResource as string));
                 }
                 if (lessonsTable != null)
                 {
-                    return lessonsTable.GetCommonLessons(commonResource as string);
+                    return lessons.Where(lesson => lesson.HasLessonsTable(lessonsTable) && lesson.HasSubjectGroup(commonResource as string));
                 }
 
-                return resource.GetCommonLessons(commonResource as string);
+                return lessons.Where(lesson => lesson.HasSubjectGroupAndResource(commonResource as string, resource));
             }
             return new List<ILesson>();  
         }

@@ -5,14 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Fenmelor.Forms.UntisGrid;
 using C1.Win.C1FlexGrid;
-using Fenmelor.Forms.UntisElements;
-using Fenmelor.Colors;
 using Fenmelor.DataModel;
-using FrameworkExtensions;
-using UntisLingua;
-using Fenmelor.Forms.Reports;
-using Fenmelor.Forms.Adapter;
-using Dpi.DataStructures;
 
 namespace Fenmelor.Forms.Controls
 {
@@ -583,9 +576,9 @@ namespace Fenmelor.Forms.Controls
 					e.Teachers = new ITeacher[] { dialog.Teacher };
 					e.Subject = dialog.Subject;
 					e.Stunden = wochenstunden;
-					if (fy != null)
+					if (UnterrichtCreated != null)
 					{
-						fy(this, e);
+						UnterrichtCreated(this, e);
 					}
 				}
 				CalculateSumCol();
@@ -642,9 +635,9 @@ namespace Fenmelor.Forms.Controls
 			}
 			arguments.NewValue = element.Name;
 
-			if (gb != null)
+			if (KopplungChanged != null)
 			{
-				gb(this, arguments);
+				KopplungChanged(this, arguments);
 			}
 			RefreshMatrixGrid(lesson);
 			RefreshUntGrid();

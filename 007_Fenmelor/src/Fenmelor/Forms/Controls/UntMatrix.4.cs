@@ -1,16 +1,7 @@
-using FrameworkExtensions;
 using Fenmelor.DataModel;
-using Fenmelor.DataModel.Implementations;
-using Fenmelor.Forms.EntitySelector;
-using Fenmelor.Forms.UI;
-using Fenmelor.Forms.UI.Controls.EntitySelector;
 using Fenmelor.Forms.UntisGrid;
 using Fenmelor.Lingua;
 using Fenmelor.Notification;
-using Fenmelor.UntisGridImpl;
-using Fenmelor.UntisWPF.Controls.MatrixEinstellungen;
-using Fenmelor.UntisWPF.Controls.Selection;
-using Fenmelor.UntisWPF.Model.MatrixViewEditor;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -146,7 +137,7 @@ namespace Fenmelor.Forms.Controls
             {
                 return;
             }
-            if(Einstellungen.Gruppierung == UntMatrixEinstellungen.GruppierungEnum.KEINE)
+            if(Einstellungen.Gruppierung == UntMatrixEinstellungen.GruppierungEnum.KEINE_GRUPPIERUNG)
             {
                 return;
             }
@@ -254,7 +245,7 @@ namespace Fenmelor.Forms.Controls
             {
                 return;
             }
-            NotificationCenter.DefaultNotificationCenter.NotifyEntityChanged(this, lesson, ActionEnum.Selected);
+            NotificationCenter.Instance.EntityNotifications.Post(lesson as Model.Administration.IEntity, CausingAction.Selected, this);
         }
         private void NotifyLessonChanged(ILesson lesson)
         {
@@ -262,7 +253,7 @@ namespace Fenmelor.Forms.Controls
             {
                 return;
             }
-            NotificationCenter.DefaultNotificationCenter.NotifyEntityChanged(this, lesson, ActionEnum.Altered);
+            NotificationCenter.Instance.EntityNotifications.Post(lesson as Model.Administration.IEntity, CausingAction.Altered, this);
         }
         private void NotifyLessonDeleted(ILesson lesson)
         {
@@ -270,7 +261,7 @@ namespace Fenmelor.Forms.Controls
             {
                 return;
             }
-            NotificationCenter.DefaultNotificationCenter.NotifyEntityChanged(this, lesson, ActionEnum.Deleted);
+            NotificationCenter.Instance.EntityNotifications.Post(lesson as Model.Administration.IEntity, CausingAction.Deleted, this);
         }
         private void NotifyElementSelected(IElement element)
         {
@@ -278,7 +269,7 @@ namespace Fenmelor.Forms.Controls
             {
                 return;
             }
-            NotificationCenter.DefaultNotificationCenter.NotifyElementChanged(this, element, ActionEnum.Selected);
+            NotificationCenter.Instance.EntityNotifications.Post(element as Model.Administration.IEntity, CausingAction.Selected, this);
         }
         private void NotifiyEinstellungenChanged()
         {
@@ -288,11 +279,7 @@ namespace Fenmelor.Forms.Controls
             }
             // The settings are marked modified only when notifying is allowed.
             Einstellungen.Modified = true;
-            CustomNotificationEventArgs args = new CustomNotificationEventArgs();
-            args.Name = CUSTOM_NOTIFICATION_EINSTELLUNGEN_CHANGED;
-            args.Action = ActionEnum.Altered;
-            args.Data = Einstellungen;
-            NotificationCenter.DefaultNotificationCenter.NotifyCustom(this, args);
+            NotificationCenter.Instance.CustomNotifications.Post(CUSTOM_NOTIFICATION_EINSTELLUNGEN_CHANGED, CausingAction.Altered, Einstellungen, this);
         }
         private bool LessonMatchesRowCol(ILesson lesson, int iRow, int iCol)
         {

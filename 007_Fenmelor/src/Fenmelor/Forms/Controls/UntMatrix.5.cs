@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using Lingua = Fenmelor.Lingua;
 using Fenmelor.Forms.UntisGrid;
 using System.Linq;
@@ -527,9 +526,9 @@ namespace Fenmelor.Forms.Controls
             if (deletedLessons.Count > 0)
             {
                 IEnumerable<DataModel.ICoupling> couplings = deletedLessons.Cast<DataModel.ICoupling>();
-                if (ga != null)
+                if (KopplungenDeleted != null)
                 {
-                    ga(this, new KopplungenDeletedEventArgs(couplings));
+                    KopplungenDeleted(this, new KopplungenDeletedEventArgs(couplings));
                 }
             }
             UpdateView();
@@ -912,7 +911,7 @@ namespace Fenmelor.Forms.Controls
                 return valueString;
             }
 
-            if (coupling.OperatorType == DataModel.ValueCalculationOperatorEnum.Std)
+            if (coupling.OperatorType == DataModel.ValueCalculationOperatorEnum.Constant)
             {
                 // ValueCalculation, but no value overidden => Std, don't show text
                 return valueString;
@@ -922,15 +921,15 @@ namespace Fenmelor.Forms.Controls
             {
                 return "=" + valueString;
             }
-            if (coupling.OperatorType == DataModel.ValueCalculationOperatorEnum.Plus)
+            if (coupling.OperatorType == DataModel.ValueCalculationOperatorEnum.Sum)
             {
                 return "+" + valueString;
             }
-            if (coupling.OperatorType == DataModel.ValueCalculationOperatorEnum.Multiplication)
+            if (coupling.OperatorType == DataModel.ValueCalculationOperatorEnum.Multiply)
             {
                 return "*" + valueString;
             }
-            if (coupling.OperatorType == DataModel.ValueCalculationOperatorEnum.Division)
+            if (coupling.OperatorType == DataModel.ValueCalculationOperatorEnum.Divide)
             {
                 return "/" + valueString;
             }
@@ -1041,7 +1040,7 @@ namespace Fenmelor.Forms.Controls
 
             // Only changed lessons lead to a matrix cell rebuild; for other actions only untGrid
             // and the sums are refreshed.
-            if (e.Action == ActionEnum.Altered)
+            if (e.Action == CausingAction.Altered)
             {
 			    RefreshMatrixGrid(lesson);
             }
@@ -1096,9 +1095,9 @@ namespace Fenmelor.Forms.Controls
 				{
 					// Ereignis über den Knopf auslösen
 					DataModel.IParentLesson lesson = existingData.Lessons[0] as DataModel.IParentLesson;
-					if (gc != null && lesson != null)
+					if (ProposalRequested != null && lesson != null)
 					{
-						gc(this, new ProposalRequestedEventArgs(lesson.Couplings.First()));
+						ProposalRequested(this, new ProposalRequestedEventArgs(lesson.Couplings.First()));
 					}
 				}
 			}

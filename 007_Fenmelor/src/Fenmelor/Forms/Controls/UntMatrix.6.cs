@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using C1.Win.C1FlexGrid.Util;
 using Fenmelor.DataModel;
 using Fenmelor.Forms.UntisGrid;
 using System.Windows.Forms;
@@ -199,7 +198,7 @@ namespace Fenmelor.Forms.Controls
 			if (currentRow > 1 && currentCol > 1)
 			{
                 UntMatrixCellData c = matrixGrid[currentRow, currentCol] as UntMatrixCellData;
-				if (this.fw != null)
+				if (this.MatrixCellDataChanged != null)
 				{
                     MatrixCellDataChangedArgs argschanged = new MatrixCellDataChangedArgs(c);
 					OnMatrixCellDataChanged(this, argschanged);
@@ -285,12 +284,12 @@ namespace Fenmelor.Forms.Controls
 			{
 				// Only normal lessons take weekly periods, and only non-normal lessons take the
 				// other columns, so each row has just one editable periods cell.
-				if (cell.Lesson.Type != LessonType.Normal && e.Col == UntGridColumns.WeeklyPeriods)
+				if (cell.Lesson.Type != LessonType.WeeklyPeriods && e.Col == UntGridColumns.WeeklyPeriods)
 				{
 					e.Cancel = true;
 					return;
 				}
-				if (cell.Lesson.Type == LessonType.Normal && e.Col != UntGridColumns.WeeklyPeriods)
+				if (cell.Lesson.Type == LessonType.WeeklyPeriods && e.Col != UntGridColumns.WeeklyPeriods)
 				{
 					e.Cancel = true;
 					return;
@@ -305,7 +304,7 @@ namespace Fenmelor.Forms.Controls
 			{
 				// Yearly lessons show only yearly periods and all others only weekly periods; the
 				// unused column is blanked so the two never both show a value.
-				if (cell.Lesson.Type == LessonType.Year)
+				if (cell.Lesson.Type == LessonType.YearlyPeriods)
 				{
 					this.untGrid[Row, UntGridColumns.YearlyPeriods] = cell.Lesson.YearlyPeriods;
 					this.untGrid[Row, UntGridColumns.WeeklyPeriods] = "";
@@ -388,16 +387,16 @@ namespace Fenmelor.Forms.Controls
 				args.Teachers = new ITeacher[] { this.GetTeacherOfCell(row, col) };
 				args.Subject = this.GetSubjectOfCell(row, col);
 				args.Stunden = newval;
-				args.Type = LessonType.Normal;
+				args.Type = LessonType.WeeklyPeriods;
 				// The column edited decides the lesson type: the yearly column makes a yearly
 				// lesson, any other column a weekly one.
 				if (iSelCol == UntGridColumns.YearlyPeriods)
 				{
-					args.Type = LessonType.Year;
+					args.Type = LessonType.YearlyPeriods;
 				}
-				if (this.fy != null)
+				if (this.UnterrichtCreated != null)
 				{
-					this.fy(this, args);
+					this.UnterrichtCreated(this, args);
 				}
 			}
 		}
@@ -452,7 +451,7 @@ namespace Fenmelor.Forms.Controls
                 JalleRia gpCombo = combo as JalleRia;
                 if (gpCombo != null)
                 {
-                    if (gpCombo.HitTest(System.Windows.Forms.Cursor.Position.X, System.Windows.Forms.Cursor.Position.Y).Type == JalleRia.JalleRiaHitType.List)
+                    if (gpCombo.HitTest(System.Windows.Forms.Cursor.Position.X, System.Windows.Forms.Cursor.Position.Y).Type == CooleComboBoxHitTestEnum.DropDownButton)
                     {
                         gpCombo.OpenComboBox();
                     }
@@ -602,14 +601,14 @@ namespace Fenmelor.Forms.Controls
 
 		private void lehrervorschlagToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (this.fx != null)
+			if (this.ContextMenuClicked != null)
 			{
 				ICoupling coupl = GetSelectedCoupling();
 				ITeacher teacher = coupl.GetTeacher();
 				ContextMenuClickedEventArgs args =
 					new ContextMenuClickedEventArgs(ContextMenuClickedEventArgs.ContextMenuClickedEnum.TeacherProposal);
 				args.Teacher = teacher;
-				this.fx(this, args);
+				this.ContextMenuClicked(this, args);
 			}
 		}
 
@@ -795,9 +794,9 @@ namespace Fenmelor.Forms.Controls
 				args.Info = KopplungenGridInfo.GetKopplungenGridInfo(iCol);
 				args.NewValue = listEntry;
 				this.koppGrid[iRow, iCol] = listEntry;
-				if (this.fz != null)
+				if (this.KopplungCreated != null)
 				{
-					fz(this, args);
+					KopplungCreated(this, args);
 				}
 				return;
 			}
@@ -826,11 +825,11 @@ namespace Fenmelor.Forms.Controls
 					}
 				}
 			}
-			if (this.gb != null)
+			if (this.KopplungChanged != null)
 			{
 				foreach (KopplungChangedEventArgs args in l)
 				{
-					gb(this, args);
+					KopplungChanged(this, args);
 				}
 			}
 			// The lesson passed here is the base lesson of the last coupling visited in the

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Fenmelor.Notification;
-using Fenmelor.AppConfiguration;
-using Fenmelor.Project;
-using Fenmelor.Api;
 using Fenmelor.DataModel;
 using Fenmelor.Forms.UntisGrid;
 using System.Linq;
@@ -475,7 +472,7 @@ namespace Fenmelor.Forms.Controls
 
             // The lesson notification subscription is removed on every Dispose call, not only when
             // disposing is true.
-            Fenmelor.Notification.NotificationCenter.DefaultNotificationCenter
+            Fenmelor.Notification.NotificationCenter.Instance
                                                   .UnsubscribeEntityNotifications(OnEntityChanged,
                                                                                   typeof (Fenmelor.DataModel.ILesson));
 

@@ -251,8 +251,8 @@ namespace Fenmelor.Forms.Controls
             this.VerticalType = UntMatrix.EntityType.UNDEFINED;
             // The column side starts on teachers and the row side on classes. Both forms must
             // exist before these assignments.
-            this.SpaltenForm.SelectedType = UntMatrix.EntityType.LEHRER;
-            this.ZeilenForm.SelectedType = UntMatrix.EntityType.KLASSE;
+            this.SpaltenForm.SelectedType = LessonMatrixDataTypeEnum.Teachers;
+            this.ZeilenForm.SelectedType = LessonMatrixDataTypeEnum.Classes;
             this.gpC1DropDown.DropDownClosed += this.gpC1DropDown_DropDownClosed;
             this.MatrixCellDataChanged += this.OnMatrixCellDataChanged;
             this.filterCheckbox.CheckedChanged += this.filterCheckbox_CheckedChanged;
@@ -280,7 +280,7 @@ namespace Fenmelor.Forms.Controls
             this.jalleRia1.FinishedEdit += this.jalleRia1_FinishedEdit;
             // Lesson changes from anywhere in the application arrive through OnEntityChanged for
             // as long as this control lives.
-            NotificationCenter.DefaultNotificationCenter.SubscribeEntityNotifications(new EntityChangedEventHandler(this.OnEntityChanged), typeof(ILesson));
+            NotificationCenter.Instance.SubscribeEntityNotifications(new EntityChangedEventHandler(this.OnEntityChanged), typeof(ILesson));
             splitContainer2.SizeChanged += splitContainer2_SizeChanged;
         }
 
@@ -335,9 +335,9 @@ namespace Fenmelor.Forms.Controls
             ColorStore.GridColors.ApplyToGridAppearance(this.matrixGrid.GridAppearance);
             this.matrixGrid.GridAppearance.UseSelectedRowBackgroundColor = false;
             this.matrixGrid.GridAppearance.UseSelectedCellBackgroundColor = true;
-            this.matrixGrid.SetSelectionMode(SelectionModeSettings.CellRange);
+            this.matrixGrid.SetSelectionMode(SelectionModeSettings.Free);
             // Column 0 is typed as int so that sorting compares numbers rather than text.
-            this.matrixGrid.SetColumnDataType(0, DataType.Int);
+            this.matrixGrid.SetColumnDataType(0, DataType.Integer);
             this.matrixGrid.AllowSorting = true;
             this.SetHeaderEditors();
         }
@@ -445,13 +445,13 @@ namespace Fenmelor.Forms.Controls
             }
             this.untGrid.Rows = 2;
             this.untGrid.AllowSorting = false;
-            this.untGrid.SetColumnDataType(UntGridColumns.LessonNumber, DataType.Int);
+            this.untGrid.SetColumnDataType(UntGridColumns.LessonNumber, DataType.Integer);
             this.untGrid.SetColumnAlignment(UntGridColumns.LessonNumber, AlignmentSettings.Right);
-            this.untGrid.SetColumnDataType(UntGridColumns.WeeklyPeriods, DataType.Int);
+            this.untGrid.SetColumnDataType(UntGridColumns.WeeklyPeriods, DataType.Integer);
             this.untGrid.SetColumnAlignment(UntGridColumns.WeeklyPeriods, AlignmentSettings.Right);
             if (this.ShowYearlyPeriods)
             {
-                this.untGrid.SetColumnDataType(UntGridColumns.YearlyPeriods, DataType.Int);
+                this.untGrid.SetColumnDataType(UntGridColumns.YearlyPeriods, DataType.Integer);
                 this.untGrid.SetColumnAlignment(UntGridColumns.YearlyPeriods, AlignmentSettings.Right);
             }
         }
@@ -470,8 +470,8 @@ namespace Fenmelor.Forms.Controls
             // row-side element type.
             this.matrixGrid.SetCellEditor(0, 1, this.gpC1DropDown);
             this.matrixGrid.SetCellEditor(1, 0, this.gpC1DropDown);
-            this.matrixGrid.SetShowCellButtons(0, ShowCellButtonSettings.Executive);
-            this.matrixGrid.SetShowCellButtons(1, ShowCellButtonSettings.Executive);
+            this.matrixGrid.SetShowCellButtons(0, ShowCellButtonSettings.Always);
+            this.matrixGrid.SetShowCellButtons(1, ShowCellButtonSettings.Always);
         }
 
         #endregion

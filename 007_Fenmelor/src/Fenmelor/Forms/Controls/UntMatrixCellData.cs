@@ -228,7 +228,7 @@ namespace Fenmelor.Forms.Controls
         }
 
         /// <summary>
-        /// Periods of lessons of one type. Appointments count yearly periods. A half hour replaces
+        /// Periods of lessons of one type. Yearly lessons count yearly periods. A half hour replaces
         /// one full period, so 3 weekly periods with a half hour count as 2.5.
         /// </summary>
         public float CalculatePeriods( LessonType lessonType, IElement element, List<ILesson> excludedLessons )
@@ -243,7 +243,7 @@ namespace Fenmelor.Forms.Controls
                 if (lesson.Type == lessonType )
                 {
                     float periods = lesson.WeeklyPeriods;
-                    if( lesson.Type == Fenmelor.DataModel.LessonType.Appointment )
+                    if( lesson.Type == Fenmelor.DataModel.LessonType.YearlyPeriods )
                         periods = lesson.YearlyPeriods;
 
                     if (lesson.WeeklyPeriodsWithHalfHour)
@@ -359,7 +359,7 @@ namespace Fenmelor.Forms.Controls
             //
             if (Elements != null && Elements.Count() > 0)
             {
-                if( matrix.Einstellungen.Zellen == Fenmelor.Forms.Controls.UntMatrixEinstellungen.ZellenEnum.NIXZEIGEN )
+                if( matrix.Einstellungen.Zellen == Fenmelor.Forms.Controls.UntMatrixEinstellungen.ZellenEnum.WST_ANZEIGEN )
                 {
                     if (Elements[0] != null)
                     {
@@ -367,20 +367,20 @@ namespace Fenmelor.Forms.Controls
 
                         if (matrix.ShowYearlyPeriods)
                         {
-                            float periodsYearly = CalculatePeriods(Fenmelor.DataModel.LessonType.Appointment, Elements[0], null);
+                            float periodsYearly = CalculatePeriods(Fenmelor.DataModel.LessonType.YearlyPeriods, Elements[0], null);
                             // Yearly periods are shown only when there are some. Example: "Name
                             // (4/12)" with 12 yearly periods, otherwise "Name (4)".
                             if (periodsYearly > 0)
                             {
                                 s = Elements[0].Name + " ("
-                                    + CalculatePeriods(Fenmelor.DataModel.LessonType.Lesson, Elements[0], null)
+                                    + CalculatePeriods(Fenmelor.DataModel.LessonType.WeeklyPeriods, Elements[0], null)
                                     + "/" + periodsYearly
                                     + ")";
                             }
                             else
                             {
                                 s = Elements[0].Name + " ("
-                                    + CalculatePeriods(Fenmelor.DataModel.LessonType.Lesson, Elements[0], null)
+                                    + CalculatePeriods(Fenmelor.DataModel.LessonType.WeeklyPeriods, Elements[0], null)
                                     + ")";
                             }
 
@@ -388,7 +388,7 @@ namespace Fenmelor.Forms.Controls
                         else
                         {
                             s = Elements[0].Name + " (" 
-                                    + CalculatePeriods( Fenmelor.DataModel.LessonType.Lesson, Elements[0], null )  
+                                    + CalculatePeriods( Fenmelor.DataModel.LessonType.WeeklyPeriods, Elements[0], null )  
                                     + ")";
                         }
 
@@ -439,7 +439,7 @@ namespace Fenmelor.Forms.Controls
                 int lessonCount = Lessons.Count();
                 List<String> browslist = new List<String>();
 
-                if (matrix.Einstellungen.Zellen == UntMatrixEinstellungen.ZellenEnum.NIXZEIGEN)
+                if (matrix.Einstellungen.Zellen == UntMatrixEinstellungen.ZellenEnum.WST_ANZEIGEN)
                 {
                     for (j = 0; j < lessonCount; j++)
                     {

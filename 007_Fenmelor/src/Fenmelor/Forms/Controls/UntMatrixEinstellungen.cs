@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using Fenmelor.FrameworkExtensions;
 using Fenmelor.DataModel;
-using Fenmelor.DataModel.Deprecated;
 using System.Text;
 
 namespace Fenmelor.Forms.Controls
