@@ -70,10 +70,10 @@ namespace Fenmelor.Tests
 		private class Room : Fake, IRoom { }
 		private class Subject : Fake, ISubject { }
 		private class Department : Fake, IDepartment { }
-		private class Qualification : Fake, ITeacherQualification { }
+		internal class Qualification : Fake, ITeacherQualification { }
 		private class LessonTT : Fake, ILessonTT { }
 
-		private class Context : IObjectContext
+		internal class Context : IObjectContext
 		{
 			private readonly List<ISchedulableResource> resources = new List<ISchedulableResource>();
 
@@ -86,7 +86,7 @@ namespace Fenmelor.Tests
 
 			public event EventHandler BecomesInvalid { add { } remove { } }
 			public IEnumerable<ISchedulableResource> SchedulableResources => resources;
-			public IEnumerable<ISchedulableFactory> SchedulableFactories => null;
+			public IEnumerable<ISchedulableFactory> SchedulableFactories { get; set; }
 			public IEnumerable<IAbsenceReason> AbsenceReasons => null;
 			public IEnumerable<IDepartment> Departments => null;
 			public IEnumerable<IEvent> Events => null;
@@ -97,7 +97,7 @@ namespace Fenmelor.Tests
 			public IEnumerable<IReductionReason> ReductionReasons => null;
 			public IEnumerable<IRoomGroup> RoomGroups => null;
 			public IEnumerable<IExternElement> ExternElements => null;
-			public IEnumerable<ISubject> Subjects => null;
+			public IEnumerable<ISubject> Subjects { get; set; }
 			public IEnumerable<ISubstitution> Substitutions => null;
 			public IEnumerable<IStudentGroup> StudentGroups => null;
 			public IEnumerable<ITTElementFilter> TTElementFilters => null;
@@ -108,7 +108,7 @@ namespace Fenmelor.Tests
 			public bool DestroyEntity(IEntity entity) => false;
 			public IDepartment CurrentDepartment { get; set; }
 			public ITerm CurrentTerm => null;
-			public IUntisSettings UserSettings => null;
+			public IUntisSettings UserSettings { get; set; }
 		}
 
 		private class Owner : INotifiable

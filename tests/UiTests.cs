@@ -75,7 +75,8 @@ namespace Fenmelor.Tests
 		public void EveryFormAndControlWithoutArgumentsCanBeBuilt()
 		{
 			var failures = new List<string>();
-			foreach (var type in typeof(CooleComboBox).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(Control)) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null))
+			// The lesson matrix needs the program's object context; LessonMatrixTests builds it over one.
+			foreach (var type in typeof(CooleComboBox).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(Control)) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null && t != typeof(UntMatrix)))
 			{
 				try
 				{

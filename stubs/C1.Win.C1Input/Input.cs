@@ -65,7 +65,7 @@ namespace C1.Win.C1Input
     }
 
     /// <summary>A box with a drop-down button that opens DropDownForm (made from DropDownFormClassName if not set).</summary>
-    public class C1DropDownControl : Control
+    public class C1DropDownControl : Control, System.ComponentModel.ISupportInitialize
     {
         private object _value;
 
@@ -94,6 +94,10 @@ namespace C1.Win.C1Input
             get { return _value; }
             set { _value = value; ValueChanged?.Invoke(this, EventArgs.Empty); }
         }
+
+        // As the button: the designer brackets the control's settings with these.
+        public void BeginInit() => SuspendLayout();
+        public void EndInit() => ResumeLayout();
 
         public void OpenDropDown()
         {

@@ -72,14 +72,6 @@ namespace Fenmelor.Forms.Controls
 
         public int FachEngpaesse { get { return m_fachEngpaesse; } set { m_fachEngpaesse = value; UpdateTexts(); } }
 
-        /// <summary>
-        /// The text shown for a section, e.g. "3 / 10 (30%)" for the teachers that reach their target.
-        /// </summary>
-        public string GetSectionText(LessonAssistantSection section)
-        {
-            return m_sectionLabels[section].Text;
-        }
-
         private void UpdateTexts()
         {
             m_sectionLabels[LessonAssistantSection.UNT_OHNE_LEH].Text = m_untOhneLehrerPercent + "%";
