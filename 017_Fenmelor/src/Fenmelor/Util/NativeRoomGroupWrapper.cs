@@ -4,6 +4,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.Model.Administration;
 using Fenmelor.MFC.Services;
 
@@ -11,6 +12,8 @@ namespace Fenmelor.Util
 {
 	public partial class NativeRoomGroupWrapper : INativeWrapper, IDisposable
 	{
+		public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
 		private unsafe global::CRaumGruppe* m_pObject;
 		private int m_bAutoDelete;
 		private int m_datenArt;

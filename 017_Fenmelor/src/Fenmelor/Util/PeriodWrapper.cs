@@ -1,4 +1,5 @@
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.DataModel;
 using Fenmelor.MFC.Services;
 using Fenmelor.Model.Administration;
 using System;
@@ -12,6 +13,8 @@ namespace Fenmelor.Util
     /// </summary>
     public partial class PeriodWrapper : INativeWrapper, IDisposable
     {
+        public unsafe void DeleteObject() { Module1.DeleteObject((CObject*)m_pObject); m_pObject = null; }
+
         private unsafe CPeriode* m_pObject;
         private int m_bAutoDelete;
         private int m_datenArt;
