@@ -20,12 +20,6 @@ namespace Fenmelor.Tests
 			public bool Valid => true;
 		}
 
-		private class Klass : DataModelTests.Fake, IClass
-		{
-			public ILessonsTable LessonsTable => null;
-			public string Level => "";
-		}
-
 		private class Subject : DataModelTests.Fake, ISubject { }
 
 		// A lesson and its line in both lesson models: the matrix reads parent lessons with their
@@ -80,7 +74,7 @@ namespace Fenmelor.Tests
 				Qualifications = qualified.Select(subject => new DataModelTests.Qualification { Subject = subject }).ToArray() });
 		}
 
-		private Klass AddClass(string name) => school.Add(new Klass { Name = name, LongName = name, Printable = true, SortKey = name[1] });
+		private UiTests.Klass AddClass(string name) => school.Add(new UiTests.Klass { Name = name, LongName = name, Printable = true, SortKey = name[1] });
 
 		private static Subject NewSubject(string name) => new Subject { Name = name, LongName = name };
 
@@ -88,7 +82,8 @@ namespace Fenmelor.Tests
 		public void MatrixShowsThePeriodsOfEachClassAndTeacherAndReportsANewLesson()
 		{
 			Teacher a = AddTeacher("A", 0, 0, 0), b = AddTeacher("B", 0, 0, 0);
-			Klass c1 = AddClass("1a"), c2 = AddClass("1b");
+			var c1 = AddClass("1a");
+			var c2 = AddClass("1b");
 			Subject math = NewSubject("MA"), german = NewSubject("DE");
 			school.Subjects = new[] { math, german };
 			school.UserSettings.WriteOption("ValueCalculation", "DecimalDigits", 1);
@@ -143,7 +138,8 @@ namespace Fenmelor.Tests
 			var questionMark = AddTeacher("?", 0, 0, 0);
 			questionMark.IsQuestionMarkTeacher = true;
 			var withoutTarget = AddTeacher("D", 0, 1, 0);
-			Klass c1 = AddClass("1a"), c2 = AddClass("1b");
+			var c1 = AddClass("1a");
+			var c2 = AddClass("1b");
 			AddLesson(3, math, c1, over);
 			AddLesson(2, german, c2, questionMark); // B could take it
 			AddLesson(1, physics, c1); // nobody can: a shortage

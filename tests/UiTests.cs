@@ -19,7 +19,7 @@ namespace Fenmelor.Tests
 			public bool Valid => true;
 		}
 
-		private class Klass : DataModelTests.Fake, IClass
+		internal class Klass : DataModelTests.Fake, IClass
 		{
 			public ILessonsTable LessonsTable => null;
 			public string Level { get; set; }

@@ -8,23 +8,11 @@ namespace Fenmelor.Forms.Controls
     /// <summary>
     /// The lesson assistant summary that LessonAssistantController fills: one bordered panel per
     /// section with its figures. The controller sets every value between SuspendLayout and
-    /// ResumeLayout and then calls Refresh.
+    /// ResumeLayout and then calls Refresh, which shows them.
     /// </summary>
     public class LessonAssistantView : UserControl
     {
         private readonly Dictionary<LessonAssistantSection, Label> m_sectionLabels = new Dictionary<LessonAssistantSection, Label>();
-        private int m_untOhneLehrerPercent;
-        private int m_lehrer;
-        private int m_sollErfuellt;
-        private int m_sollErfuelltPercent;
-        private int m_unterSoll;
-        private int m_ueberSoll;
-        private double m_anrechnungenTotal;
-        private int m_anrechnungenCount;
-        private int m_lehrerVorschlagFaecher;
-        private int m_lehrerVorschlagStunden;
-        private int m_unterrichtsvorschlag;
-        private int m_fachEngpaesse;
 
         public LessonAssistantView()
         {
@@ -45,43 +33,47 @@ namespace Fenmelor.Forms.Controls
                 Controls.Add(panel);
                 m_sectionLabels[sections[i]] = label;
             }
-            UpdateTexts();
+            Refresh();
         }
 
-        public int UntOhneLehrerPercent { get { return m_untOhneLehrerPercent; } set { m_untOhneLehrerPercent = value; UpdateTexts(); } }
+        public int UntOhneLehrerPercent { get; set; }
 
-        public int Lehrer { get { return m_lehrer; } set { m_lehrer = value; UpdateTexts(); } }
+        public int Lehrer { get; set; }
 
-        public int SollErfuellt { get { return m_sollErfuellt; } set { m_sollErfuellt = value; UpdateTexts(); } }
+        public int SollErfuellt { get; set; }
 
-        public int SollErfuelltPercent { get { return m_sollErfuelltPercent; } set { m_sollErfuelltPercent = value; UpdateTexts(); } }
+        public int SollErfuelltPercent { get; set; }
 
-        public int UnterSoll { get { return m_unterSoll; } set { m_unterSoll = value; UpdateTexts(); } }
+        public int UnterSoll { get; set; }
 
-        public int UeberSoll { get { return m_ueberSoll; } set { m_ueberSoll = value; UpdateTexts(); } }
+        public int UeberSoll { get; set; }
 
-        public double AnrechnungenTotal { get { return m_anrechnungenTotal; } set { m_anrechnungenTotal = value; UpdateTexts(); } }
+        public double AnrechnungenTotal { get; set; }
 
-        public int AnrechnungenCount { get { return m_anrechnungenCount; } set { m_anrechnungenCount = value; UpdateTexts(); } }
+        public int AnrechnungenCount { get; set; }
 
-        public int LehrerVorschlagFaecher { get { return m_lehrerVorschlagFaecher; } set { m_lehrerVorschlagFaecher = value; UpdateTexts(); } }
+        public int LehrerVorschlagFaecher { get; set; }
 
-        public int LehrerVorschlagStunden { get { return m_lehrerVorschlagStunden; } set { m_lehrerVorschlagStunden = value; UpdateTexts(); } }
+        public int LehrerVorschlagStunden { get; set; }
 
-        public int Unterrichtsvorschlag { get { return m_unterrichtsvorschlag; } set { m_unterrichtsvorschlag = value; UpdateTexts(); } }
+        public int Unterrichtsvorschlag { get; set; }
 
-        public int FachEngpaesse { get { return m_fachEngpaesse; } set { m_fachEngpaesse = value; UpdateTexts(); } }
+        public int FachEngpaesse { get; set; }
 
-        private void UpdateTexts()
+        /// <summary>
+        /// Shows the values set since the last refresh.
+        /// </summary>
+        public override void Refresh()
         {
-            m_sectionLabels[LessonAssistantSection.UNT_OHNE_LEH].Text = m_untOhneLehrerPercent + "%";
-            m_sectionLabels[LessonAssistantSection.SOLL_ERFUELLT].Text = m_sollErfuellt + " / " + m_lehrer + " (" + m_sollErfuelltPercent + "%)";
-            m_sectionLabels[LessonAssistantSection.SOLL_UNTER].Text = m_unterSoll.ToString();
-            m_sectionLabels[LessonAssistantSection.SOLL_UEBER].Text = m_ueberSoll.ToString();
-            m_sectionLabels[LessonAssistantSection.ANRECHNUNGEN].Text = m_anrechnungenCount + " (" + m_anrechnungenTotal.ToString("0.###") + ")";
-            m_sectionLabels[LessonAssistantSection.LEHRERVORSCHLAG].Text = m_lehrerVorschlagFaecher + " / " + m_lehrerVorschlagStunden;
-            m_sectionLabels[LessonAssistantSection.UNTERRICHTSVORSCHLAG].Text = m_unterrichtsvorschlag.ToString();
-            m_sectionLabels[LessonAssistantSection.FACHENGPAESSE].Text = m_fachEngpaesse.ToString();
+            m_sectionLabels[LessonAssistantSection.UNT_OHNE_LEH].Text = UntOhneLehrerPercent + "%";
+            m_sectionLabels[LessonAssistantSection.SOLL_ERFUELLT].Text = SollErfuellt + " / " + Lehrer + " (" + SollErfuelltPercent + "%)";
+            m_sectionLabels[LessonAssistantSection.SOLL_UNTER].Text = UnterSoll.ToString();
+            m_sectionLabels[LessonAssistantSection.SOLL_UEBER].Text = UeberSoll.ToString();
+            m_sectionLabels[LessonAssistantSection.ANRECHNUNGEN].Text = AnrechnungenCount + " (" + AnrechnungenTotal.ToString("0.###") + ")";
+            m_sectionLabels[LessonAssistantSection.LEHRERVORSCHLAG].Text = LehrerVorschlagFaecher + " / " + LehrerVorschlagStunden;
+            m_sectionLabels[LessonAssistantSection.UNTERRICHTSVORSCHLAG].Text = Unterrichtsvorschlag.ToString();
+            m_sectionLabels[LessonAssistantSection.FACHENGPAESSE].Text = FachEngpaesse.ToString();
+            base.Refresh();
         }
     }
 }
