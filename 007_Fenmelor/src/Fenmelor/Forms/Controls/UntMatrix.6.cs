@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Fenmelor.DataModel;
 using Fenmelor.Forms.UntisGrid;
+using Fenmelor.Forms.Controls.ComboBox;
 using System.Windows.Forms;
 
 namespace Fenmelor.Forms.Controls

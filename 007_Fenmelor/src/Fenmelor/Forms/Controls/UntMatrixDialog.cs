@@ -17,7 +17,7 @@ namespace Fenmelor.Forms.Controls
     {
         private readonly IElement m_rowElement;
         private readonly IElement m_columnElement;
-        private readonly ComboBox m_elementComboBox;
+        private readonly System.Windows.Forms.ComboBox m_elementComboBox;
         private readonly NumericUpDown m_weeklyPeriods;
 
         public UntMatrixDialog(IElement rowElement, IElement columnElement, IElement[] elements, ILesson lesson)
@@ -27,7 +27,7 @@ namespace Fenmelor.Forms.Controls
             Text = string.Join(" / ", new[] { rowElement, columnElement }.Where(element => element != null).Select(element => element.Name));
             ClientSize = new Size(240, 110);
 
-            m_elementComboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(12, 12), Width = 216 };
+            m_elementComboBox = new System.Windows.Forms.ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(12, 12), Width = 216 };
             m_elementComboBox.Format += (sender, e) => e.Value = ((IElement)e.ListItem).Name;
             m_elementComboBox.Items.AddRange(elements);
             var periodsLabel = new Label { Text = LingNet.Instance.Txt(1000), Location = new Point(12, 44), AutoSize = true };
