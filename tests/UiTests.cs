@@ -19,7 +19,7 @@ namespace Fenmelor.Tests
 			public bool Valid => true;
 		}
 
-		private class Klass : DataModelTests.Fake, IClass
+		internal class Klass : DataModelTests.Fake, IClass
 		{
 			public ILessonsTable LessonsTable => null;
 			public string Level { get; set; }
@@ -145,7 +145,8 @@ namespace Fenmelor.Tests
 		public void EveryFormAndControlWithoutArgumentsCanBeBuilt()
 		{
 			var failures = new List<string>();
-			foreach (var type in typeof(CooleComboBox).Assembly.GetTypes().Where(t => typeof(Control).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null))
+			// The lesson matrix needs the program's object context; LessonMatrixTests builds it over one.
+			foreach (var type in typeof(CooleComboBox).Assembly.GetTypes().Where(t => typeof(Control).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null && t != typeof(UntMatrix)))
 			{
 				try
 				{
