@@ -10,7 +10,6 @@ using Xunit;
 namespace Fenmelor.Tests
 {
 	/// <summary>Part 017: the statistics window as its host opens it, over the substitutions file beside the school document.</summary>
-	[Collection("MainFrame")]
 	public class StatisticsEngineTests
 	{
 		private const string School = @"<document xmlns=""https://untis.at/untis/UntisXmlDocument""><general><schoolyearbegindate>20250901</schoolyearbegindate><schoolyearenddate>20260630</schoolyearenddate><termbegindate>20250901</termbegindate><termenddate>20260630</termenddate></general><timeperiods>{0}</timeperiods></document>";

@@ -8,7 +8,6 @@ using Xunit;
 
 namespace Fenmelor.Tests
 {
-	[Collection("MainFrame")] // Program.OpenSchoolData fills the native-core stand-in's time grid, shared with StatisticsEngineTests
 	public class XmlTests
 	{
 		private const string School = @"<?xml version=""1.0"" encoding=""utf-8""?>

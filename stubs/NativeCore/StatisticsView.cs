@@ -316,8 +316,9 @@ internal partial class Module1
 		DateTime von = Datum(a->m_von), bis = Datum(a->m_bis);
 		view.fillVtrAllAbsences(VtrStatistikCalcEngine.GetAllVertretungen(pStpEl, von, bis, true, &a->m_arAbsGrundLe, 0, 0));
 		view.fillVtrList(VtrStatistikCalcEngine.GetAllVertretungen(pStpEl, von, bis, false, &a->m_arAbsGrundLe, 0, 0));
-		view.setTabControlTab1Text(LingNet.Instance.Txt(19939, 1) + " (" + VtrStatistikCalcEngine.GetEntfallCount(pStpEl, von, bis, &a->m_arAbsGrundLe) + ")");
-		view.setTabControlTab2Text(LingNet.Instance.Txt(19939, 2) + " (" + VtrStatistikCalcEngine.GetVertretungCount(pStpEl, von, bis, &a->m_arAbsGrundLe) + ")");
+		string[] tabs = TabTexts(pStpEl, von, bis, &a->m_arAbsGrundLe);
+		view.setTabControlTab1Text(tabs[0]);
+		view.setTabControlTab2Text(tabs[1]);
 		view.pieHashTable = new Hashtable { { view.comboBox1.Text, VtrStatistikCalcEngine.CalculateAbsenzGrundHistogram(pStpEl, von, bis, new List<string>(), new List<string>()) } };
 		view.updateCharts();
 		UpdateWeekdayDistribution(a, (NativeTeacher*)pStpEl, von, bis);
@@ -337,12 +338,19 @@ internal partial class Module1
 		string name = view.comboBox1.Text;
 		view.verursachteVertretungenHashTable = new Hashtable { { name, VtrStatistikCalcEngine.GetAllVertretungen(pStpEl, von, bis, true, &a->m_arAbsGrundKla, 0, 0) } };
 		view.gehalteneVertretungenHashTable = new Hashtable { { name, VtrStatistikCalcEngine.GetAllVertretungen(pStpEl, von, bis, false, &a->m_arAbsGrundKla, 0, 0) } };
-		view.setTabControlTab1Text(LingNet.Instance.Txt(19939, 1) + " (" + VtrStatistikCalcEngine.GetEntfallCount(pStpEl, von, bis, &a->m_arAbsGrundKla) + ")");
-		view.setTabControlTab2Text(LingNet.Instance.Txt(19939, 2) + " (" + VtrStatistikCalcEngine.GetVertretungCount(pStpEl, von, bis, &a->m_arAbsGrundKla) + ")");
+		string[] tabs = TabTexts(pStpEl, von, bis, &a->m_arAbsGrundKla);
+		view.setTabControlTab1Text(tabs[0]);
+		view.setTabControlTab2Text(tabs[1]);
 		view.pieHashTable = new Hashtable { { name, VtrStatistikCalcEngine.CalculateAbsenzGrundHistogram(pStpEl, von, bis, new List<string>(), new List<string>()) } };
 		view.setInitDone();
 		FillWeekdayDistribution(a, (ClassRecord*)pStpEl, von, bis);
 		UpdateButtonTextsWithCount(a);
+	}
+
+	/// <summary>The list tabs' texts with the element's numbers of cancellations and substitutions.</summary>
+	private static unsafe string[] TabTexts(StepElement* pStpEl, DateTime von, DateTime bis, CharBuffer* arAbsGrund)
+	{
+		return new[] { LingNet.Instance.Txt(19939, 1) + " (" + VtrStatistikCalcEngine.GetEntfallCount(pStpEl, von, bis, arAbsGrund) + ")", LingNet.Instance.Txt(19939, 2) + " (" + VtrStatistikCalcEngine.GetVertretungCount(pStpEl, von, bis, arAbsGrund) + ")" };
 	}
 
 	private static unsafe void SetAbsGruende(CharBuffer* arAbsGrund, string[] names)
