@@ -217,6 +217,10 @@ internal partial class Module1
 		window.setFachstundenHashTable(new Hashtable(), new Hashtable());
 		window.setVertretungenHashTable(new Hashtable(), new Hashtable(), new Hashtable(), new Hashtable());
 		FillStatistikMain(a);
+		// Each view sizes its columns (shared by all windows) for this window's grids; the overview is shown.
+		window.setViewTeacher();
+		window.setViewClasses();
+		window.setViewMain();
 		window.setInitDone();
 
 		DelegateProxyHandle* handle = (DelegateProxyHandle*)((byte*)&a->m_delegates + 4);
