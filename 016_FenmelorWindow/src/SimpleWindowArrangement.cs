@@ -8,8 +8,23 @@ namespace Fenmelor.Window
     /// <summary>
     /// Arrangement rebuilt from a saved WindowArrangementInfo (see WindowManager.GetWindowArrangement).
     /// </summary>
-    public class SimpleWindowArrangement : SavableWindowArrangement
+    public class SimpleWindowArrangement : SavableWindowArrangement, IWindowArrangement
     {
+        private readonly Dictionary<IWindow, Rectangle> _savedBounds = new Dictionary<IWindow, Rectangle>();
+
+        /// <summary>
+        /// A window that is not open drops bounds set before it shows, so the saved bounds are set
+        /// again once the windows are shown.
+        /// </summary>
+        void IWindowArrangement.ShowWindows()
+        {
+            ShowWindows();
+            foreach (var saved in _savedBounds)
+            {
+                saved.Key.Bounds = saved.Value;
+            }
+        }
+
         /// <summary>
         /// A window already registered under the saved name is reused; otherwise one is created from
         /// the saved type name and registered. Each window gets its saved bounds and parameters.
@@ -36,7 +51,7 @@ namespace Fenmelor.Window
                     windowManager.RegisterWindow(window);
                 }
 
-                window.Bounds = new Rectangle(windowInfo.Left, windowInfo.Top, windowInfo.Width, windowInfo.Height);
+                window.Bounds = arrangement._savedBounds[window] = new Rectangle(windowInfo.Left, windowInfo.Top, windowInfo.Width, windowInfo.Height);
                 arrangement.Add(window, new Dictionary<string, string>(windowInfo.Parameters));
             }
             return arrangement;

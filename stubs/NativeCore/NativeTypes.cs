@@ -35,7 +35,6 @@ public struct CLessonAssistantView { }
 public struct CLessonIdentifierGenerator { }
 public struct CLessonMatrixView { }
 public struct CLizenz { }
-public struct CMask0 { }
 public struct CMaske { }
 public struct CMaskeUnt { }
 public struct CMaskeVm { }
@@ -43,9 +42,7 @@ public struct CMaskeVtr { }
 public struct COP { }
 public struct CPaGrid { }
 public struct CPelratroDialog { }
-public struct CPelratroMDIChildWnd { }
 public struct CReduktionsGrund { }
-public struct CSp { }
 public struct CSpElementFilter { }
 public struct CSpStu { }
 public struct CSperrMinut { }
@@ -71,7 +68,7 @@ public struct NativeModel { }
 public struct NativeUnitData { }
 public struct NativeVm { }
 public struct StepElement { }
-namespace Fenmelor.MFC { public struct CContextMenuEntry { } public struct CContextMenu { } }
+
 namespace Fenmelor.MFC.Ribbon { public struct CRibbonBar { } }
 namespace Fenmelor.MFC.Ribbon.Buttons { public struct CCompareModeColorFileA { } public struct CCompareModeColorFileB { } public struct CClassLevelEntry { } public struct CCoverCalendar { } }
 namespace Fenmelor.MFC.Ribbon.DynamicMenuEntries { public struct CTermsList { } public struct CDepartmentsList { } public struct CTimetableMenuFormats { } public struct CMaskMenuFormats { } public struct CCompareTermsList { } public struct CClassLevelMenu { } }

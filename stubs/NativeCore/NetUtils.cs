@@ -7,7 +7,7 @@ using Fenmelor.NativeCore;
 
 namespace Fenmelor.Util
 {
-	internal static unsafe class NetUtils
+	internal static unsafe partial class NetUtils
 	{
 		public static string ConvertCStringToManaged(ScalarBox* text)
 		{

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Fenmelor.DataModel;
 using Fenmelor.Forms;
@@ -7,6 +8,7 @@ using Fenmelor.FrameworkExtensions.Configuration;
 using Fenmelor.Lingua;
 using Fenmelor.MFC.Configuration;
 using Fenmelor.MFC.Services;
+using Fenmelor.MFC.Window;
 using Fenmelor.MFC.UntisSettings;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Timetabling;
@@ -28,6 +30,12 @@ namespace Fenmelor
 		/// <summary>The owners of the options in the settings file.</summary>
 		public const int GlobalSettingsOwner = 0, UserSettingsOwner = 1, ProgramSettingsOwner = 2;
 
+		/// <summary>
+		/// The user's option naming the window arrangement restored at the start and saved at the exit
+		/// ("Standard" until one is saved).
+		/// </summary>
+		public const string WindowManagerSection = "WindowManager", CurrentArrangementOption = "CurrentArrangement";
+
 		[STAThread]
 		public static int Main(string[] args)
 		{
@@ -37,13 +45,11 @@ namespace Fenmelor
 			EnvironmentService.Instance = new CEnvironmentService();
 			OpenSchoolData(args);
 			Application.EnableVisualStyles();
-			// The window manager reads its layout templates here, before the program's windows register
-			// with it; it saves and restores window arrangements in the settings through the window service.
-			WindowService.Instance.Settings = UntisSettings.Profile;
-			WindowManager.Default.Service = WindowService.Instance;
 			RegisterWindows();
 			using (var mainFrame = CreateMainFrame())
 			{
+				mainFrame.Shown += (sender, e) => RestoreWindowArrangement();
+				mainFrame.FormClosing += (sender, e) => SaveWindowArrangement();
 				Application.Run(mainFrame);
 			}
 			SaveSettings(settingsFile);
@@ -104,11 +110,50 @@ namespace Fenmelor
 		/// </summary>
 		public static void RegisterWindows()
 		{
+			// The window manager reads its layout templates here, before the program's windows register
+			// with it; it saves and restores window arrangements in the settings through the window service.
+			WindowService.Instance.Settings = UntisSettings.Profile;
+			WindowManager.Default.Service = WindowService.Instance;
 			// The lessons of the administration model live in memory, in the store of the main data (0).
 			LessonService.Instance.LessonDao = LessonMemoryDao.GetDao(0);
 			LessonService.Instance.LessonTeacherAssignmentDao = LessonTeacherAssignmentMemoryDao.GetDao(0);
 			var entities = NotificationCenter.Instance.EntityNotifications;
 			WindowManager.Default.RegisterWindow(new LessonWindow(new LessonWindowParams { Name = "AdminLessons", LessonUpdates = entities.WithType(typeof(Lesson)), TeacherAssignmentUpdates = entities.WithType(typeof(LessonTeacherAssignment)), TimetableLessonUpdates = entities.WithType(typeof(ITTLesson)) }));
+			// The windows over native windows: master data (mask kind 'Sd') and lessons ('Un') per element
+			// kind, timetables, and windows of their own; then the links of the standard formats.
+			WindowUtil.RegisterMask0Window("MasterDataClasses", (sbyte)'K', 0x5364);
+			WindowUtil.RegisterMask0Window("MasterDataTeachers", (sbyte)'L', 0x5364);
+			WindowUtil.RegisterMask0Window("MasterDataRooms", (sbyte)'R', 0x5364);
+			WindowUtil.RegisterMask0Window("MasterDataSubjects", (sbyte)'F', 0x5364);
+			WindowUtil.RegisterMask0Window("LessonsClasses", (sbyte)'K', 0x556E);
+			WindowUtil.RegisterTimetableWindow("TimetableClasses", new CTimetableWindow((sbyte)'K', 0));
+			WindowUtil.RegisterTimetableWindow("TimetableTeachers", new CTimetableWindow((sbyte)'L', 0));
+			WindowUtil.RegisterMask0Window("Absences", new CAbsencesWindow());
+			WindowUtil.RegisterFensterWindow("Holidays", new CHolidaysWindow());
+			WindowUtil.RegisterFensterWindow("SchoolData", new CSchoolDataWindow());
+			WindowUtil.RegisterFensterWindow("LessonSync", new CLessonSyncWindow());
+			WindowUtil.SetStandardFormatLinks();
+		}
+
+		/// <summary>
+		/// Opens the windows of the current arrangement as saved in the settings, with their bounds and
+		/// parameters.
+		/// </summary>
+		public static void RestoreWindowArrangement()
+		{
+			string name = UntisSettings.Profile.ReadOption(WindowManagerSection, CurrentArrangementOption, "Standard");
+			WindowManager.Default.GetWindowArrangement(name).Result?.ShowWindows();
+		}
+
+		/// <summary>
+		/// Saves the windows open now (those with bounds) as the current arrangement.
+		/// </summary>
+		public static void SaveWindowArrangement()
+		{
+			string name = UntisSettings.Profile.ReadOption(WindowManagerSection, CurrentArrangementOption, "Standard");
+			var openWindows = WindowManager.Default.Windows.Where(window => !window.Bounds.IsEmpty).ToList();
+			WindowManager.Default.SaveWindowArrangement(new SavableWindowArrangement(openWindows), name).Wait();
+			UntisSettings.Profile.WriteOption(WindowManagerSection, CurrentArrangementOption, name);
 		}
 
 		public static MainFrame CreateMainFrame()

@@ -40,6 +40,14 @@ namespace Fenmelor.MFC.Window
 			this.m_Variation = variation;
 		}
 		
+		/// <summary>
+		/// The native mask of the kind, Art and variation.
+		/// </summary>
+		protected override unsafe global::CFenster* CreateFenster()
+		{
+			return (global::CFenster*) Module1.GetMask0(Module1.pMasken, this.m_Art, this.m_MaskArt, this.m_Variation);
+		}
+
 		public unsafe global::CMask0* GetMask0()
 		{
 			return (global::CMask0*) this.GetFenster();

@@ -681,7 +681,7 @@ namespace Fenmelor.MFC.Window
     }
 }
 
-public partial class CPelratroGridC1FlexCellControl : Fenmelor.Forms.PelratroGrid.CellControlContainer
+public partial class CPelratroGridC1FlexCellControl : Fenmelor.Forms.UntisGrid.CellControlContainer
 {
     protected unsafe CContextMenu* m_pPelratroGridContextMenu;
 

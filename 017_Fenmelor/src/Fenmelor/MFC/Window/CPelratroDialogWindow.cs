@@ -1,0 +1,9 @@
+namespace Fenmelor.MFC.Window
+{
+	/// <summary>
+	/// A window over one of the program's native dialogs.
+	/// </summary>
+	public class CPelratroDialogWindow : CFensterWindow
+	{
+	}
+}
