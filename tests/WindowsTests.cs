@@ -1,7 +1,9 @@
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using Fenmelor.Forms.UntisGrid;
 using Fenmelor.FrameworkExtensions.Configuration;
+using Fenmelor.NativeCore;
 using Fenmelor.Window;
 using Xunit;
 
@@ -45,6 +47,25 @@ namespace Fenmelor.Tests
 			{
 				WindowManager.Default.FlushWindows();
 				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public unsafe void GridGlueSelectsRowsAndKeepsTheirNativeRecordsInTheManagedGrid()
+		{
+			using (var grid = new UntisSimpleGridC1Flex { Rows = 4 })
+			{
+				CUntisSimpleGridC1Flex* pGrid = NativeGrids.Create(grid);
+				int record;
+				Module1.WireGridEvents(pGrid);
+				Module1.SetRowSelected(pGrid, 2, -1);
+				Module1.SetRowNativeObject(pGrid, 3, &record);
+
+				Assert.Equal(1, Module1.IsRowSelected(pGrid, 2));
+				Assert.Equal(1, Module1.CountSelectedRows(pGrid));
+				Assert.True(Module1.GetRowNativeObject(pGrid, 3) == &record);
+				Assert.True(Module1.GetRowNativeObject(pGrid, 1) == null && Module1.GetRowNativeObject(pGrid, -1) == null);
+				Assert.Equal(0, Module1.IsRowFiltered(pGrid, 3));
 			}
 		}
 	}

@@ -31,11 +31,11 @@ public class CUntisSimpleGridC1FlexRowData :
     /// <summary>
     /// No initializer here, so RowControls returns null until something assigns the field.
     /// </summary>
-    protected Dictionary<int, CUntisGridC1FlexCellControl> m_dictColumnControls;
+    protected Dictionary<int, CPelratroGridC1FlexCellControl> m_dictColumnControls;
 
     protected int m_nIndex;
 
-    public Dictionary<int, CUntisGridC1FlexCellControl> RowControls
+    public Dictionary<int, CPelratroGridC1FlexCellControl> RowControls
     {
         get { return m_dictColumnControls; }
     }

@@ -8,7 +8,7 @@ using Fenmelor.Util;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Drawing;
-using Fenmelor.Forms.PelratroGrid;
+using Fenmelor.Forms.UntisGrid;
 using Fenmelor.Notification;
 using System.Reactive.Linq;
 

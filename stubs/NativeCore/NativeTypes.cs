@@ -56,7 +56,6 @@ public struct CURaum { }
 public struct CUZeit { }
 public struct CUnt { }
 public struct CUntVorschlag { }
-public struct CUntisSimpleGridC1Flex { }
 public struct CVertretung { }
 public struct CVorziehung { }
 public struct CVtrVorschlagExpandableViewPane { }

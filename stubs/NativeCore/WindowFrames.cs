@@ -35,6 +35,7 @@ public struct CUFolge { }
 public struct CFrameWnd { }
 public struct CAbsSingleChildFrm { }
 public struct CAbsSplitterFormView { }
+public struct CElementlisteDlg { }
 
 internal partial class Module1
 {
@@ -122,6 +123,11 @@ internal partial class Module1
 
 	/// <summary>Selects the element kind in the absences view (not in the stand-in's frames, which hold no view).</summary>
 	internal static unsafe void wjs(CAbsSplitterFormView* pView, char art)
+	{
+	}
+
+	/// <summary>The element list dialog's handler of its search box's finished edit: the native dialog is not there.</summary>
+	internal static unsafe void adez(CElementlisteDlg* pDialog)
 	{
 	}
 

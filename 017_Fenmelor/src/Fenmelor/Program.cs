@@ -19,6 +19,8 @@ using Fenmelor.Services.Administration;
 using Fenmelor.Services.Environment;
 using Fenmelor.Window;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Fenmelor.Tests")]
+
 namespace Fenmelor
 {
 	/// <summary>

@@ -1,4 +1,4 @@
-using Fenmelor.Forms.Controls.ComboBox;
+using Fenmelor.Forms.Controls;
 using System.Windows.Forms;
 
 namespace Fenmelor.MFC
@@ -9,9 +9,9 @@ namespace Fenmelor.MFC
     /// </summary>
     internal class IntegrationTestWindowController : Fenmelor.Forms.ISimpleGridWindowController
     {
-        private Fenmelor.Forms.PelratroGrid.PelratroSimpleGrid m_grid;
-        public virtual Fenmelor.Forms.PelratroGrid.PelratroSimpleGrid Grid { set => m_grid = value; }
-        public virtual void OnClick(Fenmelor.Forms.PelratroGrid.CellEventArgs e) { }
+        private Fenmelor.Forms.UntisGrid.UntisSimpleGrid m_grid;
+        public virtual Fenmelor.Forms.UntisGrid.UntisSimpleGrid Grid { set => m_grid = value; }
+        public virtual void OnClick(Fenmelor.Forms.UntisGrid.CellEventArgs e) { }
         public virtual void BuildToolStrip(ToolStrip toolStrip) { }
         public IntegrationTestWindowController() { }
     }
