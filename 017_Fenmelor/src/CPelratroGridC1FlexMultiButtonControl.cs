@@ -113,7 +113,7 @@ public partial class CPelratroGridC1FlexMultiButtonControl : UserControl
 
     public unsafe CObject* GetButtonData(int iButton)
     {
-        var tag = (NativeObjectWrapper4)((Button)this.m_arButtons[iButton]).Tag;
+        var tag = (ObjectWrapper)((Button)this.m_arButtons[iButton]).Tag;
         // No data attached gives a null pointer.
         if (tag == null)
             return null;

@@ -94,6 +94,63 @@ public struct GridEventRouter
 	}
 }
 
+/// <summary>The head of an element as the grids read it: short name (4), colours (136, 140) and type letter (144).</summary>
+[StructLayout(LayoutKind.Explicit, Size = 148)]
+public struct CElementHeader { [FieldOffset(4)] public ScalarBox text; [FieldOffset(136)] public int color; [FieldOffset(140)] public int backcolor; [FieldOffset(144)] public sbyte cLegart; }
+
+public unsafe partial struct CElement
+{
+	[FieldOffset(0)] public CElementHeader Header;
+
+	/// <summary>The data of the element's kind.</summary>
+	public CElementDaten* pDaten => Module1.GetElementDaten((char)m_chTyp, 0);
+}
+
+public partial struct CElementDaten
+{
+	/// <summary>The number of the text naming the kind (classes, teachers, subjects; 0 for the others).</summary>
+	public int iTxt => m_chTyp == 'K' ? 1051 : m_chTyp == 'L' ? 1052 : m_chTyp == 'F' ? 1053 : 0;
+}
+
+/// <summary>MFC's CMapStringToPtr: a map from texts to pointers (held as a handle).</summary>
+public unsafe struct CMapStringToPtr
+{
+	public int m_hMap;
+
+	public static CMapStringToPtr* Create(int hashSize)
+	{
+		CMapStringToPtr* map = (CMapStringToPtr*)NativeHeap.Alloc((uint)sizeof(CMapStringToPtr));
+		map->m_hMap = NativeHandles.Alloc(new Dictionary<string, System.IntPtr>(hashSize));
+		return map;
+	}
+
+	public static void SetAt(CMapStringToPtr* map, char* key, void* value) => ((Dictionary<string, System.IntPtr>)NativeHandles.Target(map->m_hMap))[new string(key)] = (System.IntPtr)value;
+
+	/// <summary>1 and the value when the key is in the map, otherwise 0.</summary>
+	public static int Lookup(CMapStringToPtr* map, char* key, void** value)
+	{
+		bool found = ((Dictionary<string, System.IntPtr>)NativeHandles.Target(map->m_hMap)).TryGetValue(new string(key), out System.IntPtr pointer);
+		*value = (void*)pointer;
+		return found ? 1 : 0;
+	}
+
+	public static void Delete(CMapStringToPtr* map) => NativeHeap.Free(map);
+}
+
+/// <summary>The button styles of a multi-button cell (a CDWordArray, laid out as CPtrArray).</summary>
+public struct NativeStyleBlock { public CPtrArray m_arStyles; }
+
+public struct NativeStyleStore { }
+public struct WindowHandle { }
+public struct CUntisGridAppearance { }
+public struct CUntisGridHeader { }
+
+public static class ScalarBoxExtensions
+{
+	/// <summary>ATL's CString::GetBuffer: the text's characters.</summary>
+	public static unsafe char* TmpGetBuffer(this ScalarBox text) => (char*)text.m_pszData;
+}
+
 namespace Fenmelor.NativeCore
 {
 	/// <summary>Handles to managed objects, kept in the 4-byte slots of native blocks (0 is no object).</summary>
@@ -184,6 +241,31 @@ internal partial class Module1
 
 	/// <summary>The column at the index, or null past the end.</summary>
 	internal static unsafe CUntisGridColumn* avyl(ARRAY_GridColumnArr* pColumns, int col) => col < pColumns->m_nSize ? (CUntisGridColumn*)((int*)pColumns->m_pData)[col] : null;
+
+	/// <summary>Adds a style at the end of the style store.</summary>
+	internal static unsafe void whk(NativeStyleBlock* pStyles, int style) => auzy(&pStyles->m_arStyles, pStyles->m_arStyles.m_nSize, (void*)style);
+
+	/// <summary>Removes count styles from the index on (CArray::RemoveAt).</summary>
+	internal static unsafe void ackw(NativeStyleBlock* pStyles, int index, int count)
+	{
+		int* data = (int*)pStyles->m_arStyles.m_pData;
+		for (int i = index + count; i < pStyles->m_arStyles.m_nSize; i++)
+		{
+			data[i - count] = data[i];
+		}
+		pStyles->m_arStyles.m_nSize -= count;
+	}
+
+	/// <summary>Win32 GetSystemMetrics: only SM_SWAPBUTTON (23), whether the mouse buttons are swapped.</summary>
+	internal static int GetSystemMetrics(int index) => index == 23 && SystemInformation.MouseButtonsSwapped ? 1 : 0;
+
+	/// <summary>Win32 GetAsyncKeyState for the mouse buttons (1 left, 2 right): the high bit while the button is down.</summary>
+	internal static short GetAsyncKeyState(int key) => (short)((key == 1 && (Control.MouseButtons & MouseButtons.Left) != 0) || (key == 2 && (Control.MouseButtons & MouseButtons.Right) != 0) ? 0x8000 : 0);
+
+	/// <summary>The grid view working out its rows in the background: the native view is not there.</summary>
+	internal static unsafe void PrecalculateGridRows(CUntisGridC1Flex* pView)
+	{
+	}
 
 	/// <summary>The native window's own drawing over the grid, and its tooltips on mouse moves: not in the stand-in.</summary>
 	internal static unsafe void UpdateGridDisplay(CUntisSimpleGridC1Flex* pGrid, int bForce, int bRows)
