@@ -36,6 +36,7 @@ public struct CFrameWnd { }
 public struct CAbsSingleChildFrm { }
 public struct CAbsSplitterFormView { }
 public struct CElementlisteDlg { }
+public struct CCalendarButton { }
 
 internal partial class Module1
 {

@@ -24,6 +24,7 @@ namespace Fenmelor.Util
 		public delegate void CompareTermsListCallback(CCompareTermsList* pTarget);
 		public delegate void CustomCallback(CMaskeVm* pTarget);
 		public delegate void CustomNotificationCallback(CCoverCalendar* pTarget);
+		public delegate void DateChangedCallback(CCalendarButton* pTarget);
 		public delegate void DepartmentsCallback(CDepartmentsList* pTarget);
 		public delegate void EntityCallback(CMaskeVtr* pTarget);
 		public delegate void EntityNotificationCallback(CClassLevelEntry* pTarget);

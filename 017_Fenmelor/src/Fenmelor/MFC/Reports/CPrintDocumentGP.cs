@@ -26,6 +26,8 @@ namespace Fenmelor.MFC.Reports
 
 		protected PaperSize m_PaperSizeSave;
 
+		private System.Drawing.Bitmap m_BackgroundImage = null;
+
 		/// <summary>
 		/// On any failure the base document is disposed before rethrowing, so a half-built instance
 		/// releases its print resources.
@@ -150,6 +152,21 @@ namespace Fenmelor.MFC.Reports
 				return *(int*)((byte*)this.m_pListe + 92) * *(int*)ptr;
 			}
 			return 0;
+		}
+
+		/// <summary>
+		/// The base handler runs first, so end-of-print listeners still see the image. Clearing the
+		/// field afterwards keeps a later print run from reusing a disposed bitmap.
+		/// </summary>
+		protected override void OnEndPrint(PrintEventArgs e)
+		{
+			base.OnEndPrint(e);
+			System.IDisposable pObj = m_BackgroundImage;
+			if (pObj != null)
+			{
+				pObj.Dispose();
+			}
+			m_BackgroundImage = null;
 		}
 
 		public System.Drawing.Font m_PrintFont
