@@ -1,4 +1,4 @@
-using Fenmelor.Forms.Controls;
+using Fenmelor.Forms.Controls.ComboBox;
 using System.Windows.Forms;
 
 namespace Fenmelor.MFC
