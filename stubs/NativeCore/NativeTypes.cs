@@ -67,7 +67,6 @@ public struct NativeModel { }
 public struct NativeUnitData { }
 public struct NativeVm { }
 public struct StepElement { }
-
 namespace Fenmelor.MFC.Ribbon { public struct CRibbonBar { } }
 namespace Fenmelor.MFC.Ribbon.Buttons { public struct CCompareModeColorFileA { } public struct CCompareModeColorFileB { } public struct CClassLevelEntry { } public struct CCoverCalendar { } }
 namespace Fenmelor.MFC.Ribbon.DynamicMenuEntries { public struct CTermsList { } public struct CDepartmentsList { } public struct CTimetableMenuFormats { } public struct CMaskMenuFormats { } public struct CCompareTermsList { } public struct CClassLevelMenu { } }
