@@ -4,12 +4,13 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Fenmelor.Forms.UntisGrid;
-using Fenmelor.NativeCore;
+using Fenmelor.MFC.Window;
+using Fenmelor.VtrStatistik;
 using Xunit;
 
 namespace Fenmelor.Tests
 {
-	/// <summary>Part 017: the statistics window as its host opens it, over the substitutions file beside the school document.</summary>
+	/// <summary>Part 017: the substitution statistics window, over the substitutions file beside the school document.</summary>
 	public class StatisticsEngineTests
 	{
 		private const string School = @"<document xmlns=""https://untis.at/untis/UntisXmlDocument""><general><schoolyearbegindate>20250901</schoolyearbegindate><schoolyearenddate>20260630</schoolyearenddate><termbegindate>20250901</termbegindate><termenddate>20260630</termenddate></general><timeperiods>{0}</timeperiods></document>";
@@ -36,18 +37,20 @@ namespace Fenmelor.Tests
 			new[] { (1, 2), (2, 3), (2, 4), (1, 6), (2, 2) }.Select(cell => ((Percentage)grid[cell.Item1, cell.Item2]).AbsValue).ToArray();
 
 		[Fact]
-		public void WindowCountsTheTeachersAndClassesSubstitutionsAndCancellationsInTheTimeRange()
+		public unsafe void WindowCountsTheTeachersAndClassesSubstitutionsAndCancellationsInTheTimeRange()
 		{
 			string school = Path.GetTempFileName();
 			File.WriteAllText(school, string.Format(School, string.Concat(from day in Enumerable.Range(1, 5) from period in new[] { 1, 2 } select $"<timeperiod id=\"T{day}{period}\"><day>{day}</day><period>{period}</period><starttime>{700 + period * 100}</starttime><endtime>{745 + period * 100}</endtime></timeperiod>")));
 			File.WriteAllLines(school + ".substitutions.txt", Substitutions);
 			Program.OpenSchoolData(new[] { school });
+			Services.Environment.EnvironmentService.Instance = new MFC.Services.CEnvironmentService();
 			File.Delete(school + ".substitutions.txt");
 			File.Delete(school);
-			using (var frame = new Form { ClientSize = new System.Drawing.Size(1342, 910) })
+			var statistics = new CCoverSchedulingStatistics { Name = "CoverSchedulingStatistics" };
+			try
 			{
-				frame.Show();
-				var window = StatisticsHost.Open(frame);
+				statistics.Show();
+				var window = Application.OpenForms.Cast<Form>().Single(frame => frame.Text == statistics.Name).Controls.OfType<VtrStatistikTotalWindow>().Single();
 				var teacher = window.vtrStatistikLehrerView1;
 				var schoolClass = window.vtrStatistikKlassenView1;
 				teacher.comboBox1.SelectedItem = "STA";
@@ -67,6 +70,11 @@ namespace Fenmelor.Tests
 				Assert.Contains("(1)", schoolClass.GetTabControlTab2Text());
 				Assert.Equal(new double[] { 0, 1, 0, 1, 0 }, Week(teacher.wochentagsverteilungGrid.c1FlexGridClassic1));
 				Assert.Equal(0.5, ((Percentage)schoolClass.wochentagsverteilungGrid.c1FlexGridClassic1[2, 3]).Value);
+			}
+			finally
+			{
+				statistics.Close();
+				Module1.pDaten->m_bVtrModus = 0;
 			}
 		}
 	}

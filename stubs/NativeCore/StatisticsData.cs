@@ -9,7 +9,8 @@
 // Days are yyyymmdd, periods count from 1, classes are separated by commas, an empty field is none. The kind is
 // the native substitution kind (1, 6, 7, 11, 15, 16 are cancellations; 2-5, 8-10, 12, 13, 17-27, 29-31
 // substitutions; others neither). Teachers, classes, subjects, rooms and reasons are named by their short names;
-// a name the store does not hold yet is added to it.
+// a name the store does not hold yet is added to it. A document with a substitutions file is in substitution
+// planning (pDaten's mode), where the statistics window opens.
 global using ElementArray = CharBuffer;
 using System;
 using System.IO;
@@ -91,7 +92,8 @@ namespace Fenmelor.NativeCore
 			pZeiten->m_pBeginn = (int)beginn;
 			Module1.pDatum->m_schuljahr = new CDatumsBereich { m_von = Datum(document.general.schoolyearbegindate), m_bis = Datum(document.general.schoolyearenddate) };
 			string file = documentPath + ".substitutions.txt";
-			if (documentPath != null && File.Exists(file))
+			Module1.pDaten->m_bVtrModus = documentPath != null && File.Exists(file) ? 1 : 0;
+			if (Module1.pDaten->m_bVtrModus != 0)
 			{
 				Read(file);
 			}

@@ -2,7 +2,7 @@
 // in its MDI child frame, not in the repository) and for the MFC WinForms hosting it is built on (CWinFormsControl,
 // the control site, the delegate map): the view block with the fields 017's Module1 reads, the creation of the
 // managed window in it, and the view's handlers, which call Module1's entry points as the native view did on
-// opening and on each event the window raises. StatisticsHost.Open is the call the statistics window's frame makes.
+// opening and on each event the window raises. The statistics window (CCoverSchedulingStatistics) shows it in its frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,7 +38,6 @@ public struct AFX_MSGMAP { public int pfnGetBaseMap; public int lpEntries; }
 public struct CDataExchange { [FieldOffset(4)] public int m_pDlgWnd; }
 
 public struct tagRECT { public int left; public int top; public int right; public int bottom; }
-public struct CFrameWnd { }
 public struct CMDIChildWnd { }
 public struct CVtrStatistikMainWinFormChildFrm { }
 public struct tagCREATESTRUCTW { }
@@ -109,16 +108,15 @@ internal partial class Module1
 	private static unsafe CRuntimeClass* s_pChildFrmClass;
 	private static unsafe AFX_MSGMAP* s_pChildFrmMessageMap;
 
-	/// <summary>The managed control of a control site (the site's slot holds the control's GCHandle).</summary>
-	internal static unsafe Control wmc(int pSite) => (Control)GCHandle.FromIntPtr((IntPtr)(*(int*)pSite)).Target;
+	internal static unsafe Control wmc(int pSite) => GetSiteControl((Microsoft.VisualC.MFC.CWinFormsControlSite*)pSite);
 
-	internal static unsafe Control wmc(Microsoft.VisualC.MFC.CWinFormsControlSite* pSite) => wmc((int)pSite);
+	internal static unsafe Control wmc(Microsoft.VisualC.MFC.CWinFormsControlSite* pSite) => GetSiteControl(pSite);
 
 	/// <summary>A control site for the control.</summary>
 	internal static unsafe int NewControlSite(Control control)
 	{
 		int* pSite = (int*)NativeHeap.Alloc(4);
-		*pSite = (int)GCHandle.ToIntPtr(GCHandle.Alloc(control));
+		*pSite = NativeHandles.Alloc(control);
 		return (int)pSite;
 	}
 
@@ -194,6 +192,20 @@ internal partial class Module1
 	internal static unsafe void asgt(CVtrStatistikMainWinFormView* a, object sender, ReportRequiredEventArgs e) { }
 
 	internal static unsafe void asgv(CVtrStatistikMainWinFormView* a, ReportSettingsPanel.KindOfGrouping grouping, CVtrStatistik* pVtrStatistik) { }
+
+	/// <summary>The statistics window's frame shows the statistics view, with the managed window in it (made with the frame's first showing).</summary>
+	internal static unsafe void ShowStatisticsView(CPelratroMDIChildWnd* pFrame)
+	{
+		if (pFrame->m_pView == 0)
+		{
+			var pView = (CVtrStatistikMainWinFormView*)NativeHeap.Alloc((uint)sizeof(CVtrStatistikMainWinFormView));
+			var pFrameWnd = (CWnd*)NativeHeap.Alloc((uint)sizeof(CWnd));
+			pFrameWnd->m_pSite = NewControlSite(s_frames[(int)pFrame]);
+			CreateStatisticsWindow(&pView->m_wndControl, 0x50000000, null, pFrameWnd, 0xE900);
+			pFrame->m_pView = (int)pView;
+			OnStatistikViewCreated(pView);
+		}
+	}
 
 	/// <summary>The view's OnInitialUpdate: texts, elements, time grid and range of the window, its events, then the first teacher and class.</summary>
 	internal static unsafe void OnStatistikViewCreated(CVtrStatistikMainWinFormView* a)
@@ -383,20 +395,3 @@ internal partial class Module1
 	private static CBinDatum BinDatum(DateTime date) => new CBinDatum { m_nJahr = date.Year, m_nMonat = date.Month, m_nTag = date.Day };
 }
 
-namespace Fenmelor.NativeCore
-{
-	/// <summary>The host's part of the statistics window: the native view in a frame.</summary>
-	public static unsafe class StatisticsHost
-	{
-		/// <summary>Creates the statistics view with its managed window in the frame and fills it (the frame's OnCreate with its view).</summary>
-		public static VtrStatistikTotalWindow Open(Form frame)
-		{
-			var pView = (CVtrStatistikMainWinFormView*)NativeHeap.Alloc((uint)sizeof(CVtrStatistikMainWinFormView));
-			var pFrame = (CWnd*)NativeHeap.Alloc((uint)sizeof(CWnd));
-			pFrame->m_pSite = Module1.NewControlSite(frame);
-			Module1.CreateStatisticsWindow(&pView->m_wndControl, 0x50000000, null, pFrame, 0xE900);
-			Module1.OnStatistikViewCreated(pView);
-			return Module1.GetStatisticsWindow(&pView->m_wndControl);
-		}
-	}
-}

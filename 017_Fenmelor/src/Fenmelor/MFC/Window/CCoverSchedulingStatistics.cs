@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Fenmelor.MFC.Window
 {
 	public class CCoverSchedulingStatistics : CFensterWindow
@@ -22,6 +24,14 @@ namespace Fenmelor.MFC.Window
 					this.Dispose(true);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Its frame shows the substitution statistics view.
+		/// </summary>
+		protected override unsafe void OnAfterShow(IDictionary<string, string> parameters)
+		{
+			Module1.ShowStatisticsView(GetChildFrame());
 		}
 	}
 }
