@@ -153,7 +153,7 @@ internal partial class Module1
 		{
 			s_pChildFrmClass = (CRuntimeClass*)NativeHeap.Alloc((uint)sizeof(CRuntimeClass));
 			s_pChildFrmClass->m_lpszClassName = NativeHeap.AllocString("CVtrStatistikMainWinFormChildFrm");
-			s_pChildFrmClass->m_nObjectSize = sizeof(CWnd);
+			s_pChildFrmClass->m_nObjectSize = sizeof(CPelratroMDIChildWnd);
 		}
 		return s_pChildFrmClass;
 	}
@@ -169,7 +169,7 @@ internal partial class Module1
 	}
 
 	/// <summary>The base frame's OnClose: closes the frame.</summary>
-	internal static unsafe void avkt(CUntisMDIChildWnd* pFrame) => ((Form)wmc(((CWnd*)pFrame)->m_pSite)).Close();
+	internal static unsafe void avkt(CUntisMDIChildWnd* pFrame) => DestroyFrame(pFrame);
 
 	/// <summary>The base frame's flags.</summary>
 	internal static unsafe int axeg(CMDIChildWnd* pFrame) => ((CWnd*)pFrame)->m_nFlags;
