@@ -167,7 +167,23 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe CKoppZeile* GetSubstitutionLesson(CVertretung* pVertretung, int unused) => (CKoppZeile*)pVertretung->m_pKoppZeile;
+	/// <summary>The substituted lesson: the line of the current horizon with the absent teacher and the old subject.</summary>
+	internal static unsafe CKoppZeile* GetSubstitutionLesson(CVertretung* pVertretung, int unused)
+	{
+		for (int i = 0; i < pUntDat->m_arUnt.m_nSize; i++)
+		{
+			CUnt* pUnt = (CUnt*)pUntDat->m_arUnt[i];
+			CKoppZeile* pKoppZeile = pPerioden->pPrd != null && pUnt->m_nPeriode == pPerioden->pPrd->m_nNummer ? avcb(pUnt, pVertretung->pErsetzptLe) : null;
+			if (pKoppZeile != null && pKoppZeile->m_pFach == pVertretung->m_pVtrAltesFach)
+			{
+				return pKoppZeile;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>The week's time grid as the document's first grid.</summary>
+	internal static unsafe JeStu* GetTimeGridPeriod(CZeiten* pZeiten, int stunde) => GetTimeGridPeriod(parZeit, stunde);
 }
 
 namespace Fenmelor.Util

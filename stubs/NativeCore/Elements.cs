@@ -15,7 +15,7 @@ public struct CByteArray { [FieldOffset(4)] public int m_pData; [FieldOffset(8)]
 public enum ElementTyp : sbyte { Student = (sbyte)'#', Reduktion = (sbyte)'=', ReduktionsGrund = (sbyte)'E', Feld = (sbyte)'F', Gruppe = (sbyte)'G', Gang = (sbyte)'H', Klasse = (sbyte)'K', Lehrer = (sbyte)'L', Abteilung = (sbyte)'M', Raum = (sbyte)'R', StD = (sbyte)'S', Schueler = (sbyte)'T', AbsenzGrund = (sbyte)'W', Externbasiselement = (sbyte)'X', Lehrergruppe = (sbyte)'l', Raumgruppe = (sbyte)'r' }
 
 [StructLayout(LayoutKind.Explicit, Size = 256)]
-public struct CElement { [FieldOffset(4)] public ScalarBox m_atlKurz; [FieldOffset(8)] public ScalarBox m_atlLang; [FieldOffset(104)] public int m_iKz; [FieldOffset(124)] public int m_iAbteilung; [FieldOffset(128)] public int m_iIndexSchl; [FieldOffset(136)] public int m_iForeCol; [FieldOffset(140)] public int m_iBackCol; [FieldOffset(144)] public sbyte m_chTyp; [FieldOffset(144)] public sbyte Art; [FieldOffset(145)] public sbyte m_chExTyp; [FieldOffset(145)] public sbyte ArtKurz; }
+public partial struct CElement { [FieldOffset(4)] public ScalarBox m_atlKurz; [FieldOffset(8)] public ScalarBox m_atlLang; [FieldOffset(104)] public int m_iKz; [FieldOffset(124)] public int m_iAbteilung; [FieldOffset(128)] public int m_iIndexSchl; [FieldOffset(136)] public int m_iForeCol; [FieldOffset(140)] public int m_iBackCol; [FieldOffset(144)] public sbyte m_chTyp; [FieldOffset(144)] public sbyte Art; [FieldOffset(145)] public sbyte m_chExTyp; [FieldOffset(145)] public sbyte ArtKurz; }
 
 [StructLayout(LayoutKind.Explicit, Size = 256)]
 public struct CKla { [FieldOffset(4)] public ScalarBox m_atlKurz; [FieldOffset(8)] public ScalarBox m_atlLang; [FieldOffset(12)] public ScalarBox m_atlhinw; [FieldOffset(16)] public ScalarBox m_atlStufe; [FieldOffset(84)] public CByteArray m_cpKurzArr; [FieldOffset(104)] public int m_iKz; [FieldOffset(116)] public int m_iStdRaumNr; [FieldOffset(120)] public int m_iStPlNr; [FieldOffset(124)] public int m_iAbteilung; [FieldOffset(128)] public int m_iIndexSchl; [FieldOffset(136)] public int m_iForeCol; [FieldOffset(140)] public int m_iBackCol; [FieldOffset(144)] public sbyte m_chTyp; [FieldOffset(148)] public CPtrArray m_arElemente; }
@@ -42,10 +42,7 @@ public struct CStTafel { [FieldOffset(4)] public ScalarBox m_strName; [FieldOffs
 [StructLayout(LayoutKind.Explicit, Size = 5416)]
 public struct CStudent { [FieldOffset(5408)] public int m_iKlasse; }
 
-/// <summary>Absence reasons, reduction reasons and corridors: the element head.</summary>
-[StructLayout(LayoutKind.Explicit, Size = 256)]
-public struct CAbsenzGrund { [FieldOffset(144)] public sbyte m_chTyp; }
-
+/// <summary>Reduction reasons and corridors: the element head.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 256)]
 public struct CReduktionsGrund { [FieldOffset(144)] public sbyte m_chTyp; }
 

@@ -59,18 +59,6 @@ public struct CEntryArray { [FieldOffset(4)] public int pFirstElement; [FieldOff
 [StructLayout(LayoutKind.Explicit, Size = 48)]
 public struct CZeitBereich { [FieldOffset(24)] public CBinDatum m_von; [FieldOffset(36)] public CBinDatum m_bis; }
 
-/// <summary>A substitution: id, the substituted and substituting teacher, new and old subject, the lesson line.</summary>
-[StructLayout(LayoutKind.Explicit, Size = 24)]
-public unsafe struct CVertretung
-{
-	[FieldOffset(0)] public int iId; [FieldOffset(4)] public int m_pErsetzptLe; [FieldOffset(8)] public int m_pErsetzendLe; [FieldOffset(12)] public int m_pVtrNeuesFach; [FieldOffset(16)] public int m_pVtrAltesFach; [FieldOffset(20)] public int m_pKoppZeile;
-
-	public CLe* pErsetzptLe => (CLe*)m_pErsetzptLe;
-	public CLe* pErsetzendLe => (CLe*)m_pErsetzendLe;
-	public CFa* pVtrNeuesFach => (CFa*)m_pVtrNeuesFach;
-	public CFa* pVtrAltesFach => (CFa*)m_pVtrAltesFach;
-}
-
 /// <summary>The date range of a lesson, as days yyyymmdd.</summary>
 public struct CZeitRaum { public int m_zeBegDat; public int m_zeEndDat; }
 
@@ -181,7 +169,6 @@ internal partial class Module1
 	internal static unsafe NativeUnitData* pUntDat = (NativeUnitData*)NativeHeap.Alloc((uint)sizeof(NativeUnitData));
 	internal static unsafe CPerioden* pPerioden = (CPerioden*)NativeHeap.Alloc((uint)sizeof(CPerioden));
 	internal static unsafe CZeit* parZeit = (CZeit*)NativeHeap.Alloc((uint)(sizeof(CZeit) * MaxZeitraster));
-	internal static unsafe CZeit* pZeiten => parZeit;
 	/// <summary>The ids and sort keys of the lessons of the administration model.</summary>
 	internal static unsafe CDb_Element* pDb_Element = (CDb_Element*)NativeHeap.Alloc((uint)sizeof(CDb_Element));
 

@@ -8,7 +8,6 @@ global using NativeDepartment = CAbt;
 global using NativeUnit = CUnt;
 global using NativeElementStruct = CElement;
 
-public struct CAbsenz { }
 public struct CChildFrameKlausurPlanung { }
 public struct CChildFrameKursStud { }
 public struct CChildFrameKursStudWahl { }
@@ -32,7 +31,6 @@ public struct CLessonAssistantView { }
 public struct CLessonIdentifierGenerator { }
 public struct CLessonMatrixView { }
 public struct CLizenz { }
-public struct CMask0 { }
 public struct CMaske { }
 public struct CMaskeUnt { }
 public struct CMaskeVm { }
@@ -40,8 +38,6 @@ public struct CMaskeVtr { }
 public struct COP { }
 public struct CPaGrid { }
 public struct CPelratroDialog { }
-public struct CPelratroMDIChildWnd { }
-public struct CSp { }
 public struct CSpElementFilter { }
 public struct CSperrMinut { }
 public struct CStuWuUnbestimmt { }
@@ -51,16 +47,13 @@ public struct CTagWuJeTag { }
 public struct CTagWuUnbestimmt { }
 public struct CUZeit { }
 public struct CUntVorschlag { }
-public struct CUntisSimpleGridC1Flex { }
 public struct CVorziehung { }
 public struct CVtrVorschlagExpandableViewPane { }
-public struct CharBuffer { }
 public struct HWND__ { }
 public struct LBef { }
 public struct NativeModel { }
 public struct NativeVm { }
 public struct StepElement { }
-namespace Fenmelor.MFC { public struct CContextMenuEntry { } public struct CContextMenu { } }
 namespace Fenmelor.MFC.Ribbon { public struct CRibbonBar { } }
 namespace Fenmelor.MFC.Ribbon.Buttons { public struct CCompareModeColorFileA { } public struct CCompareModeColorFileB { } public struct CClassLevelEntry { } public struct CCoverCalendar { } }
 namespace Fenmelor.MFC.Ribbon.DynamicMenuEntries { public struct CTermsList { } public struct CDepartmentsList { } public struct CTimetableMenuFormats { } public struct CMaskMenuFormats { } public struct CCompareTermsList { } public struct CClassLevelMenu { } }

@@ -1,9 +1,10 @@
 // Stand-in for the native core's loading of a school document (part of the program's native C++ half, not in
 // the repository): it empties the native store and fills it from the records of an XML exchange document as
-// 003 reads it (XmlDataSource): school year, time grid, departments, rooms, subjects (and their groups), teachers, classes,
-// students, student groups, descriptions, reduction reasons and reductions, then per horizon document its
-// horizon and its lessons (one lesson with one line each, with their elements, periods a week and periods); and
-// hands the records to the data model's object context.
+// 003 reads it (XmlDataSource): school year, time grid, departments, rooms, subjects (and their groups),
+// teachers (with the subjects they are qualified for), classes, students, student groups, descriptions,
+// reduction reasons and reductions, then per horizon document its horizon and its lessons (one lesson with one
+// line each, with their elements, periods a week and periods); and it hands the records to the data model's
+// object context.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -39,6 +40,7 @@ namespace Fenmelor.NativeCore
 			{
 				elements[subject.id] = Add('F', sizeof(NativeSubject), subject.Name, subject.longname, subject.forecolor, subject.backcolor);
 				((NativeSubject*)elements[subject.id])->m_iStdRaumNr = Number(elements, subject.subject_room);
+				NetUtils.ConvertManagedToCString(&((NativeSubject*)elements[subject.id])->m_atlFachgruppe, subject.subjectgroup);
 				if (!string.IsNullOrEmpty(subject.subjectgroup))
 				{
 					if (!elements.ContainsKey("f:" + subject.subjectgroup))
@@ -51,11 +53,14 @@ namespace Fenmelor.NativeCore
 			{
 				elements[teacher.id] = Add('L', sizeof(NativeTeacher), teacher.Name, teacher.longname ?? teacher.surname, teacher.forecolor, teacher.backcolor, Number(elements, teacher.teacher_department));
 				*(int*)((byte*)elements[teacher.id] + 112) = Number(elements, teacher.teacher_room);
+				foreach (XmlTeacherQualification qualification in teacher.teacher_qualifications ?? new List<XmlTeacherQualification>())
+					Module1.auzy(&((NativeTeacher*)elements[teacher.id])->m_arFaecher, ((NativeTeacher*)elements[teacher.id])->m_arFaecher.m_nSize, (void*)Find(elements, qualification.subject));
 			}
 			foreach (XmlClass aClass in document.classes)
 			{
 				elements[aClass.id] = Add('K', sizeof(ClassRecord), aClass.Name, aClass.longname, aClass.forecolor, aClass.backcolor, Number(elements, aClass.class_department));
 				((ClassRecord*)elements[aClass.id])->m_iStdRaumNr = Number(elements, aClass.class_room);
+				NetUtils.ConvertManagedToCString(&((ClassRecord*)elements[aClass.id])->m_atlStufe, aClass.classlevel);
 			}
 			foreach (XmlStudent student in document.students)
 			{
@@ -90,7 +95,7 @@ namespace Fenmelor.NativeCore
 				pPeriode->m_datBis = horizonDocument.general.termenddate;
 				pPeriode->m_nNummer = (byte)++number;
 				Module1.auzy(&Module1.pPerioden->m_arPerioden, Module1.pPerioden->m_arPerioden.m_nSize, pPeriode);
-				if (horizonDocument.Horizon.Equals(source.ActiveHorizon))
+				if (ReferenceEquals(horizonDocument.Horizon, source.ActiveHorizon))
 					Module1.SetCurrentPeriode(pPeriode);
 				foreach (XmlLesson lesson in horizonDocument.lessons)
 					LoadLesson(lesson, pPeriode, elements);
@@ -262,7 +267,8 @@ namespace Fenmelor.NativeCore
 
 internal partial class Module1
 {
-	/// <summary>Empties the document: the elements of the main data, lessons, horizons, time grids and dates.</summary>
+	/// <summary>Empties the document: the elements of the main data, lessons, horizons, time grids, substitutions and
+	/// absences, and dates.</summary>
 	internal static unsafe void ClearDocument()
 	{
 		lock (s_elementDaten)
@@ -293,6 +299,7 @@ internal partial class Module1
 			NativeHeap.Free((void*)parZeit[i].m_arStunden.pFirstElement);
 			parZeit[i] = default(CZeit);
 		}
+		pPresent->m_data = default(PresentData);
 		*pDatum = default(CDatum);
 		*pDb_Element = default(CDb_Element);
 		pDaten->pAbtGlb = null;

@@ -40,9 +40,9 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         unsafe public virtual ISubject Subject { get { CVertretung* pVtr = m_pObject; CFa* pFa = (*pVtr).pVtrNeuesFach; if (pFa == null) { pFa = (*pVtr).pVtrAltesFach; } return DataUtil.GetWrapper(pFa); } }
         /// <summary>
-        /// The classes of the substituted lesson.
+        /// The classes of the substitution.
         /// </summary>
-        public virtual System.Collections.Generic.IEnumerable<IClass> Classes => LessonTT?.Classes ?? new IClass[0];
+        unsafe public virtual System.Collections.Generic.IEnumerable<IClass> Classes => NativeElementList.Wrap(&m_pObject->m_arKlassen, 'K', p => DataUtil.GetWrapper((CKla*)p));
         protected ISchedulableResource m_pAbsenteeWrapper;
         protected ISchedulableResource m_pSubstituteWrapper;
     }
