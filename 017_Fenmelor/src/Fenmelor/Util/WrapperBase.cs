@@ -122,7 +122,7 @@ namespace Fenmelor.Util
 		{
 		}
 
-		public WrapperBase(TNative* pObject, int bAutoDelete = 1)
+		public WrapperBase(TNative* pObject, int bAutoDelete = 0)
 		{
 			m_pObject = pObject;
 			m_bAutoDelete = bAutoDelete;
@@ -158,7 +158,8 @@ namespace Fenmelor.Util
 
 	/// <summary>
 	/// One wrapper per native record of the type: repeated requests give the same wrapper. A wrapper is built
-	/// with its record (and the main data, DatenArt 0, for the wrappers that take one).
+	/// with its record (and the main data, DatenArt 0, for the wrappers that take one); the document keeps
+	/// owning the record, whatever the caller asks.
 	/// </summary>
 	public unsafe class WrapperManager<TWrapper, TNative> where TWrapper : class where TNative : unmanaged
 	{
@@ -175,14 +176,14 @@ namespace Fenmelor.Util
 		{
 			if (!m_wrappers.TryGetValue((IntPtr)pObject, out TWrapper wrapper))
 			{
-				m_wrappers[(IntPtr)pObject] = wrapper = Create(pObject, bAutoDelete);
+				m_wrappers[(IntPtr)pObject] = wrapper = Create(pObject);
 			}
 			return wrapper;
 		}
 
 		public void Clear() => m_wrappers.Clear();
 
-		private static TWrapper Create(TNative* pObject, int bAutoDelete)
+		private static TWrapper Create(TNative* pObject)
 		{
 			foreach (ConstructorInfo constructor in typeof(TWrapper).GetConstructors())
 			{
