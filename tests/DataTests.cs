@@ -8,7 +8,6 @@ using Fenmelor.Forms.Controls;
 using Fenmelor.MFC.Services;
 using Fenmelor.NativeCore;
 using Fenmelor.Model.Timetabling;
-using Fenmelor.Notification;
 using Fenmelor.Services.Administration;
 using Fenmelor.Services.Environment;
 using Fenmelor.Services.Timetabling;
