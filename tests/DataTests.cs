@@ -12,6 +12,7 @@ using Fenmelor.Services.Administration;
 using Fenmelor.Services.Environment;
 using Fenmelor.Services.Timetabling;
 using Fenmelor.Util;
+using Fenmelor.Window;
 using Xunit;
 
 namespace Fenmelor.Tests
@@ -76,6 +77,33 @@ namespace Fenmelor.Tests
 			EntityCallbackRegistry.UnregisterAllCallbacks(target);
 			TTLessonService.Instance.UpdateLesson(lesson);
 			Assert.Equal(1, calls);
+		}
+
+		[Fact]
+		public void LessonMatrixWindowShowsTheDocumentsLessonsPerClassAndTeacher()
+		{
+			string settings = Path.GetTempFileName();
+			Program.OpenSettings(settings);
+			Program.RegisterWindows();
+			using (var mainFrame = Program.CreateMainFrame())
+			try
+			{
+				mainFrame.Show();
+				WindowManager.Default.GetWindow("LessonMatrix").Show();
+				var matrix = mainFrame.MdiChildren.Single().Controls.OfType<UntMatrix>().Single();
+				IElement[] classes = ObjectContext.NativeWrappers.GetOrderedElements<IClass>().ToArray(), teachers = ObjectContext.NativeWrappers.GetOrderedElements<ITeacher>().ToArray();
+				var print = new UntMatrixPrintInfo(matrix, classes.ToList(), teachers.ToList());
+				Assert.Equal(new[] { "1a", "1b" }, new[] { print.GetRowElement(2).Name, print.GetRowElement(3).Name });
+				Assert.Equal(new[] { "MA (4)" }, print.GetCellPrintRows(2, 2));
+				Assert.Equal(new[] { "MA (4)" }, print.GetCellPrintRows(3, 2));
+				Assert.Equal(new[] { "DE (3)" }, print.GetCellPrintRows(3, 3));
+				Assert.Equal(0, print.GetLessonCount(2, 3));
+			}
+			finally
+			{
+				WindowManager.Default.FlushWindows();
+				File.Delete(settings);
+			}
 		}
 
 		[Fact]

@@ -219,6 +219,16 @@ namespace Fenmelor.DataModel
             return lesson.GetCouplingLines().Any(coupling => coupling.Subject == aSubject);
         }
 
+        public static bool HasTeacher(this ILesson lesson, ITeacher aTeacher)
+        {
+            return lesson.GetCouplingLines().Any(coupling => coupling.SchedulableResources.Contains(aTeacher));
+        }
+
+        public static bool HasClass(this ILesson lesson, IClass aClass)
+        {
+            return lesson.GetCouplingLines().Any(coupling => coupling.SchedulableResources.Contains(aClass));
+        }
+
         public static bool HasSubjectGroup(this ILesson lesson, string sSubjectGroup)
         {
             return lesson.GetCouplingLines().Any(coupling => coupling.Subject != null && coupling.Subject.SubjectGroup == sSubjectGroup);

@@ -95,6 +95,12 @@ internal partial class Module1
 
 	internal static unsafe void SetPeriodsPerWeek(CUnt* pUnt, int flags) => avnk(pUnt, flags);
 
+	internal static unsafe CElement* GetRoomElement(CURaum* pURaum, int which) => avni(pURaum, which);
+	internal static unsafe void RecalculatePeriods(CUnt* pUnt, int flags) => avnk(pUnt, flags);
+	internal static unsafe CKoppZeile* FindCoupling(CUnt* pUnt, CLe* pTeacher) => avcb(pUnt, pTeacher);
+	internal static unsafe int GetElementValue(CUnt* pUnt, CElement* pElement, int index, int mode) => avch((int)pUnt, pElement, index, mode);
+	internal static unsafe void SetCouplingSubject(CUnt* pUnt, int index, CFa* pFach, int unused) => SetFach(pUnt, index, pFach, unused);
+
 	internal static unsafe CElement* GetURaumElement(CURaum* pURaum, int which) => avni(pURaum, which);
 
 	/// <summary>The lesson a period belongs to.</summary>

@@ -39,7 +39,16 @@ public unsafe struct CKoppZeile
 	[FieldOffset(176)] public byte m_byWertOperator;
 	[FieldOffset(177)] public byte m_bFlags;
 
+	/// <summary>The older lesson model's names: pupils at 136 and 138, value operator and value (text) from 126.</summary>
+	[FieldOffset(72)] public ScalarBox m_Text1;
+	[FieldOffset(76)] public ScalarBox m_Text2;
+	[FieldOffset(104)] public ScalarBox m_StatisticalCode;
+	[FieldOffset(126)] public sbyte m_Operation;
+	[FieldOffset(136)] public short m_nPupilsMale;
+	[FieldOffset(138)] public short m_nPupilsFemale;
+
 	public CUnt* Einheit { get => (CUnt*)m_pEinheit; set => m_pEinheit = (int)value; }
+	public CUnt* UnterrichtIndex => Einheit;
 }
 
 /// <summary>A room requirement of a lesson line: home room and subject room (elements) at 4 and 8.</summary>
@@ -92,6 +101,88 @@ public unsafe struct CUnt
 	[FieldOffset(784)] public byte m_nPeriode;
 	[FieldOffset(788)] public int m_nZeitraster;
 	[FieldOffset(792)] public int m_iAbteilung;
+
+	/// <summary>The older lesson model's names: lines, periods a week and a year, distribution (its lesson type), half
+	/// period flag, flags (bit 2: ignored), colours, number.</summary>
+	[FieldOffset(184)] public CPtrArray m_CouplingList;
+	[FieldOffset(678)] public short m_nWoStd;
+	[FieldOffset(682)] public short m_nJahrStd;
+	[FieldOffset(780)] public byte m_nLessonType;
+	[FieldOffset(632)] public byte alYearData;
+	[FieldOffset(638)] public byte FlagDaten;
+	[FieldOffset(712)] public int m_nForeColor;
+	[FieldOffset(716)] public int m_nBackColor;
+	[FieldOffset(720)] public int m_nLfdNr;
+
+	/// <summary>The teachers of the lesson's lines, each once.</summary>
+	public CUntElementList<CLe> m_TeacherList
+	{
+		get
+		{
+			var teachers = new System.Collections.Generic.List<int>();
+			for (int i = 0; i < KoppZeilen.m_nSize; i++)
+			{
+				int pTeacher = ((CKoppZeile*)KoppZeilen[i])->m_pLehrer;
+				if (pTeacher != 0 && !teachers.Contains(pTeacher))
+				{
+					teachers.Add(pTeacher);
+				}
+			}
+			return new CUntElementList<CLe>(teachers);
+		}
+	}
+
+	/// <summary>The classes of the lesson's lines, each once.</summary>
+	public CUntElementList<CKla> m_KlaList
+	{
+		get
+		{
+			var classes = new System.Collections.Generic.List<int>();
+			for (int i = 0; i < KoppZeilen.m_nSize; i++)
+			{
+				CPtrArray* pClasses = &((CKoppZeile*)KoppZeilen[i])->m_arKlassen;
+				for (int j = 0; j < pClasses->m_nSize; j++)
+				{
+					if (!classes.Contains((int)(*pClasses)[j]))
+					{
+						classes.Add((int)(*pClasses)[j]);
+					}
+				}
+			}
+			return new CUntElementList<CKla>(classes);
+		}
+	}
+
+	/// <summary>The lesson's room requirements (CURaum).</summary>
+	public CUntRoomRequirementList m_RoomRequirementList => new CUntRoomRequirementList { m_nAnz = Math.Min(URaumCount, URaumz.Count), m_pData = URaumz.m_pData };
+}
+
+/// <summary>Elements of a lesson as a native list of element pointers: their number and the slot of the i-th.</summary>
+public unsafe struct CUntElementList<T> where T : unmanaged
+{
+	private readonly T** m_pElements;
+	public readonly int m_nAnz;
+
+	public CUntElementList(System.Collections.Generic.List<int> elements)
+	{
+		m_nAnz = elements.Count;
+		m_pElements = (T**)NativeHeap.Alloc((uint)(sizeof(T*) * Math.Max(1, m_nAnz)));
+		for (int i = 0; i < m_nAnz; i++)
+		{
+			m_pElements[i] = (T*)elements[i];
+		}
+	}
+
+	public T** get(int i) => m_pElements + i;
+}
+
+/// <summary>The room requirements of a lesson: their number and the i-th.</summary>
+public unsafe struct CUntRoomRequirementList
+{
+	public int m_nAnz;
+	public int m_pData;
+
+	public CURaum* get(int i) => (CURaum*)m_pData + i;
 }
 
 /// <summary>A slot of a time grid as a period of the day (a JeStw).</summary>

@@ -87,6 +87,17 @@ namespace Fenmelor.NativeCore
 					}
 				}
 			}
+			// The native core's default of the user's option the lesson matrix reads: values show two decimal digits.
+			bool hasDecimalDigits = false;
+			for (int i = 0; i < options->m_nSize; i++)
+			{
+				COption* option = (*options)[i];
+				hasDecimalDigits |= option->nOwnerId == 1 && NetUtils.ConvertCStringToManaged(&option->m_strSection) == "ValueCalculation" && NetUtils.ConvertCStringToManaged(&option->m_strName) == "DecimalDigits";
+			}
+			if (!hasDecimalDigits)
+			{
+				Add(options, "ValueCalculation", "DecimalDigits", "2", 1);
+			}
 			return options;
 		}
 

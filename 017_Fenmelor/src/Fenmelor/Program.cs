@@ -216,6 +216,9 @@ namespace Fenmelor
 			WindowUtil.RegisterFensterWindow("SchoolData", new CSchoolDataWindow());
 			WindowUtil.RegisterFensterWindow("LessonSync", new CLessonSyncWindow());
 			WindowUtil.RegisterFensterWindow("CoverSchedulingStatistics", new CCoverSchedulingStatistics());
+			WindowUtil.RegisterFensterWindow("LessonMatrix", new CLessonMatrixWindow());
+			// The lesson matrix paints with the grid colours.
+			ColorStore.Init();
 			WindowUtil.SetStandardFormatLinks();
 		}
 

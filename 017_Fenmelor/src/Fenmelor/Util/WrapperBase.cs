@@ -5,6 +5,8 @@ global using CorridorWrapperBase = Fenmelor.Util.WrapperBase<CGang>;
 global using DepartmentWrapperBase = Fenmelor.Util.WrapperBase<CAbt>;
 global using DescriptionWrapperBase = Fenmelor.Util.WrapperBase<CBeschreibung>;
 global using ExternElementWrapperBase = Fenmelor.Util.WrapperBase<CExEl>;
+global using LessonWrapperBase = Fenmelor.Util.TermEntityWrapperBase<CUnt>;
+global using CouplingWrapperBase = Fenmelor.Util.TermEntityWrapperBase<CKoppZeile>;
 global using LessonSequenceWrapperBase = Fenmelor.Util.WrapperBase<CUntFolg>;
 global using LessonTTWrapperBase = Fenmelor.Util.WrapperBase<CKoppZeile>;
 global using LessonTimeSchemeWrapperBase = Fenmelor.Util.WrapperBase<NativeGroup>;
@@ -157,6 +159,27 @@ namespace Fenmelor.Util
 	}
 
 	/// <summary>
+	/// A wrapper of a record of the older lesson model (parent lessons and couplings), which has versions per
+	/// term. The document keeps no terms: the one version is the wrapper itself, in no term.
+	/// </summary>
+	public unsafe class TermEntityWrapperBase<TNative> : WrapperBase<TNative>, ITermEntity where TNative : unmanaged
+	{
+		public TermEntityWrapperBase(TNative* pObject) : base(pObject)
+		{
+		}
+
+		public virtual ITerm Term => null;
+
+		public virtual IEnumerable<ITerm> TermsWithSpecificVersions => new ITerm[0];
+
+		public virtual ITermEntity GetTermVersion(ITerm term) => this;
+
+		ITermEntity ITermEntity.DoesNotExist => null;
+
+		public virtual void SetAllVersions(string propertyName, object value) => GetType().GetProperty(propertyName).SetValue(this, value);
+	}
+
+	/// <summary>
 	/// One wrapper per native record of the type: repeated requests give the same wrapper. A wrapper is built
 	/// with its record (and the main data, DatenArt 0, for the wrappers that take one); the document keeps
 	/// owning the record, whatever the caller asks.
@@ -221,7 +244,8 @@ namespace Fenmelor.Util
 	public class LessonTimeSchemeWrapperFactory : WrapperManager<LessonTimeSchemeWrapper, NativeGroup> { }
 	public class LessonsTableWrapperStore : WrapperManager<LessonsTableWrapper, CStTafel> { }
 	public class LessonsTableWrapperFactory : WrapperManager<LessonsTableWrapper, CStTafel> { }
-	public class LessonWrapperFactory : WrapperManager<LessonTTWrapper, CKoppZeile> { }
+	public class LessonWrapperFactory : WrapperManager<BaseLessonWrapper, CUnt> { }
+	public class CouplingWrapperFactory : WrapperManager<CouplingWrapper, CKoppZeile> { }
 	public class ReductionReasonWrapperStore : WrapperManager<ReductionReasonWrapper, CReduktionsGrund> { }
 	public class RoomGroupWrapperStore : WrapperManager<RoomGroupWrapper, CRaumGruppe> { }
 	public class RoomGroupWrapperFactory : WrapperManager<RoomGroupWrapper, CRaumGruppe> { }

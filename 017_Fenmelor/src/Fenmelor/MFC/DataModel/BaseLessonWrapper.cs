@@ -52,9 +52,9 @@ namespace Fenmelor.MFC.DataModel
                 // Native type 0 is a coupling and 1 is yearly; every other value counts as annual.
                 switch (m_pObject->m_nLessonType)
                 {
-                    case 0: return LessonType.Coupling;
-                    case 1: return LessonType.Yearly;
-                    default: return LessonType.Annual;
+                    case 0: return LessonType.WeeklyPeriods;
+                    case 1: return LessonType.YearlyPeriods;
+                    default: return LessonType.VariableDistributedPeriods;
                 }
             }
         }
@@ -141,7 +141,7 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return Type == LessonType.Yearly ? 0 : m_pObject->m_nWoStd; 
+                return Type == LessonType.YearlyPeriods ? 0 : m_pObject->m_nWoStd; 
             }
             set
             {
@@ -162,8 +162,8 @@ namespace Fenmelor.MFC.DataModel
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                // Only bit 7 of byte 604 is rewritten; the lower seven bits are kept.
-                sbyte* p = 604 + (sbyte*)m_pObject;
+                // Only bit 7 of byte 632 is rewritten; the lower seven bits are kept.
+                sbyte* p = 632 + (sbyte*)m_pObject;
                 *p = (sbyte)(*p & 127 | (value ? 1 : 0) << 7);
                 Module1.RecalculatePeriods(m_pObject, 0);
             }
@@ -173,7 +173,7 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return Type == LessonType.Yearly ? m_pObject->m_nJahrStd : 0;
+                return Type == LessonType.YearlyPeriods ? m_pObject->m_nJahrStd : 0;
             }
             set
             {
@@ -204,10 +204,10 @@ namespace Fenmelor.MFC.DataModel
             set
             {
                 bool savedValue = true;
-                // The xor/mask expression sets bit 0 of byte 605 to the given value and leaves the
+                // The xor/mask expression sets bit 0 of byte 633 to the given value and leaves the
                 // other bits untouched, e.g. 0b0110 with true gives 0b0111.
                 int xorValue = value == savedValue ? 1 : 0;
-                var lessonIgnored = (sbyte*)((byte*)m_pObject + 605);
+                var lessonIgnored = (sbyte*)((byte*)m_pObject + 633);
                 *lessonIgnored = (sbyte) (( (((*lessonIgnored) ^ xorValue) ) & 1 ) ^ (*lessonIgnored));
             }
         }
@@ -245,9 +245,9 @@ namespace Fenmelor.MFC.DataModel
         {
             get {
                 var lesson = m_pObject;
-                // Bit 6 of byte 607 marks stored colours. Without it the defaults white and black
+                // Bit 6 of byte 635 marks stored colours. Without it the defaults white and black
                 // are returned.
-                if ((*(607 + (byte*)lesson) & 64) != 0)
+                if ((*(635 + (byte*)lesson) & 64) != 0)
                 {
                     return NetUtils.ConvertColor((uint)lesson->m_nBackColor);
                 }
@@ -257,7 +257,7 @@ namespace Fenmelor.MFC.DataModel
                 // Back and fore colour share the bit 6 flag, so setting one also makes the other's
                 // stored native value take effect.
                 m_pObject->m_nBackColor = (int) NetUtils.ConvertColor(value);
-                sbyte *formatTable = 607 + (sbyte*)m_pObject;
+                sbyte *formatTable = 635 + (sbyte*)m_pObject;
                 *formatTable |= 64;
             }
         }
@@ -267,7 +267,7 @@ namespace Fenmelor.MFC.DataModel
             get
             {
                 var lesson = m_pObject;
-                if ((*(607 + (byte*)lesson) & 64) != 0)
+                if ((*(635 + (byte*)lesson) & 64) != 0)
                 {
                     return NetUtils.ConvertColor(
                         (uint)lesson->m_nForeColor);
@@ -277,7 +277,7 @@ namespace Fenmelor.MFC.DataModel
             set
             {
                 m_pObject->m_nForeColor = (int) NetUtils.ConvertColor(value);
-                sbyte* formatTable = 607 + (sbyte*)m_pObject;
+                sbyte* formatTable = 635 + (sbyte*)m_pObject;
                 *formatTable |= 64;
             }
         }

@@ -844,6 +844,8 @@ namespace Fenmelor.MFC.DataModel
                 else
                 {
                     m_pSchedulableFactories.Add(pSchedulingUnit);
+                    // The same lesson as the older model's parent lesson with its couplings.
+                    m_pSchedulableFactories.Add(BaseLessonWrapper.CreateLesson(pUnt, this));
                     return true;
                 }
             }
@@ -1072,6 +1074,7 @@ namespace Fenmelor.MFC.DataModel
         {
             {
                 SchedulingUnitWrapper pSchedulingUnit = SchedulingUnitWrapperStore.GetInstance().GetWrapper(pUnt, 1);
+                m_pSchedulableFactories.Remove(LessonWrapperFactory.GetInstance().GetWrapper(pUnt));
                 return m_pSchedulableFactories.Remove(pSchedulingUnit);
             }
         }
@@ -1179,6 +1182,8 @@ namespace Fenmelor.MFC.DataModel
             ExternElementWrapperStore.GetInstance().Clear();
             TTElementFilterWrapperStore.GetInstance().Clear();
             SupplementaryWrapperStore.GetInstance().Clear();
+            LessonWrapperFactory.GetInstance().Clear();
+            CouplingWrapperFactory.GetInstance().Clear();
         }
         protected static unsafe void SetCurrentHorizon()
         {

@@ -62,9 +62,10 @@ namespace Fenmelor.MFC.DataModel
 
         public virtual unsafe ISubject Subject
         {
+            get { return LessonTT.Subject; }
             set {
                 // The cast throws for any ISubject other than SubjectWrapper.
-                var nativeSubject = (CFa*) DataUtil.GetNativeElement((SubjectWrapper)value);
+                var nativeSubject = DataUtil.GetNativeSubject((SubjectWrapper)value);
                 var couplingIndex = Module1.IndexOf(&m_pObject->UnterrichtIndex->m_CouplingList, m_pObject);
                 // If this coupling is not in its lesson's list, the assignment is silently
                 // ignored.
@@ -191,7 +192,7 @@ namespace Fenmelor.MFC.DataModel
                     {
                         // Digits map to a constant, and each operator character to its own
                         // function. Any other character gives null, which OperatorType reports as
-                        // Undefined.
+                        // None.
                         resfunc = ValueConstant;
                     }
                 } 
@@ -222,18 +223,18 @@ namespace Fenmelor.MFC.DataModel
             {
                 if (OperatorForValue == null)
                 {
-                    return ValueCalculationOperatorEnum.Undefined;
+                    return ValueCalculationOperatorEnum.None;
                 }
                 // Matching is by method name, so renaming any of the Value* methods turns its
-                // operator into Undefined. ValueEquals and ValueConstant behave the same and are
+                // operator into None. ValueEquals and ValueConstant behave the same and are
                 // told apart only by name.
                 if (OperatorForValue.Method.Name == "ValueEquals")
                 {
-                    return ValueCalculationOperatorEnum.Equals;
+                    return ValueCalculationOperatorEnum.Equal;
                 }
                 if (OperatorForValue.Method.Name == "ValueMultiply")
                 {
-                    return ValueCalculationOperatorEnum.Multiplication;
+                    return ValueCalculationOperatorEnum.Multiply;
                 }
                 if (OperatorForValue.Method.Name == "ValueSum")
                 {
@@ -243,7 +244,7 @@ namespace Fenmelor.MFC.DataModel
                 {
                     return ValueCalculationOperatorEnum.Divide;
                 }
-                return OperatorForValue.Method.Name == "ValueConstant" ? ValueCalculationOperatorEnum.Constant : ValueCalculationOperatorEnum.Undefined;
+                return OperatorForValue.Method.Name == "ValueConstant" ? ValueCalculationOperatorEnum.Constant : ValueCalculationOperatorEnum.None;
             }
         }
 
@@ -368,6 +369,22 @@ namespace Fenmelor.MFC.DataModel
         {
             get { return m_pName; }
         }
+
+        public virtual string LongName => m_pName;
+
+        public virtual IEnumerable<IClass> Classes => new IClass[0];
+
+        public virtual ISubject Subject => null;
+
+        public virtual Color BackColor => Color.White;
+
+        public virtual Color ForeColor => Color.Black;
+
+        public virtual int SortKey => 0;
+
+        public virtual bool Printable => true;
+
+        public virtual IElement AllElements => AllElementsSingleton.Instance;
 
         public virtual void Destroy()
         {

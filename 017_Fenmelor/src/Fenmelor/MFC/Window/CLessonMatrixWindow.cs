@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Fenmelor.MFC.Window
 {
 	public class CLessonMatrixWindow : CFensterWindow
@@ -23,6 +25,14 @@ namespace Fenmelor.MFC.Window
 					this.Dispose(true);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Its frame shows the lesson matrix.
+		/// </summary>
+		protected override unsafe void OnAfterShow(IDictionary<string, string> parameters)
+		{
+			Module1.ShowLessonMatrixView(GetChildFrame());
 		}
 	}
 }
