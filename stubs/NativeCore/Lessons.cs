@@ -157,23 +157,30 @@ public unsafe struct CUnt
 	public CUntRoomRequirementList m_RoomRequirementList => new CUntRoomRequirementList { m_nAnz = Math.Min(URaumCount, URaumz.Count), m_pData = URaumz.m_pData };
 }
 
-/// <summary>Elements of a lesson as a native list of element pointers: their number and the slot of the i-th.</summary>
+/// <summary>Elements of a lesson as a native list of element pointers: their number and the slot of the i-th. The slots
+/// are one block per element kind, filled anew for each list read.</summary>
 public unsafe struct CUntElementList<T> where T : unmanaged
 {
-	private readonly T** m_pElements;
+	private static T** s_pElements;
+	private static int s_nCapacity;
 	public readonly int m_nAnz;
 
 	public CUntElementList(System.Collections.Generic.List<int> elements)
 	{
 		m_nAnz = elements.Count;
-		m_pElements = (T**)NativeHeap.Alloc((uint)(sizeof(T*) * Math.Max(1, m_nAnz)));
+		if (m_nAnz > s_nCapacity)
+		{
+			NativeHeap.Free(s_pElements);
+			s_nCapacity = Math.Max(m_nAnz, 16);
+			s_pElements = (T**)NativeHeap.Alloc((uint)(sizeof(T*) * s_nCapacity));
+		}
 		for (int i = 0; i < m_nAnz; i++)
 		{
-			m_pElements[i] = (T*)elements[i];
+			s_pElements[i] = (T*)elements[i];
 		}
 	}
 
-	public T** get(int i) => m_pElements + i;
+	public T** get(int i) => s_pElements + i;
 }
 
 /// <summary>The room requirements of a lesson: their number and the i-th.</summary>

@@ -49,7 +49,7 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                // Native type 0 is a coupling and 1 is yearly; every other value counts as annual.
+                // Native type 0 is weekly periods and 1 yearly; every other value counts as variably distributed.
                 switch (m_pObject->m_nLessonType)
                 {
                     case 0: return LessonType.WeeklyPeriods;
