@@ -143,9 +143,9 @@ namespace Fenmelor.Services.Environment
         /// </summary>
         static LoggingService()
         {
-            // The folder path ends in a backslash because the file name below is appended by plain
+            // The folder path ends in a separator because the file name below is appended by plain
             // concatenation.
-            FolderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\gp-Pelratro\logs\";
+            FolderPath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "gp-Pelratro", "logs") + Path.DirectorySeparatorChar;
 
             ReadFromIni();
 
