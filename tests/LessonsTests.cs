@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
+using System.Reflection;
+using System.Windows.Forms;
 using Fenmelor.Forms;
 using Fenmelor.Forms.FlagsEditor;
 using Fenmelor.Forms.LessonSync;
@@ -115,22 +117,56 @@ namespace Fenmelor.Tests
 		}
 
 		[Fact]
-		public async Task FlagChangeRunsTheTasksItsAttributesName()
+		public void FlagsEditorGeneratesTheAdminLessonsFromTheTimetableLessonsAndPurgesThem()
 		{
-			var adminLessons = typeof(FeatureFlags).GetProperty(nameof(FeatureFlags.AdminModelEnableLessons));
-			var generate = AsyncTask.ForFlagChange(adminLessons, true).Single();
-			Assert.Single(AsyncTask.ForFlagChange(adminLessons, false));
-			// The tasks run 017's lesson converter (found through the environment service) over the program's data and services.
+			string settings = Path.GetTempFileName();
+			Program.OpenSettings(settings);
+			// The flag's tasks run 017's lesson converter (found through the environment service) over the program's data and services.
 			EnvironmentService.Instance = new CEnvironmentService();
 			Program.OpenSchoolData(new string[0]);
 			Program.ConnectServices();
-			await generate.TheTask(new Progress<TaskProgress>());
-			var ttLessons = TTHorizonService.Instance.GetAllHorizons().SelectMany(h => TTLessonService.Instance.GetLessonsByHorizon(h)).ToList();
-			Assert.All(ttLessons, l => Assert.Equal(l.Subject.Name, l.Lesson.Subject.Name));
-			Assert.Contains(_service.GetTeacherAssignmentsByLesson(ttLessons[0].Lesson), a => a.Teacher.Name == ttLessons[0].Teacher.Name);
-			await AsyncTask.ForFlagChange(adminLessons, false).Single().TheTask(new Progress<TaskProgress>());
-			Assert.Empty(_service.GetAllLessons());
+			FeatureFlags.AdminModelEnableLessons = false;
+			using (var mainFrame = Program.CreateMainFrame())
+			try
+			{
+				mainFrame.Show();
+				WindowManager.Default.GetWindow("AdminLessons").Show();
+				WindowManager.Default.GetWindow("FlagsEditor").Show();
+				var editor = mainFrame.MdiChildren.OfType<FlagsEditorForm>().Single();
+				var box = editor.FlagsPanel.Controls.OfType<CheckBox>().Single(b => ((PropertyInfo)b.Tag).Name == nameof(FeatureFlags.AdminModelEnableLessons));
+				Action<bool> switchTo = value =>
+				{
+					box.Checked = value;
+					for (var until = DateTime.Now.AddSeconds(30); !box.Enabled && DateTime.Now < until;)
+						Application.DoEvents();
+				};
+				var grid = mainFrame.MdiChildren.OfType<SimpleGridForm>().Single().Grid;
+				Func<IEnumerable<Lesson>> shown = () => Enumerable.Range(1, grid.Rows - 1).Select(r => grid.GetRowData(r)).OfType<Lesson>();
 
+				switchTo(true);
+				Assert.True(FeatureFlags.AdminModelEnableLessons);
+				Assert.Equal(FlagsEditorWindow.DataSourceReloadRequiredText, editor.Status.Text);
+				var ttLessons = TTHorizonService.Instance.GetAllHorizons().SelectMany(h => TTLessonService.Instance.GetLessonsByHorizon(h)).ToList();
+				Assert.All(ttLessons, l => Assert.Equal(l.Subject.Name, l.Lesson.Subject.Name));
+				Assert.Contains(_service.GetTeacherAssignmentsByLesson(ttLessons[0].Lesson), a => a.Teacher.Name == ttLessons[0].Teacher.Name);
+				Assert.Equal(_service.GetAllLessons().OrderBy(l => l.Id), shown().OrderBy(l => l.Id));
+				Assert.NotEmpty(shown());
+
+				switchTo(false);
+				Assert.False(FeatureFlags.AdminModelEnableLessons);
+				Assert.Empty(_service.GetAllLessons());
+				Assert.Empty(shown());
+			}
+			finally
+			{
+				WindowManager.Default.FlushWindows();
+				File.Delete(settings);
+			}
+		}
+
+		[Fact]
+		public void FlagChangeFindsNoMissingTaskAndOnlyThePromptsOfThatChange()
+		{
 			var flag = typeof(TestFlags).GetProperty(nameof(TestFlags.Flag));
 			Assert.Equal("Missing", Assert.Throws<TaskMethodNotFoundError>(() => AsyncTask.ForFlagChange(flag, true)).MethodName);
 			Assert.Equal(7, UserPrompt.ForFlagChange(flag, false).Single().Text);

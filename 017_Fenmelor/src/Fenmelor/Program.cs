@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Fenmelor.DataModel;
 using Fenmelor.Forms;
+using Fenmelor.Forms.FlagsEditor;
 using Fenmelor.FrameworkExtensions.Configuration;
 using Fenmelor.Lingua;
 using Fenmelor.MFC.Configuration;
@@ -202,6 +203,7 @@ namespace Fenmelor
 			LessonService.Instance.LessonTeacherAssignmentDao = LessonTeacherAssignmentMemoryDao.GetDao(0);
 			var entities = NotificationCenter.Instance.EntityNotifications;
 			WindowManager.Default.RegisterWindow(new LessonWindow(new LessonWindowParams { Name = "AdminLessons", LessonUpdates = entities.WithType(typeof(Lesson)), TeacherAssignmentUpdates = entities.WithType(typeof(LessonTeacherAssignment)), TimetableLessonUpdates = entities.WithType(typeof(ITTLesson)) }));
+			WindowManager.Default.RegisterWindow(new FlagsEditorWindow("FlagsEditor"));
 			// The windows over native windows: master data (mask kind 'Sd') and lessons ('Un') per element
 			// kind, timetables, and windows of their own; then the links of the standard formats.
 			WindowUtil.RegisterMask0Window("MasterDataClasses", (sbyte)'K', 0x5364);
