@@ -79,7 +79,7 @@ namespace Fenmelor.Tests
             Assert.Equal("Maier", grid[1, 1]);
         }
 
-        private static void ClickHeader(UntisSimpleGridC1Flex grid, int col)
+        internal static void ClickHeader(UntisSimpleGridC1Flex grid, int col)
         {
             var cell = grid.BaseGrid.GetCellRect(0, col, false);
             var onMouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);

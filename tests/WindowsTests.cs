@@ -1,9 +1,10 @@
 using System.Drawing;
 using System.IO;
-using System.Windows.Forms;
+using System.Linq;
 using Fenmelor.Forms.UntisGrid;
 using Fenmelor.FrameworkExtensions.Configuration;
-using Fenmelor.NativeCore;
+using Fenmelor.MFC.Window;
+using Fenmelor.Util;
 using Fenmelor.Window;
 using Xunit;
 
@@ -51,21 +52,43 @@ namespace Fenmelor.Tests
 		}
 
 		[Fact]
-		public unsafe void GridGlueSelectsRowsAndKeepsTheirNativeRecordsInTheManagedGrid()
+		public unsafe void MasterDataWindowsListTheDocumentsElementsWithTheirNativeRecordsAndSortOnAHeaderClick()
 		{
-			using (var grid = new UntisSimpleGridC1Flex { Rows = 4 })
+			string document = Path.GetTempFileName(), settings = Path.GetTempFileName(), arrangement = "1\tWindowArrangements.Start.";
+			File.WriteAllText(document, DataTests.Document);
+			string Window(string name, int left) => arrangement + name + "\tType\tFenmelor.MFC.Window.CMask0Window\n" + arrangement + name + "\tLeft\t" + left + "\n" + arrangement + name + "\tTop\t0\n" +
+				arrangement + name + "\tWidth\t300\n" + arrangement + name + "\tHeight\t200\n";
+			File.WriteAllText(settings, "1\tWindowManager\tCurrentArrangement\tStart\n" + arrangement + "ArrangementProperties\tWindows\tMasterDataSubjects,MasterDataRooms\n" + Window("MasterDataSubjects", 0) + Window("MasterDataRooms", 300));
+			try
 			{
-				CUntisSimpleGridC1Flex* pGrid = NativeGrids.Create(grid);
-				int record;
-				Module1.WireGridEvents(pGrid);
-				Module1.SetRowSelected(pGrid, 2, -1);
-				Module1.SetRowNativeObject(pGrid, 3, &record);
+				Program.OpenSettings(settings);
+				Program.OpenSchoolData(new[] { document });
+				WindowManager.Default.FlushWindows();
+				Program.RegisterWindows();
+				using (var mainFrame = Program.CreateMainFrame())
+				{
+					mainFrame.Show();
+					Program.RestoreWindowArrangement();
+					UntisSimpleGridC1Flex Grid(string name) => mainFrame.MdiChildren.Single(frame => frame.Text == name).Controls.OfType<UntisSimpleGridC1Flex>().Single();
+					Assert.Equal(new object[] { "Name", "Langname", "R1", "Room 1" }, new[] { Grid("MasterDataRooms")[0, 0], Grid("MasterDataRooms")[0, 1], Grid("MasterDataRooms")[1, 0], Grid("MasterDataRooms")[1, 1] });
 
-				Assert.Equal(1, Module1.IsRowSelected(pGrid, 2));
-				Assert.Equal(1, Module1.CountSelectedRows(pGrid));
-				Assert.True(Module1.GetRowNativeObject(pGrid, 3) == &record);
-				Assert.True(Module1.GetRowNativeObject(pGrid, 1) == null && Module1.GetRowNativeObject(pGrid, -1) == null);
-				Assert.Equal(0, Module1.IsRowFiltered(pGrid, 3));
+					CUntisSimpleGridC1Flex* pGrid = ((CMask0Window)WindowManager.Default.GetWindow("MasterDataSubjectsStandard")).GetMaske()->pGrid;
+					string Record(int row) => NetUtils.ConvertCStringToManaged(&((CElement*)Module1.GetRowNativeObject(pGrid, row))->m_atlKurz);
+					Assert.Equal(new[] { "MA", "DE" }, new[] { Record(1), Record(2) });
+					UntisGridTests.ClickHeader(Grid("MasterDataSubjects"), 0);
+					Assert.Equal(new object[] { "DE", "MA" }, new[] { Grid("MasterDataSubjects")[1, 0], Grid("MasterDataSubjects")[2, 0] });
+					Assert.Equal(new[] { "DE", "MA" }, new[] { Record(1), Record(2) });
+					Assert.Equal(1, Module1.CountSelectedRows(pGrid));
+					Assert.Equal(2, Module1.GetSelectedRow(pGrid, 0)); // the first element, selected on opening, moved with its row
+					UntisGridTests.ClickHeader(Grid("MasterDataSubjects"), 0);
+					Assert.Equal(new[] { "MA", "DE" }, new[] { Record(1), Record(2) });
+				}
+			}
+			finally
+			{
+				WindowManager.Default.FlushWindows();
+				File.Delete(document);
+				File.Delete(settings);
 			}
 		}
 	}

@@ -728,11 +728,17 @@ namespace C1.Win.C1FlexGrid
             var e = new SortColEventArgs(col, order);
             BeforeSort?.Invoke(this, e);
             if (e.Cancel) return;
-            int sign = order == SortFlags.Ascending ? 1 : -1;
+            Sort(order, col);
+            AfterSort?.Invoke(this, new SortColEventArgs(col, order));
+        }
+
+        /// <summary>Sorts the rows below the fixed ones by the column's values, descending when the order says so.</summary>
+        public void Sort(SortFlags order, int col)
+        {
+            int sign = (order & SortFlags.Descending) != 0 ? -1 : 1;
             SortRows(Rows.Fixed, Rows.Count - Rows.Fixed, (a, b) => sign * CompareValues(a[col], b[col]));
             _sortCol = col;
             _sortOrder = order;
-            AfterSort?.Invoke(this, new SortColEventArgs(col, order));
         }
 
         /// <summary>Sorts count rows from row on with the comparer, which is handed Row objects.</summary>

@@ -56,8 +56,8 @@ public struct GridTimer { public int m_hTimer; }
 
 /// <summary>
 /// The event router of a native grid window (msclr's delegate map): the handle of its proxy, whose handlers
-/// call the window's own handlers. Those of the native window itself are not there; the grid glue's own
-/// (paint, mouse move, drag, timer) are called.
+/// call the window's own handlers. Those of the native window itself are not there, but for its sorting on a header
+/// click; the grid glue's own (paint, mouse move, drag, timer) are called.
 /// </summary>
 public struct GridEventRouter
 {
@@ -84,7 +84,7 @@ public struct GridEventRouter
 		public void OnBeforeDragRow(object sender, DragRowColEventArgs e) { } public void OnAfterDragRow(object sender, DragRowColEventArgs e) { }
 		public void OnBeforeSelChange(object sender, RangeEventArgs e) { } public void OnAfterSelChange(object sender, RangeEventArgs e) { } public void OnSelChanged(object sender, System.EventArgs e) { }
 		public void OnBeforeScroll(object sender, RangeEventArgs e) { } public void OnAfterScroll(object sender, RangeEventArgs e) { }
-		public void OnBeforeSort(object sender, SortColEventArgs e) { } public void OnAfterSort(object sender, SortColEventArgs e) { }
+		public void OnBeforeSort(object sender, SortColEventArgs e) => Module1.SortGridByHeader(m_pGrid, e); public void OnAfterSort(object sender, SortColEventArgs e) { }
 		public void OnEnterCell(object sender, System.EventArgs e) { } public void OnLeaveCell(object sender, System.EventArgs e) { }
 		public void OnClick(object sender, System.EventArgs e) { } public void OnDoubleClick(object sender, System.EventArgs e) { }
 		public void OnBeforeMouseDown(object sender, BeforeMouseDownEventArgs e) { } public void OnMouseDown(object sender, MouseEventArgs e) { } public void OnMouseUp(object sender, MouseEventArgs e) { }
@@ -274,6 +274,17 @@ internal partial class Module1
 
 	internal static unsafe void ProcessMouseMove(CUntisSimpleGridC1Flex* pGrid, object sender, MouseEventArgs e)
 	{
+	}
+
+	/// <summary>
+	/// A header click: the native window sorts the rows itself, by the column in its sort setting for the order the
+	/// grid asks for (the grid's own sort does not run).
+	/// </summary>
+	internal static unsafe void SortGridByHeader(CUntisSimpleGridC1Flex* pGrid, SortColEventArgs e)
+	{
+		e.Cancel = true;
+		UntisGridColumnSortSettings sort = ToSortSettings(pGrid, e.Order);
+		GetManagedGrid(pGrid).ClassicGrid.Sort(ToSortFlags(pGrid, sort), e.Col);
 	}
 }
 

@@ -31,7 +31,6 @@ public struct CLessonAssistantView { }
 public struct CLessonIdentifierGenerator { }
 public struct CLessonMatrixView { }
 public struct CLizenz { }
-public struct CMaske { }
 public struct CMaskeUnt { }
 public struct CMaskeVm { }
 public struct CMaskeVtr { }

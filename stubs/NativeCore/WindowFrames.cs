@@ -14,9 +14,9 @@ using Fenmelor.NativeCore;
 [StructLayout(LayoutKind.Explicit, Size = 192)]
 public struct CFenster { [FieldOffset(4)] public int m_pChildFrame; [FieldOffset(14)] public sbyte m_chArt; [FieldOffset(24)] public ushort m_nMaskArt; }
 
-/// <summary>A mask: a native window listing the elements of its kind in a format.</summary>
+/// <summary>A mask: a native window listing the elements of its kind in a format, and its view (a CMaske) while it is open.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 2696)]
-public struct CMask0 { [FieldOffset(0)] public CFenster m_fenster; }
+public struct CMask0 { [FieldOffset(0)] public CFenster m_fenster; [FieldOffset(2692)] public int m_pMaske; }
 
 /// <summary>A timetable: a native window with its element kind and format number (at 0x788).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 1932)]
@@ -160,6 +160,7 @@ internal partial class Module1
 			s_frames[frame] = form;
 			pFenster->m_pChildFrame = frame;
 			form.Show();
+			ShowMaskView(pFenster, form);
 		}
 		CPelratroMDIChildWnd* pFrame = (CPelratroMDIChildWnd*)pFenster->m_pChildFrame;
 		ActivateFrame(pFrame);
