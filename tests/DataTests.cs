@@ -5,9 +5,11 @@ using System.Linq;
 using Fenmelor.DataModel;
 using Fenmelor.Forms;
 using Fenmelor.Forms.Controls;
+using Fenmelor.MFC.Notification;
 using Fenmelor.MFC.Services;
 using Fenmelor.NativeCore;
 using Fenmelor.Model.Timetabling;
+using Fenmelor.Notification;
 using Fenmelor.Services.Administration;
 using Fenmelor.Services.Environment;
 using Fenmelor.Services.Timetabling;
@@ -77,6 +79,27 @@ namespace Fenmelor.Tests
 			EntityCallbackRegistry.UnregisterAllCallbacks(target);
 			TTLessonService.Instance.UpdateLesson(lesson);
 			Assert.Equal(1, calls);
+		}
+
+		[Fact]
+		public unsafe void ElementChangesMadeThroughTheServicesReachTheNativeChangeNoticesSubscribers()
+		{
+			var changes = new System.Collections.Generic.List<string>();
+			EntityChangedEventHandler handler = (sender, e) => changes.Add(e.Action + " " + ((IElement)e.Entity).Name);
+			NotificationUtil.SubscribeTeacherNotifications(handler);
+			NotificationUtil.SubscribeClassNotifications(handler);
+			try
+			{
+				var created = (INativeWrapper)TeacherService.Instance.CreateTeacher(ModelTests.E("Cy"));
+				TTClassService.Instance.DeleteClass(TTClassService.Instance.GetClassByName("1a"));
+				Assert.Equal(new[] { "New Cy", "Deleted 1a" }, changes);
+				Assert.Equal(created.GetNativeAddress(), (IntPtr)NotificationUtil.GetLatestTeacher(CausingAction.New));
+			}
+			finally
+			{
+				NotificationCenter.Instance.UnsubscribeEntityNotifications(handler, typeof(ITeacher));
+				NotificationCenter.Instance.UnsubscribeEntityNotifications(handler, typeof(IClass));
+			}
 		}
 
 		[Fact]

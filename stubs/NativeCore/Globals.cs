@@ -3,7 +3,9 @@
 // native functions over them, each doing the least its caller needs.
 using System.Runtime.InteropServices;
 using ATL;
+using Fenmelor.MFC.Notification;
 using Fenmelor.NativeCore;
+using Fenmelor.Notification;
 
 /// <summary>The document's global data (pDaten): the planning mode, whether the document changed, the department shown and
 /// the lesson sequences.</summary>
@@ -107,15 +109,23 @@ internal partial class Module1
 		return -1;
 	}
 
-	/// <summary>Adds the element at the end of its kind's data.</summary>
-	internal static unsafe void AddElement(CElementDaten* pElementDaten, CElement* pElement)
+	/// <summary>Adds the element at the end of its kind's data (as a document is read: no change is posted).</summary>
+	internal static unsafe void AppendElement(CElementDaten* pElementDaten, CElement* pElement)
 	{
 		pElement->m_chTyp = pElementDaten->m_chTyp;
 		auzy(&pElementDaten->m_arElemente, pElementDaten->m_arElemente.m_nSize, pElement);
 		SaveElementData(pElementDaten);
 	}
 
-	/// <summary>Removes the element from its data and frees it; -1 when it belongs to none.</summary>
+	/// <summary>Adds a new element at the end of its kind's data and posts it as new (the element changes below are
+	/// posted through NotificationUtil, as the native core did).</summary>
+	internal static unsafe void AddElement(CElementDaten* pElementDaten, CElement* pElement)
+	{
+		AppendElement(pElementDaten, pElement);
+		NotificationUtil.NotifyElementChanged(null, pElement, CausingAction.New);
+	}
+
+	/// <summary>Removes the element from its data, posts it as deleted and frees it; -1 when it belongs to none.</summary>
 	internal static unsafe int DeleteElement(CElement* pElement, int bConfirm)
 	{
 		CElementDaten* pDaten = DatenOf(pElement, out int index);
@@ -130,11 +140,16 @@ internal partial class Module1
 		}
 		pDaten->m_arElemente.m_nSize--;
 		SaveElementData(pDaten);
+		NotificationUtil.NotifyElementChanged(null, pElement, CausingAction.Deleted);
 		NativeHeap.Free(pElement);
 		return 0;
 	}
 
-	internal static unsafe void UpdateElement(CElement* pElement) => pDaten->m_bModified = 1;
+	internal static unsafe void UpdateElement(CElement* pElement)
+	{
+		pDaten->m_bModified = 1;
+		NotificationUtil.NotifyElementChanged(null, pElement, CausingAction.Altered);
+	}
 
 	internal static unsafe void SaveElementData(CElementDaten* pElementDaten)
 	{

@@ -245,7 +245,7 @@ namespace Fenmelor.NativeCore
 			pElement->m_iBackCol = (int)(backColor.ToColor() is Color back ? NetUtils.ConvertColor(back) : Module1.pBildsirm->m_clrDefaultBack);
 			if (!string.IsNullOrEmpty(foreColor) || !string.IsNullOrEmpty(backColor))
 				pElement->m_iKz |= 1;
-			Module1.AddElement(pDaten, pElement);
+			Module1.AppendElement(pDaten, pElement);
 			return (System.IntPtr)pElement;
 		}
 

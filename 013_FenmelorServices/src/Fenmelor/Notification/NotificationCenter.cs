@@ -74,6 +74,28 @@ namespace Fenmelor.Notification {
             return null;
         }
 
+        /// <summary>
+        /// Like GetLatestEntityNotification, for a type that the history may hold under another key: an
+        /// entity known by another of its types (a native wrapper by its data-model interface) is
+        /// recorded under its administration interface, so failing the type's own key the first entry
+        /// of the action that holds an entity of the type is given.
+        /// </summary>
+        public EntityNotification GetLatestEntityNotificationOfType(Type entityType, CausingAction action) {
+            List<Type> keys = this._entityNotificationHistory.Where(entry => entry.Key.Item2 == action && entityType.IsInstanceOfType(entry.Value.Entity)).Select(entry => entry.Key.Item1).ToList();
+            keys.Insert(0, entityType);
+            return keys.Select(key => this.GetLatestEntityNotification(key, action)).FirstOrDefault(notification => notification != null);
+        }
+
+        /// <summary>
+        /// Drops the notifications about the entity (of either model) from the history, so that no
+        /// latest-notification lookup gives it any more.
+        /// </summary>
+        public void RemoveEntityFromHistory(object entity) {
+            foreach (var entry in this._entityNotificationHistory.Where(entry => entry.Value.Entities.Any(e => Equals(e, entity))).ToList()) {
+                this._entityNotificationHistory.Remove(entry.Key);
+            }
+        }
+
         public CustomNotification GetLatestCustomNotification(string name) {
             CustomNotification notification;
             this._customNotificationHistory.TryGetValue(name, out notification);

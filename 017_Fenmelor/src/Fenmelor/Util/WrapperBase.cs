@@ -17,6 +17,15 @@ global using SchedulingUnitWrapperBase = Fenmelor.Util.WrapperBase<CUnt>;
 global using SubstitutionWrapperBase = Fenmelor.Util.WrapperBase<CVertretung>;
 global using TTElementFilterWrapperBase = Fenmelor.Util.WrapperBase<CSpElementFilter>;
 global using TeacherGroupWrapperBase = Fenmelor.Util.WrapperBase<CLehrerGruppe>;
+// The native wrapper bases under the names the native change notices (NotificationUtil) unwrap them by.
+global using NativeClassWrapper = Fenmelor.Util.NativeClassBase;
+global using NativeTeacherWrapper = Fenmelor.Util.TeacherNativeBase;
+global using NativeSubjectWrapper = Fenmelor.Util.NativeSubjectHandle;
+global using NativeRoomWrapper = Fenmelor.Util.NativeRoomBase;
+global using NativeLessonWrapper = Fenmelor.Util.WrapperBase<CUnt>;
+global using NativeSubstitutionWrapper = Fenmelor.Util.WrapperBase<CVertretung>;
+global using NativeSpStuWrapper = Fenmelor.Util.WrapperBase<CSpStu>;
+global using NativeClassTeacherAssignmentWrapper = Fenmelor.Util.WrapperBase<CKlaLeZuord>;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

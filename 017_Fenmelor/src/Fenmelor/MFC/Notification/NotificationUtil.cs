@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using Fenmelor.DataModel;
 using Fenmelor.Notification;
 using Fenmelor.Util;
 
@@ -36,7 +37,7 @@ namespace Fenmelor.MFC.Notification {
         /// <summary>
         /// The shorter Notify* overloads all forward 0 as the fourth argument.
         /// </summary>
-        public static unsafe void NotifyTermChanged(CObject* pSender, CPeriode* pEntity, ActionEnum action)
+        public static unsafe void NotifyTermChanged(CObject* pSender, CPeriode* pEntity, CausingAction action)
         {
             NotifyTermChanged(pSender, pEntity, action, 0);
         }
@@ -55,22 +56,22 @@ namespace Fenmelor.MFC.Notification {
             return null;
         }
         
-        public static unsafe void NotifyElementChanged(CObject* pSender, CElement* pEntity, ActionEnum action)
+        public static unsafe void NotifyElementChanged(CObject* pSender, CElement* pEntity, CausingAction action)
         {
             NotifyElementChanged(pSender, pEntity, action, 0);
         }
         
-        public static unsafe void NotifyLessonChanged(CObject* pSender, CUnt* pEntity, ActionEnum action)
+        public static unsafe void NotifyLessonChanged(CObject* pSender, CUnt* pEntity, CausingAction action)
         {
             NotifyLessonChanged(pSender, pEntity, action, 0);
         }
         
-        public static unsafe void NotifyJsTmEntitiesChanged(CObject* pSender, CJsTm* arEntities, ActionEnum action)
+        public static unsafe void NotifyJsTmEntitiesChanged(CObject* pSender, CJsTm* arEntities, CausingAction action)
         {
             NotifyJsTmEntitiesChanged(pSender, arEntities, action, 0);
         }
         
-        public static unsafe void NotifyKGsEntitiesChanged(CObject* pSender, CKGs* arEntities, ActionEnum action)
+        public static unsafe void NotifyKGsEntitiesChanged(CObject* pSender, CKGs* arEntities, CausingAction action)
         {
             NotifyKGsEntitiesChanged(pSender, arEntities, action, 0);
         }
@@ -79,7 +80,7 @@ namespace Fenmelor.MFC.Notification {
         /// Gives null when CKla has no GetWrapper overload, when nothing was recorded for this
         /// action, or when the recorded entity is not a class wrapper.
         /// </summary>
-        public static unsafe CKla* GetLatestClass(ActionEnum action)
+        public static unsafe CKla* GetLatestClass(CausingAction action)
         {
             EntityChangedEventArgs e = GetLatestClassEventArgs(action);
             if (e != null)
@@ -89,7 +90,7 @@ namespace Fenmelor.MFC.Notification {
             return null;
         }
         
-        public static unsafe CLe* GetLatestTeacher(ActionEnum action)
+        public static unsafe CLe* GetLatestTeacher(CausingAction action)
         {
             EntityChangedEventArgs e = GetLatestTeacherEventArgs(action);
             if (e != null)
@@ -99,7 +100,7 @@ namespace Fenmelor.MFC.Notification {
             return null;
         }
         
-        public static unsafe CFa* GetLatestSubject(ActionEnum action)
+        public static unsafe CFa* GetLatestSubject(CausingAction action)
         {
             EntityChangedEventArgs e = GetLatestSubjectEventArgs(action);
             if (e != null)
@@ -109,7 +110,7 @@ namespace Fenmelor.MFC.Notification {
             return null;
         }
         
-        public static unsafe CRaum* GetLatestRoom(ActionEnum action)
+        public static unsafe CRaum* GetLatestRoom(CausingAction action)
         {
             EntityChangedEventArgs e = GetLatestRoomEventArgs(action);
             if (e != null)
@@ -120,45 +121,45 @@ namespace Fenmelor.MFC.Notification {
         }
         
         /// <summary>
-        /// Keyed by the wrapper type from GetInterfaceType, so it only finds events recorded under
-        /// that same type.
+        /// Looked up by the wrapper type from GetInterfaceType; the centre finds the wrapper under the
+        /// administration interface it records it by.
         /// </summary>
-        public static EntityChangedEventArgs GetLatestClassEventArgs(ActionEnum action)
+        public static EntityChangedEventArgs GetLatestClassEventArgs(CausingAction action)
         {
             Type t = GetInterfaceType(typeof(CKla));
             if (t != null)
             {
-                return NotificationCenter.DefaultNotificationCenter.GetLatestEntityChangedEventArgs(t, action);
+                return NotificationCenter.Instance.GetLatestEntityChangedEventArgs(t, action);
             }
             return null;
         }
         
-        public static EntityChangedEventArgs GetLatestTeacherEventArgs(ActionEnum action)
+        public static EntityChangedEventArgs GetLatestTeacherEventArgs(CausingAction action)
         {
             Type t = GetInterfaceType(typeof(CLe));
             if (t != null)
             {
-                return NotificationCenter.DefaultNotificationCenter.GetLatestEntityChangedEventArgs(t, action);
+                return NotificationCenter.Instance.GetLatestEntityChangedEventArgs(t, action);
             }
             return null;
         }
         
-        public static EntityChangedEventArgs GetLatestSubjectEventArgs(ActionEnum action)
+        public static EntityChangedEventArgs GetLatestSubjectEventArgs(CausingAction action)
         {
             Type t = GetInterfaceType(typeof(CFa));
             if (t != null)
             {
-                return NotificationCenter.DefaultNotificationCenter.GetLatestEntityChangedEventArgs(t, action);
+                return NotificationCenter.Instance.GetLatestEntityChangedEventArgs(t, action);
             }
             return null;
         }
         
-        public static EntityChangedEventArgs GetLatestRoomEventArgs(ActionEnum action)
+        public static EntityChangedEventArgs GetLatestRoomEventArgs(CausingAction action)
         {
             Type t = GetInterfaceType(typeof(CRaum));
             if (t != null)
             {
-                return NotificationCenter.DefaultNotificationCenter.GetLatestEntityChangedEventArgs(t, action);
+                return NotificationCenter.Instance.GetLatestEntityChangedEventArgs(t, action);
             }
             return null;
         }
@@ -212,7 +213,7 @@ namespace Fenmelor.MFC.Notification {
             Type t = GetInterfaceType(typeof(CKla));
             if (t != null)
             {
-                NotificationCenter.DefaultNotificationCenter.SubscribeEntityNotifications(eventHandler, t);
+                NotificationCenter.Instance.SubscribeEntityNotifications(eventHandler, t);
             }
         }
         
@@ -221,7 +222,7 @@ namespace Fenmelor.MFC.Notification {
             Type t = GetInterfaceType(typeof(CLe));
             if (t != null)
             {
-                NotificationCenter.DefaultNotificationCenter.SubscribeEntityNotifications(eventHandler, t);
+                NotificationCenter.Instance.SubscribeEntityNotifications(eventHandler, t);
             }
         }
         
@@ -230,7 +231,7 @@ namespace Fenmelor.MFC.Notification {
             Type t = GetInterfaceType(typeof(CFa));
             if (t != null)
             {
-                NotificationCenter.DefaultNotificationCenter.SubscribeEntityNotifications(eventHandler, t);
+                NotificationCenter.Instance.SubscribeEntityNotifications(eventHandler, t);
             }
         }
         
@@ -239,7 +240,7 @@ namespace Fenmelor.MFC.Notification {
             Type t = GetInterfaceType(typeof(CRaum));
             if (t != null)
             {
-                NotificationCenter.DefaultNotificationCenter.SubscribeEntityNotifications(eventHandler, t);
+                NotificationCenter.Instance.SubscribeEntityNotifications(eventHandler, t);
             }
         }
         
@@ -266,7 +267,7 @@ namespace Fenmelor.MFC.Notification {
             Type t = GetInterfaceType(typeof(CUnt));
             if (t != null)
             {
-                NotificationCenter.DefaultNotificationCenter.SubscribeEntityNotifications(eventHandler, t);
+                NotificationCenter.Instance.SubscribeEntityNotifications(eventHandler, t);
             }
         }
         
@@ -275,7 +276,7 @@ namespace Fenmelor.MFC.Notification {
             Type t = GetInterfaceType(typeof(CKlaLeZuord));
             if (t != null)
             {
-                NotificationCenter.DefaultNotificationCenter.SubscribeEntityNotifications(eventHandler, t);
+                NotificationCenter.Instance.SubscribeEntityNotifications(eventHandler, t);
             }
         }
         
@@ -283,7 +284,7 @@ namespace Fenmelor.MFC.Notification {
         /// Gives null both when nothing is recorded for this action and when the recorded entity is
         /// not a substitution wrapper.
         /// </summary>
-        public static unsafe CVertretung* GetLatestSubstitution(ActionEnum action)
+        public static unsafe CVertretung* GetLatestSubstitution(CausingAction action)
         {
             EntityChangedEventArgs e = GetLatestSubstitutionEventArgs(action);
             if (e != null)
@@ -293,12 +294,12 @@ namespace Fenmelor.MFC.Notification {
             return null;
         }
         
-        public static EntityChangedEventArgs GetLatestSubstitutionEventArgs(ActionEnum action)
+        public static EntityChangedEventArgs GetLatestSubstitutionEventArgs(CausingAction action)
         {
             Type t = GetInterfaceType(typeof(CVertretung));
             if (t != null)
             {
-                return NotificationCenter.DefaultNotificationCenter.GetLatestEntityChangedEventArgs(t, action);
+                return NotificationCenter.Instance.GetLatestEntityChangedEventArgs(t, action);
             }
             return null;
         }
@@ -312,46 +313,46 @@ namespace Fenmelor.MFC.Notification {
             Type t = GetInterfaceType(typeof(CGang));
             if (t != null)
             {
-                NotificationCenter.DefaultNotificationCenter.SubscribeEntityNotifications(eventHandler, t);
+                NotificationCenter.Instance.SubscribeEntityNotifications(eventHandler, t);
             }
         }
         
-        public static unsafe void NotifySpStuChanged(CObject* pSender, CSpStu* pEntity, ActionEnum action)
+        public static unsafe void NotifySpStuChanged(CObject* pSender, CSpStu* pEntity, CausingAction action)
         {
             NotifySpStuChanged(pSender, pEntity, action, 0);
         }
         
-        public static unsafe void NotifyClassChanged(CObject* pSender, CKla* pEntity, ActionEnum action)
+        public static unsafe void NotifyClassChanged(CObject* pSender, CKla* pEntity, CausingAction action)
         {
             NotifyClassChanged(pSender, pEntity, action, 0);
         }
         
-        public static unsafe void NotifyTeacherChanged(CObject* pSender, CLe* pEntity, ActionEnum action)
+        public static unsafe void NotifyTeacherChanged(CObject* pSender, CLe* pEntity, CausingAction action)
         {
             NotifyTeacherChanged(pSender, pEntity, action, 0);
         }
         
-        public static unsafe void NotifyRoomChanged(CObject* pSender, CRaum* pEntity, ActionEnum action)
+        public static unsafe void NotifyRoomChanged(CObject* pSender, CRaum* pEntity, CausingAction action)
         {
             NotifyRoomChanged(pSender, pEntity, action, 0);
         }
         
-        public static unsafe void NotifyStudentChanged(CObject* pSender, CStudent* pEntity, ActionEnum action)
+        public static unsafe void NotifyStudentChanged(CObject* pSender, CStudent* pEntity, CausingAction action)
         {
             NotifyStudentChanged(pSender, pEntity, action, 0);
         }
         
-        public static unsafe void NotifySubjectChanged(CObject* pSender, CFa* pEntity, ActionEnum action)
+        public static unsafe void NotifySubjectChanged(CObject* pSender, CFa* pEntity, CausingAction action)
         {
             NotifySubjectChanged(pSender, pEntity, action, 0);
         }
         
-        public static unsafe void NotifySubstitutionChanged(CObject* pSender, CVertretung* pEntity, ActionEnum action)
+        public static unsafe void NotifySubstitutionChanged(CObject* pSender, CVertretung* pEntity, CausingAction action)
         {
             NotifySubstitutionChanged(pSender, pEntity, action, 0);
         }
         
-        public static unsafe void NotifyOPEntitiesChanged(CObject* pSender, COP* arEntities, ActionEnum action)
+        public static unsafe void NotifyOPEntitiesChanged(CObject* pSender, COP* arEntities, CausingAction action)
         {
             NotifyOPEntitiesChanged(pSender, arEntities, action, 0);
         }
@@ -365,7 +366,7 @@ namespace Fenmelor.MFC.Notification {
             IEntity entity = DataUtil.GetWrapper(pEntity);
             if (entity != null)
             {
-                NotificationCenter.DefaultNotificationCenter.RemoveEntityFromHistory(entity);
+                NotificationCenter.Instance.RemoveEntityFromHistory(entity);
             }
         }
         
@@ -383,7 +384,7 @@ namespace Fenmelor.MFC.Notification {
             Type t = GetInterfaceType(typeof(CSpStu));
             if (t != null)
             {
-                NotificationCenter.DefaultNotificationCenter.SubscribeEntityNotifications(eventHandler, t);
+                NotificationCenter.Instance.SubscribeEntityNotifications(eventHandler, t);
             }
         }
         
@@ -392,16 +393,16 @@ namespace Fenmelor.MFC.Notification {
             Type t = GetInterfaceType(typeof(CStudent));
             if (t != null)
             {
-                NotificationCenter.DefaultNotificationCenter.SubscribeEntityNotifications(eventHandler, t);
+                NotificationCenter.Instance.SubscribeEntityNotifications(eventHandler, t);
             }
         }
         
-        public static unsafe void NotifyJsRsEntitiesChanged(CObject* pSender, CJsRs* arEntities, ActionEnum action)
+        public static unsafe void NotifyJsRsEntitiesChanged(CObject* pSender, CJsRs* arEntities, CausingAction action)
         {
             NotifyJsRsEntitiesChanged(pSender, arEntities, action, 0);
         }
         
-        public static unsafe void NotifyDepartmentChanged(CObject* pSender, CAbt* pEntity, ActionEnum action)
+        public static unsafe void NotifyDepartmentChanged(CObject* pSender, CAbt* pEntity, CausingAction action)
         {
             NotifyDepartmentChanged(pSender, pEntity, action, 0);
         }
@@ -411,7 +412,7 @@ namespace Fenmelor.MFC.Notification {
             Type t = GetInterfaceType(typeof(CVertretung));
             if (t != null)
             {
-                NotificationCenter.DefaultNotificationCenter.SubscribeEntityNotifications(eventHandler, t);
+                NotificationCenter.Instance.SubscribeEntityNotifications(eventHandler, t);
             }
         }
     } //end of class NotificationUtil |
