@@ -48,19 +48,28 @@ namespace Fenmelor.Tests
 		}
 
 		[Theory]
-		[InlineData(1200, 800, 0, 0, 480, 800, 480, 0, 720, 800)]
-		[InlineData(800, 600, 0, 0, 800, 240, 0, 240, 800, 360)] // narrower than 1000px: the stacked fallback
-		public void EmbeddedTemplateLaysOutLinkedWindowsOnTheCanvas(int width, int height, params int[] expected)
+		[InlineData(1024, 0, 0, 404, 714, 404, 0, 607, 714)] // a 1012 px canvas
+		[InlineData(900, 0, 0, 888, 285, 0, 285, 888, 428)] // narrower than 1000px: the stacked fallback
+		public void EmbeddedTemplateLaysOutTheProgramsWindowsOnTheMainFrameAtTheirFirstShowing(int frameWidth, params int[] expected)
 		{
-			var manager = ManagerWith("Classes", "ClassTimetable");
-			manager.SetLink("MasterDataClassesStandard", "Classes");
-			manager.SetLink("TimetableClassesStandard", "ClassTimetable");
-			WindowCanvas.MainFrame.Region = new Rectangle(0, 0, width, height);
+			WindowManager.Default.FlushWindows();
+			Program.RegisterWindows();
+			using (var mainFrame = Program.CreateMainFrame())
+			{
+				mainFrame.Width = frameWidth;
+				mainFrame.Show();
+				try
+				{
+					WindowManager.Default.CreateWindowArrangement("Classes").ShowWindows();
 
-			manager.CreateWindowArrangement("Classes").ShowWindows();
-
-			Assert.Equal(new Rectangle(expected[0], expected[1], expected[2], expected[3]), manager.GetWindow("Classes").Bounds);
-			Assert.Equal(new Rectangle(expected[4], expected[5], expected[6], expected[7]), manager.GetWindow("ClassTimetable").Bounds);
+					Assert.Equal(new Rectangle(expected[0], expected[1], expected[2], expected[3]), WindowManager.Default.GetWindow("MasterDataClasses").Bounds);
+					Assert.Equal(new Rectangle(expected[4], expected[5], expected[6], expected[7]), WindowManager.Default.GetWindow("TimetableClasses").Bounds);
+				}
+				finally
+				{
+					WindowManager.Default.FlushWindows();
+				}
+			}
 		}
 
 		[Fact]

@@ -18,8 +18,9 @@ namespace Fenmelor.Tests
 		{
 			string file = Path.GetTempFileName();
 			string arrangement = "1\tWindowArrangements.Start.";
-			File.WriteAllText(file, "1\tWindowManager\tCurrentArrangement\tStart\n" + arrangement + "ArrangementProperties\tWindows\tMasterDataClasses,AdminLessons\n" +
+			File.WriteAllText(file, "1\tWindowManager\tCurrentArrangement\tStart\n" + arrangement + "ArrangementProperties\tWindows\tMasterDataClasses,Unknown,AdminLessons\n" +
 				arrangement + "MasterDataClasses\tType\tFenmelor.MFC.Window.CMask0Window\n" + arrangement + "MasterDataClasses\tLeft\t0\n" + arrangement + "MasterDataClasses\tTop\t0\n" + arrangement + "MasterDataClasses\tWidth\t400\n" + arrangement + "MasterDataClasses\tHeight\t300\n" +
+				arrangement + "Unknown\tType\tFenmelor.MFC.Window.CUnknownWindow\n" + arrangement + "Unknown\tLeft\t0\n" + arrangement + "Unknown\tTop\t0\n" + arrangement + "Unknown\tWidth\t9\n" + arrangement + "Unknown\tHeight\t9\n" +
 				arrangement + "AdminLessons\tType\tFenmelor.Forms.LessonWindow\n" + arrangement + "AdminLessons\tLeft\t400\n" + arrangement + "AdminLessons\tTop\t0\n" + arrangement + "AdminLessons\tWidth\t500\n" + arrangement + "AdminLessons\tHeight\t300\n");
 			try
 			{
@@ -31,7 +32,8 @@ namespace Fenmelor.Tests
 					mainFrame.Show();
 					Program.RestoreWindowArrangement();
 
-					Assert.Equal(2, mainFrame.MdiChildren.Length);
+					Assert.Equal(2, mainFrame.MdiChildren.Length); // the window not registered is left out
+					Assert.False(WindowManager.Default.HasWindow("Unknown"));
 					IWindow classes = WindowManager.Default.GetWindow("MasterDataClassesStandard");
 					Assert.Equal("MasterDataClasses", classes.Name);
 					Assert.Equal(new Rectangle(0, 0, 400, 300), classes.Bounds);

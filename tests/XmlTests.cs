@@ -66,6 +66,13 @@ namespace Fenmelor.Tests
 			var errors = new List<string>();
 			Assert.False(XmlUtils.ValidateUntisXmlDocument(School.Replace("<periods>2</periods>", "<periods>two</periods>").Replace(@" date=""20260105""", ""), errors));
 			Assert.Equal(2, errors.Count);
+
+			string path = Path.GetTempFileName();
+			File.WriteAllText(path, School.Replace("<periods>2</periods>", "<periods>two</periods>"));
+			var refused = Assert.Throws<InvalidDataException>(() => Program.OpenSchoolData(new[] { path }));
+			File.Delete(path);
+			Assert.Contains("'two'", refused.Message);
+			Assert.Throws<InvalidDataException>(() => Program.OpenSchoolData(new[] { path }));
 		}
 	}
 }

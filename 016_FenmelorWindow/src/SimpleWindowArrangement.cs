@@ -13,8 +13,8 @@ namespace Fenmelor.Window
         private readonly Dictionary<IWindow, Rectangle> _savedBounds = new Dictionary<IWindow, Rectangle>();
 
         /// <summary>
-        /// A window that is not open drops bounds set before it shows, so the saved bounds are set
-        /// again once the windows are shown.
+        /// A window that makes its form only when shown (the lesson window) drops bounds set before,
+        /// so the saved bounds are set again once the windows are shown.
         /// </summary>
         void IWindowArrangement.ShowWindows()
         {

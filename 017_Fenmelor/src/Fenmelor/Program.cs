@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -48,7 +49,17 @@ namespace Fenmelor
 			OpenSettings(settingsFile);
 			LoggingService.LogInformation("Program started with {Arguments}", string.Join(" ", args));
 			EnvironmentService.Instance = new CEnvironmentService();
-			OpenSchoolData(args);
+			try
+			{
+				OpenSchoolData(args);
+			}
+			catch (InvalidDataException e)
+			{
+				LoggingService.LogError("The school data {SchoolData} cannot be opened: {Reason}", args[0], e.Message);
+				MessageBox.Show(e.Message, "Fenmelor", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				LoggingService.CloseAndFlush();
+				return 1;
+			}
 			ConnectServices();
 			Application.EnableVisualStyles();
 			RegisterWindows();
@@ -100,17 +111,36 @@ namespace Fenmelor
 			}
 			else
 			{
-				using (var stream = File.OpenRead(args[0]))
-				{
-					var document = XmlDataSource.OpenDocument(stream);
-					DataSource = new XmlDataSource(new[] { document }, document);
-				}
+				var document = ReadSchoolDocument(args[0]);
+				DataSource = new XmlDataSource(new[] { document }, document);
 			}
 			SchoolDocumentLoader.Load(DataSource);
 			NativeSubstitutions.Load(DataSource.AdminDataDocument, args.Length == 0 ? null : args[0]);
 			CEnvironmentService.OpenDataSource(CEnvironmentService.MainDatenArt, DataSourceType.GPNFile, args.Length == 0 ? new Uri("sample:" + SampleFile.Demo) : new Uri(Path.GetFullPath(args[0])));
 			LoggingService.LogInformation("Opened {SchoolData} with the horizons {Horizons}", args.Length == 0 ? "the demo sample" : args[0], string.Join(", ", DataSource.Horizons));
 			return DataSource;
+		}
+
+		/// <summary>
+		/// Reads the school document in the file. A file that cannot be read or opened throws
+		/// InvalidDataException with the reason: what the document's schema refuses in it, if anything,
+		/// else the failure's own message.
+		/// </summary>
+		private static XmlUntisDocument ReadSchoolDocument(string file)
+		{
+			var errors = new List<string>();
+			try
+			{
+				XmlUtils.ValidateUntisXmlDocument(File.ReadAllText(file), errors);
+				using (var stream = File.OpenRead(file))
+				{
+					return XmlDataSource.OpenDocument(stream);
+				}
+			}
+			catch (Exception e)
+			{
+				throw new InvalidDataException(errors.Count > 0 ? string.Join(Environment.NewLine, errors.Distinct()) : e.Message, e);
+			}
 		}
 
 		/// <summary>
@@ -224,12 +254,23 @@ namespace Fenmelor
 
 		/// <summary>
 		/// Opens the windows of the current arrangement as saved in the settings, with their bounds and
-		/// parameters.
+		/// parameters; a window it names that the program does not register is left out, with a warning.
 		/// </summary>
 		public static void RestoreWindowArrangement()
 		{
 			string name = UntisSettings.Profile.ReadOption(WindowManagerSection, CurrentArrangementOption, "Standard");
-			WindowManager.Default.GetWindowArrangement(name).Result?.ShowWindows();
+			var info = WindowManager.Default.Service.GetWindowArrangement(name);
+			if (info == null)
+			{
+				return;
+			}
+			foreach (var unknown in info.WindowInfos.Where(window => !WindowManager.Default.HasWindow(window.Name)).ToList())
+			{
+				LoggingService.LogWarning("The window arrangement {Arrangement} names the window {Window}, which is not registered", name, unknown.Name);
+				info.WindowInfos.Remove(unknown);
+			}
+			IWindowArrangement arrangement = SimpleWindowArrangement.CreateFrom(info, WindowManager.Default);
+			arrangement.ShowWindows();
 		}
 
 		/// <summary>

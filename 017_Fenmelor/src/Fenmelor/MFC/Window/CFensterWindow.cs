@@ -25,6 +25,11 @@ namespace Fenmelor.MFC.Window
 
 		private unsafe CFenster* m_pFenster;
 
+		/// <summary>
+		/// The bounds set while the frame was closed, which the frame opens with; empty when none were set.
+		/// </summary>
+		private Rectangle m_closedBounds;
+
 		public string Name { get; set; }
 
 		public event EventHandler BoundsChanged;
@@ -110,7 +115,8 @@ namespace Fenmelor.MFC.Window
 
 		/// <summary>
 		/// Opens the native window in its frame (or brings the open one to the front), with the
-		/// parameters handed to OnBeforeShow and OnAfterShow; nothing opens in a forbidden run mode.
+		/// parameters handed to OnBeforeShow and OnAfterShow; a frame that opens takes the bounds set
+		/// while it was closed. Nothing opens in a forbidden run mode.
 		/// </summary>
 		public unsafe void Show(IDictionary<string, string> parameters)
 		{
@@ -120,6 +126,11 @@ namespace Fenmelor.MFC.Window
 			}
 			OnBeforeShow(parameters);
 			Module1.OpenFenster(GetFenster(), Name, m_fensterOpenOptions);
+			if (!m_closedBounds.IsEmpty)
+			{
+				Bounds = m_closedBounds;
+				m_closedBounds = Rectangle.Empty;
+			}
 			OnAfterShow(parameters);
 		}
 
@@ -150,7 +161,7 @@ namespace Fenmelor.MFC.Window
 
 		/// <summary>
 		/// The bounds of the frame in the main frame's client area; empty while the window is closed,
-		/// when setting them changes nothing.
+		/// when the bounds set are kept for the frame's opening.
 		/// </summary>
 		public unsafe Rectangle Bounds
 		{
@@ -161,6 +172,10 @@ namespace Fenmelor.MFC.Window
 				{
 					Module1.MoveFrame(GetChildFrame(), value);
 					BoundsChanged?.Invoke(this, EventArgs.Empty);
+				}
+				else
+				{
+					m_closedBounds = value;
 				}
 			}
 		}
