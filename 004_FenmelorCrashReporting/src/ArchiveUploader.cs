@@ -79,8 +79,7 @@ namespace Fenmelor.CrashReporting
     }
 
     /// <summary>
-    /// Keeps the certificate the server presents (the service point does not hold it under Mono)
-    /// and leaves the platform's own TLS check in force.
+    /// Keeps the certificate the server presents and leaves the platform's own TLS check in force.
     /// </summary>
     private bool KeepServerCertificate(HttpRequestMessage request, X509Certificate2 certificate, X509Chain chain, SslPolicyErrors errors)
     {

@@ -236,8 +236,7 @@ namespace Fenmelor.Window
 
             // The query asks every loaded assembly for the type by its namespace-qualified name, for
             // example "Fenmelor.Window.SomeWindow", and runs twice, once for Count() and once for
-            // First(). Asking by name loads no other type, so an assembly whose other types cannot
-            // load here (WPF under Mono) does not stop the search.
+            // First().
             var derivedTypes =
                 from s in AppDomain.CurrentDomain.GetAssemblies().ToList()
                 from p in new[] { s.GetType(typeName) }

@@ -213,7 +213,7 @@ namespace Fenmelor.Util
 				ParameterInfo[] parameters = constructor.GetParameters();
 				if (parameters.Length > 0 && parameters[0].ParameterType.IsPointer && (parameters.Length == 1 || parameters.Length == 2 && parameters[1].ParameterType == typeof(int)))
 				{
-					// Mono passes a pointer argument given as IntPtr.
+					// The pointer argument is passed as IntPtr.
 					object pointer = (IntPtr)pObject;
 					return (TWrapper)constructor.Invoke(parameters.Length == 1 ? new[] { pointer } : new[] { pointer, 0 });
 				}

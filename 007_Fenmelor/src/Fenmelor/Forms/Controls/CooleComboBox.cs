@@ -33,13 +33,8 @@ namespace Fenmelor.Forms.Controls
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.Panel panel4;
 
-        // MapWindowPoints for a single point, through the controls, so it also runs where user32
-        // is missing (Mono).
         public static Int32 MapWindowPoints(System.IntPtr hWndFrom, IntPtr hWndTo, ref System.Drawing.Point pt, Int32 cPoints)
-        {
-            pt = Control.FromChildHandle(hWndTo).PointToClient(Control.FromChildHandle(hWndFrom).PointToScreen(pt));
-            return 0;
-        }
+            => JalleRia.MapWindowPoints(hWndFrom, hWndTo, ref pt, cPoints);
 
 
         /// <summary>

@@ -110,8 +110,8 @@ namespace Fenmelor.Forms.Controls
 		}
 
 		/// <summary>
-		/// MapWindowPoints for a single point (cPoints = 1), through the controls, so it also runs
-		/// where user32 is missing (Mono).
+		/// MapWindowPoints for a single point (cPoints = 1): maps it from one window's client area to
+		/// the other's.
 		/// </summary>
 		public static int MapWindowPoints(IntPtr hWndFrom, IntPtr hWndTo, ref Point pt, int cPoints)
 		{

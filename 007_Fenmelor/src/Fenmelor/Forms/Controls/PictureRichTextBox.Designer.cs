@@ -256,7 +256,7 @@ namespace Fenmelor.Forms.Controls
         }
     }
 
-    public class RichTextBoxEx : System.Windows.Forms.RichTextBox
+    public partial class RichTextBoxEx : System.Windows.Forms.RichTextBox
     {
         private const int WM_SETCURSOR = 0x0020;
 
@@ -276,30 +276,6 @@ namespace Fenmelor.Forms.Controls
             {
                 base.WndProc(ref m);
             }
-        }
-
-        /// <summary>
-        /// An empty search string matches at the start, leaving an empty selection there (Mono's
-        /// RichTextBox throws on it).
-        /// </summary>
-        public new int Find(string str)
-        {
-            if (str.Length == 0)
-            {
-                Select(0, 0);
-                return 0;
-            }
-            return base.Find(str);
-        }
-
-        /// <summary>
-        /// A copy of the selection's font, which the caller may dispose (Mono hands out the font
-        /// its text is drawn with).
-        /// </summary>
-        public new Font SelectionFont
-        {
-            get { return (Font)base.SelectionFont?.Clone(); }
-            set { base.SelectionFont = value; }
         }
 
     }

@@ -329,7 +329,6 @@ namespace Fenmelor.Forms.Controls
 			int iSelCol = this.untGrid.Col;
 			UntGridCellData cell = this.untGrid.GetRowData(iSelRow) as UntGridCellData;
 
-			// The periods columns are typed as numbers, so the cell value is read back as text.
 			string val = Convert.ToString(this.untGrid[iSelRow, iSelCol]);
 			bool halfhour = false;
 			// A trailing ".5" marks a half period: "3.5" is stored as 4 with
