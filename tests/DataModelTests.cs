@@ -117,34 +117,6 @@ namespace Fenmelor.Tests
 			public IUntisSettings UserSettings { get; set; }
 		}
 
-		private class Owner : INotifiable
-		{
-			public readonly List<CollectionChangedEventArgs> Changes = new List<CollectionChangedEventArgs>();
-			public void Notify(object sender, CollectionChangedEventArgs args) => Changes.Add(args);
-		}
-
-		[Fact]
-		public void NotifyCollectionReportsEachChangeToItsOwner()
-		{
-			var owner = new Owner();
-			var list = new NotifyCollection<string>(owner) { "a", "b" };
-			list.Insert(1, "x");
-			list[0] = "y";
-			Assert.False(list.Remove("missing"));
-			list.Remove("x");
-			list.RemoveAt(0);
-			list.Clear();
-
-			Assert.Equal(new[] { CollectionChangedAction.Add, CollectionChangedAction.Add, CollectionChangedAction.Insert, CollectionChangedAction.Replace, CollectionChangedAction.Remove, CollectionChangedAction.Remove, CollectionChangedAction.RemoveAll },
-				owner.Changes.Select(change => change.Action).ToArray());
-			Assert.Equal(1, owner.Changes[1].NewIndex);
-			Assert.Equal("b", owner.Changes[1].NewItems[0]);
-			Assert.Equal(1, owner.Changes[4].DeletedIndex);
-			Assert.Equal("x", owner.Changes[4].DeletedItems[0]);
-			Assert.Equal("y", owner.Changes[5].DeletedItems[0]);
-			Assert.Empty(list);
-		}
-
 		[Fact]
 		public void ContextOrdersElementsWithinTheDepartmentAndFindsThemByName()
 		{

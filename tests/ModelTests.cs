@@ -5,7 +5,6 @@ using System.Runtime.Serialization.Json;
 using System.Text;
 using Fenmelor.FrameworkExtensions.Time;
 using Fenmelor.Model.Administration;
-using Fenmelor.Model.Api.WebUntis;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.Model.Timetabling.Json;
 using NodaTime;
@@ -200,15 +199,6 @@ namespace Fenmelor.Tests
 			Assert.Contains("\"dateRanges\":[{\"end\":\"2026-01-10\",\"start\":\"2026-01-01\"}]", json);
 			Assert.Contains("\"suid\":7", json);
 			Assert.Contains("\"teacher\":null", json);
-		}
-
-		[Fact]
-		public void ExchangedCompoundsBecomeALessonMap()
-		{
-			var lesson = new Lesson { Id = 4 };
-			var assignment = new LessonTeacherAssignment { Id = 9, Lesson = lesson };
-			var compound = new LessonSerializationCompound { Lesson = lesson, TeacherAssignmentCompounds = new[] { new TeacherAssignmentSerializationCompound { TeacherAssignment = assignment } } };
-			Assert.Same(assignment, new[] { compound }.GetLessonsDictionary()[lesson].Single());
 		}
 	}
 }

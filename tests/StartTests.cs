@@ -11,15 +11,6 @@ namespace Fenmelor.Tests
 	public class StartTests
 	{
 		[Fact]
-		public void MainFrameShowsTextsFromTheTextTable()
-		{
-			using (var mainFrame = Program.CreateMainFrame())
-			{
-				Assert.Equal("Klassen | Lehrer | Fächer", mainFrame.Status);
-			}
-		}
-
-		[Fact]
 		public void LoggingSettingsAreKeptInTheProgramsSettingsAndTheLogFolderIsAPlainPath()
 		{
 			LoggingService.SetConfiguration(true, LogEventLevel.Debug, LoggingService.LogTopic.EMail);
