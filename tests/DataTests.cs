@@ -31,10 +31,13 @@ namespace Fenmelor.Tests
 <lesson id=""LS_2""><periods>3</periods><lesson_teacher id=""TR_Bob""/><lesson_subject id=""SU_DE""/><lesson_classes id=""CL_1b""/></lesson></lessons>
 </document>";
 
-		public DataTests()
+		public DataTests() => Start(Document);
+
+		/// <summary>Starts on the document as the program does: opens it and connects the services.</summary>
+		internal static void Start(string document)
 		{
 			string file = Path.GetTempFileName();
-			File.WriteAllText(file, Document);
+			File.WriteAllText(file, document);
 			EnvironmentService.Instance = new CEnvironmentService();
 			Program.OpenSchoolData(new[] { file });
 			File.Delete(file);

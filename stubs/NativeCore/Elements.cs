@@ -20,8 +20,9 @@ public partial struct CElement { [FieldOffset(4)] public ScalarBox m_atlKurz; [F
 [StructLayout(LayoutKind.Explicit, Size = 256)]
 public struct CKla { [FieldOffset(4)] public ScalarBox m_atlKurz; [FieldOffset(8)] public ScalarBox m_atlLang; [FieldOffset(12)] public ScalarBox m_atlhinw; [FieldOffset(16)] public ScalarBox m_atlStufe; [FieldOffset(84)] public CByteArray m_cpKurzArr; [FieldOffset(104)] public int m_iKz; [FieldOffset(116)] public int m_iStdRaumNr; [FieldOffset(120)] public int m_iStPlNr; [FieldOffset(124)] public int m_iAbteilung; [FieldOffset(128)] public int m_iIndexSchl; [FieldOffset(136)] public int m_iForeCol; [FieldOffset(140)] public int m_iBackCol; [FieldOffset(144)] public sbyte m_chTyp; [FieldOffset(148)] public CPtrArray m_arElemente; }
 
+/// <summary>A teacher: the element head, whether it is hidden at 5432, its qualifications (LBef*) at 5440.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 5520)]
-public struct CLe { [FieldOffset(124)] public int m_iAbteilung; [FieldOffset(5432)] public int m_bVerborgen; [FieldOffset(5440)] public CPtrArray m_arFaecher; }
+public struct CLe { [FieldOffset(124)] public int m_iAbteilung; [FieldOffset(5432)] public int m_bVerborgen; [FieldOffset(5440)] public CPtrArray m_arLBef; }
 
 [StructLayout(LayoutKind.Explicit, Size = 256)]
 public struct CRaum { [FieldOffset(124)] public int m_iAbteilung; }
@@ -73,7 +74,7 @@ public struct CBeschreibung { [FieldOffset(148)] public ScalarBox m_strArt; [Fie
 
 /// <summary>A lesson group (a date scheme): its element head, weeks at 230, and whether it is ignored or fixed.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 256)]
-public struct NativeGroup { [FieldOffset(160)] public CDatumsBereich m_zeitraum; [FieldOffset(232)] public byte m_bIgnored; [FieldOffset(233)] public byte m_bFixed; [FieldOffset(234)] public byte m_bEigenerZeitraum; }
+public struct NativeGroup { [FieldOffset(160)] public CDatumsBereich m_zeitraum; [FieldOffset(230)] public ushort m_nWochen; [FieldOffset(232)] public byte m_bIgnored; [FieldOffset(233)] public byte m_bFixed; [FieldOffset(234)] public byte m_bEigenerZeitraum; }
 
 /// <summary>An event: its text at 24, student groups at 28, its elements at 48, id, reason, subject and times from 148.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 192)]

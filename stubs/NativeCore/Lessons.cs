@@ -246,7 +246,7 @@ namespace Fenmelor.Util
 		public static NodaTime.IsoDayOfWeek GetIsoDayOfWeek(byte day) => (NodaTime.IsoDayOfWeek)Math.Max(1, (int)day);
 
 		/// <summary>From a day to a day, times hhmm.</summary>
-		public static Fenmelor.FrameworkExtensions.Time.WeekTimeRange ConvertWeekTimeRange(byte dayFrom, byte dayTo, int from, int to) => new Fenmelor.FrameworkExtensions.Time.WeekTimeRange(GetIsoDayOfWeek(dayFrom), from / 100, from % 100, GetIsoDayOfWeek(dayTo), to / 100, to % 100);
+		public static Fenmelor.FrameworkExtensions.Time.WeekTimeRange ConvertWeekTimeRange(int dayFrom, int dayTo, int from, int to) => new Fenmelor.FrameworkExtensions.Time.WeekTimeRange(GetIsoDayOfWeek((byte)dayFrom), from / 100, from % 100, GetIsoDayOfWeek((byte)dayTo), to / 100, to % 100);
 
 		public static TTTimeGridSlot ConvertJeStw(JeStw* slot) => slot == null ? null : new TTTimeGridSlot
 		{

@@ -50,7 +50,6 @@ public struct CUntVorschlag { }
 public struct CVorziehung { }
 public struct CVtrVorschlagExpandableViewPane { }
 public struct HWND__ { }
-public struct LBef { }
 public struct NativeModel { }
 public struct NativeVm { }
 public struct StepElement { }

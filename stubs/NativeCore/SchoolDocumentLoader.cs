@@ -1,10 +1,10 @@
 // Stand-in for the native core's loading of a school document (part of the program's native C++ half, not in
 // the repository): it empties the native store and fills it from the records of an XML exchange document as
 // 003 reads it (XmlDataSource): school year, time grid, departments, rooms, subjects (and their groups),
-// teachers (with the subjects they are qualified for), classes, students, student groups, descriptions,
+// teachers (with their qualifications and levels), classes, students, student groups, descriptions,
 // reduction reasons and reductions, then per horizon document its horizon and its lessons (one lesson with one
-// line each, with their elements, periods a week and periods); and it hands the records to the data model's
-// object context.
+// line each, with their elements, periods a week, value, lesson group and periods with their rooms); and it hands
+// the records to the data model's object context.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -49,12 +49,13 @@ namespace Fenmelor.NativeCore
 					Module1.auzy(&pGroup->m_arElemente, pGroup->m_arElemente.m_nSize, (void*)elements[subject.id]);
 				}
 			}
+			int qualifications = 0;
 			foreach (XmlTeacher teacher in document.teachers)
 			{
 				elements[teacher.id] = Add('L', sizeof(NativeTeacher), teacher.Name, teacher.longname ?? teacher.surname, teacher.forecolor, teacher.backcolor, Number(elements, teacher.teacher_department));
 				*(int*)((byte*)elements[teacher.id] + 112) = Number(elements, teacher.teacher_room);
 				foreach (XmlTeacherQualification qualification in teacher.teacher_qualifications ?? new List<XmlTeacherQualification>())
-					Module1.auzy(&((NativeTeacher*)elements[teacher.id])->m_arFaecher, ((NativeTeacher*)elements[teacher.id])->m_arFaecher.m_nSize, (void*)Find(elements, qualification.subject));
+					AddQualification((NativeTeacher*)elements[teacher.id], qualification, Find(elements, qualification.subject) != System.IntPtr.Zero ? Find(elements, qualification.subject) : Find(elements, "f:" + qualification.subject), ref qualifications);
 			}
 			foreach (XmlClass aClass in document.classes)
 			{
@@ -174,12 +175,16 @@ namespace Fenmelor.NativeCore
 				Module1.auzy(&pKoppZeile->m_arSulergruppen, pKoppZeile->m_arSulergruppen.m_nSize, (void*)elements[id]);
 			if (pKoppZeile->m_arKlassen.m_nSize > 0)
 				pUnt->m_iAbteilung = ((CElement*)pKoppZeile->m_arKlassen[0])->m_iAbteilung;
-			pKoppZeile->m_lWert = pUnt->m_byDistribution == 1 ? 0 : pUnt->m_iPerAnz * 100000;
+			pKoppZeile->m_lWert = lesson.teacher_valueSpecified ? lesson.teacher_value : pUnt->m_byDistribution == 1 ? 0 : pUnt->m_iPerAnz * 100000;
+			pKoppZeile->m_pGruppe = (int)DateSchemeGroup(lesson, pUnt, elements);
 			NetUtils.ConvertManagedToCString(&pKoppZeile->m_strText1, lesson.text1);
 			NetUtils.ConvertManagedToCString(&pKoppZeile->m_strText2, lesson.text2);
 			NetUtils.ConvertManagedToCString(&pKoppZeile->m_strStatistikKz, lesson.statcodes);
 
 			var times = lesson.times;
+			bool rooms = times.Any(time => Number(elements, time.assigned_room) != 0);
+			if (rooms)
+				Module1.auzy(&pKoppZeile->m_arURaeume, 0, Module1.@new((uint)sizeof(CURaum)));
 			pUnt->UntSInd.pFirstElement = (int)Module1.@new((uint)(sizeof(CSpStu) * System.Math.Max(1, times.Count)));
 			pUnt->UntSInd.AnzElemente = pUnt->UntSInd.m_nMaxSize = times.Count;
 			for (int i = 0; i < times.Count; i++)
@@ -189,7 +194,42 @@ namespace Fenmelor.NativeCore
 				pStunde->m_nTag = (byte)times[i].assigned_day;
 				pStunde->m_nVon = (short)(times[i].assigned_starttime / 100 * 60 + times[i].assigned_starttime % 100);
 				pStunde->m_nDauer = (short)(times[i].assigned_endtime / 100 * 60 + times[i].assigned_endtime % 100 - pStunde->m_nVon);
+				if (rooms)
+					Module1.auzy(&pStunde->m_arRaeume, 0, (void*)Find(elements, Ids(times[i].assigned_room).FirstOrDefault()));
 			}
+		}
+
+		/// <summary>The lesson group (date scheme) of a lesson's line, as the native core keeps one for each line: the lesson's
+		/// dates (the school year's where it names none) and its weeks (the letters A to P of its <c>week</c>). Lines alike
+		/// share one group, named by its dates and weeks.</summary>
+		private static System.IntPtr DateSchemeGroup(XmlLesson lesson, CUnt* pUnt, Dictionary<string, System.IntPtr> elements)
+		{
+			CZeitBereich* pRange = (CZeitBereich*)Module1.GetTimeRange(pUnt);
+			string weeks = new string((lesson.week ?? "").ToUpperInvariant().Where(week => week >= 'A' && week <= 'P').Distinct().OrderBy(week => week).ToArray());
+			string name = $"{Date(pRange->m_von)}-{Date(pRange->m_bis)} {weeks}".TrimEnd();
+			if (!elements.TryGetValue("G:" + name, out System.IntPtr group))
+			{
+				NativeGroup* pGroup = (NativeGroup*)(elements["G:" + name] = group = Add('G', sizeof(NativeGroup), name, "", null, null));
+				pGroup->m_zeitraum = new CDatumsBereich { m_von = pRange->m_von, m_bis = pRange->m_bis };
+				pGroup->m_bEigenerZeitraum = 1;
+				foreach (char week in weeks)
+					pGroup->m_nWochen |= (ushort)(0x8000 >> (week - 'A'));
+			}
+			return group;
+		}
+
+		/// <summary>A qualification of the teacher for the subject or subject group (none for one the document lacks), with the
+		/// levels the document gives; numbered in the document's order.</summary>
+		private static void AddQualification(NativeTeacher* pTeacher, XmlTeacherQualification qualification, System.IntPtr subject, ref int number)
+		{
+			if (subject == System.IntPtr.Zero)
+				return;
+			LBef* pBef = (LBef*)Module1.@new((uint)sizeof(LBef));
+			pBef->m_nId = ++number;
+			NetUtils.ConvertManagedToCString(&pBef->m_strFach, NetUtils.ConvertCStringToManaged(&((CElement*)subject)->m_atlKurz));
+			NetUtils.ConvertManagedToCString(&pBef->m_strVonStufe, qualification.from_levelSpecified ? qualification.from_level.ToString() : "");
+			NetUtils.ConvertManagedToCString(&pBef->m_strBisStufe, qualification.to_levelSpecified ? qualification.to_level.ToString() : "");
+			Module1.auzy(&pTeacher->m_arLBef, pTeacher->m_arLBef.m_nSize, pBef);
 		}
 
 		/// <summary>The document's time grid (number 1), its slots by day and period; the school days of the week.</summary>
@@ -220,17 +260,7 @@ namespace Fenmelor.NativeCore
 		}
 
 		/// <summary>The slot of the week of a day and period in the time grid (0 when it has none).</summary>
-		private static int SlotOfWeek(int day, int period)
-		{
-			CZeit* pZeit = Module1.parZeit;
-			for (int i = 1; i < pZeit->m_arStunden.AnzElemente; i++)
-			{
-				JeStw* pSlot = (JeStw*)pZeit->m_arStunden.pFirstElement + i;
-				if (pSlot->m_nTag == day && pSlot->m_nStunde == period)
-					return i;
-			}
-			return 0;
-		}
+		private static int SlotOfWeek(int day, int period) => Module1.FindSlot(Module1.parZeit, day, period) == null ? 0 : Module1.FindSlot(Module1.parZeit, day, period)->m_nWochenStunde;
 
 		/// <summary>A new element of the kind at the end of its data, numbered one past the last one.</summary>
 		private static System.IntPtr Add(char typ, int size, string name, string longName, string foreColor, string backColor, int department = 0)
@@ -260,6 +290,8 @@ namespace Fenmelor.NativeCore
 			System.IntPtr element = Find(elements, Ids(reference).FirstOrDefault());
 			return element == System.IntPtr.Zero ? 0 : ((CElement*)element)->m_iIndexSchl;
 		}
+
+		private static int Date(CBinDatum date) => date.m_nJahr * 10000 + date.m_nMonat * 100 + date.m_nTag;
 
 		private static CBinDatum BinDatum(int date) => new CBinDatum { m_nJahr = date / 10000, m_nMonat = date / 100 % 100, m_nTag = date % 100 };
 	}

@@ -68,7 +68,7 @@ namespace Fenmelor.Services.Timetabling
 
         public IEnumerable<ITTLesson> GetAllLessons(ITTHorizon horizon)
         {
-            return _ttLessonDao.GetAll();
+            return _ttLessonDao.GetAllByHorizon(horizon);
         }
 
         public IEnumerable<ITTLesson> GetLessonsByHorizon(ITTHorizon horizon)

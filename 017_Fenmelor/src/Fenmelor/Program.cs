@@ -133,6 +133,8 @@ namespace Fenmelor
 			TimetableService.Instance.PeriodDao = new PeriodWrapperDao();
 			TTClassService.Instance.ClassDao = new TTClassWrapperDao();
 			TTTeacherService.Instance.TeacherDao = new TTTeacherWrapperDao();
+			TTTeacherService.Instance.TeacherQualificationDao = new TTTeacherQualificationWrapperDao();
+			TTTeacherService.Instance.TimeRequestDao = new TTTimeRequestWrapperDao();
 			TTSubjectService.Instance.SubjectDao = new TTSubjectWrapperDao();
 			TTSubjectService.Instance.SubjectGroupDao = new TTSubjectGroupWrapperDao();
 			TTRoomService.Instance.RoomDao = new TTRoomWrapperDao();

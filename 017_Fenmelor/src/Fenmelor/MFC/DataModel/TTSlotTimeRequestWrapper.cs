@@ -15,6 +15,20 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         private int m_wst;
         private int m_nrZeit;
+        private TimeRequestWeight m_weight;
+
+        /// <summary>
+        /// A request of the weight for the slot of the week (1-based) of the time grid (its index).
+        /// </summary>
+        public unsafe TTSlotTimeRequestWrapper(CStuWuns* pStuWuns, int wst, int nrZeit, TimeRequestWeight weight, int DatenArt)
+            : base(pStuWuns, 0, DatenArt)
+        {
+            m_wst = wst;
+            m_nrZeit = nrZeit;
+            m_weight = weight;
+        }
+
+        public virtual TimeRequestWeight Weight => m_weight;
 
         public virtual TTTimeGridSlot Slot
         {

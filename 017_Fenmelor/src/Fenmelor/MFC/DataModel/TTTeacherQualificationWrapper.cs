@@ -17,6 +17,34 @@ namespace Fenmelor.MFC.DataModel
 		private unsafe CElementDaten* m_pFachGruppeDatUser;
 
 		/// <summary>
+		/// The subject and subject group named by the record are looked up in the given element data.
+		/// </summary>
+		public unsafe TTTeacherQualificationWrapper(LBef* pBef, CElementDaten* pFaDatUser, CElementDaten* pFachGruppeDatUser, int DatenArt)
+			: base(pBef, 0, DatenArt)
+		{
+			m_pFaDatUser = pFaDatUser;
+			m_pFachGruppeDatUser = pFachGruppeDatUser;
+		}
+
+		public virtual unsafe int Id => NativeObject->m_nId;
+
+		/// <summary>
+		/// The subject whose short name the record holds at offset 4 (none when it names a subject group).
+		/// </summary>
+		public virtual unsafe IEnumerable<ITTSubject> Subjects => Named(m_pFaDatUser, p => (ITTSubject)new TTSubjectWrapper((NativeSubject*)p, DatenArt));
+
+		/// <summary>
+		/// The subject group whose short name the record holds at offset 4 (none when it names a subject).
+		/// </summary>
+		public virtual unsafe IEnumerable<ITTSubjectGroup> SubjectGroups => Named(m_pFachGruppeDatUser, p => (ITTSubjectGroup)new TTSubjectGroupWrapper((CFachGruppe*)p, DatenArt));
+
+		private unsafe List<T> Named<T>(CElementDaten* pDaten, Func<IntPtr, T> wrap) where T : class
+		{
+			T element = NativeElementList.GetByName(pDaten, NetUtils.ConvertCStringToManaged(&NativeObject->m_strFach), p => true, wrap);
+			return element == null ? new List<T>() : new List<T> { element };
+		}
+
+		/// <summary>
 		/// Level list built from the range text at offsets 8 and 12. An empty start text gives an
 		/// empty list.
 		/// </summary>

@@ -6,6 +6,7 @@ using Fenmelor.MFC.DataModel;
 using Fenmelor.Util;
 using NodaTime;
 using NodaTime.Text;
+using Time = Fenmelor.FrameworkExtensions.Time;
 
 namespace Fenmelor.MFC.DataModel
 {
@@ -22,6 +23,38 @@ namespace Fenmelor.MFC.DataModel
 
 		private unsafe CElementDaten* m_pLeDatUser;
 		private int m_datenArt;
+
+		/// <summary>
+		/// Over the teachers of the school data (DatenArt 0).
+		/// </summary>
+		public unsafe TTTimeRequestWrapperDao()
+		{
+			m_pLeDatUser = Module1.GetElementDaten('L', 0);
+		}
+
+		/// <summary>
+		/// The native store keeps no slot requests: the school document carries none.
+		/// </summary>
+		public virtual IEnumerable<ITTSlotTimeRequest> GetSlotTimeRequestsByTeacher(ITTTeacher teacher)
+		{
+			return new HashSet<ITTSlotTimeRequest>();
+		}
+
+		/// <summary>
+		/// The native store keeps no week requests: the school document carries none.
+		/// </summary>
+		public virtual IEnumerable<ITTWeekTimeRequest> GetWeekTimeRequestsByTeacher(ITTTeacher teacher)
+		{
+			return new HashSet<ITTWeekTimeRequest>();
+		}
+
+		/// <summary>
+		/// The native teacher of that name, or null.
+		/// </summary>
+		private unsafe NativeTeacher* GetTeacher(ITTTeacher teacher)
+		{
+			return (NativeTeacher*)NativeElementList.GetByName(m_pLeDatUser, teacher.Name, p => true, p => p);
+		}
 		
 		/// <summary>
 		/// Reads at most three slot requests; the first entry whose third byte is zero ends the

@@ -10,6 +10,16 @@ namespace Fenmelor.MFC.DataModel
         private TimeOfDay m_timeOfDay;
         private TimeRequestWeight m_weight;
 
+        /// <summary>
+        /// AutoDelete is 0, so the native request is never freed by this wrapper.
+        /// </summary>
+        public TTUnspecificTimeOfDayRequestWrapper(CTagWuUnbestimmt* pTagWuUnbestimmt, TimeOfDay timeOfDay, TimeRequestWeight weight, int DatenArt)
+            : base(pTagWuUnbestimmt, 0, DatenArt)
+        {
+            m_timeOfDay = timeOfDay;
+            m_weight = weight;
+        }
+
         public virtual TimeOfDay TimeOfDay => m_timeOfDay;
 
         public virtual int Count 

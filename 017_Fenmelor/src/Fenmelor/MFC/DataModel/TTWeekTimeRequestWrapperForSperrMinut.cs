@@ -46,6 +46,16 @@ namespace Fenmelor.MFC.DataModel
 
         private int m_nrZeit;
 
+        /// <summary>
+        /// A blocked time of the weight in the time grid (its index).
+        /// </summary>
+        public unsafe TTWeekTimeRequestWrapperForSperrMinut(CSperrMinut* pSperrMinut, int nrZeit, Fenmelor.Model.Timetabling.TimeRequestWeight weight, int DatenArt)
+            : base(pSperrMinut, 0, DatenArt)
+        {
+            m_nrZeit = nrZeit;
+            m_weight = weight;
+        }
+
         public virtual Fenmelor.Model.Timetabling.TimeRequestWeight Weight
         {
             get { return m_weight; }

@@ -18,6 +18,16 @@ namespace Fenmelor.MFC.DataModel
         private int m_Tag;
         private int m_nrZeit;
 
+        /// <summary>
+        /// The request of a day (its index) in the time grid (its index).
+        /// </summary>
+        public unsafe TTWeekTimeRequestWrapperForTagWuns(CTagWuJeTag* pTagWuns, int tag, int nrZeit, int DatenArt)
+            : base(pTagWuns, 0, DatenArt)
+        {
+            m_Tag = tag;
+            m_nrZeit = nrZeit;
+        }
+
         public virtual unsafe WeekTimeRange WeekTime
         {
             get
@@ -110,7 +120,7 @@ namespace Fenmelor.MFC.DataModel
                     return NetUtils.ConvertTimeRequestWeight((*(byte*)((byte*)NativeObject+2)) & 7);
                 }
                 // All three fields are zero. Valid reports false in this case.
-                return Fenmelor.Model.Timetabling.TimeRequestWeight.NoReason;
+                return Fenmelor.Model.Timetabling.TimeRequestWeight.Neutral;
             }
         }
 

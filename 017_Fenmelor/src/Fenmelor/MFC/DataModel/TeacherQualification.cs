@@ -1,5 +1,7 @@
 namespace Fenmelor.MFC.DataModel
 {
+	using System.Collections.Generic;
+	using System.Linq;
 	using Fenmelor.DataModel;
 	using Fenmelor.Util;
 	
@@ -8,12 +10,14 @@ namespace Fenmelor.MFC.DataModel
 		protected ISubject m_pSubject;
 
 		/// <summary>
-		/// Qualified for the subject at every level.
+		/// Qualified for the subject or the subject group at the levels (at every level when none are given).
 		/// </summary>
-		public TeacherQualification(ISubject subject)
+		public TeacherQualification(ISubject subject, string subjectGroup, IEnumerable<int> levels)
 		{
 			m_pSubject = subject;
-			m_ToLevel = int.MaxValue;
+			m_pSubjectGroup = subjectGroup;
+			m_FromLevel = levels.DefaultIfEmpty(0).Min();
+			m_ToLevel = levels.DefaultIfEmpty(int.MaxValue).Max();
 		}
 		
 		protected IObjectContext m_pContext;
