@@ -523,7 +523,9 @@ namespace C1.Win.C1FlexGrid
             if (selected && !(cursor && _row == _rowSel && _col == _colSel)) style = CellStyle.Compose(style, Styles.Highlight);
             else if (cursor) style = CellStyle.Compose(style, Styles.Focus);
             var renderer = Renderer ?? DefaultRenderer;
-            var e = new OwnerDrawCellEventArgs(this, g, row, col, style, rect, GetDataDisplay(row, col), GetCellImage(row, col));
+            // A value that is an image is shown as the cell's image.
+            var image = GetData(row, col) as Image;
+            var e = new OwnerDrawCellEventArgs(this, g, row, col, style, rect, image != null ? "" : GetDataDisplay(row, col), GetCellImage(row, col) ?? image);
             if (DrawMode == DrawModeEnum.OwnerDraw)
             {
                 OwnerDrawCell?.Invoke(this, e);

@@ -336,9 +336,11 @@ namespace C1.Win.C1FlexGrid
 
         internal abstract RowCol New();
 
+        /// <summary>Removes count rows or columns from index; the fixed ones among them leave the fixed count.</summary>
         internal void RemoveRange(int index, int count)
         {
             Items.RemoveRange(index, count);
+            _fixed -= Math.Max(0, Math.Min(_fixed, index + count) - index);
             Grid.OnLayoutChanged();
         }
     }

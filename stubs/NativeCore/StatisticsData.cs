@@ -5,8 +5,9 @@
 // tab-separated, empty lines and lines starting with # skipped:
 //   reason        <short name> <long name>
 //   absence       <number> <absent teacher> <first day> <last day> <reason> <text>
-//   substitution  <number> <kind> <day> <period> <absent teacher> <substitute> <subject> <room> <classes> <absence number>
-// Days are yyyymmdd, periods count from 1, classes are separated by commas, an empty field is none. The kind is
+//   substitution  <number> <kind> <day> <period> <absent teacher> <substitute> <subject> <room> <classes> <absence number> [<new subject>]
+// Days are yyyymmdd, periods count from 1, classes are separated by commas, an empty field is none; the new subject is
+// the one a lesson was held in instead of its own. A line that cannot be read is logged and skipped. The kind is
 // the native substitution kind (1, 6, 7, 11, 15, 16 are cancellations; 2-5, 8-10, 12, 13, 17-27, 29-31
 // substitutions; others neither). Teachers, classes, subjects, rooms and reasons are named by their short names;
 // a name the store does not hold yet is added to it. A document with a substitutions file is in substitution
@@ -20,6 +21,7 @@ using ATL;
 using Fenmelor.MFC.DataModel;
 using Fenmelor.Model.Xml;
 using Fenmelor.NativeCore;
+using Fenmelor.Services.Environment;
 using Fenmelor.Util;
 
 /// <summary>An absence reason: the element head (short and long name, number).</summary>
@@ -110,6 +112,8 @@ namespace Fenmelor.NativeCore
 					continue;
 				}
 				string[] fields = line.Split('\t');
+				try
+				{
 				switch (fields[0])
 				{
 					case "reason":
@@ -141,10 +145,16 @@ namespace Fenmelor.NativeCore
 							Module1.auzy(&pVtr->m_arKlassen, pVtr->m_arKlassen.m_nSize, Element('K', sizeof(CKla), name.Trim()));
 						}
 						pVtr->pAbsenz = fields[10].Length == 0 ? null : Absenz(pData, int.Parse(fields[10]));
+						pVtr->pVtrNeuesFach = fields.Length > 11 ? (CFa*)Element('F', sizeof(CFa), fields[11]) : null;
 						Module1.auzy(&pData->m_arVertretungen, pData->m_arVertretungen.m_nSize, pVtr);
 						break;
 					default:
 						throw new InvalidDataException(file + ": unknown record " + fields[0]);
+				}
+				}
+				catch (Exception ex) when (ex is InvalidDataException || ex is FormatException || ex is IndexOutOfRangeException)
+				{
+					LoggingService.LogWarning("{File}: line skipped ({Reason}): {Line}", file, ex.Message, line);
 				}
 			}
 		}

@@ -12,6 +12,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Fenmelor.Engine;
 using Fenmelor.Forms.Controls;
+using Fenmelor.Forms.UntisGrid;
 using Fenmelor.Lingua;
 using Fenmelor.NativeCore;
 using Fenmelor.Reports;
@@ -224,10 +225,6 @@ internal partial class Module1
 		string[] days = CultureInfo.CurrentCulture.DateTimeFormat.AbbreviatedDayNames;
 		window.setZeitraster(Enumerable.Range(0, pZeiten->m_nStunden).Select(i => (((int*)pZeiten->m_pBeginn)[i] / 100) + ":" + (((int*)pZeiten->m_pBeginn)[i] % 100).ToString("00")).ToArray(),
 			Enumerable.Range(1, pZeiten->m_nTage).Select(i => days[i % 7]).ToArray(), Enumerable.Range(1, pZeiten->m_nStunden).ToArray());
-		window.setPieHashTable(null, new Hashtable(), new Hashtable());
-		window.setTimeHashTable(null, new Hashtable(), new Hashtable());
-		window.setFachstundenHashTable(new Hashtable(), new Hashtable());
-		window.setVertretungenHashTable(new Hashtable(), new Hashtable(), new Hashtable(), new Hashtable());
 		FillStatistikMain(a);
 		// Each view sizes its columns (shared by all windows) for this window's grids; the overview is shown.
 		window.setViewTeacher();
@@ -258,6 +255,7 @@ internal partial class Module1
 		{
 			window.vtrStatistikKlassenView1.comboBox1.SelectedIndex = 0;
 		}
+		window.setViewMain();
 	}
 
 	internal static unsafe void OnStatistikTimeRangeChanged(CVtrStatistikMainWinFormView* a, object sender, TimeRangeChangedEventArgs e)
@@ -273,12 +271,14 @@ internal partial class Module1
 	{
 		a->m_pLe = (int)FindElement('L', e.Lehrer);
 		FillStatistikLehrer(a);
+		GetStatisticsTotalWindow(a).setViewTeacher();
 	}
 
 	internal static unsafe void OnStatistikKlasseChanged(CVtrStatistikMainWinFormView* a, object sender, KlasseChangedEventArgs e)
 	{
 		a->m_pKla = (int)FindElement('K', e.Klasse);
 		asec(a);
+		GetStatisticsTotalWindow(a).setViewClasses();
 	}
 
 	/// <summary>Chooses the absence reasons clicked in a pie for the teacher, the class or both, and recalculates.</summary>
@@ -309,15 +309,89 @@ internal partial class Module1
 		{
 			FillWeekdayDistribution(a, (ClassRecord*)a->m_pKla, Datum(a->m_von), Datum(a->m_bis));
 		}
+		FillMainWeekdayDistribution(a);
 	}
 
-	/// <summary>The overview's pie over all substitutions, which also names the absence reasons of every pie.</summary>
+	/// <summary>
+	/// The overview over the substitutions in the time range: the pie of all (which also names the absence reasons of
+	/// every pie), the pie, time, subject and substitution tables per teacher and per class, the counts per teacher,
+	/// the subject stack per class and the weekday distribution of all.
+	/// </summary>
 	private static unsafe void FillStatistikMain(CVtrStatistikMainWinFormView* a)
 	{
 		VtrStatistikTotalWindow window = GetStatisticsTotalWindow(a);
+		VtrStatistikMainView main = window.vtrStatistikMainView1;
+		DateTime von = Datum(a->m_von), bis = Datum(a->m_bis);
 		List<string> names = new List<string>(), longNames = new List<string>();
-		window.vtrStatistikMainView1.pieSeries = VtrStatistikCalcEngine.CalculateAbsenzGrundHistogram(null, Datum(a->m_von), Datum(a->m_bis), names, longNames);
+		var pie = VtrStatistikCalcEngine.CalculateAbsenzGrundHistogram(null, von, bis, names, longNames);
+		Hashtable[] teachers = ElementTables('L', von, bis), classes = ElementTables('K', von, bis);
+		window.setPieHashTable(pie, teachers[0], classes[0]);
 		window.setPieStrings(names.ToArray(), longNames.ToArray());
+		window.setTimeHashTable(VtrStatistikCalcEngine.CalculateTimeSeries(null, von, bis), teachers[1], classes[1]);
+		window.setFachstundenHashTable(teachers[2], classes[2]);
+		window.setVertretungenHashTable(classes[3], classes[4], teachers[3], teachers[4]);
+		for (int row = 1; row < main.stundenGrid.c1FlexGridClassic1.Rows; row++)
+		{
+			var pLe = (StepElement*)FindElement('L', main.stundenGrid[row, StundenGridInfo.NameColumn].ToString());
+			main.stundenGrid[row, StundenGridInfo.AbsColumn] = VtrStatistikCalcEngine.GetAbsenzCount(pLe, von, bis, out int tage);
+			main.stundenGrid[row, StundenGridInfo.EntTageColumn] = tage;
+			main.stundenGrid[row, StundenGridInfo.EntfallColumn] = VtrStatistikCalcEngine.GetEntfallCount(pLe, von, bis, null);
+			main.stundenGrid[row, StundenGridInfo.VtrColumn] = VtrStatistikCalcEngine.GetVertretungCount(pLe, von, bis, null);
+		}
+		for (int row = 1; row < main.fachstundenGrid.c1FlexGridClassic1.Rows; row++)
+		{
+			var pKla = (StepElement*)FindElement('K', main.fachstundenGrid[row, FachStundenGridInfo.NameColumn].ToString());
+			ElementStatistik statistik = VtrStatistikCalcEngine.CalculateElementStatistik(pKla, von, bis);
+			main.fachstundenGrid[row, FachStundenGridInfo.VerteilungColumn] = new DoubleStack(new double[] { statistik.Unterricht, statistik.Vertretungen, statistik.Entfall });
+		}
+		FillMainWeekdayDistribution(a);
+	}
+
+	/// <summary>The overview's weekday distribution of all substitutions and cancellations, as the weekday menu chooses.</summary>
+	private static unsafe void FillMainWeekdayDistribution(CVtrStatistikMainWinFormView* a)
+	{
+		GetStatisticsTotalWindow(a).vtrStatistikMainView1.setWochenVerteilung(VtrStatistikCalcEngine.CalculateWochenVtrVerteilung(null, Datum(a->m_von), Datum(a->m_bis), null, a->m_bVtr != 0, a->m_bEntfall != 0));
+	}
+
+	/// <summary>
+	/// The tables of each element of the kind, by its short name: pie, time series, subject rows, substitutions held
+	/// and cancellations.
+	/// </summary>
+	private static unsafe Hashtable[] ElementTables(char typ, DateTime von, DateTime bis)
+	{
+		Hashtable[] tables = Enumerable.Range(0, 5).Select(i => new Hashtable()).ToArray();
+		foreach (string name in ElementNames(typ))
+		{
+			var pStpEl = (StepElement*)FindElement(typ, name);
+			tables[0][name] = VtrStatistikCalcEngine.CalculateAbsenzGrundHistogram(pStpEl, von, bis, new List<string>(), new List<string>());
+			tables[1][name] = VtrStatistikCalcEngine.CalculateTimeSeries(pStpEl, von, bis);
+			tables[2][name] = SubjectRows(VtrStatistikCalcEngine.CalculateLessonStatistik(pStpEl, von, bis, typ == 'L'), typ == 'L');
+			tables[3][name] = VtrStatistikCalcEngine.GetAllVertretungen(pStpEl, von, bis, false, null, 0, 0);
+			tables[4][name] = VtrStatistikCalcEngine.GetAllVertretungen(pStpEl, von, bis, true, null, 0, 0);
+		}
+		return tables;
+	}
+
+	/// <summary>The subject grid's rows: class and subject for a teacher, subject and (planned) teacher for a class.</summary>
+	private static unsafe string[,] SubjectRows(List<LessonStatistik> lessons, bool teacher)
+	{
+		var rows = new string[lessons.Count, 2];
+		for (int i = 0; i < lessons.Count; i++)
+		{
+			var faKla = (LessonFaKla)lessons[i].SubjectClass;
+			rows[i, 0] = teacher ? ElementName(faKla.SchoolClass) : ElementName(faKla.Subject);
+			rows[i, 1] = teacher ? ElementName(faKla.Subject) : ElementName(faKla.Teacher);
+		}
+		return rows;
+	}
+
+	/// <summary>The subject grid's stacks (held in the subject, in another subject, cancelled), row by row as SubjectRows.</summary>
+	private static void SetSubjectStacks(C1FlexGridControl grid, List<LessonStatistik> lessons)
+	{
+		for (int i = 0; i < lessons.Count; i++)
+		{
+			grid[i + 1, 2] = new DoubleStack(new double[] { lessons[i].Unterricht, lessons[i].Vertretungen, lessons[i].Entfall });
+		}
 	}
 
 	/// <summary>The teacher's cancellations and substitutions (lists and counts on the tabs), pie and weekday distribution.</summary>
@@ -337,6 +411,7 @@ internal partial class Module1
 		view.setTabControlTab2Text(tabs[1]);
 		view.pieHashTable = new Hashtable { { view.comboBox1.Text, VtrStatistikCalcEngine.CalculateAbsenzGrundHistogram(pStpEl, von, bis, new List<string>(), new List<string>()) } };
 		view.updateCharts();
+		SetSubjectStacks(view.fachvertretungenGrid, VtrStatistikCalcEngine.CalculateLessonStatistik(pStpEl, von, bis, true));
 		UpdateWeekdayDistribution(a, (NativeTeacher*)pStpEl, von, bis);
 		UpdateButtonTexts(a);
 	}
@@ -359,6 +434,7 @@ internal partial class Module1
 		view.setTabControlTab2Text(tabs[1]);
 		view.pieHashTable = new Hashtable { { name, VtrStatistikCalcEngine.CalculateAbsenzGrundHistogram(pStpEl, von, bis, new List<string>(), new List<string>()) } };
 		view.setInitDone();
+		SetSubjectStacks(view.fachvertretungenGrid, VtrStatistikCalcEngine.CalculateLessonStatistik(pStpEl, von, bis, false));
 		FillWeekdayDistribution(a, (ClassRecord*)pStpEl, von, bis);
 		UpdateButtonTextsWithCount(a);
 	}
@@ -381,8 +457,10 @@ internal partial class Module1
 	private static unsafe string[] ElementNames(char typ)
 	{
 		CElementDaten* pDaten = GetElementDaten(typ, 0);
-		return Enumerable.Range(0, pDaten->nAnzElemente).Select(i => NetUtils.ConvertCStringToManaged(&((CElement*)pDaten->m_arElemente[i])->m_atlKurz)).ToArray();
+		return Enumerable.Range(0, pDaten->nAnzElemente).Select(i => ElementName(pDaten->m_arElemente[i])).ToArray();
 	}
+
+	private static unsafe string ElementName(void* pElement) => pElement == null ? "" : NetUtils.ConvertCStringToManaged(&((CElement*)pElement)->m_atlKurz);
 
 	private static unsafe CElement* FindElement(char typ, string name)
 	{

@@ -42,6 +42,17 @@ namespace Fenmelor.Engine
 		{
 			get { return m_pLe; }
 		}
+
+		/// <summary>
+		/// The counts of a subject and class (and teacher) over a date range, all starting at zero.
+		/// </summary>
+		public unsafe LessonStatistik(LessonFaKla faKla, NativeTeacher* pLe, DateTime DatVon, DateTime DatBis)
+		{
+			m_FaKla = faKla;
+			m_pLe = pLe;
+			m_DatVon = DatVon;
+			m_DatBis = DatBis;
+		}
 		
 
 	    private unsafe NativeTeacher* m_pLe;

@@ -21,12 +21,11 @@ namespace Fenmelor.Engine
         /// </summary>
         public unsafe static object[,] GetAllVertretungen(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, bool bEntfall, CharBuffer* arAbsGrund, int nTag, int nStunde)
         {
-            PresentData* pData = (PresentData*)((long)Module1.pPresent + 352);
             var gefunden = new List<IntPtr>();
-            for (int i = 0; i < pData->m_arVertretungen.m_nSize; i++)
+            foreach (IntPtr p in VertretungenOf(pStpEl, TimeVon, TimeBis))
             {
-                CVertretung* pVtr = (CVertretung*)pData->m_arVertretungen[i];
-                if (IsOfElement(pVtr, pStpEl, TimeVon, TimeBis) && (bEntfall ? IsKindOfEntfall(pVtr->m_nArt) : IsKindOfVertretung(pVtr->m_nArt))
+                CVertretung* pVtr = (CVertretung*)p;
+                if ((bEntfall ? IsKindOfEntfall(pVtr->m_nArt) : IsKindOfVertretung(pVtr->m_nArt))
                     && (arAbsGrund == null || arAbsGrund->m_nSize == 0 || IsAbsGrundIn(AbsGrundOf(pVtr), arAbsGrund))
                     && (nTag == 0 || WochenTag(pVtr) + 1 == nTag) && (nStunde == 0 || pVtr->m_nStunde == nStunde))
                 {
@@ -145,7 +144,171 @@ namespace Fenmelor.Engine
 
         #endregion
 
+        #region Overview
+
+        /// <summary>
+        /// How a counted substitution went, as the index of its time chart series and subject stack
+        /// value: 0 held in its planned subject (no new subject, or the same one), 1 held in another
+        /// subject (outside the plan), 2 cancelled (not held); -1 for a kind counted as neither.
+        /// </summary>
+        private unsafe static int Outcome(CVertretung* pVtr)
+        {
+            if (IsKindOfEntfall(pVtr->m_nArt))
+            {
+                return 2;
+            }
+            if (!IsKindOfVertretung(pVtr->m_nArt))
+            {
+                return -1;
+            }
+            return pVtr->pVtrNeuesFach == null || pVtr->pVtrNeuesFach == pVtr->pVtrAltesFach ? 0 : 1;
+        }
+
+        /// <summary>
+        /// The counts of an element (null: all) in the range: substitutions held in their planned
+        /// subject (Unterricht), held in another subject (Vertretungen) and cancellations (Entfall).
+        /// </summary>
+        public unsafe static ElementStatistik CalculateElementStatistik(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis)
+        {
+            var statistik = new ElementStatistik(pStpEl, TimeVon, TimeBis);
+            foreach (IntPtr p in VertretungenOf(pStpEl, TimeVon, TimeBis))
+            {
+                switch (Outcome((CVertretung*)p))
+                {
+                    case 0: statistik.Unterricht++; break;
+                    case 1: statistik.Vertretungen++; break;
+                    case 2: statistik.Entfall++; break;
+                }
+            }
+            return statistik;
+        }
+
+        /// <summary>
+        /// The time chart's four series for an element (null: all), one point a day of the range (x:
+        /// the day as an OLE date): substitutions held in their planned subject, held in another
+        /// subject, cancellations, and all of these.
+        /// </summary>
+        public unsafe static Series[] CalculateTimeSeries(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis)
+        {
+            int nTage = Math.Max(0, (TimeBis.Date - TimeVon.Date).Days + 1);
+            var anzahl = new int[4, nTage];
+            foreach (IntPtr p in VertretungenOf(pStpEl, TimeVon, TimeBis))
+            {
+                int outcome = Outcome((CVertretung*)p);
+                if (outcome >= 0)
+                {
+                    int tag = (Datum((CVertretung*)p) - TimeVon.Date).Days;
+                    anzahl[outcome, tag]++;
+                    anzahl[3, tag]++;
+                }
+            }
+            var result = new Series[4];
+            for (int s = 0; s < 4; s++)
+            {
+                result[s] = new Series();
+                for (int tag = 0; tag < nTage; tag++)
+                {
+                    result[s].Points.Add(new DataPoint(TimeVon.Date.AddDays(tag).ToOADate(), anzahl[s, tag]));
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The counted substitutions of an element (null: all) in the range per subject and class,
+        /// ordered by subject, class and teacher: the subject the lesson was held in (the new one, else
+        /// the planned one), one entry per class of a substitution (none: no class; for a class only
+        /// that class). For a teacher (bLehrer) the entries leave the teacher out; otherwise they are
+        /// per planned (absent) teacher too. Unterricht, Vertretungen and Entfall count as in CalculateElementStatistik,
+        /// Geplant all three.
+        /// </summary>
+        public unsafe static List<LessonStatistik> CalculateLessonStatistik(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, bool bLehrer)
+        {
+            var statistik = new Dictionary<Tuple<IntPtr, IntPtr, IntPtr>, LessonStatistik>();
+            foreach (IntPtr p in VertretungenOf(pStpEl, TimeVon, TimeBis))
+            {
+                CVertretung* pVtr = (CVertretung*)p;
+                int outcome = Outcome(pVtr);
+                if (outcome < 0)
+                {
+                    continue;
+                }
+                var pFa = (NativeSubject*)(pVtr->pVtrNeuesFach != null ? pVtr->pVtrNeuesFach : pVtr->pVtrAltesFach);
+                var pLe = (NativeTeacher*)(bLehrer ? null : pVtr->pErsetzptLe);
+                for (int k = 0; k == 0 || k < pVtr->m_arKlassen.m_nSize; k++)
+                {
+                    var pKla = (ClassRecord*)(k < pVtr->m_arKlassen.m_nSize ? pVtr->m_arKlassen[k] : null);
+                    if (!bLehrer && pStpEl != null && pKla != (ClassRecord*)pStpEl)
+                    {
+                        continue;
+                    }
+                    var key = Tuple.Create((IntPtr)pFa, (IntPtr)pKla, (IntPtr)pLe);
+                    if (!statistik.TryGetValue(key, out LessonStatistik lesson))
+                    {
+                        statistik[key] = lesson = new LessonStatistik(new LessonFaKla(pFa, pKla, pLe), bLehrer ? (NativeTeacher*)pStpEl : pLe, TimeVon, TimeBis);
+                    }
+                    lesson.Geplant++;
+                    switch (outcome)
+                    {
+                        case 0: lesson.Unterricht++; break;
+                        case 1: lesson.Vertretungen++; break;
+                        default: lesson.Entfall++; break;
+                    }
+                }
+            }
+            var result = new List<LessonStatistik>(statistik.Values);
+            result.Sort();
+            return result;
+        }
+
+        /// <summary>
+        /// The absences of an element (their absent teacher) that overlap the range, and in nTage their
+        /// school days in it: the days of the week the time grid holds, each counted once.
+        /// </summary>
+        public unsafe static int GetAbsenzCount(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, out int nTage)
+        {
+            PresentData* pData = (PresentData*)((long)Module1.pPresent + 352);
+            var tage = new HashSet<DateTime>();
+            int anzahl = 0;
+            for (int i = 0; i < pData->m_arAbsenzen.m_nSize; i++)
+            {
+                CAbsenz* pAbsenz = (CAbsenz*)pData->m_arAbsenzen[i];
+                DateTime von = Datum(pAbsenz->m_von), bis = Datum(pAbsenz->m_bis);
+                if (pAbsenz->m_pElement != (int)pStpEl || von > TimeBis.Date || bis < TimeVon.Date)
+                {
+                    continue;
+                }
+                anzahl++;
+                for (DateTime tag = von < TimeVon.Date ? TimeVon.Date : von; tag <= bis && tag <= TimeBis.Date; tag = tag.AddDays(1))
+                {
+                    if (((int)tag.DayOfWeek + 6) % 7 < Module1.pZeiten->m_nTage)
+                    {
+                        tage.Add(tag);
+                    }
+                }
+            }
+            nTage = tage.Count;
+            return anzahl;
+        }
+
+        #endregion
+
         #region Hilfsfunktionen
+
+        /// <summary>The substitutions of an element (null: all) on the days from TimeVon to TimeBis, of any kind.</summary>
+        private unsafe static List<IntPtr> VertretungenOf(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis)
+        {
+            PresentData* pData = (PresentData*)((long)Module1.pPresent + 352);
+            var result = new List<IntPtr>();
+            for (int i = 0; i < pData->m_arVertretungen.m_nSize; i++)
+            {
+                if (IsOfElement((CVertretung*)pData->m_arVertretungen[i], pStpEl, TimeVon, TimeBis))
+                {
+                    result.Add((IntPtr)pData->m_arVertretungen[i]);
+                }
+            }
+            return result;
+        }
 
         private unsafe static bool IsOfElement(CVertretung* pVtr, StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis)
         {
@@ -180,7 +343,12 @@ namespace Fenmelor.Engine
 
         private unsafe static DateTime Datum(CVertretung* pVtr)
         {
-            return new DateTime(pVtr->m_datum.m_nJahr, pVtr->m_datum.m_nMonat, pVtr->m_datum.m_nTag);
+            return Datum(pVtr->m_datum);
+        }
+
+        private static DateTime Datum(CBinDatum datum)
+        {
+            return new DateTime(datum.m_nJahr, datum.m_nMonat, datum.m_nTag);
         }
 
         private unsafe static int WochenTag(CVertretung* pVtr)
