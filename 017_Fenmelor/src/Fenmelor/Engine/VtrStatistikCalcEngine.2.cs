@@ -11,13 +11,13 @@ namespace Fenmelor.Engine
         #region Vertretungen
 
         /// <summary>
-        /// Die Vertretungen eines Elements (abwesender oder vertretender Lehrer, Klasse; null: alle)
-        /// an den Tagen von TimeVon bis TimeBis (beide eingeschlossen): mit bEntfall die Entfälle,
-        /// sonst die Vertretungen; Arten, die keines von beiden sind, nie. Ist arAbsGrund nicht
-        /// leer, nur die mit einem dieser Absenzgründe; nTag (1 = Montag) und nStunde schränken,
-        /// wenn nicht 0, auf diesen Wochentag und diese Stunde ein. Eine Zeile je Vertretung, nach
-        /// Datum und Stunde: Datum, Stunde, abwesender Lehrer, Art, Vertreter, Klassen, Fach, Raum,
-        /// 1 bei Entfall, Absenzgrund, Absenznummer.
+        /// The substitutions of an element (absent or substituting teacher, class; null: all) on the
+        /// days from TimeVon to TimeBis (both included): with bEntfall the cancellations, otherwise
+        /// the substitutions; kinds that are neither, never. If arAbsGrund is not empty, only those
+        /// with one of these absence reasons; nTag (1 = Monday) and nStunde, when not 0, narrow them
+        /// to that weekday and that period. One row per substitution, by date and period: date,
+        /// period, absent teacher, kind, substitute, classes, subject, room, 1 for a cancellation,
+        /// absence reason, absence number.
         /// </summary>
         public unsafe static object[,] GetAllVertretungen(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, bool bEntfall, CharBuffer* arAbsGrund, int nTag, int nStunde)
         {
@@ -64,9 +64,9 @@ namespace Fenmelor.Engine
         #region Wochentagsverteilung
 
         /// <summary>
-        /// Verteilung der Vertretungen (bVtr) und Entfälle (bEntfall) eines Elements im Zeitraum auf
-        /// die Stunden (Zeilen) und Wochentage (Spalten) des Zeitrasters: je Zelle der Anteil an
-        /// allen gezählten und ihre Anzahl.
+        /// The distribution of an element's substitutions (bVtr) and cancellations (bEntfall) in the
+        /// range over the periods (rows) and weekdays (columns) of the time grid: per cell its share of
+        /// all those counted, and their number.
         /// </summary>
         public unsafe static Percentage[,] CalculateWochenVtrVerteilung(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, CharBuffer* arAbsGrund, bool bVtr, bool bEntfall)
         {
@@ -108,10 +108,10 @@ namespace Fenmelor.Engine
         #region Histogramme
 
         /// <summary>
-        /// Anzahl der Vertretungen und Entfälle eines Elements (null: aller) im Zeitraum je
-        /// Absenzgrund: Punkt i für den Absenzgrund AbsGruNamen[i] (Kurzname) bzw.
-        /// AbsGruLangNamen[i] (Langname), in der Reihenfolge der Absenzgründe; beide Listen werden
-        /// damit neu gefüllt.
+        /// The number of substitutions and cancellations of an element (null: all) in the range per
+        /// absence reason: point i for the absence reason AbsGruNamen[i] (short name) or
+        /// AbsGruLangNamen[i] (long name), in the order of the absence reasons; both lists are filled
+        /// anew.
         /// </summary>
         public unsafe static Series CalculateAbsenzGrundHistogram(PresentData* pData, StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, List<string> AbsGruNamen, List<string> AbsGruLangNamen)
         {
