@@ -21,7 +21,7 @@ namespace Fenmelor.Tests
 	[Collection("MainFrame")] // the services are shared with LessonsTests and ServicesTests
 	public class DataTests
 	{
-		private const string Document = @"<document xmlns=""https://untis.at/untis/UntisXmlDocument"" version=""1.0"" date=""20250901"" time=""120000"">
+		internal const string Document = @"<document xmlns=""https://untis.at/untis/UntisXmlDocument"" version=""1.0"" date=""20250901"" time=""120000"">
 <general><schoolyearbegindate>20250915</schoolyearbegindate><schoolyearenddate>20260710</schoolyearenddate><termbegindate>20250915</termbegindate><termenddate>20260710</termenddate><termname>Year</termname></general>
 <rooms><room id=""RM_R1""><longname>Room 1</longname></room></rooms>
 <subjects><subject id=""SU_MA""/><subject id=""SU_DE""/></subjects>

@@ -1,18 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Fenmelor.Forms;
 using Fenmelor.Forms.FlagsEditor;
 using Fenmelor.Forms.LessonSync;
 using Fenmelor.FrameworkExtensions;
+using Fenmelor.MFC.DataModel;
 using Fenmelor.MFC.Services;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Administration.Flags;
-using Fenmelor.Model.Api.WebUntis;
 using Fenmelor.Model.Xml;
 using Fenmelor.Services.Administration;
-using Fenmelor.Services.Administration.LessonSync;
 using Fenmelor.Services.Environment;
 using Fenmelor.Services.Timetabling;
 using Fenmelor.Window;
@@ -66,44 +66,50 @@ namespace Fenmelor.Tests
 			}
 		}
 
-		/// <summary>The sync service with the program's lessons as its local data (their export data needs 017's school and timetable data).</summary>
-		private sealed class ProgramLessonsSync : ILessonSyncService
-		{
-			private readonly LessonSyncService _sync = LessonSyncService.Instance;
-			public ProgramLessonsSync() { _sync.LessonService = LessonService.Instance; _sync.TTLessonService = TTLessonService.Instance; }
-			public IEnumerable<LessonDifference> CreateDifferenceSet(Dictionary<Lesson, List<LessonTeacherAssignment>> local, Dictionary<Lesson, List<LessonTeacherAssignment>> remote) => _sync.CreateDifferenceSet(local, remote);
-			public LessonDifference UpdateDifference(LessonDifference difference) => _sync.UpdateDifference(difference);
-			public void ApplySyncAction(ISyncAction action) => _sync.ApplySyncAction(action);
-			public List<LessonSerializationCompound> GetLocalLessonDataForWebUntis(LocalDate startDate, GetLocalLessonDataForWebUntisOptions options) =>
-				LessonService.Instance.GetAllLessons().Select(l => new LessonSerializationCompound { Lesson = l, TeacherAssignments = LessonService.Instance.GetTeacherAssignmentsByLesson(l).ToList() }).ToList();
-		}
-
 		[Fact]
-		public void SyncViewShowsTheDifferencesAndAppliesTheChosenAction()
+		public void SyncWindowListsTheDifferencesWithTheRemoteLessonsAndAppliesTheChosenAction()
 		{
-			var mathematics = CreateLesson("MA", "Ander");
-			var german = CreateLesson("DE", "Berg");
-			var english = CreateLesson("EN");
-			var remote = new Dictionary<Lesson, List<LessonTeacherAssignment>>
+			string school = Path.GetTempFileName(), settings = Path.GetTempFileName();
+			Program.OpenSettings(settings);
+			File.WriteAllText(school, DataTests.Document.Replace("</lessons>", @"<lesson id=""LS_3""><periods>2</periods><lesson_teacher id=""TR_Ann""/><lesson_subject id=""SU_DE""/><lesson_classes id=""CL_1a""/></lesson></lessons>"));
+			EnvironmentService.Instance = new CEnvironmentService();
+			Program.OpenSchoolData(new[] { school });
+			Program.ConnectServices();
+			new CLessonDataConverter().CreateAdminLessons(null);
+			var local = _service.GetAllLessons().OrderBy(l => l.Id).ToList(); // MA Ann, DE Bob, DE Ann
+			// The web service's lessons: the first as it is, the second with other periods, a new one, one with a subject the school lacks.
+			File.WriteAllLines(school + ".remote-lessons.txt", new[] { "# id\tsubject\tclasses\tteachers\tfirst\tlast", $"{local[0].Id}\tMA\t1a,1b\tAnn:4\t20250915\t20260710",
+				$"{local[1].Id}\tDE\t1b\tBob:2\t20250915\t20260710", "900\tMA\t1a\tBob:1\t20250915\t20260710", "901\tPH\t1a\tAnn:1\t20250915\t20260710" });
+			try
 			{
-				{ mathematics, _service.GetTeacherAssignmentsByLesson(mathematics).ToList() },
-				{ new Lesson { Id = 99, Subject = ModelTests.E("PH"), DateRange = ModelTests.Days(1, 31) }, new List<LessonTeacherAssignment>() }
-			};
-			var view = new LessonSyncView();
-			using (var controller = new LessonSyncController(new LessonSyncControllerParams { LessonSyncService = new ProgramLessonsSync(), LessonService = _service, View = view, RemoteLessons = remote }))
+				using (var mainFrame = Program.CreateMainFrame())
+				{
+					mainFrame.Show();
+					WindowManager.Default.GetWindow("LessonSync").Show();
+					var view = mainFrame.MdiChildren.Single().Controls.OfType<LessonSyncView>().Single();
+					Func<string> statuses = () => string.Join(", ", Enumerable.Range(1, view.Grid.Rows - 1).Select(r => view.Grid[r, 3]));
+					Assert.Equal("Equal, Changed, New, Local only", statuses());
+
+					foreach (int row in new[] { 2, 3, 4 })
+					{
+						view.Grid.Row = row;
+						view.ActionStrip.Items.Cast<System.Windows.Forms.ToolStripItem>().Single().PerformClick();
+					}
+					Assert.Equal("Equal, Equal, Equal, Deleted", statuses());
+					Assert.Null(_service.GetLessonById(local[2].Id));
+					Assert.Equal(2m, _service.GetTeacherAssignmentsByLesson(local[1]).Single().WeeklyPeriods);
+
+					// The export payload: each assignment's real periods and value from the timetable lessons the actions made.
+					var payload = LessonSyncService.Instance.GetLocalLessonDataForWebUntis(new LocalDate(2025, 9, 15)).OrderBy(c => c.Lesson.Id);
+					Assert.Equal(new[] { "MA Ann 4 4", "DE Bob 2 2", "MA Bob 1 1" }, payload.SelectMany(c => c.TeacherAssignments.Select(a =>
+						$"{c.Lesson.Subject.Name} {a.Teacher.Name} {c.HamburgRealValues[a].HamburgRealPeriods.Amount} {c.HamburgRealValues[a].HamburgRealValue.Amount}")));
+				}
+			}
+			finally
 			{
-				view.Controller = controller;
-				controller.Init();
-				Func<string> statuses = () => string.Join(", ", Enumerable.Range(1, view.Grid.Rows - 1).Select(r => view.Grid[r, 3]));
-				Assert.Equal("Equal, New, Local only, Local only", statuses());
-
-				view.Grid.Row = 3;
-				view.ActionStrip.Items.Cast<System.Windows.Forms.ToolStripItem>().Single().PerformClick();
-				Assert.Null(_service.GetLessonById(german.Id));
-				Assert.Equal("Equal, New, Deleted, Local only", statuses());
-
-				_service.DeleteLesson(english); // elsewhere in the program
-				Assert.Equal("Equal, New, Deleted, Deleted", statuses());
+				File.Delete(school + ".remote-lessons.txt");
+				File.Delete(school);
+				File.Delete(settings);
 			}
 		}
 

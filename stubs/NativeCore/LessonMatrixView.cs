@@ -1,9 +1,7 @@
 // Stand-in for the native lesson matrix view of the program's native core (not in the repository): the view the
 // lesson matrix window (CLessonMatrixWindow) shows in its frame, hosting 007's UntMatrix over the data model's
 // object context, classes down and teachers across.
-using System.Windows.Forms;
 using Fenmelor.Forms.Controls;
-using Fenmelor.NativeCore;
 
 internal partial class Module1
 {
@@ -12,9 +10,8 @@ internal partial class Module1
 	{
 		if (pFrame->m_pView == 0)
 		{
-			var matrix = new UntMatrix { Dock = DockStyle.Fill };
-			s_frames[(int)pFrame].Controls.Add(matrix);
-			pFrame->m_pView = NativeHandles.Alloc(matrix);
+			var matrix = new UntMatrix();
+			HostInFrame(pFrame, matrix);
 			matrix.Einstellungen.ZeilenArt = UntMatrix.EntityType.KLASSE;
 			matrix.RefreshMatrix();
 		}

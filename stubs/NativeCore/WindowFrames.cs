@@ -166,6 +166,15 @@ internal partial class Module1
 		return pFrame;
 	}
 
+	/// <summary>The frame's native view hosts the managed control, filling the frame; returns the frame.</summary>
+	internal static unsafe Form HostInFrame(CPelratroMDIChildWnd* pFrame, Control view)
+	{
+		view.Dock = DockStyle.Fill;
+		s_frames[(int)pFrame].Controls.Add(view);
+		pFrame->m_pView = NativeHandles.Alloc(view);
+		return s_frames[(int)pFrame];
+	}
+
 	internal static unsafe void DestroyFrame(CPelratroMDIChildWnd* pFrame) => s_frames[(int)pFrame].Close();
 
 	internal static unsafe void ActivateFrame(CPelratroMDIChildWnd* pFrame) => s_frames[(int)pFrame].Activate();

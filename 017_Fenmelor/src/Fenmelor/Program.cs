@@ -185,6 +185,7 @@ namespace Fenmelor
 			sync.SchoolService = SchoolService.Instance;
 			sync.TTHorizonService = TTHorizonService.Instance;
 			sync.TTAccountingService = TTAccountingService.Instance;
+			sync.TTHamburgAccountingService = new CHamburgAccountingService();
 			LoggingService.LogInformation("Services connected to the school data: {Teachers} teachers, {Classes} classes, {Subjects} subjects, {Rooms} rooms, {Lessons} lessons in {Horizon}", TeacherService.Instance.GetAllTeachers().Count(), ClassService.Instance.GetAllClasss().Count(), SubjectService.Instance.GetAllSubjects().Count(), RoomService.Instance.GetAllRooms().Count(), ttLessons.GetAllLessons().Count(), GlobalData.CurrentHorizon?.Name);
 		}
 

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Fenmelor.MFC.Window
 {
 	/// <summary>
@@ -7,6 +9,14 @@ namespace Fenmelor.MFC.Window
 	{
 		public CLessonSyncWindow()
 		{
+		}
+
+		/// <summary>
+		/// Its frame shows the lesson synchronisation.
+		/// </summary>
+		protected override unsafe void OnAfterShow(IDictionary<string, string> parameters)
+		{
+			Module1.ShowLessonSyncView(GetChildFrame());
 		}
 	}
 }
