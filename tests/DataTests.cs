@@ -107,6 +107,64 @@ namespace Fenmelor.Tests
 		}
 
 		[Fact]
+		public void LessonMatrixWindowMakesTheLessonTypedIntoAnEmptyCellDeletesItAndSearchesTheElements()
+		{
+			string settings = Path.GetTempFileName();
+			Program.OpenSettings(settings);
+			Program.RegisterWindows();
+			using (var mainFrame = Program.CreateMainFrame())
+			try
+			{
+				mainFrame.Show();
+				WindowManager.Default.GetWindow("LessonMatrix").Show();
+				var matrix = mainFrame.MdiChildren.Single().Controls.OfType<UntMatrix>().Single();
+				var matrixGrid = (Forms.UntisGrid.UntisSimpleGrid)matrix.Controls.Find("matrixGrid", true)[0];
+				var lessonGrid = (Forms.UntisGrid.UntisSimpleGrid)matrix.Controls.Find("untGrid", true)[0];
+				// 2 periods typed for the empty cell 1a/Bob (row 2, column 3).
+				matrixGrid.Row = 2;
+				matrixGrid.Col = 3;
+				lessonGrid.StartEditing(1, UntGridColumns.WeeklyPeriods);
+				lessonGrid.SetEditText("2");
+				lessonGrid.FinishEditing();
+				var print = new UntMatrixPrintInfo(matrix, ObjectContext.NativeWrappers.GetOrderedElements<IClass>().ToList<IElement>(), ObjectContext.NativeWrappers.GetOrderedElements<ITeacher>().ToList<IElement>());
+				Assert.Equal(new[] { "??? (2.00)" }, print.GetCellPrintRows(2, 3));
+				Assert.Equal(new[] { "8", "5" }, print.GetSumRowColInfo().SumRow); // per teacher: Bob 3 + 2
+				Assert.Equal(new[] { "6", "7" }, print.GetSumRowColInfo().SumCol); // per class
+				ITTTeacher bob = TTTeacherService.Instance.GetTeacherByName("Bob");
+				ITTLesson created = TTLessonService.Instance.GetLessonsByTeacher(bob).Single(l => l.SchedulingUnit.WeeklyPeriods == 2);
+				Assert.Equal("1a", created.Classes.Single().Name);
+
+				// Deleted as the matrix deletes it once the user confirms.
+				ILesson lesson = ((UntMatrixCellData)matrixGrid[2, 3]).Lessons.Single();
+				Assert.True(lesson.Context.DestroyEntity(lesson));
+				matrix.UpdateView();
+				Assert.Equal(0, print.GetLessonCount(2, 3));
+				Assert.Equal("DE", TTLessonService.Instance.GetLessonsByTeacher(bob).Single().Subject.Name);
+
+				var search = (JalleRia)matrix.Controls.Find("jalleRia1", true)[0];
+				search.OpenComboBox();
+				search.ComboBoxText = "1";
+				Assert.Equal(new[] { "1a", "1b" }, search.Form.FoundEntries.Select(entry => search.Form.GetIElement(entry).Name));
+
+				// The teacher chooser, as a mouse press on the header opens it: OK with Ann alone shows her column only.
+				matrixGrid.StartEditing(0, 1);
+				var chooser = (GpC1DropDownControl)matrix.Controls.Find("gpC1DropDown", true)[0];
+				chooser.OpenDropDown();
+				var form = (ElementSelectionDropDownForm)chooser.DropDownForm;
+				Assert.Equal(new[] { "Ann", "Bob" }, form.Elements[Lingua.LingNet.Instance.Txt(1052, 2)].Elements.Select(t => t.Name));
+				form.Elements[Lingua.LingNet.Instance.Txt(1052, 2)].Visibility["Bob"] = false;
+				form.elementSelectionForm1.c1Button1.PerformClick();
+				Assert.Equal(3, matrixGrid.Cols);
+				Assert.Equal("Ann", print.GetColumnElement(2).Name);
+			}
+			finally
+			{
+				WindowManager.Default.FlushWindows();
+				File.Delete(settings);
+			}
+		}
+
+		[Fact]
 		public void SearchBoxOfADialogFindsTheDocumentsTeachersInTheObjectContext()
 		{
 			using (var dialog = new DynamicElementSelectionDialog())

@@ -686,7 +686,7 @@ namespace C1.Win.C1FlexGrid
         protected override void OnDoubleClick(EventArgs e)
         {
             base.OnDoubleClick(e);
-            if (_mouseRow >= Rows.Fixed && _mouseCol >= Cols.Fixed) StartEditing(_mouseRow, _mouseCol);
+            if (AllowEditing && _mouseRow >= Rows.Fixed && _mouseCol >= Cols.Fixed) StartEditing(_mouseRow, _mouseCol);
         }
 
         protected override bool IsInputKey(Keys keyData)
@@ -706,7 +706,7 @@ namespace C1.Win.C1FlexGrid
                 case Keys.Down: row++; break;
                 case Keys.Left: col--; break;
                 case Keys.Right: col++; break;
-                case Keys.F2: StartEditing(_row, _col); return;
+                case Keys.F2: if (AllowEditing && _row >= Rows.Fixed && _col >= Cols.Fixed) StartEditing(_row, _col); return;
                 default: return;
             }
             if (row >= Rows.Fixed && row < Rows.Count && col >= Cols.Fixed && col < Cols.Count)
@@ -761,10 +761,11 @@ namespace C1.Win.C1FlexGrid
 
         public bool StartEditing(int row, int col) => StartEditing(row, col, Point.Empty, false);
 
-        /// <summary>Opens the cell's editor (its style's or column's control, a combo for a ComboList, else a text box); with dropDown a combo opens its list.</summary>
+        /// <summary>Opens the cell's editor (its style's or column's control, a combo for a ComboList, else a text box); with dropDown a combo opens its list.
+        /// Called from code it edits the cell named, fixed or not, whether or not the user may edit.</summary>
         public bool StartEditing(int row, int col, Point position, bool dropDown)
         {
-            if (!AllowEditing || row < Rows.Fixed || col < Cols.Fixed || row >= Rows.Count || col >= Cols.Count) return false;
+            if (row < 0 || col < 0 || row >= Rows.Count || col >= Cols.Count) return false;
             Select(row, col);
             FinishEditing();
             if (_editor != null) return false;

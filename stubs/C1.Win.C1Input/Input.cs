@@ -113,12 +113,12 @@ namespace C1.Win.C1Input
             DropDownOpened?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>Hides the form; with doPost the form first posts its changes.</summary>
+        /// <summary>Hides the form; with doPost the form then posts its changes (once: a close asked for while posting finds it hidden).</summary>
         public void CloseDropDown(bool doPost)
         {
             if (DropDownForm == null || !DropDownForm.Visible) return;
-            if (doPost) DropDownForm.OnPostChanges();
             DropDownForm.Hide();
+            if (doPost) DropDownForm.OnPostChanges();
             DropDownClosed?.Invoke(this, new DropDownClosedEventArgs());
         }
     }

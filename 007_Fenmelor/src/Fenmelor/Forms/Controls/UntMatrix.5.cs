@@ -105,8 +105,8 @@ namespace Fenmelor.Forms.Controls
         /// </summary>
 		protected void UpdateData()
 		{
-			SetClasses(DataModel.ObjectContextExtensions.GetOrderedElements<DataModel.IClass>(DataModel.ObjectContext.NativeWrappers).ToArray(), Lingua.LingNet.Instance.Txt(1051, 2));
 			SetTeacher(DataModel.ObjectContextExtensions.GetOrderedElements<DataModel.ITeacher>(DataModel.ObjectContext.NativeWrappers).ToArray(), Lingua.LingNet.Instance.Txt(1052, 2));
+			SetClasses(DataModel.ObjectContextExtensions.GetOrderedElements<DataModel.IClass>(DataModel.ObjectContext.NativeWrappers).ToArray(), Lingua.LingNet.Instance.Txt(1051, 2));
 			SetSubjects(DataModel.ObjectContextExtensions.GetOrderedElements<DataModel.ISubject>(DataModel.ObjectContext.NativeWrappers).ToArray(), Lingua.LingNet.Instance.Txt(1053, 2));
 		}
 

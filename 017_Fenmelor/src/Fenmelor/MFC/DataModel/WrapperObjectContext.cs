@@ -449,6 +449,15 @@ namespace Fenmelor.MFC.DataModel
                 // The first matching "as" test below decides which list the entity is taken from.
                 // If one wrapper type ever derives from another, the derived type must be tested
                 // before its base.
+                BaseLessonWrapper parentLesson = entity as BaseLessonWrapper;
+                if (parentLesson != null)
+                {
+                    // The parent lesson leaves the list with the scheduling unit of its native lesson.
+                    NetUtils.Assert(m_pSchedulableFactories.Contains(parentLesson), "Data is inconsistent.");
+                    unsafe { RemoveLesson(parentLesson.NativeObject); }
+                    parentLesson.DestroyNative();
+                    return true;
+                }
                 SchedulingUnitWrapper lesson = entity as SchedulingUnitWrapper;
                 if (lesson != null)
                 {
