@@ -12,7 +12,6 @@ using Fenmelor.MFC.DataModel;
 using Fenmelor.MFC.Services;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Administration.Flags;
-using Fenmelor.Model.Xml;
 using Fenmelor.Services.Administration;
 using Fenmelor.Services.Environment;
 using Fenmelor.Services.Timetabling;
@@ -30,8 +29,9 @@ namespace Fenmelor.Tests
 
 		public LessonsTests()
 		{
-			TTLessonService.Instance.TTLessonDao = XmlDataSource.OpenSampleFile(SampleFile.Demo).GetTTLessonDao();
-			_service.TTLessonService = TTLessonService.Instance;
+			EnvironmentService.Instance = new CEnvironmentService();
+			Program.OpenSchoolData(new string[0]);
+			Program.ConnectServices();
 			WindowManager.Default.FlushWindows();
 			Program.RegisterWindows();
 			LessonMemoryDao.GetDao(0).Clear();
@@ -73,7 +73,6 @@ namespace Fenmelor.Tests
 			string school = Path.GetTempFileName(), settings = Path.GetTempFileName();
 			Program.OpenSettings(settings);
 			File.WriteAllText(school, DataTests.Document.Replace("</lessons>", @"<lesson id=""LS_3""><periods>2</periods><lesson_teacher id=""TR_Ann""/><lesson_subject id=""SU_DE""/><lesson_classes id=""CL_1a""/></lesson></lessons>"));
-			EnvironmentService.Instance = new CEnvironmentService();
 			Program.OpenSchoolData(new[] { school });
 			Program.ConnectServices();
 			new CLessonDataConverter().CreateAdminLessons(null);
@@ -127,9 +126,6 @@ namespace Fenmelor.Tests
 			string settings = Path.GetTempFileName();
 			Program.OpenSettings(settings);
 			// The flag's tasks run 017's lesson converter (found through the environment service) over the program's data and services.
-			EnvironmentService.Instance = new CEnvironmentService();
-			Program.OpenSchoolData(new string[0]);
-			Program.ConnectServices();
 			FeatureFlags.AdminModelEnableLessons = false;
 			using (var mainFrame = Program.CreateMainFrame())
 			try

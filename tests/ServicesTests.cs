@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Timetabling;
-using Fenmelor.Model.Xml;
+using Fenmelor.MFC.Services;
+using Fenmelor.Services.Environment;
 using Fenmelor.Notification;
 using Fenmelor.Services.Administration;
 using Fenmelor.Services.Administration.LessonSync;
@@ -13,38 +14,28 @@ using Xunit;
 
 namespace Fenmelor.Tests
 {
-	/// <summary>The services over the demo sample's DAOs and the memory lesson stores, wired as the program wires them.</summary>
+	/// <summary>The services over the demo sample, wired by the start.</summary>
 	[Collection("MainFrame")] // LessonService.Instance is shared with LessonsTests
 	public class ServicesTests
 	{
-		private readonly XmlDataSource _source = XmlDataSource.OpenSampleFile(SampleFile.Demo);
-		private readonly LessonMemoryDao _lessons = new LessonMemoryDao();
-		private readonly LessonTeacherAssignmentMemoryDao _assignments = new LessonTeacherAssignmentMemoryDao();
+		private readonly LessonMemoryDao _lessons = LessonMemoryDao.GetDao(0);
+		private readonly LessonTeacherAssignmentMemoryDao _assignments = LessonTeacherAssignmentMemoryDao.GetDao(0);
 		private readonly LessonService _service = LessonService.Instance;
 
 		public ServicesTests()
 		{
-			ClassService.Instance.ClassDao = _source.GetClassDao();
-			TeacherService.Instance.TeacherDao = _source.GetTeacherDao();
-			SubjectService.Instance.SubjectDao = _source.GetSubjectDao();
-			StudentGroupService.Instance.StudentGroupDao = _source.GetStudentGroupDao();
-			TTHorizonService.Instance.HorizonDao = _source.GetTTHorizonDao();
-			TTLessonService.Instance.TTLessonDao = _source.GetTTLessonDao();
-			_service.LessonDao = _lessons;
-			_service.LessonTeacherAssignmentDao = _assignments;
-			_service.TeacherService = TeacherService.Instance;
-			_service.ClassService = ClassService.Instance;
-			_service.SubjectService = SubjectService.Instance;
-			_service.StudentGroupService = StudentGroupService.Instance;
-			_service.TTHorizonService = TTHorizonService.Instance;
-			_service.TTLessonService = TTLessonService.Instance;
+			EnvironmentService.Instance = new CEnvironmentService();
+			Program.OpenSchoolData(new string[0]);
+			Program.ConnectServices();
+			_lessons.Clear();
+			_assignments.Clear();
 		}
 
 		/// <summary>Creates the admin lesson of the first horizon's timetable lesson and links the lessons of both horizons to it.</summary>
 		private Lesson CreateLinkedLesson(int ttLessonId)
 		{
 			var lesson = _service.CreateLessonForTTLesson(TTLessonService.Instance.GetLessonById(ttLessonId), new FrameworkExtensions.Time.DateRange(new LocalDate(2025, 9, 15), new LocalDate(2026, 7, 10)));
-			foreach (ITTHorizon horizon in _source.Horizons)
+			foreach (ITTHorizon horizon in TTHorizonService.Instance.GetAllHorizons())
 			{
 				var ttLesson = TTLessonService.Instance.GetLessonByIdAndHorizon(ttLessonId, horizon);
 				ttLesson.Lesson = lesson;
@@ -62,7 +53,7 @@ namespace Fenmelor.Tests
 		public void LookupsFindMasterDataAndUnknownNamesThrow()
 		{
 			Assert.Equal(3, ClassService.Instance.GetAllClasss().Count());
-			Assert.Equal("Clara", ((XmlTeacher)TeacherService.Instance.GetTeacherByName("Curie")).forename);
+			Assert.Equal("Curie", TeacherService.Instance.GetTeacherByName("Curie").Name);
 			Assert.Null(SubjectService.Instance.GetSubjectByName("Latin"));
 			Assert.Equal("2. Semester", TTHorizonService.Instance.GetHorizonByDate(new LocalDate(2026, 3, 1)).Name);
 			TTHorizonService.Instance.ActivateHorizon(TTHorizonService.Instance.GetHorizonByName("2. Semester"));
@@ -85,12 +76,13 @@ namespace Fenmelor.Tests
 			Assert.Equal("Ander: 2025-09-15 - 2026-07-10; WP: 4; YP: 0", Describe(_service.GetTeacherAssignmentsByLesson(mathematics)));
 			Assert.Equal("Berg: 2025-09-15 - 2026-02-01; WP: 4; YP: 0; Berg: 2026-02-02 - 2026-07-10; WP: 3; YP: 0", Describe(_service.GetTeacherAssignmentsByLesson(german)));
 
-			((XmlLesson)TTLessonService.Instance.GetLessonByIdAndHorizon(1, _source.Horizons.First())).LuxembourgAccounting.UseOfficialSchoolStart = true;
+			var first = TTLessonService.Instance.GetLessonByIdAndHorizon(1, TTHorizonService.Instance.GetAllHorizons().First());
+			first.LuxembourgAccounting = new LuxembourgAccountingData { UseOfficialSchoolStart = true };
 			var luxembourg = _service.BuildLuxembourgAccountingInformation(mathematics).ToList();
 			Assert.Equal(new[] { 1, 2 }, luxembourg.Select(a => a.Id));
 			Assert.Equal("Ander: 2025-09-15 - 2026-02-01; WP: 4; YP: 0; Ander: 2026-02-02 - 2026-07-10; WP: 4; YP: 0", Describe(luxembourg));
 
-			_source.GetTeacherDao().Delete(TeacherService.Instance.GetTeacherByName("Berg"));
+			TTTeacherService.Instance.DeleteTeacher(TTTeacherService.Instance.GetTeacherByName("Berg"));
 			Assert.Equal("Berg", Assert.Throws<TeacherNotFoundException>(() => _service.RebuildTeacherAssignments(german)).TeacherName);
 		}
 

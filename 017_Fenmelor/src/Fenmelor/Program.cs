@@ -195,6 +195,9 @@ namespace Fenmelor
 			GlobalData.AbsenceReasons.AddRange(ObjectContext.NativeWrappers.AbsenceReasons);
 
 			var lessons = LessonService.Instance;
+			// The lessons of the administration model live in memory, in the store of the main data (0).
+			lessons.LessonDao = LessonMemoryDao.GetDao(0);
+			lessons.LessonTeacherAssignmentDao = LessonTeacherAssignmentMemoryDao.GetDao(0);
 			lessons.TeacherService = TeacherService.Instance;
 			lessons.ClassService = ClassService.Instance;
 			lessons.SubjectService = SubjectService.Instance;
@@ -231,9 +234,6 @@ namespace Fenmelor
 			// with it; it saves and restores window arrangements in the settings through the window service.
 			WindowService.Instance.Settings = UntisSettings.Profile;
 			WindowManager.Default.Service = WindowService.Instance;
-			// The lessons of the administration model live in memory, in the store of the main data (0).
-			LessonService.Instance.LessonDao = LessonMemoryDao.GetDao(0);
-			LessonService.Instance.LessonTeacherAssignmentDao = LessonTeacherAssignmentMemoryDao.GetDao(0);
 			var entities = NotificationCenter.Instance.EntityNotifications;
 			WindowManager.Default.RegisterWindow(new LessonWindow(new LessonWindowParams { Name = "AdminLessons", LessonUpdates = entities.WithType(typeof(Lesson)), TeacherAssignmentUpdates = entities.WithType(typeof(LessonTeacherAssignment)), TimetableLessonUpdates = entities.WithType(typeof(ITTLesson)) }));
 			WindowManager.Default.RegisterWindow(new FlagsEditorWindow("FlagsEditor"));
