@@ -106,34 +106,7 @@ namespace Fenmelor.Tests
 		}
 
 		[Fact]
-		public void LessonMatrixWindowShowsTheDocumentsLessonsPerClassAndTeacher()
-		{
-			string settings = Path.GetTempFileName();
-			Program.OpenSettings(settings);
-			Program.RegisterWindows();
-			using (var mainFrame = Program.CreateMainFrame())
-			try
-			{
-				mainFrame.Show();
-				WindowManager.Default.GetWindow("LessonMatrix").Show();
-				var matrix = mainFrame.MdiChildren.Single().Controls.OfType<UntMatrix>().Single();
-				IElement[] classes = ObjectContext.NativeWrappers.GetOrderedElements<IClass>().ToArray(), teachers = ObjectContext.NativeWrappers.GetOrderedElements<ITeacher>().ToArray();
-				var print = new UntMatrixPrintInfo(matrix, classes.ToList(), teachers.ToList());
-				Assert.Equal(new[] { "1a", "1b" }, new[] { print.GetRowElement(2).Name, print.GetRowElement(3).Name });
-				Assert.Equal(new[] { "MA (4)" }, print.GetCellPrintRows(2, 2));
-				Assert.Equal(new[] { "MA (4)" }, print.GetCellPrintRows(3, 2));
-				Assert.Equal(new[] { "DE (3)" }, print.GetCellPrintRows(3, 3));
-				Assert.Equal(0, print.GetLessonCount(2, 3));
-			}
-			finally
-			{
-				WindowManager.Default.FlushWindows();
-				File.Delete(settings);
-			}
-		}
-
-		[Fact]
-		public void LessonMatrixWindowMakesTheLessonTypedIntoAnEmptyCellDeletesItAndSearchesTheElements()
+		public void LessonMatrixWindowShowsTheDocumentsLessonsMakesTheLessonTypedIntoAnEmptyCellDeletesItAndSearchesTheElements()
 		{
 			string settings = Path.GetTempFileName();
 			Program.OpenSettings(settings);
@@ -146,13 +119,19 @@ namespace Fenmelor.Tests
 				var matrix = mainFrame.MdiChildren.Single().Controls.OfType<UntMatrix>().Single();
 				var matrixGrid = (Forms.UntisGrid.UntisSimpleGrid)matrix.Controls.Find("matrixGrid", true)[0];
 				var lessonGrid = (Forms.UntisGrid.UntisSimpleGrid)matrix.Controls.Find("untGrid", true)[0];
+				var print = new UntMatrixPrintInfo(matrix, ObjectContext.NativeWrappers.GetOrderedElements<IClass>().ToList<IElement>(), ObjectContext.NativeWrappers.GetOrderedElements<ITeacher>().ToList<IElement>());
+				// The document's lessons: classes down, teachers across, each cell naming the subject with its periods.
+				Assert.Equal(new[] { "1a", "1b" }, new[] { print.GetRowElement(2).Name, print.GetRowElement(3).Name });
+				Assert.Equal(new[] { "MA (4)" }, print.GetCellPrintRows(3, 2));
+				Assert.Equal(new[] { "DE (3)" }, print.GetCellPrintRows(3, 3));
+				Assert.Equal(0, print.GetLessonCount(2, 3));
+
 				// 2 periods typed for the empty cell 1a/Bob (row 2, column 3).
 				matrixGrid.Row = 2;
 				matrixGrid.Col = 3;
 				lessonGrid.StartEditing(1, UntGridColumns.WeeklyPeriods);
 				lessonGrid.SetEditText("2");
 				lessonGrid.FinishEditing();
-				var print = new UntMatrixPrintInfo(matrix, ObjectContext.NativeWrappers.GetOrderedElements<IClass>().ToList<IElement>(), ObjectContext.NativeWrappers.GetOrderedElements<ITeacher>().ToList<IElement>());
 				Assert.Equal(new[] { "??? (2.00)" }, print.GetCellPrintRows(2, 3));
 				Assert.Equal(new[] { "8", "5" }, print.GetSumRowColInfo().SumRow); // per teacher: Bob 3 + 2
 				Assert.Equal(new[] { "6", "7" }, print.GetSumRowColInfo().SumCol); // per class
