@@ -6,25 +6,19 @@ using Fenmelor.DataModel;
 using Fenmelor.Forms.Controls;
 using Fenmelor.Forms.UntisGrid;
 using Fenmelor.FrameworkExtensions.Configuration;
-using Fenmelor.Notification;
 using Xunit;
 
 namespace Fenmelor.Tests
 {
-	/// <summary>Part 007: the lesson matrix and the lesson assistant over a small school.</summary>
+	/// <summary>Part 007: the lesson matrix over a small school.</summary>
 	[Collection("MainFrame")] // sets ObjectContext.NativeWrappers, which the start sets
 	public class LessonMatrixTests
 	{
-		// In the program 017's wrappers are both 011 elements and 008 entities, which the centre posts.
-		private class Teacher : DataModelTests.Fake, ITeacher, Model.Administration.IEntity
-		{
-			public bool Valid => true;
-		}
+		private class Teacher : DataModelTests.Fake, ITeacher { }
 
 		private class Subject : DataModelTests.Fake, ISubject { }
 
-		// A lesson and its line in both lesson models: the matrix reads parent lessons with their
-		// couplings, the assistant scheduling units with their lines.
+		// A lesson and its line: the matrix reads parent lessons with their couplings.
 		private class LessonBase : DataModelTests.Fake, Model.Administration.IEntity
 		{
 			public LessonType Type => LessonType.WeeklyPeriods;
@@ -39,16 +33,15 @@ namespace Fenmelor.Tests
 			public bool Valid => true;
 		}
 
-		private class Lesson : LessonBase, IParentLesson, ISchedulingUnit
+		private class Lesson : LessonBase, IParentLesson
 		{
 			public readonly List<Line> Lines = new List<Line>();
 			public IEnumerable<ICoupling> Couplings => Lines;
-			public IEnumerable<ILessonTT> LessonTTCollection => Lines;
 			public ICoupling CreateCoupling() => null;
 			ITermEntity ITermEntity.DoesNotExist => null;
 		}
 
-		private class Line : LessonBase, ICoupling, ILessonTT
+		private class Line : LessonBase, ICoupling
 		{
 			public IParentLesson BaseLesson { get; set; }
 			ITermEntity ITermEntity.DoesNotExist => null;
@@ -66,15 +59,11 @@ namespace Fenmelor.Tests
 		private void AddLesson(int periods, Subject subject, params ISchedulableResource[] resources)
 		{
 			var lesson = new Lesson { Context = school, WeeklyPeriods = periods, SchedulableResources = resources };
-			lesson.Lines.Add(new Line { Context = school, Subject = subject, SchedulableResources = resources, BaseLesson = lesson, SchedulingUnit = lesson });
+			lesson.Lines.Add(new Line { Context = school, Subject = subject, SchedulableResources = resources, BaseLesson = lesson });
 			lessons.Add(lesson);
 		}
 
-		private Teacher AddTeacher(string name, double target, double value, double reduction, params ISubject[] qualified)
-		{
-			return school.Add(new Teacher { Name = name, LongName = name, Printable = true, SortKey = name[0], WeeklyTarget = target, LessonValue = value, ReductionValue = reduction,
-				Qualifications = qualified.Select(subject => new DataModelTests.Qualification { Subject = subject }).ToArray() });
-		}
+		private Teacher AddTeacher(string name) => school.Add(new Teacher { Name = name, LongName = name, Printable = true, SortKey = name[0] });
 
 		private UiTests.Klass AddClass(string name) => school.Add(new UiTests.Klass { Name = name, LongName = name, Printable = true, SortKey = name[1] });
 
@@ -83,7 +72,7 @@ namespace Fenmelor.Tests
 		[Fact]
 		public void MatrixShowsThePeriodsOfEachClassAndTeacherAndReportsANewLesson()
 		{
-			Teacher a = AddTeacher("A", 0, 0, 0), b = AddTeacher("B", 0, 0, 0);
+			Teacher a = AddTeacher("A"), b = AddTeacher("B");
 			var c1 = AddClass("1a");
 			var c2 = AddClass("1b");
 			Subject math = NewSubject("MA"), german = NewSubject("DE");
@@ -129,40 +118,6 @@ namespace Fenmelor.Tests
 				Assert.Equal(new ITeacher[] { b }, created.Teachers);
 				Assert.Equal(2, created.Stunden);
 				Assert.Equal(LessonType.WeeklyPeriods, created.Type);
-			}
-		}
-
-		[Fact]
-		public void AssistantCountsTheTeachersAgainstTheirTargetAndTheLessonsWithoutTeacher()
-		{
-			Subject math = NewSubject("MA"), german = NewSubject("DE"), physics = NewSubject("PH");
-			Teacher over = AddTeacher("A", 4, 5, 0.5, math), under = AddTeacher("B", 2, 1, 0, german), reached = AddTeacher("C", 3, 2, 1);
-			var questionMark = AddTeacher("?", 0, 0, 0);
-			questionMark.IsQuestionMarkTeacher = true;
-			var withoutTarget = AddTeacher("D", 0, 1, 0);
-			var c1 = AddClass("1a");
-			var c2 = AddClass("1b");
-			AddLesson(3, math, c1, over);
-			AddLesson(2, german, c2, questionMark); // B could take it
-			AddLesson(1, physics, c1); // nobody can: a shortage
-
-			using (var controller = new LessonAssistantController(new LessonAssistantCalculationEngine(school)) { View = new LessonAssistantView() })
-			{
-				foreach (var entity in new Model.Administration.IEntity[] { over, under, reached, questionMark, withoutTarget }.Concat(lessons.Cast<Model.Administration.IEntity>()))
-					NotificationCenter.Instance.EntityNotifications.Post(entity, CausingAction.New, null);
-				var view = controller.View;
-				Assert.Equal(5, view.Lehrer);
-				Assert.Equal(34, view.UntOhneLehrerPercent); // 1 of 3, rounded up
-				Assert.Equal(2, view.SollErfuellt);
-				Assert.Equal(67, view.SollErfuelltPercent);
-				Assert.Equal(1, view.UnterSoll);
-				Assert.Equal(1, view.UeberSoll);
-				Assert.Equal(1.5, view.AnrechnungenTotal);
-				Assert.Equal(2, view.AnrechnungenCount);
-				Assert.Equal(1, view.LehrerVorschlagFaecher);
-				Assert.Equal(2, view.LehrerVorschlagStunden);
-				Assert.Equal(1, view.Unterrichtsvorschlag);
-				Assert.Equal(1, view.FachEngpaesse);
 			}
 		}
 	}

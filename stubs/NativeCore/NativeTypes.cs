@@ -15,7 +15,6 @@ public struct CChildFrameSkw { }
 public struct CClassResolver { }
 public struct CDlgWochenwerte { }
 public struct CExEl { }
-public struct CFeld { }
 public struct CGPExtStatusBarUMatrix { }
 public struct CJsRs { }
 public struct CJsTm { }

@@ -132,15 +132,6 @@ internal partial class Module1
 	{
 	}
 
-	/// <summary>The lesson assistant view's handlers of help and of opening the section's windows: the native view is not there.</summary>
-	internal static unsafe void yym(CLessonAssistantFormView* pView, object sender, Fenmelor.Forms.Controls.LessonAssistantController.HelpEventArgs e)
-	{
-	}
-
-	internal static unsafe void yyn(CLessonAssistantFormView* pView, object sender, Fenmelor.Forms.Controls.LessonAssistantController.OpenWindowGroupEventArgs e)
-	{
-	}
-
 	/// <summary>
 	/// Opens the native window in an MDI child frame of the main frame (or brings its open frame to the front).
 	/// </summary>

@@ -149,7 +149,9 @@ namespace Fenmelor
 			TTAccountingService.Instance = new CAccountingService();
 			if (ObjectContext.NativeWrappers is WrapperObjectContext opened)
 				opened.Valid = false;
-			ObjectContext.NativeWrappers = SchoolDocumentLoader.FillObjectContext(new WrapperObjectContext());
+			// The context is set before it is filled, so the wrappers the filling hands out belong to it.
+			ObjectContext.NativeWrappers = new WrapperObjectContext();
+			SchoolDocumentLoader.FillObjectContext((WrapperObjectContext)ObjectContext.NativeWrappers);
 			GlobalData.CurrentHorizon = DataUtil.GetWrapper(Module1.pPerioden->pPrd);
 			GlobalData.TTHorizons.Clear();
 			GlobalData.TTHorizons.AddRange(TTHorizonService.Instance.GetAllHorizons().Select(horizon => DataUtil.GetWrapper(Module1.GetPeriode(horizon.Id))));
@@ -219,6 +221,9 @@ namespace Fenmelor
 			WindowUtil.RegisterFensterWindow("LessonSync", new CLessonSyncWindow());
 			WindowUtil.RegisterFensterWindow("CoverSchedulingStatistics", new CCoverSchedulingStatistics());
 			WindowUtil.RegisterFensterWindow("LessonMatrix", new CLessonMatrixWindow());
+			WindowUtil.RegisterFensterWindow("LessonAssistant", new CLessonAssistantWindow());
+			WindowUtil.RegisterFensterWindow("Reductions", new CReductionsWindow());
+			WindowUtil.RegisterFensterWindow("TeacherValues", new CTeacherValuesWindow());
 			// The lesson matrix paints with the grid colours.
 			ColorStore.Init();
 			WindowUtil.SetStandardFormatLinks();

@@ -8,8 +8,9 @@ namespace Fenmelor.Forms.Controls
     /// <summary>
     /// The lesson assistant's figures over one object context. Teachers are measured against
     /// their weekly target (question-mark teachers and teachers without a target left out). Lesson
-    /// lines without a real teacher are split into those a suitable teacher (qualified, not yet
-    /// full) could take, the teacher suggestions, and the rest, the subject shortages.
+    /// lines without a real teacher (a missing or question-mark one) are split into those a
+    /// suitable teacher (qualified, not yet full) could take, the teacher suggestions, and the
+    /// rest, the subject shortages.
     /// </summary>
     public class LessonAssistantCalculationEngine : ILessonAssistantCalculationEngine
     {
@@ -102,11 +103,12 @@ namespace Fenmelor.Forms.Controls
         }
 
         /// <summary>
-        /// Lesson lines with no teacher or with a question-mark teacher.
+        /// Lesson lines with a missing (null) or question-mark teacher, as the controller counts its
+        /// lessons without teacher; a line with no teacher at all is not one of them.
         /// </summary>
         private IEnumerable<ILessonTT> GetLinesWithoutTeacher()
         {
-            return m_context.GetLessons().SelectMany(lesson => lesson.LessonTTCollection).Where(line => !line.GetTeachers().Any() || line.HasQuestionMarkTeacher());
+            return m_context.GetLessons().SelectMany(lesson => lesson.LessonTTCollection).Where(line => line.GetTeachers().Any(teacher => teacher == null || teacher.IsQuestionMarkTeacher));
         }
 
         private IEnumerable<ILessonTT> GetLinesWithTeacherSuggestion()
