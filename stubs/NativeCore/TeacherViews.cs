@@ -132,11 +132,10 @@ internal partial class Module1
 	{
 		if (pFrame->m_pView == 0)
 		{
-			var form = new ReductionForm { Dock = DockStyle.Fill };
+			var form = new ReductionForm();
 			IDisposable changes = NotificationCenter.Instance.EntityNotifications.WithType(typeof(ITeacher)).Subscribe(notification => FillReductionForm(form));
 			form.Disposed += (sender, e) => changes.Dispose();
-			s_frames[(int)pFrame].Controls.Add(form);
-			pFrame->m_pView = NativeHandles.Alloc(form);
+			HostInFrame(pFrame, form);
 		}
 		var view = (ReductionForm)NativeHandles.Target(pFrame->m_pView);
 		view.Tag = (int)GetShownTeacher();
@@ -166,7 +165,7 @@ internal partial class Module1
 	{
 		if (pFrame->m_pView == 0)
 		{
-			var page = new PropertyPageLehrerWerte { Dock = DockStyle.Fill };
+			var page = new PropertyPageLehrerWerte();
 			PelratroDataFieldWrapper[] fields = Enum.GetValues(typeof(LehrerWert)).Cast<LehrerWert>().Select(NewLehrerFeld).ToArray();
 			IDataField Field(LehrerWert wert) => fields[(int)wert - 1];
 			page.gpStatic_IstWoche_Value.m_Data = page.gpStatic_IstWoche_Text.m_Data = Field(LehrerWert.IstWoche);
@@ -193,8 +192,7 @@ internal partial class Module1
 				}
 			};
 			page.Tag = fields;
-			s_frames[(int)pFrame].Controls.Add(page);
-			pFrame->m_pView = NativeHandles.Alloc(page);
+			HostInFrame(pFrame, page);
 		}
 		var shown = (PropertyPageLehrerWerte)NativeHandles.Target(pFrame->m_pView);
 		NativeTeacher* pLe = GetShownTeacher();
@@ -243,6 +241,6 @@ internal partial class Module1
 			*GetLehrerWertFeld(pLe, (LehrerWert)pFeld->m_nFeld) = (int)Math.Round(value * 1000);
 		}
 		ReadLehrerFelder(fields);
-		NotificationCenter.Instance.EntityNotifications.Post((Fenmelor.Model.Administration.IEntity)DataUtil.GetWrapper(pLe), CausingAction.Altered, null);
+		Fenmelor.MFC.Notification.NotificationUtil.NotifyTeacherChanged(null, pLe, CausingAction.Altered);
 	}
 }
