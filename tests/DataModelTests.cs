@@ -76,10 +76,10 @@ namespace Fenmelor.Tests
 		private class Room : Fake, IRoom { }
 		private class Subject : Fake, ISubject { }
 		private class Department : Fake, IDepartment { }
-		internal class Qualification : Fake, ITeacherQualification { }
+		private class Qualification : Fake, ITeacherQualification { }
 		private class LessonTT : Fake, ILessonTT { }
 
-		internal class Context : IObjectContext
+		private class Context : IObjectContext
 		{
 			private readonly List<ISchedulableResource> resources = new List<ISchedulableResource>();
 
