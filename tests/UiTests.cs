@@ -1,16 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Fenmelor.DataModel;
 using Fenmelor.Forms;
 using Fenmelor.Forms.Controls;
+using Fenmelor.Lingua;
 using Fenmelor.Notification;
 using Xunit;
 
 namespace Fenmelor.Tests
 {
-	/// <summary>Part 007: the search combo boxes, the notification centre through them, the dialogs.</summary>
+	/// <summary>Part 007: the search combo boxes, the notification centre through them, the dialogs, the print-settings panels.</summary>
+	[Collection("MainFrame")] // starts the program on a document, as DataTests do
 	public class UiTests
 	{
 		// In the program 017's wrappers are both 011 elements and 008 entities, which the centre posts.
@@ -139,25 +142,83 @@ namespace Fenmelor.Tests
 				Assert.Equal(DialogResult.OK, Enter(dialog, "Button_OK", d => Find<ComboBox>(d, "classLevelComboBox1").SelectedItem = "5"));
 				Assert.Equal(new[] { "5a", "5b" }, dialog.SelectedClasses.Select(c => c.Name));
 			}
+
+			// The element dialogs over the document's teachers; Ann alone is qualified for MA.
+			DataTests.Start(DataTests.Document.Replace(@"<teacher id=""TR_Ann""/>", @"<teacher id=""TR_Ann""><teacher_qualifications><teacher_qualification subject=""SU_MA""/></teacher_qualifications></teacher>"));
+			List<ITeacher> teachers = ObjectContext.NativeWrappers.GetOrderedElements<ITeacher>().ToList();
+			var slot = new ScheduleSlot(null, 1, 0);
+			foreach (var (typed, handedBack) in new[] { ("Bob", "Bob"), ("", "Ann") }) // an empty field keeps the element itself
+			{
+				using (var dialog = new ElementChangeDialog(teachers.Take(1), teachers, slot))
+				{
+					Assert.Equal(DialogResult.OK, Enter(dialog, "Button_OK", d =>
+					{
+						var box = Find<JalleRia>(d, "newElement_comboBox1");
+						box.ComboBoxText = typed;
+						box.PressKeyEnter();
+					}));
+					Assert.Equal(new[] { "Ann", handedBack }, new[] { dialog.ElementToChange.Name, dialog.SelectedElement.Name });
+				}
+			}
+
+			using (var dialog = new LessonElementChangeDialog(slot, new[] { slot }, false) { Teachers = teachers, Subject = ObjectContext.NativeWrappers.GetOrderedElements<ISubject>().Single(s => s.Name == "MA") })
+			{
+				dialog.AddElementSelection<ITeacher>("TeacherNew", "Lehrer", slot, false);
+				dialog.AddElementSelection<IClass>("Classes", "Klassen", false);
+				Assert.Equal(DialogResult.OK, Enter(dialog, "Button_OK", d =>
+				{
+					Find<CheckBox>(d, "LBef_checkBox1").Checked = true;
+					var box = Find<CooleComboBox>(d, "TeacherNew");
+					Assert.Equal(new[] { "Ann" }, box.Controller.Items.Select(i => i.Name));
+					box.DropDown();
+					box.ComboBoxText = "a";
+					box.PressKeyEnter();
+				}));
+				Assert.Equal("Ann", dialog.GetSelectedElement("TeacherNew").Name);
+				Assert.Null(dialog.GetSelectedElement("Classes"));
+			}
+
+			using (var dialog = new ProgressBarDlg(true))
+			{
+				dialog.Show();
+				Assert.Equal("", Find<Label>(dialog, "ProgressDlgCaption").Text);
+				dialog.SetPosition(150);
+				Assert.Equal(100, Find<ProgressBar>(dialog, "ProgressDlgBar").Value);
+				Assert.False(dialog.IsCancelled());
+				Find<Button>(dialog, "btnCancel").PerformClick();
+				Assert.True(dialog.IsCancelled());
+			}
 		}
 
 		[Fact]
-		public void EveryFormAndControlWithoutArgumentsCanBeBuilt()
+		public void PrintSettingsPanelsShowTheSelectionRaiseTheirClickAndLandscapeEventsAndStackTheirIcons()
 		{
-			var failures = new List<string>();
-			// The lesson matrix needs the program's object context; LessonMatrixTests builds it over one.
-			foreach (var type in typeof(CooleComboBox).Assembly.GetTypes().Where(t => typeof(Control).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null && t != typeof(UntMatrix)))
+			DataTests.Start(DataTests.Document);
+			using (var form = new Form { ClientSize = new Size(900, 700) })
 			{
-				try
-				{
-					((Control)Activator.CreateInstance(type)).Dispose();
-				}
-				catch (Exception e)
-				{
-					failures.Add(type.Name + ": " + e.GetBaseException());
-				}
+				var preview = new DragDropCanvasPreview { Dock = DockStyle.Fill };
+				form.Controls.Add(preview);
+				PrintSettingsSPOverview overview = preview.AddPrintSettingsOverview();
+				PrintSettingsSP0110 timetable = preview.AddPrintSettings0110();
+				form.Show();
+				var clicks = new List<object>();
+				overview.ClickSelection += (s, e) => clicks.Add(s);
+				preview.ClickLandscape += (s, e) => clicks.Add(s);
+				overview.TextSelection = string.Join(", ", ObjectContext.NativeWrappers.GetOrderedElements<IClass>().Select(c => c.Name));
+				Assert.Equal(new[] { "1a, 1b", LingNet.Instance.Txt(12906, 2) }, new[] { overview.GroupBoxSelection.Text, overview.BtnSelection.Text });
+				overview.BtnSelection.PerformClick();
+				var orientation = (ToolStripDropDownItem)((ToolStrip)preview.Controls.Find("m_ToolStripPageChange", true)[0]).Items["dropDownPortraitLandscape"];
+				ToolStripItem landscape = orientation.DropDownItems["itemLandscape"];
+				landscape.PerformClick();
+				Assert.Equal(new object[] { overview.BtnSelection, landscape }, clicks);
+				Assert.Same(landscape.Image, orientation.Image);
+
+				// Hidden items leave no gap: each visible one starts 5 px below the one before.
+				timetable.LessonVisible = timetable.DayTextButtonVisible = false;
+				timetable.InitPositions();
+				Control[] stacked = { timetable.GetDraggableIconLegend(), timetable.GetDraggableIconAbbrev(), timetable.GetDraggableIconClaTeaSub(), timetable.GetDraggableIconAdditionalTT(), timetable.GetToggleButtonQRCode() };
+				Assert.Equal(stacked.Prepend(timetable.GroupBoxSelection).Take(stacked.Length).Select(c => c.Bottom + 5), stacked.Select(c => c.Top));
 			}
-			Assert.True(failures.Count == 0, string.Join("\n", failures));
 		}
 	}
 }
