@@ -23,7 +23,17 @@ public struct CPeriode { [FieldOffset(4)] public ATL.ScalarBox m_strName; [Field
 /// the official school start (Luxembourg) at 32, school days a week at 36, holidays (CDatumsBereich*) at 40, the school
 /// year's date range at 144.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 168)]
-public struct CDatum { [FieldOffset(0)] public int m_dat1; [FieldOffset(4)] public CBinDatum m_von; [FieldOffset(16)] public CBinDatum m_bis; [FieldOffset(28)] public int m_dat3; [FieldOffset(32)] public int m_datSchulbeginnLux; [FieldOffset(36)] public int m_nSchultage; [FieldOffset(40)] public CPtrArray m_arFerien; [FieldOffset(144)] public CDatumsBereich m_schuljahr; }
+public struct CDatum
+{
+	[FieldOffset(0)] public int m_dat1;
+	[FieldOffset(4)] public CBinDatum m_von;
+	[FieldOffset(16)] public CBinDatum m_bis;
+	[FieldOffset(28)] public int m_dat3;
+	[FieldOffset(32)] public int m_datSchulbeginnLux;
+	[FieldOffset(36)] public int m_nSchultage;
+	[FieldOffset(40)] public CPtrArray m_arFerien;
+	[FieldOffset(144)] public CDatumsBereich m_schuljahr;
+}
 
 internal partial class Module1
 {

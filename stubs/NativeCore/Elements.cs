@@ -9,16 +9,59 @@ using ATL;
 
 /// <summary>MFC's CByteArray: vtable slot, data, size, capacity, growth.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-public struct CByteArray { [FieldOffset(4)] public int m_pData; [FieldOffset(8)] public int Leng; [FieldOffset(8)] public int m_iFuellung; [FieldOffset(8)] public int Count; [FieldOffset(12)] public int m_nMaxSize; }
+public struct CByteArray
+{
+	[FieldOffset(4)] public int m_pData;
+	[FieldOffset(8)] public int Leng;
+	[FieldOffset(8)] public int m_iFuellung;
+	[FieldOffset(8)] public int Count;
+	[FieldOffset(12)] public int m_nMaxSize;
+}
 
 /// <summary>The element types, by their type letter.</summary>
-public enum ElementTyp : sbyte { Student = (sbyte)'#', Reduktion = (sbyte)'=', ReduktionsGrund = (sbyte)'E', Feld = (sbyte)'F', Gruppe = (sbyte)'G', Gang = (sbyte)'H', Klasse = (sbyte)'K', Lehrer = (sbyte)'L', Abteilung = (sbyte)'M', Raum = (sbyte)'R', StD = (sbyte)'S', Schueler = (sbyte)'T', AbsenzGrund = (sbyte)'W', Externbasiselement = (sbyte)'X', Lehrergruppe = (sbyte)'l', Raumgruppe = (sbyte)'r' }
+public enum ElementTyp : sbyte
+{
+	Student = (sbyte)'#', Reduktion = (sbyte)'=', ReduktionsGrund = (sbyte)'E', Feld = (sbyte)'F',
+	Gruppe = (sbyte)'G', Gang = (sbyte)'H', Klasse = (sbyte)'K', Lehrer = (sbyte)'L', Abteilung = (sbyte)'M',
+	Raum = (sbyte)'R', StD = (sbyte)'S', Schueler = (sbyte)'T', AbsenzGrund = (sbyte)'W',
+	Externbasiselement = (sbyte)'X', Lehrergruppe = (sbyte)'l', Raumgruppe = (sbyte)'r'
+}
 
 [StructLayout(LayoutKind.Explicit, Size = 256)]
-public partial struct CElement { [FieldOffset(4)] public ScalarBox m_atlKurz; [FieldOffset(8)] public ScalarBox m_atlLang; [FieldOffset(104)] public int m_iKz; [FieldOffset(124)] public int m_iAbteilung; [FieldOffset(128)] public int m_iIndexSchl; [FieldOffset(136)] public int m_iForeCol; [FieldOffset(140)] public int m_iBackCol; [FieldOffset(144)] public sbyte m_chTyp; [FieldOffset(144)] public sbyte Art; [FieldOffset(144)] public sbyte _typ; [FieldOffset(145)] public sbyte m_chExTyp; [FieldOffset(145)] public sbyte ArtKurz; }
+public partial struct CElement
+{
+	[FieldOffset(4)] public ScalarBox m_atlKurz;
+	[FieldOffset(8)] public ScalarBox m_atlLang;
+	[FieldOffset(104)] public int m_iKz;
+	[FieldOffset(124)] public int m_iAbteilung;
+	[FieldOffset(128)] public int m_iIndexSchl;
+	[FieldOffset(136)] public int m_iForeCol;
+	[FieldOffset(140)] public int m_iBackCol;
+	[FieldOffset(144)] public sbyte m_chTyp;
+	[FieldOffset(144)] public sbyte Art;
+	[FieldOffset(144)] public sbyte _typ;
+	[FieldOffset(145)] public sbyte m_chExTyp;
+	[FieldOffset(145)] public sbyte ArtKurz;
+}
 
 [StructLayout(LayoutKind.Explicit, Size = 256)]
-public struct CKla { [FieldOffset(4)] public ScalarBox m_atlKurz; [FieldOffset(8)] public ScalarBox m_atlLang; [FieldOffset(12)] public ScalarBox m_atlhinw; [FieldOffset(16)] public ScalarBox m_atlStufe; [FieldOffset(84)] public CByteArray m_cpKurzArr; [FieldOffset(104)] public int m_iKz; [FieldOffset(116)] public int m_iStdRaumNr; [FieldOffset(120)] public int m_iStPlNr; [FieldOffset(124)] public int m_iAbteilung; [FieldOffset(128)] public int m_iIndexSchl; [FieldOffset(136)] public int m_iForeCol; [FieldOffset(140)] public int m_iBackCol; [FieldOffset(144)] public sbyte m_chTyp; [FieldOffset(148)] public CPtrArray m_arElemente; }
+public struct CKla
+{
+	[FieldOffset(4)] public ScalarBox m_atlKurz;
+	[FieldOffset(8)] public ScalarBox m_atlLang;
+	[FieldOffset(12)] public ScalarBox m_atlhinw;
+	[FieldOffset(16)] public ScalarBox m_atlStufe;
+	[FieldOffset(84)] public CByteArray m_cpKurzArr;
+	[FieldOffset(104)] public int m_iKz;
+	[FieldOffset(116)] public int m_iStdRaumNr;
+	[FieldOffset(120)] public int m_iStPlNr;
+	[FieldOffset(124)] public int m_iAbteilung;
+	[FieldOffset(128)] public int m_iIndexSchl;
+	[FieldOffset(136)] public int m_iForeCol;
+	[FieldOffset(140)] public int m_iBackCol;
+	[FieldOffset(144)] public sbyte m_chTyp;
+	[FieldOffset(148)] public CPtrArray m_arElemente;
+}
 
 /// <summary>A teacher: the element head, whether it is hidden at 5432, its qualifications (LBef*) at 5440.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 5520)]
@@ -28,16 +71,60 @@ public struct CLe { [FieldOffset(124)] public int m_iAbteilung; [FieldOffset(543
 public struct CRaum { [FieldOffset(124)] public int m_iAbteilung; }
 
 [StructLayout(LayoutKind.Explicit, Size = 256)]
-public struct CAbt { [FieldOffset(4)] public ScalarBox kurz; [FieldOffset(8)] public ScalarBox lang; [FieldOffset(104)] public int imod; [FieldOffset(128)] public int no; [FieldOffset(136)] public int vfarbe; [FieldOffset(140)] public int hgfarbe; [FieldOffset(144)] public sbyte Typ; }
+public struct CAbt
+{
+	[FieldOffset(4)] public ScalarBox kurz;
+	[FieldOffset(8)] public ScalarBox lang;
+	[FieldOffset(104)] public int imod;
+	[FieldOffset(128)] public int no;
+	[FieldOffset(136)] public int vfarbe;
+	[FieldOffset(140)] public int hgfarbe;
+	[FieldOffset(144)] public sbyte Typ;
+}
 
 [StructLayout(LayoutKind.Explicit, Size = 256)]
-public struct CFa { [FieldOffset(4)] public ScalarBox kurz; [FieldOffset(8)] public ScalarBox lang; [FieldOffset(20)] public ScalarBox m_atlFachgruppe; [FieldOffset(84)] public CByteArray stkz; [FieldOffset(104)] public int imod; [FieldOffset(116)] public int m_iStdRaumNr; [FieldOffset(124)] public int m_iAbteilung; [FieldOffset(128)] public int no; [FieldOffset(136)] public int vfarbe; [FieldOffset(140)] public int hgfarbe; [FieldOffset(144)] public sbyte Typ; }
+public struct CFa
+{
+	[FieldOffset(4)] public ScalarBox kurz;
+	[FieldOffset(8)] public ScalarBox lang;
+	[FieldOffset(20)] public ScalarBox m_atlFachgruppe;
+	[FieldOffset(84)] public CByteArray stkz;
+	[FieldOffset(104)] public int imod;
+	[FieldOffset(116)] public int m_iStdRaumNr;
+	[FieldOffset(124)] public int m_iAbteilung;
+	[FieldOffset(128)] public int no;
+	[FieldOffset(136)] public int vfarbe;
+	[FieldOffset(140)] public int hgfarbe;
+	[FieldOffset(144)] public sbyte Typ;
+}
 
 [StructLayout(LayoutKind.Explicit, Size = 256)]
-public struct CUntFolg { [FieldOffset(4)] public ScalarBox kurz; [FieldOffset(4)] public ScalarBox sName; [FieldOffset(8)] public ScalarBox lang; [FieldOffset(128)] public int iId; [FieldOffset(145)] public sbyte cArt; [FieldOffset(148)] public CPtrArray m_arUnt; [FieldOffset(104)] public int imod; [FieldOffset(120)] public int UpdNafNr; [FieldOffset(136)] public int vfarbe; [FieldOffset(140)] public int hgfarbe; [FieldOffset(144)] public sbyte Typ; }
+public struct CUntFolg
+{
+	[FieldOffset(4)] public ScalarBox kurz;
+	[FieldOffset(4)] public ScalarBox sName;
+	[FieldOffset(8)] public ScalarBox lang;
+	[FieldOffset(128)] public int iId;
+	[FieldOffset(145)] public sbyte cArt;
+	[FieldOffset(148)] public CPtrArray m_arUnt;
+	[FieldOffset(104)] public int imod;
+	[FieldOffset(120)] public int UpdNafNr;
+	[FieldOffset(136)] public int vfarbe;
+	[FieldOffset(140)] public int hgfarbe;
+	[FieldOffset(144)] public sbyte Typ;
+}
 
 [StructLayout(LayoutKind.Explicit, Size = 256)]
-public struct CStTafel { [FieldOffset(4)] public ScalarBox m_strName; [FieldOffset(8)] public ScalarBox m_strLongName; [FieldOffset(104)] public int m_bFlags; [FieldOffset(128)] public int m_iNummer; [FieldOffset(136)] public uint m_clrForeColor; [FieldOffset(140)] public uint m_clrBackColor; [FieldOffset(144)] public sbyte m_cElementType; }
+public struct CStTafel
+{
+	[FieldOffset(4)] public ScalarBox m_strName;
+	[FieldOffset(8)] public ScalarBox m_strLongName;
+	[FieldOffset(104)] public int m_bFlags;
+	[FieldOffset(128)] public int m_iNummer;
+	[FieldOffset(136)] public uint m_clrForeColor;
+	[FieldOffset(140)] public uint m_clrBackColor;
+	[FieldOffset(144)] public sbyte m_cElementType;
+}
 
 /// <summary>A student: the element head and the number of the student's class at 5408.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 5416)]
@@ -74,7 +161,14 @@ public struct CBeschreibung { [FieldOffset(148)] public ScalarBox m_strArt; [Fie
 
 /// <summary>A lesson group (a date scheme): its element head, weeks at 230, and whether it is ignored or fixed.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 256)]
-public struct NativeGroup { [FieldOffset(160)] public CDatumsBereich m_zeitraum; [FieldOffset(230)] public ushort m_nWochen; [FieldOffset(232)] public byte m_bIgnored; [FieldOffset(233)] public byte m_bFixed; [FieldOffset(234)] public byte m_bEigenerZeitraum; }
+public struct NativeGroup
+{
+	[FieldOffset(160)] public CDatumsBereich m_zeitraum;
+	[FieldOffset(230)] public ushort m_nWochen;
+	[FieldOffset(232)] public byte m_bIgnored;
+	[FieldOffset(233)] public byte m_bFixed;
+	[FieldOffset(234)] public byte m_bEigenerZeitraum;
+}
 
 /// <summary>An event: its text at 24, student groups at 28, its elements at 48, id, reason, subject and times from 148.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 192)]

@@ -20,7 +20,15 @@ public unsafe struct CDaten
 
 /// <summary>The elements of one kind: their sort format, type letter, records (nAnzElemente is their number) and whether they changed.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 44)]
-public unsafe partial struct CElementDaten { [FieldOffset(4)] public NativeFormat m_fxSortierung; [FieldOffset(8)] public sbyte m_chTyp; [FieldOffset(12)] public int m_nDatenArt; [FieldOffset(16)] public CPtrArray m_arElemente; [FieldOffset(24)] public int nAnzElemente; [FieldOffset(36)] public int m_bModified; }
+public unsafe partial struct CElementDaten
+{
+	[FieldOffset(4)] public NativeFormat m_fxSortierung;
+	[FieldOffset(8)] public sbyte m_chTyp;
+	[FieldOffset(12)] public int m_nDatenArt;
+	[FieldOffset(16)] public CPtrArray m_arElemente;
+	[FieldOffset(24)] public int nAnzElemente;
+	[FieldOffset(36)] public int m_bModified;
+}
 
 /// <summary>The element database: the last id and sort key handed out.</summary>
 public struct CDb_Element { public int m_nLastId; public int m_nLastSortKey; }

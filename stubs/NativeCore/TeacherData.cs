@@ -12,7 +12,13 @@ using Fenmelor.Model.Timetabling;
 /// <summary>A teacher's qualification (20 bytes): the short name of its subject or subject group at 4, its first and last
 /// level (texts, empty when it names none) at 8 and 12, its number at 16.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-public struct LBef { [FieldOffset(4)] public ScalarBox m_strFach; [FieldOffset(8)] public ScalarBox m_strVonStufe; [FieldOffset(12)] public ScalarBox m_strBisStufe; [FieldOffset(16)] public int m_nId; }
+public struct LBef
+{
+	[FieldOffset(4)] public ScalarBox m_strFach;
+	[FieldOffset(8)] public ScalarBox m_strVonStufe;
+	[FieldOffset(12)] public ScalarBox m_strBisStufe;
+	[FieldOffset(16)] public int m_nId;
+}
 
 /// <summary>A day of a time grid (56 bytes, by day from offset 160 of the grid): the first and last period of the
 /// times before school, after school and after the last lesson at 48/49, 51/52 and 54/55.</summary>
