@@ -146,6 +146,16 @@ namespace Fenmelor.Tests
 				Assert.Equal(0, print.GetLessonCount(2, 3));
 				Assert.Equal("DE", TTLessonService.Instance.GetLessonsByTeacher(bob).Single().Subject.Name);
 
+				// 5 periods typed for Bob's lesson in 1b (row 3, column 3): the cell and both sums on screen follow.
+				matrixGrid.Row = 3;
+				matrixGrid.Col = 3;
+				lessonGrid.StartEditing(1, UntGridColumns.WeeklyPeriods);
+				lessonGrid.SetEditText("5");
+				lessonGrid.FinishEditing();
+				Assert.Equal(new[] { "8", "5" }, new[] { $"{matrixGrid[1, 2]}", $"{matrixGrid[1, 3]}" }); // per teacher
+				Assert.Equal(new[] { "4", "9" }, new[] { $"{matrixGrid[2, 1]}", $"{matrixGrid[3, 1]}" }); // per class
+				Assert.Equal(new[] { "DE (5)" }, print.GetCellPrintRows(3, 3));
+
 				var search = (JalleRia)matrix.Controls.Find("jalleRia1", true)[0];
 				search.OpenComboBox();
 				search.ComboBoxText = "1";

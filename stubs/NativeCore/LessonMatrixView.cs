@@ -1,13 +1,16 @@
 // Stand-in for the native lesson matrix view of the program's native core (not in the repository): the view the
 // lesson matrix window (CLessonMatrixWindow) shows in its frame, hosting 007's UntMatrix over the data model's
 // object context, classes down and teachers across. As the native view did, it makes what the matrix asks for on the
-// native lessons (a new lesson, lines added, removed or changed) and refreshes the matrix.
+// native lessons (a new lesson, lines added, removed or changed) and refreshes the matrix, also when the matrix posts
+// a lesson it changed itself (its periods).
 using System;
 using System.Linq;
+using System.Reactive.Linq;
 using Fenmelor.DataModel;
 using Fenmelor.Forms.Controls;
 using Fenmelor.MFC.DataModel;
 using Fenmelor.NativeCore;
+using Fenmelor.Notification;
 using Fenmelor.Util;
 
 internal partial class Module1
@@ -23,6 +26,9 @@ internal partial class Module1
 			matrix.KopplungCreated += (sender, e) => OnMatrixCouplingCreated(matrix, e);
 			matrix.KopplungenDeleted += (sender, e) => OnMatrixCouplingsDeleted(matrix, e);
 			matrix.KopplungChanged += (sender, e) => OnMatrixCouplingChanged(matrix, e);
+			IDisposable lessonsAltered = NotificationCenter.Instance.EntityNotifications.WithType(typeof(ILesson)).WithAction(CausingAction.Altered)
+				.Where(notification => notification.Sender == matrix).Subscribe(notification => matrix.UpdateView());
+			matrix.Disposed += (sender, e) => lessonsAltered.Dispose();
 			matrix.Einstellungen.ZeilenArt = UntMatrix.EntityType.KLASSE;
 			matrix.RefreshMatrix();
 			matrix.FillElementsIntoComboBox();

@@ -40,7 +40,7 @@ namespace Fenmelor.Util
 	/// their versions per horizon, and, read from the element head, what an element shows (name, colours,
 	/// sort key). An element is the same in every horizon and belongs to the horizon the document shows.
 	/// </summary>
-	public abstract class DataModelEntity : IElement, ITTEntity
+	public abstract class DataModelEntity : IElement, ITTEntity, Fenmelor.Model.Administration.IEntity
 	{
 		protected IObjectContext m_pContext;
 
@@ -95,6 +95,12 @@ namespace Fenmelor.Util
 		/// Deletes the native element from the document.
 		/// </summary>
 		public virtual unsafe void DestroyNative() => Module1.DeleteElement(Element, 0);
+
+		/// <summary>
+		/// A data-model wrapper is an administration entity too, as the element wrappers are, so the notification
+		/// centre carries it (a lesson the lesson matrix changed); it is valid while its record is.
+		/// </summary>
+		bool Fenmelor.Model.Administration.IEntity.Valid => ((INativeWrapper)this).IsValid();
 
 		protected unsafe CElement* Element => (CElement*)((INativeWrapper)this).GetNativeAddress();
 

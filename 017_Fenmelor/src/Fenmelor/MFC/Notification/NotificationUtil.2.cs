@@ -10,7 +10,7 @@ namespace Fenmelor.MFC.Notification {
     {
         /// <summary>
         /// The record goes through DataUtil.GetWrapper, and the wrapper is posted with the action and the
-        /// native sender. The centre holds administration entities, so, as its other posters do, the wrapper
+        /// native sender. The centre holds administration entities, as the data model's wrappers are, so the wrapper
         /// is posted as one; a wrapper that is none posts nothing. bNotifySender: whether the sender is told
         /// as well; the centre's notices carry no such flag (its subscribers leave out a sender themselves).
         /// </summary>
