@@ -58,7 +58,16 @@ public struct CURaum { [FieldOffset(4)] public int m_pStammRaum; [FieldOffset(8)
 /// <summary>A period of a lesson (44 bytes): rooms by line at 4, flags at 28 (bit 0 locked, bit 7 date scheme locked),
 /// own date range at 32, day, start minute and duration (minute periods) at 36, 38 and 40, slot of the week at 42.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 44)]
-public struct CSpStu { [FieldOffset(4)] public CPtrArray m_arRaeume; [FieldOffset(28)] public byte m_bFlags; [FieldOffset(32)] public int m_pZeitraum; [FieldOffset(36)] public byte m_nTag; [FieldOffset(38)] public short m_nVon; [FieldOffset(40)] public short m_nDauer; [FieldOffset(42)] public short m_nStunde; }
+public struct CSpStu
+{
+	[FieldOffset(4)] public CPtrArray m_arRaeume;
+	[FieldOffset(28)] public byte m_bFlags;
+	[FieldOffset(32)] public int m_pZeitraum;
+	[FieldOffset(36)] public byte m_nTag;
+	[FieldOffset(38)] public short m_nVon;
+	[FieldOffset(40)] public short m_nDauer;
+	[FieldOffset(42)] public short m_nStunde;
+}
 
 /// <summary>An MFC CArray of fixed-size entries: vtable slot, data, size, capacity.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 16)]
@@ -213,12 +222,32 @@ public unsafe struct CPerioden
 /// <summary>A time grid: its slots (JeStw, 108 bytes, slot 0 unused) at 24, name at 68, number at 74, first period slot
 /// at 88, lunch break periods at 116 and 120, first day of the week at 156.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 3840)]
-public struct CZeit { [FieldOffset(24)] public CEntryArray m_arStunden; [FieldOffset(68)] public ScalarBox m_strName; [FieldOffset(74)] public short m_iNummer; [FieldOffset(88)] public int m_nErsteStunde; [FieldOffset(116)] public int m_nMittagVon; [FieldOffset(120)] public int m_nMittagBis; [FieldOffset(156)] public byte m_nErsterTag; }
+public struct CZeit
+{
+	[FieldOffset(24)] public CEntryArray m_arStunden;
+	[FieldOffset(68)] public ScalarBox m_strName;
+	[FieldOffset(74)] public short m_iNummer;
+	[FieldOffset(88)] public int m_nErsteStunde;
+	[FieldOffset(116)] public int m_nMittagVon;
+	[FieldOffset(120)] public int m_nMittagBis;
+	[FieldOffset(156)] public byte m_nErsterTag;
+}
 
 /// <summary>A slot of a time grid: day (1 Monday), period of the day, slot of the week, start and end (hhmm), the grid's
 /// number, the part of the day, start and end in minutes of the day at 48 and 52.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 108)]
-public struct JeStw { [FieldOffset(0)] public int m_nTag; [FieldOffset(4)] public int m_nStunde; [FieldOffset(8)] public int m_nWochenStunde; [FieldOffset(12)] public int m_nVon; [FieldOffset(16)] public int m_nBis; [FieldOffset(20)] public int m_nZeitraster; [FieldOffset(24)] public int m_nTageszeit; [FieldOffset(48)] public int m_nVonMinuten; [FieldOffset(52)] public int m_nBisMinuten; }
+public struct JeStw
+{
+	[FieldOffset(0)] public int m_nTag;
+	[FieldOffset(4)] public int m_nStunde;
+	[FieldOffset(8)] public int m_nWochenStunde;
+	[FieldOffset(12)] public int m_nVon;
+	[FieldOffset(16)] public int m_nBis;
+	[FieldOffset(20)] public int m_nZeitraster;
+	[FieldOffset(24)] public int m_nTageszeit;
+	[FieldOffset(48)] public int m_nVonMinuten;
+	[FieldOffset(52)] public int m_nBisMinuten;
+}
 
 internal static unsafe partial class NativeModule
 {

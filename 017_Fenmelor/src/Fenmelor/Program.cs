@@ -224,7 +224,9 @@ namespace Fenmelor
 			sync.TTHorizonService = TTHorizonService.Instance;
 			sync.TTAccountingService = TTAccountingService.Instance;
 			sync.TTHamburgAccountingService = new CHamburgAccountingService();
-			LoggingService.LogInformation("Services connected to the school data: {Teachers} teachers, {Classes} classes, {Subjects} subjects, {Rooms} rooms, {Lessons} lessons in {Horizon}", TeacherService.Instance.GetAllTeachers().Count(), ClassService.Instance.GetAllClasss().Count(), SubjectService.Instance.GetAllSubjects().Count(), RoomService.Instance.GetAllRooms().Count(), ttLessons.GetAllLessons().Count(), GlobalData.CurrentHorizon?.Name);
+			LoggingService.LogInformation("Services connected to the school data: {Teachers} teachers, {Classes} classes, {Subjects} subjects, {Rooms} rooms, {Lessons} lessons in {Horizon}",
+				TeacherService.Instance.GetAllTeachers().Count(), ClassService.Instance.GetAllClasss().Count(), SubjectService.Instance.GetAllSubjects().Count(),
+				RoomService.Instance.GetAllRooms().Count(), ttLessons.GetAllLessons().Count(), GlobalData.CurrentHorizon?.Name);
 		}
 
 		/// <summary>
@@ -237,7 +239,8 @@ namespace Fenmelor
 			WindowService.Instance.Settings = UntisSettings.Profile;
 			WindowManager.Default.Service = WindowService.Instance;
 			var entities = NotificationCenter.Instance.EntityNotifications;
-			WindowManager.Default.RegisterWindow(new LessonWindow(new LessonWindowParams { Name = "AdminLessons", LessonUpdates = entities.WithType(typeof(Lesson)), TeacherAssignmentUpdates = entities.WithType(typeof(LessonTeacherAssignment)), TimetableLessonUpdates = entities.WithType(typeof(ITTLesson)) }));
+			WindowManager.Default.RegisterWindow(new LessonWindow(new LessonWindowParams { Name = "AdminLessons", LessonUpdates = entities.WithType(typeof(Lesson)),
+				TeacherAssignmentUpdates = entities.WithType(typeof(LessonTeacherAssignment)), TimetableLessonUpdates = entities.WithType(typeof(ITTLesson)) }));
 			WindowManager.Default.RegisterWindow(new FlagsEditorWindow("FlagsEditor"));
 			// The windows over native windows: master data (mask kind 'Sd') and lessons ('Un') per element
 			// kind, timetables, and windows of their own; then the links of the standard formats.

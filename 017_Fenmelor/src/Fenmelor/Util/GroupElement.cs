@@ -1018,7 +1018,10 @@ namespace Fenmelor.MFC.DataModel
 		/// <summary>
 		/// The subjects and subject groups the teacher is qualified to teach, with their levels.
 		/// </summary>
-		public unsafe virtual IEnumerable<Fenmelor.DataModel.ITeacherQualification> Qualifications => new TTTeacherQualificationWrapperDao().GetQualifications(NativeObject).Select(q => (Fenmelor.DataModel.ITeacherQualification)new TeacherQualification(q.Subjects.Select(s => DataUtil.GetWrapper((NativeSubject*)((Fenmelor.DataModel.INativeWrapper)s).GetNativeAddress())).FirstOrDefault(), q.SubjectGroups.FirstOrDefault()?.Name, q.Levels)).ToList();
+		public unsafe virtual IEnumerable<Fenmelor.DataModel.ITeacherQualification> Qualifications =>
+			new TTTeacherQualificationWrapperDao().GetQualifications(NativeObject).Select(q => (Fenmelor.DataModel.ITeacherQualification)new TeacherQualification(
+				q.Subjects.Select(s => DataUtil.GetWrapper((NativeSubject*)((Fenmelor.DataModel.INativeWrapper)s).GetNativeAddress())).FirstOrDefault(),
+				q.SubjectGroups.FirstOrDefault()?.Name, q.Levels)).ToList();
 
 		/// <summary>
 		/// A standby lesson of the teacher takes a period of the slot.

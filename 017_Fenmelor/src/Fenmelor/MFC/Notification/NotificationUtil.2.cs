@@ -65,7 +65,8 @@ namespace Fenmelor.MFC.Notification {
         }
 
         /// <summary>
-        /// A null department is posted as all departments (DataUtil.GetWrapper's answer for it).
+        /// A null department is all departments (DataUtil.GetWrapper's answer for it), which is no entity
+        /// of the centre's, so nothing is posted for it.
         /// </summary>
         public static unsafe void NotifyDepartmentChanged(CObject* pSender, CAbt* pEntity, CausingAction action, int bNotifySender)
         {
