@@ -8,7 +8,6 @@ using Fenmelor.Forms;
 using Fenmelor.Forms.FlagsEditor;
 using Fenmelor.Forms.LessonSync;
 using Fenmelor.FrameworkExtensions;
-using Fenmelor.MFC.DataModel;
 using Fenmelor.MFC.Services;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Administration.Flags;
@@ -72,13 +71,15 @@ namespace Fenmelor.Tests
 		{
 			string school = Path.GetTempFileName(), settings = Path.GetTempFileName();
 			Program.OpenSettings(settings);
-			File.WriteAllText(school, DataTests.Document.Replace("</lessons>", @"<lesson id=""LS_3""><periods>2</periods><lesson_teacher id=""TR_Ann""/><lesson_subject id=""SU_DE""/><lesson_classes id=""CL_1a""/></lesson></lessons>"));
+			File.WriteAllText(school, DataTests.Document.Replace("</lessons>", @"<lesson id=""LS_3""><periods>2</periods><lesson_teacher id=""TR_Ann""/><lesson_subject id=""SU_DE""/><lesson_classes id=""CL_1a""/></lesson>
+<lesson id=""LS_4""><periods>4</periods><lesson_teacher id=""TR_Bob""/><lesson_subject id=""SU_MA""/><lesson_classes id=""CL_1b CL_1a""/></lesson></lessons>"));
+			// Opening the data with the flag on generates the administration lessons; MA's classes in either order make one lesson.
+			FeatureFlags.AdminModelEnableLessons = true;
 			Program.OpenSchoolData(new[] { school });
 			Program.ConnectServices();
-			new CLessonDataConverter().CreateAdminLessons(null);
-			var local = _service.GetAllLessons().OrderBy(l => l.Id).ToList(); // MA Ann, DE Bob, DE Ann
+			var local = _service.GetAllLessons().OrderBy(l => l.Id).ToList(); // MA Ann Bob, DE Bob, DE Ann
 			// The web service's lessons: the first as it is, the second with other periods, a new one, one with a subject the school lacks.
-			File.WriteAllLines(school + ".remote-lessons.txt", new[] { "# id\tsubject\tclasses\tteachers\tfirst\tlast", $"{local[0].Id}\tMA\t1a,1b\tAnn:4\t20250915\t20260710",
+			File.WriteAllLines(school + ".remote-lessons.txt", new[] { "# id\tsubject\tclasses\tteachers\tfirst\tlast", $"{local[0].Id}\tMA\t1a,1b\tAnn:4,Bob:4\t20250915\t20260710",
 				$"{local[1].Id}\tDE\t1b\tBob:2\t20250915\t20260710", "900\tMA\t1a\tBob:1\t20250915\t20260710", "901\tPH\t1a\tAnn:1\t20250915\t20260710" });
 			try
 			{
@@ -101,12 +102,13 @@ namespace Fenmelor.Tests
 
 					// The export payload: each assignment's real periods and value from the timetable lessons the actions made.
 					var payload = LessonSyncService.Instance.GetLocalLessonDataForWebUntis(new LocalDate(2025, 9, 15)).OrderBy(c => c.Lesson.Id);
-					Assert.Equal(new[] { "MA Ann 4 4", "DE Bob 2 2", "MA Bob 1 1" }, payload.SelectMany(c => c.TeacherAssignments.Select(a =>
+					Assert.Equal(new[] { "MA Ann 4 4", "MA Bob 4 4", "DE Bob 2 2", "MA Bob 1 1" }, payload.SelectMany(c => c.TeacherAssignments.Select(a =>
 						$"{c.Lesson.Subject.Name} {a.Teacher.Name} {c.HamburgRealValues[a].HamburgRealPeriods.Amount} {c.HamburgRealValues[a].HamburgRealValue.Amount}")));
 				}
 			}
 			finally
 			{
+				FeatureFlags.AdminModelEnableLessons = false;
 				File.Delete(school + ".remote-lessons.txt");
 				File.Delete(school);
 				File.Delete(settings);

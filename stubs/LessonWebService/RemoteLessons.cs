@@ -31,6 +31,7 @@ namespace Fenmelor.WebService
 			{
 				return lessons;
 			}
+			int assignmentId = 0;
 			foreach (string line in File.ReadAllLines(file))
 			{
 				if (line.Trim().Length == 0 || line.StartsWith("#"))
@@ -58,6 +59,7 @@ namespace Fenmelor.WebService
 				};
 				var assignments = Names(fields[3]).Select(teacher => teacher.Split(':')).Select(teacher => new LessonTeacherAssignment
 				{
+					Id = ++assignmentId,
 					Lesson = lesson,
 					Teacher = (ITeacher)find(teacher[0], TeacherService.Instance.GetTeacherByName),
 					DateRange = new DateRange(days),

@@ -89,7 +89,7 @@ namespace Fenmelor.Services.Administration {
 		/// <summary>
 		/// Sucht nach einem ADMINISTRATION-Unterricht passend zu einem TIMETABLING-Unterricht.
 		/// Zuerst wird versucht, über den Identity-Hash den Unterricht zu finden. 
-		/// Hat der so gefundene Unterricht nicht die gleiche Identität wie der TIMETABLING-Unterricht,
+		/// Findet der Hash keinen Unterricht oder einen ohne die gleiche Identität wie der TIMETABLING-Unterricht,
 		/// wird unter allen Unterrichten nach einem mit gleicher Identität gesucht.
 		/// </summary>
 		/// <returns>Gefundener ADMINISTRATION-Unterricht oder <code>null</code>.</returns>
@@ -104,7 +104,7 @@ namespace Fenmelor.Services.Administration {
 			int hash = ttLesson.IdentityHash();
 			Lesson lesson = _lessonDao.GetByIdentityHash(hash);
 			// check if found lesson really has same identity
-			if (lesson != null && !ttLesson.IdentityEquals(lesson)) {
+			if (lesson == null || !ttLesson.IdentityEquals(lesson)) {
 				lesson = _lessonDao.GetAll().Where(ls => ttLesson.IdentityEquals(ls)).FirstOrDefault();
 			}
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Fenmelor.DataModel;
 using Fenmelor.Forms;
@@ -14,6 +15,7 @@ using Fenmelor.MFC.Services;
 using Fenmelor.MFC.Window;
 using Fenmelor.MFC.UntisSettings;
 using Fenmelor.Model.Administration;
+using Fenmelor.Model.Administration.Flags;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.Model.Xml;
 using Fenmelor.NativeCore;
@@ -149,7 +151,8 @@ namespace Fenmelor
 		/// data; the lessons of the administration model get their ids from the native element
 		/// database) and the services each service uses, the accounting service, the data model's
 		/// object context over the native data (the one before it becomes invalid) and the global
-		/// data.
+		/// data; then runs the tasks of the flags that are on and take effect when the data are opened,
+		/// as switching them on does (AdminModelEnableLessons generates the administration lessons).
 		/// </summary>
 		public static unsafe void ConnectServices()
 		{
@@ -227,6 +230,9 @@ namespace Fenmelor
 			LoggingService.LogInformation("Services connected to the school data: {Teachers} teachers, {Classes} classes, {Subjects} subjects, {Rooms} rooms, {Lessons} lessons in {Horizon}",
 				TeacherService.Instance.GetAllTeachers().Count(), ClassService.Instance.GetAllClasss().Count(), SubjectService.Instance.GetAllSubjects().Count(),
 				RoomService.Instance.GetAllRooms().Count(), ttLessons.GetAllLessons().Count(), GlobalData.CurrentHorizon?.Name);
+			foreach (var flag in FlagsEditorWindow.Flags.Where(flag => flag.IsDefined(typeof(DataSourceReloadRequiredAttribute), false) && (bool)flag.GetValue(null)))
+				foreach (var task in AsyncTask.ForFlagChange(flag, true))
+					Task.Run(() => task.TheTask(null)).Wait();
 		}
 
 		/// <summary>
