@@ -108,6 +108,9 @@ namespace Fenmelor.Tests
 		[Fact]
 		public void LessonMatrixWindowShowsTheDocumentsLessonsMakesTheLessonTypedIntoAnEmptyCellDeletesItAndSearchesTheElements()
 		{
+			// A second lesson in 1a/Ann's cell (DE).
+			Start(Document.Replace("</lessons>",
+				@"<lesson id=""LS_3""><periods>2</periods><lesson_teacher id=""TR_Ann""/><lesson_subject id=""SU_DE""/><lesson_classes id=""CL_1a""/></lesson></lessons>"));
 			string settings = Path.GetTempFileName();
 			Program.OpenSettings(settings);
 			Program.RegisterWindows();
@@ -119,24 +122,34 @@ namespace Fenmelor.Tests
 				var matrix = mainFrame.MdiChildren.Single().Controls.OfType<UntMatrix>().Single();
 				var matrixGrid = (Forms.UntisGrid.UntisSimpleGrid)matrix.Controls.Find("matrixGrid", true)[0];
 				var lessonGrid = (Forms.UntisGrid.UntisSimpleGrid)matrix.Controls.Find("untGrid", true)[0];
+				void TypePeriods(string periods)
+				{
+					lessonGrid.StartEditing(1, UntGridColumns.WeeklyPeriods);
+					lessonGrid.SetEditText(periods);
+					lessonGrid.FinishEditing();
+				}
 				var print = new UntMatrixPrintInfo(matrix, ObjectContext.NativeWrappers.GetOrderedElements<IClass>().ToList<IElement>(), ObjectContext.NativeWrappers.GetOrderedElements<ITeacher>().ToList<IElement>());
 				// The document's lessons: classes down, teachers across, each cell naming the subject with its periods.
 				Assert.Equal(new[] { "1a", "1b" }, new[] { print.GetRowElement(2).Name, print.GetRowElement(3).Name });
 				Assert.Equal(new[] { "MA (4)" }, print.GetCellPrintRows(3, 2));
 				Assert.Equal(new[] { "DE (3)" }, print.GetCellPrintRows(3, 3));
 				Assert.Equal(0, print.GetLessonCount(2, 3));
+				// 1a/Ann holds two lessons: its cell shows their image alone, the other cells their texts.
+				var cells = ((Forms.UntisGrid.UntisSimpleGridC1Flex)matrixGrid).BaseGrid;
+				Assert.Equal(new[] { C1.Win.C1FlexGrid.DisplayEnum.ImageOnly, C1.Win.C1FlexGrid.DisplayEnum.Overlay },
+					new[] { cells.GetCellRange(2, 2).StyleDisplay.Display, cells.GetCellRange(3, 3).StyleDisplay.Display });
 
 				// 2 periods typed for the empty cell 1a/Bob (row 2, column 3).
 				matrixGrid.Row = 2;
 				matrixGrid.Col = 3;
-				lessonGrid.StartEditing(1, UntGridColumns.WeeklyPeriods);
-				lessonGrid.SetEditText("2");
-				lessonGrid.FinishEditing();
+				TypePeriods("2");
 				Assert.Equal(new[] { "??? (2.00)" }, print.GetCellPrintRows(2, 3));
-				Assert.Equal(new[] { "8", "5" }, print.GetSumRowColInfo().SumRow); // per teacher: Bob 3 + 2
-				Assert.Equal(new[] { "6", "7" }, print.GetSumRowColInfo().SumCol); // per class
+				Assert.Equal(new[] { "10", "5" }, print.GetSumRowColInfo().SumRow); // per teacher: Bob 3 + 2
+				Assert.Equal(new[] { "8", "7" }, print.GetSumRowColInfo().SumCol); // per class
+				TypePeriods("4"); // the lesson made takes other periods: its cell shows them
+				Assert.Equal(new[] { "??? (4.00)" }, print.GetCellPrintRows(2, 3));
 				ITTTeacher bob = TTTeacherService.Instance.GetTeacherByName("Bob");
-				ITTLesson created = TTLessonService.Instance.GetLessonsByTeacher(bob).Single(l => l.SchedulingUnit.WeeklyPeriods == 2);
+				ITTLesson created = TTLessonService.Instance.GetLessonsByTeacher(bob).Single(l => l.SchedulingUnit.WeeklyPeriods == 4);
 				Assert.Equal("1a", created.Classes.Single().Name);
 
 				// Deleted as the matrix deletes it once the user confirms.
@@ -149,12 +162,12 @@ namespace Fenmelor.Tests
 				// 5 periods typed for Bob's lesson in 1b (row 3, column 3): the cell and both sums on screen follow.
 				matrixGrid.Row = 3;
 				matrixGrid.Col = 3;
-				lessonGrid.StartEditing(1, UntGridColumns.WeeklyPeriods);
-				lessonGrid.SetEditText("5");
-				lessonGrid.FinishEditing();
-				Assert.Equal(new[] { "8", "5" }, new[] { $"{matrixGrid[1, 2]}", $"{matrixGrid[1, 3]}" }); // per teacher
-				Assert.Equal(new[] { "4", "9" }, new[] { $"{matrixGrid[2, 1]}", $"{matrixGrid[3, 1]}" }); // per class
+				TypePeriods("5");
+				Assert.Equal(new[] { "10", "5" }, new[] { $"{matrixGrid[1, 2]}", $"{matrixGrid[1, 3]}" }); // per teacher
+				Assert.Equal(new[] { "6", "9" }, new[] { $"{matrixGrid[2, 1]}", $"{matrixGrid[3, 1]}" }); // per class
 				Assert.Equal(new[] { "DE (5)" }, print.GetCellPrintRows(3, 3));
+				TypePeriods("300"); // above 255: refused, the row shows the lesson's periods again
+				Assert.Equal("5", $"{lessonGrid[1, UntGridColumns.WeeklyPeriods]}");
 
 				var search = (JalleRia)matrix.Controls.Find("jalleRia1", true)[0];
 				search.OpenComboBox();

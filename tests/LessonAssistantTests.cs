@@ -107,6 +107,27 @@ namespace Fenmelor.Tests
 			var reductions = Show<ReductionForm>("Reductions");
 			Assert.Equal(new[] { Value(3), Value(0), Value(3.5m), Value(3.5m) }, new[] { reductions.LessonValueText, reductions.TargetValueText, reductions.TotalValueText, reductions.TotalDifferenceText });
 			Assert.EndsWith(Value(0.5m), reductions.TotalReductionText);
+
+			// A lesson of 2 periods typed for Bob's empty cell of the lesson matrix (1a: row 2, column 4), given 4, then
+			// deleted there: the view follows each at once, and the assistant counts the lesson made (two of six lessons
+			// with the question-mark teacher).
+			var assistant = Show<LessonAssistantView>("LessonAssistant");
+			var matrix = Show<UntMatrix>("LessonMatrix");
+			var matrixGrid = (UntisSimpleGrid)matrix.Controls.Find("matrixGrid", true)[0];
+			var lessonGrid = (UntisSimpleGrid)matrix.Controls.Find("untGrid", true)[0];
+			matrixGrid.Row = 2;
+			matrixGrid.Col = 4;
+			foreach (var (periods, value) in new[] { ("2", 5), ("4", 7) })
+			{
+				lessonGrid.StartEditing(1, UntGridColumns.WeeklyPeriods);
+				lessonGrid.SetEditText(periods);
+				lessonGrid.FinishEditing();
+				Assert.Equal(Value(value), reductions.LessonValueText);
+			}
+			Assert.Equal(34, assistant.UntOhneLehrerPercent);
+			ILesson lesson = ((UntMatrixCellData)matrixGrid[2, 4]).Lessons.Single();
+			lesson.Context.DestroyEntity(lesson);
+			Assert.Equal(Value(3), reductions.LessonValueText);
 		}
 
 		[Fact]

@@ -1143,9 +1143,16 @@ namespace Fenmelor.Forms.UntisGrid
             CheckRowCol(iRow, iCol);
             C1.Win.C1FlexGrid.CellRange cellRange = this.BaseGrid.GetCellRange(iRow, iCol);
             cellRange.Image = image;
-            if (image != null)
+            if (image != null || cellRange.Style != null && cellRange.Style.Display == DisplayEnum.ImageOnly)
             {
-                cellRange.StyleNew.Display = DisplayEnum.ImageOnly;
+                // The cell gets a named style of its own showing the image alone, or its text again once the image
+                // goes: its style may be shared with other cells.
+                DisplayEnum display = image != null ? DisplayEnum.ImageOnly : DisplayEnum.Overlay;
+                CellStyle baseStyle = cellRange.StyleNew;
+                string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, baseStyle.Border.Direction, baseStyle.Border.Width, baseStyle.Border.Color, baseStyle.Font.Style, baseStyle.Font.Name, baseStyle.TextAlign, baseStyle.ImageAlign, display, baseStyle.Editor);
+                CellStyle cs = this.BaseGrid.Styles.Add(stylename, baseStyle);
+                cs.Display = display;
+                cellRange.Style = cs;
             }
         }
 
@@ -1157,7 +1164,6 @@ namespace Fenmelor.Forms.UntisGrid
                 return;
             }
             CheckRowCol(iRow, iCol);
-            C1.Win.C1FlexGrid.CellRange cellRange = this.BaseGrid.GetCellRange(iRow, iCol);
 
             int w = 0;
             int h = 0;
@@ -1175,11 +1181,7 @@ namespace Fenmelor.Forms.UntisGrid
                 gc.DrawImage(img, new Point(offsetX, 0));
                 offsetX += img.Width;
             }
-            cellRange.Image = bm;
-            if (bm != null)
-            {
-                cellRange.StyleNew.Display = DisplayEnum.ImageOnly;
-            }
+            SetCellImage(iRow, iCol, bm);
         }
 
         /// <summary>

@@ -96,7 +96,18 @@ internal partial class Module1
 	internal static unsafe void SetPeriodsPerWeek(CUnt* pUnt, int flags) => avnk(pUnt, flags);
 
 	internal static unsafe CElement* GetRoomElement(CURaum* pURaum, int which) => avni(pURaum, which);
-	internal static unsafe void RecalculatePeriods(CUnt* pUnt, int flags) => avnk(pUnt, flags);
+
+	/// <summary>The lesson's periods changed: its lines' values follow its periods a week (a yearly lesson's lines have
+	/// none), as the loader and a new lesson set them.</summary>
+	internal static unsafe void RecalculatePeriods(CUnt* pUnt, int flags)
+	{
+		for (int i = 0; i < pUnt->KoppZeilen.m_nSize; i++)
+		{
+			((CKoppZeile*)pUnt->KoppZeilen[i])->m_lWert = pUnt->m_byDistribution == 1 ? 0 : pUnt->m_iPerAnz * 100000;
+		}
+		avnk(pUnt, flags);
+	}
+
 	internal static unsafe CKoppZeile* FindCoupling(CUnt* pUnt, CLe* pTeacher) => avcb(pUnt, pTeacher);
 	internal static unsafe int GetElementValue(CUnt* pUnt, CElement* pElement, int index, int mode) => avch((int)pUnt, pElement, index, mode);
 	internal static unsafe void SetCouplingSubject(CUnt* pUnt, int index, CFa* pFach, int unused) => SetFach(pUnt, index, pFach, unused);

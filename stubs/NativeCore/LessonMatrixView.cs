@@ -36,7 +36,7 @@ internal partial class Module1
 	}
 
 	/// <summary>A new lesson of the current horizon with its periods (a week, or a year), one line per teacher named with
-	/// the classes and subject named; the object context holds it.</summary>
+	/// the classes and subject named; the object context holds it, and it is posted as new.</summary>
 	private static unsafe void OnMatrixLessonCreated(UntMatrix matrix, UnterrichtCreatedEventArgs e)
 	{
 		int lessonNumber = 0;
@@ -60,6 +60,7 @@ internal partial class Module1
 		}
 		((WrapperObjectContext)ObjectContext.NativeWrappers).AddLessonUnique(pUnt);
 		RefreshMatrixLesson(pUnt);
+		Fenmelor.MFC.Notification.NotificationUtil.NotifyLessonChanged(null, pUnt, CausingAction.New);
 		matrix.UpdateView();
 	}
 

@@ -9,8 +9,10 @@ using System;
 using System.Runtime.InteropServices;
 using ATL;
 using Fenmelor.MFC.DataModel;
+using Fenmelor.MFC.Notification;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.NativeCore;
+using Fenmelor.Notification;
 using Fenmelor.Util;
 
 /// <summary>A lesson line: classes at 4, room requirements (CURaum) at 24, texts at 72 and 76, student groups at 80,
@@ -425,7 +427,7 @@ internal partial class Module1
 		}
 	}
 
-	/// <summary>Deletes the lesson with its lines.</summary>
+	/// <summary>Deletes the lesson with its lines and posts it as deleted (through NotificationUtil, as the elements).</summary>
 	internal static unsafe void xak(CUnt* pUnt)
 	{
 		while (pUnt->KoppZeilen.m_nSize > 0)
@@ -433,6 +435,7 @@ internal partial class Module1
 			DeleteKoppZeile((CKoppZeile*)pUnt->KoppZeilen[0]);
 		}
 		RemoveAt(&pUntDat->m_arUnt, IndexOf(&pUntDat->m_arUnt, pUnt));
+		NotificationUtil.NotifyLessonChanged(null, pUnt, CausingAction.Deleted);
 		NativeHeap.Free((void*)pUnt->UntSInd.pFirstElement);
 		NativeHeap.Free(pUnt);
 		avnk(null, 0);

@@ -8,6 +8,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reactive.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ATL;
@@ -127,13 +128,15 @@ internal partial class Module1
 	}
 
 	/// <summary>The reductions window's frame shows the reductions view (made with the frame's first showing) of the teacher
-	/// shown; it follows the changes of teachers posted.</summary>
+	/// shown; it follows the changes of teachers and of lessons (their lesson value) posted.</summary>
 	internal static unsafe void ShowReductionsView(CPelratroMDIChildWnd* pFrame)
 	{
 		if (pFrame->m_pView == 0)
 		{
 			var form = new ReductionForm();
-			IDisposable changes = NotificationCenter.Instance.EntityNotifications.WithType(typeof(ITeacher)).Subscribe(notification => FillReductionForm(form));
+			IDisposable changes = NotificationCenter.Instance.EntityNotifications
+				.Where(notification => notification.Entity is ITeacher || notification.Entity is ISchedulingUnit || notification.Entity is ILesson)
+				.Subscribe(notification => FillReductionForm(form));
 			form.Disposed += (sender, e) => changes.Dispose();
 			HostInFrame(pFrame, form);
 		}

@@ -304,22 +304,26 @@ namespace Fenmelor.Forms.Controls
 			if (cell != null && cell.Lesson != null)
 			{
 				// Yearly lessons show only yearly periods and all others only weekly periods; the
-				// unused column is blanked so the two never both show a value.
+				// unused column is blanked so the two never both show a value. The yearly column is
+				// there only with ShowYearlyPeriods (PopulateUntGrid).
 				if (cell.Lesson.Type == LessonType.YearlyPeriods)
 				{
-					this.untGrid[Row, UntGridColumns.YearlyPeriods] = cell.Lesson.YearlyPeriods;
+					if (ShowYearlyPeriods)
+						this.untGrid[Row, UntGridColumns.YearlyPeriods] = cell.Lesson.YearlyPeriods;
 					this.untGrid[Row, UntGridColumns.WeeklyPeriods] = "";
 				}
 				else
 				{
 					this.untGrid[Row, UntGridColumns.WeeklyPeriods] = cell.Lesson.WeeklyPeriods;
-					this.untGrid[Row, UntGridColumns.YearlyPeriods] = "";
+					if (ShowYearlyPeriods)
+						this.untGrid[Row, UntGridColumns.YearlyPeriods] = "";
 				}
 			}
 			else
 			{
 				this.untGrid[Row, UntGridColumns.WeeklyPeriods] = "";
-				this.untGrid[Row, UntGridColumns.YearlyPeriods] = "";
+				if (ShowYearlyPeriods)
+					this.untGrid[Row, UntGridColumns.YearlyPeriods] = "";
 			}
 		}
 
