@@ -303,6 +303,11 @@ internal partial class Module1
 	/// absences, and dates.</summary>
 	internal static unsafe void ClearDocument()
 	{
+		// The lessons go first: their deletion is posted while their elements still exist.
+		while (pUntDat->m_arUnt.m_nSize > 0)
+		{
+			xak((CUnt*)pUntDat->m_arUnt[0]);
+		}
 		lock (s_elementDaten)
 		{
 			foreach (var entry in s_elementDaten)
@@ -317,10 +322,6 @@ internal partial class Module1
 					pDaten->m_arElemente.m_nSize = 0;
 				}
 			}
-		}
-		while (pUntDat->m_arUnt.m_nSize > 0)
-		{
-			xak((CUnt*)pUntDat->m_arUnt[0]);
 		}
 		while (pPerioden->m_arPerioden.m_nSize > 0)
 		{
