@@ -168,6 +168,8 @@ namespace Fenmelor.Tests
 				Assert.Equal(new[] { "DE (5)" }, print.GetCellPrintRows(3, 3));
 				TypePeriods("300"); // above 255: refused, the row shows the lesson's periods again
 				Assert.Equal("5", $"{lessonGrid[1, UntGridColumns.WeeklyPeriods]}");
+				var couplingGrid = (Forms.UntisGrid.UntisSimpleGrid)matrix.Controls.Find("koppGrid", true)[0];
+				Assert.Equal("", $"{couplingGrid[1, 9]}"); // the line gives no value factor: 1, shown as nothing
 
 				var search = (JalleRia)matrix.Controls.Find("jalleRia1", true)[0];
 				search.OpenComboBox();

@@ -98,6 +98,17 @@ namespace Fenmelor.Tests
 			Assert.Equal(1, assistant.UnterSoll);
 			TypeTarget(page, "six");
 			Assert.Equal(Value(6), page.gpEdit_SollWoche_Value.Text); // no number: the record keeps its target
+
+			// 5 periods typed in the lesson matrix for Ann's MA lesson (1a: row 2, column 3): she reaches her target.
+			var matrix = Show<UntMatrix>("LessonMatrix");
+			var matrixGrid = (UntisSimpleGrid)matrix.Controls.Find("matrixGrid", true)[0];
+			var lessonGrid = (UntisSimpleGrid)matrix.Controls.Find("untGrid", true)[0];
+			matrixGrid.Row = 2;
+			matrixGrid.Col = 3;
+			lessonGrid.StartEditing(1, UntGridColumns.WeeklyPeriods);
+			lessonGrid.SetEditText("5");
+			lessonGrid.FinishEditing();
+			Assert.Equal(new[] { 0, 1 }, new[] { assistant.UnterSoll, assistant.SollErfuellt });
 		}
 
 		[Fact]

@@ -5,7 +5,9 @@
 global using NativeIntList = CPtrArray;
 using System;
 using Fenmelor.DataModel;
+using Fenmelor.MFC.Notification;
 using Fenmelor.NativeCore;
+using Fenmelor.Notification;
 
 internal partial class Module1
 {
@@ -54,15 +56,16 @@ internal partial class Module1
 	internal static unsafe CAbt* GetAbteilung(CUnt* pUnt) => avnl(pUnt);
 	internal static unsafe CAbt* GetDepartment(CUnt* pUnt) => avnl(pUnt);
 
-	/// <summary>The number written in the characters (at most the length; digits, one decimal point), in 100000ths.</summary>
-	internal static unsafe int Faktor(sbyte* text, int length, int unused)
+	/// <summary>The number written in the characters (at most the length; digits, one decimal point), in 100000ths; the
+	/// default when none is written.</summary>
+	internal static unsafe int Faktor(sbyte* text, int length, int defaultFactor)
 	{
 		string number = "";
 		for (int i = 0; i < length && (text[i] >= '0' && text[i] <= '9' || text[i] == '.'); i++)
 		{
 			number += (char)text[i];
 		}
-		return decimal.TryParse(number, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out decimal value) ? (int)(value * 100000) : 0;
+		return decimal.TryParse(number, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out decimal value) ? (int)(value * 100000) : defaultFactor * 100000;
 	}
 
 	/// <summary>The element of a kind (type letter) of a lesson line: its teacher ('L') or subject ('F').</summary>
@@ -98,7 +101,7 @@ internal partial class Module1
 	internal static unsafe CElement* GetRoomElement(CURaum* pURaum, int which) => avni(pURaum, which);
 
 	/// <summary>The lesson's periods changed: its lines' values follow its periods a week (a yearly lesson's lines have
-	/// none), as the loader and a new lesson set them.</summary>
+	/// none), as the loader and a new lesson set them, and the lesson is posted as altered.</summary>
 	internal static unsafe void RecalculatePeriods(CUnt* pUnt, int flags)
 	{
 		for (int i = 0; i < pUnt->KoppZeilen.m_nSize; i++)
@@ -106,6 +109,7 @@ internal partial class Module1
 			((CKoppZeile*)pUnt->KoppZeilen[i])->m_lWert = pUnt->m_byDistribution == 1 ? 0 : pUnt->m_iPerAnz * 100000;
 		}
 		avnk(pUnt, flags);
+		NotificationUtil.NotifyLessonChanged(null, pUnt, CausingAction.Altered);
 	}
 
 	internal static unsafe CKoppZeile* FindCoupling(CUnt* pUnt, CLe* pTeacher) => avcb(pUnt, pTeacher);
