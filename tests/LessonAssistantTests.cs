@@ -109,6 +109,7 @@ namespace Fenmelor.Tests
 			lessonGrid.SetEditText("5");
 			lessonGrid.FinishEditing();
 			Assert.Equal(new[] { 0, 1 }, new[] { assistant.UnterSoll, assistant.SollErfuellt });
+			Assert.Equal(Value(5), page.gpStatic_Unterrichtswert_Value.Text);
 		}
 
 		[Fact]
@@ -121,7 +122,7 @@ namespace Fenmelor.Tests
 
 			// A lesson of 2 periods typed for Bob's empty cell of the lesson matrix (1a: row 2, column 4), given 4, then
 			// deleted there: the view follows each at once, and the assistant counts the lesson made (two of six lessons
-			// with the question-mark teacher).
+			// with the question-mark teacher) and its deletion (two of five).
 			var assistant = Show<LessonAssistantView>("LessonAssistant");
 			var matrix = Show<UntMatrix>("LessonMatrix");
 			var matrixGrid = (UntisSimpleGrid)matrix.Controls.Find("matrixGrid", true)[0];
@@ -139,6 +140,7 @@ namespace Fenmelor.Tests
 			ILesson lesson = ((UntMatrixCellData)matrixGrid[2, 4]).Lessons.Single();
 			lesson.Context.DestroyEntity(lesson);
 			Assert.Equal(Value(3), reductions.LessonValueText);
+			Assert.Equal(40, assistant.UntOhneLehrerPercent);
 		}
 
 		[Fact]

@@ -127,6 +127,10 @@ internal partial class Module1
 		return GetLehrerWert(pLe, wert).ToString("F" + digits, CultureInfo.CurrentCulture);
 	}
 
+	/// <summary>The changes of teachers and of lessons (their lesson value) posted, which the teacher views follow.</summary>
+	private static IObservable<EntityNotification> TeacherAndLessonChanges => NotificationCenter.Instance.EntityNotifications
+		.Where(notification => notification.Entity is ITeacher || notification.Entity is ISchedulingUnit || notification.Entity is ILesson);
+
 	/// <summary>The reductions window's frame shows the reductions view (made with the frame's first showing) of the teacher
 	/// shown; it follows the changes of teachers and of lessons (their lesson value) posted.</summary>
 	internal static unsafe void ShowReductionsView(CPelratroMDIChildWnd* pFrame)
@@ -134,9 +138,7 @@ internal partial class Module1
 		if (pFrame->m_pView == 0)
 		{
 			var form = new ReductionForm();
-			IDisposable changes = NotificationCenter.Instance.EntityNotifications
-				.Where(notification => notification.Entity is ITeacher || notification.Entity is ISchedulingUnit || notification.Entity is ILesson)
-				.Subscribe(notification => FillReductionForm(form));
+			IDisposable changes = TeacherAndLessonChanges.Subscribe(notification => FillReductionForm(form));
 			form.Disposed += (sender, e) => changes.Dispose();
 			HostInFrame(pFrame, form);
 		}
@@ -162,7 +164,7 @@ internal partial class Module1
 	/// <summary>
 	/// The teacher values window's frame shows the teacher's values page (made with the frame's first showing, each value's
 	/// controls bound to its data field; the year's periods of calendar planning hidden); at each showing the fields take the
-	/// values of the teacher shown.
+	/// values of the teacher shown, and they are read again at the changes of teachers and lessons posted.
 	/// </summary>
 	internal static unsafe void ShowTeacherValuesPage(CPelratroMDIChildWnd* pFrame)
 	{
@@ -186,8 +188,14 @@ internal partial class Module1
 			// The document's lessons are planned by the week: no calendar planning, so no year's periods.
 			page.KalenderplanungAktiv = false;
 			page.WertEingetragen += (sender, e) => OnLehrerWertEingetragen(fields, e);
+			IDisposable changes = TeacherAndLessonChanges.Subscribe(notification =>
+			{
+				ReadLehrerFelder(fields);
+				page.UpdateValues();
+			});
 			page.Disposed += (sender, e) =>
 			{
+				changes.Dispose();
 				foreach (PelratroDataFieldWrapper field in fields)
 				{
 					NativeHeap.Free((void*)field.NativeObject->m_strText.m_pszData);

@@ -244,10 +244,8 @@ namespace Fenmelor.Forms.Controls
             }
             else if (notification.Action == CausingAction.Deleted)
             {
-                // For deletions the view is updated before the entity is removed, so the figures
-                // drawn at that moment still include the deleted entity.
-                UpdateView();
                 DeleteEntity(notification.Entity as IEntity);
+                UpdateView();
             }
             else if (notification.Action == CausingAction.New)
             {
