@@ -187,7 +187,7 @@ internal partial class Module1
 			page.gpStatic_Geeignete_Faktorisiert_Value.m_Data = page.gpStatic_Geeignete_Faktorisiert_Text.m_Data = Field(LehrerWert.GeeigneteFaktorisiert);
 			// The document's lessons are planned by the week: no calendar planning, so no year's periods.
 			page.KalenderplanungAktiv = false;
-			page.WertEingetragen += (sender, e) => OnLehrerWertEingetragen(fields, e);
+			page.WertEingetragen += (sender, e) => OnLehrerWertEingetragen(e);
 			IDisposable changes = TeacherAndLessonChanges.Subscribe(notification =>
 			{
 				ReadLehrerFelder(fields);
@@ -235,10 +235,10 @@ internal partial class Module1
 
 	/// <summary>
 	/// The page's handler of a value entered: the field takes the text, and the teacher's record the value of a target, a
-	/// maximum or a factor (1000ths; a text that is no number leaves the record as it was). The fields are read again and
-	/// the teacher's change is posted.
+	/// maximum or a factor (1000ths; a text that is no number leaves the record as it was). The teacher's change is posted,
+	/// at which the page reads its fields again.
 	/// </summary>
-	private static unsafe void OnLehrerWertEingetragen(PelratroDataFieldWrapper[] fields, WertEingetragenEventArgs e)
+	private static unsafe void OnLehrerWertEingetragen(WertEingetragenEventArgs e)
 	{
 		e.dataField.Text = e.val;
 		CFeld* pFeld = ((PelratroDataFieldWrapper)e.dataField).NativeObject;
@@ -251,7 +251,6 @@ internal partial class Module1
 		{
 			*GetLehrerWertFeld(pLe, (LehrerWert)pFeld->m_nFeld) = (int)Math.Round(value * 1000);
 		}
-		ReadLehrerFelder(fields);
 		Fenmelor.MFC.Notification.NotificationUtil.NotifyTeacherChanged(null, pLe, CausingAction.Altered);
 	}
 }
