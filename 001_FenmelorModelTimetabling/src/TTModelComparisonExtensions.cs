@@ -101,10 +101,10 @@ namespace Fenmelor.Model.Timetabling
             {
                 if (ttLesson.Classes.Count() > 0)
                 {
-                    foreach (ITTClass c in ttLesson.Classes)
+                    foreach (ITTClass c in ttLesson.Classes.OrderBy(x => x.Name, System.StringComparer.Ordinal))
                     {
-                        // Classes are appended in set enumeration order, so the same classes in
-                        // another order can give a different hash.
+                        // Classes are appended in name order, so the same classes in another
+                        // enumeration order give the same hash.
                         str += "CL" + c.Name;
                     }
                 }
