@@ -319,7 +319,7 @@ public class C1FlexGridEx : C1FlexGridClassic, IBaseGrid
 
 		if (this.LeftCol != lCol)
 			this.LeftCol = lCol;
-		if (row != tRow)
+		if (this.TopRow != tRow)
 			this.TopRow = tRow;
 
 	}
@@ -485,6 +485,7 @@ public class C1FlexGridEx : C1FlexGridClassic, IBaseGrid
 			newstyle = this.Styles.Add(sname, cellstyle);
 			newstyle.Border.Width = Width;
 			newstyle.Border.Color = color;
+			newstyle.Border.Direction = C1.Win.C1FlexGrid.BorderDirEnum.Both;
 		}
 
 		cell.Style = newstyle;
@@ -566,7 +567,7 @@ public class C1FlexGridEx : C1FlexGridClassic, IBaseGrid
 		CellStyle newstyle = this.Styles.Add(sname, cellstyle);
 
 		newstyle.BackColor = BkColor;
-		cellstyle.UserData = null;
+		newstyle.UserData = null;
 		cell.Style = newstyle;
 	}
 
@@ -597,19 +598,19 @@ public class C1FlexGridEx : C1FlexGridClassic, IBaseGrid
 							   C1.Win.C1FlexGrid.ImageAlignEnum ImageAlign, 
 							   C1.Win.C1FlexGrid.DisplayEnum Display, FontStyle fontstyle)
 	{
-		// The name is the sum of the property hash codes, so the same set of properties always
-		// maps to the same style name and reuses the stored style. Because a sum is order-free,
-		// swapping values between fields, such as back and fore colour, gives the same name.
+		// The name combines the property hash codes in a fixed order, so the same set of properties
+		// always maps to the same style name and reuses the stored style. Because the order matters,
+		// swapping values between fields, such as back and fore colour, gives a different name.
 		int iHash = BackColor.GetHashCode();
-		iHash += ForeColor.GetHashCode();
-		iHash += BorderDir.GetHashCode();
-		iHash += BorderWidth.GetHashCode();
-		iHash += BorderColor.GetHashCode();
-		iHash += FontName.GetHashCode();
-		iHash += TextAlign.GetHashCode();
-		iHash += ImageAlign.GetHashCode();
-		iHash += Display.GetHashCode();
-		iHash += fontstyle.GetHashCode();
+		iHash = unchecked(iHash * 31 + ForeColor.GetHashCode());
+		iHash = unchecked(iHash * 31 + BorderDir.GetHashCode());
+		iHash = unchecked(iHash * 31 + BorderWidth.GetHashCode());
+		iHash = unchecked(iHash * 31 + BorderColor.GetHashCode());
+		iHash = unchecked(iHash * 31 + FontName.GetHashCode());
+		iHash = unchecked(iHash * 31 + TextAlign.GetHashCode());
+		iHash = unchecked(iHash * 31 + ImageAlign.GetHashCode());
+		iHash = unchecked(iHash * 31 + Display.GetHashCode());
+		iHash = unchecked(iHash * 31 + fontstyle.GetHashCode());
 
 		return (iHash.ToString());
 	}
