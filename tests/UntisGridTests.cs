@@ -39,6 +39,13 @@ namespace Fenmelor.Tests
             Assert.Equal(Color.White, grid.ClassicGrid.GetCellBackgroundColor(3, 1));
             Assert.True(grid.ClassicGrid.GetCellFontBold(2, 2));
             Assert.False(grid.ClassicGrid.GetCellFontBold(2, 1));
+
+            // Two cells with back and fore colours swapped each keep their own colours.
+            grid.SetCellBackgroundColor(1, 1, Color.Red);
+            grid.SetCellForegroundColor(1, 1, Color.Blue);
+            grid.SetCellBackgroundColor(1, 2, Color.Blue);
+            grid.SetCellForegroundColor(1, 2, Color.Red);
+            Assert.Equal(new[] { Color.Red, Color.Blue, Color.Blue, Color.Red }, new[] { grid.ClassicGrid.GetCellBackgroundColor(1, 1), grid.ClassicGrid.GetCellForegroundColor(1, 1), grid.ClassicGrid.GetCellBackgroundColor(1, 2), grid.ClassicGrid.GetCellForegroundColor(1, 2) });
             Assert.Throws<InvalidRowException>(() => grid.SetCellBackgroundColor(9, 1, Color.Red));
         }
 

@@ -337,14 +337,14 @@ namespace Fenmelor.Forms.UntisGrid
                         {
                             if (rowWatch >= 0)
                             {
-                                infoRes.SelectedRange.Add(new Range() { Row1 = rowWatch, RowN = rowMaxWatch, Col1 = 0, ColN = Cols });
+                                infoRes.SelectedRange.Add(new Range() { Row1 = rowWatch, RowN = rowMaxWatch, Col1 = 0, ColN = Cols - 1 });
                                 rowWatch = -1;
                             }
                         }
                     }
                     if (rowWatch >= 0 && rowMaxWatch >= 0)
                     {
-                        infoRes.SelectedRange.Add(new Range() { Row1 = rowWatch, RowN = rowMaxWatch, Col1 = 0, ColN = Cols });
+                        infoRes.SelectedRange.Add(new Range() { Row1 = rowWatch, RowN = rowMaxWatch, Col1 = 0, ColN = Cols - 1 });
                     }
 
                 }
@@ -393,6 +393,7 @@ namespace Fenmelor.Forms.UntisGrid
                     else if (BaseGrid.AllowDragging == C1.Win.C1FlexGrid.AllowDraggingEnum.Columns)
                     {
                         this.BaseGrid.AllowDragging = C1.Win.C1FlexGrid.AllowDraggingEnum.Both;
+                        return;
                     }
                     this.BaseGrid.AllowDragging = C1.Win.C1FlexGrid.AllowDraggingEnum.Rows;
                 }
@@ -429,6 +430,7 @@ namespace Fenmelor.Forms.UntisGrid
                     else if (BaseGrid.AllowDragging == C1.Win.C1FlexGrid.AllowDraggingEnum.Rows)
                     {
                         this.BaseGrid.AllowDragging = C1.Win.C1FlexGrid.AllowDraggingEnum.Both;
+                        return;
                     }
                     this.BaseGrid.AllowDragging = C1.Win.C1FlexGrid.AllowDraggingEnum.Columns;
                 }
@@ -546,28 +548,28 @@ namespace Fenmelor.Forms.UntisGrid
         protected string GetStyleName(Color BackColor, Color ForeColor, C1.Win.C1FlexGrid.BorderDirEnum BorderDir, int BorderWidth, Color BorderColor, System.Drawing.FontStyle fStyle, string FontName, C1.Win.C1FlexGrid.TextAlignEnum TextAlign, C1.Win.C1FlexGrid.ImageAlignEnum ImageAlign, C1.Win.C1FlexGrid.DisplayEnum Display, System.Windows.Forms.Control Editor)
         {
             int texthash = 0;
-            texthash += BackColor.GetHashCode();
-            texthash += ForeColor.GetHashCode();
-            texthash += BorderDir.GetHashCode();
-            texthash += BorderWidth.GetHashCode();
-            texthash += BorderColor.GetHashCode();
-            texthash += fStyle.HasFlag(FontStyle.Bold).GetHashCode();
-            texthash += fStyle.HasFlag(FontStyle.Italic).GetHashCode() * 10;
-            texthash += fStyle.HasFlag(FontStyle.Regular).GetHashCode() * 1000;
-            texthash += fStyle.HasFlag(FontStyle.Strikeout).GetHashCode() * 10000;
-            texthash += fStyle.HasFlag(FontStyle.Underline).GetHashCode() * 100000;
-            texthash += FontName.GetHashCode();
-            texthash += TextAlign.GetHashCode();
-            texthash += ImageAlign.GetHashCode();
-            texthash += Display.GetHashCode();
+            texthash = texthash * 31 + BackColor.GetHashCode();
+            texthash = texthash * 31 + ForeColor.GetHashCode();
+            texthash = texthash * 31 + BorderDir.GetHashCode();
+            texthash = texthash * 31 + BorderWidth.GetHashCode();
+            texthash = texthash * 31 + BorderColor.GetHashCode();
+            texthash = texthash * 31 + fStyle.HasFlag(FontStyle.Bold).GetHashCode();
+            texthash = texthash * 31 + fStyle.HasFlag(FontStyle.Italic).GetHashCode();
+            texthash = texthash * 31 + fStyle.HasFlag(FontStyle.Regular).GetHashCode();
+            texthash = texthash * 31 + fStyle.HasFlag(FontStyle.Strikeout).GetHashCode();
+            texthash = texthash * 31 + fStyle.HasFlag(FontStyle.Underline).GetHashCode();
+            texthash = texthash * 31 + FontName.GetHashCode();
+            texthash = texthash * 31 + TextAlign.GetHashCode();
+            texthash = texthash * 31 + ImageAlign.GetHashCode();
+            texthash = texthash * 31 + Display.GetHashCode();
             if (Editor != null)
             {
-                texthash += Editor.GetHashCode();
+                texthash = texthash * 31 + Editor.GetHashCode();
             }
             else
             {
                 int n = 0;
-                texthash += n.GetHashCode();
+                texthash = texthash * 31 + n.GetHashCode();
             }
             return texthash.ToString();
         }
@@ -684,7 +686,7 @@ namespace Fenmelor.Forms.UntisGrid
             {
                 fStyle = FontStyle.Bold;
             }
-            Font baseFont = new Font(FontName, Size, fStyle);
+            Font baseFont = new Font(FontName, Size > 0 ? Size : this.BaseGrid.Font.Size, fStyle);
             this.BaseGrid.Font = baseFont;
             foreach (object oItem in BaseGrid.Styles)
             {
@@ -859,7 +861,7 @@ namespace Fenmelor.Forms.UntisGrid
                 baseStyle.Border.Width,
                 baseStyle.Border.Color,
                 baseStyle.Font.Style,
-                baseStyle.Font.Name,
+                baseStyle.Font.Name + "|" + baseStyle.Font.Size,
                 settings,
                 baseStyle.ImageAlign,
                 baseStyle.Display,
@@ -898,7 +900,7 @@ namespace Fenmelor.Forms.UntisGrid
                 baseStyle.Border.Width,
                 baseStyle.Border.Color,
                 baseStyle.Font.Style,
-                baseStyle.Font.Name,
+                baseStyle.Font.Name + "|" + baseStyle.Font.Size,
                 baseStyle.TextAlign,
                 baseStyle.ImageAlign,
                 baseStyle.Display,
@@ -923,7 +925,7 @@ namespace Fenmelor.Forms.UntisGrid
             CheckRowCol(iRow, iCol);
             C1.Win.C1FlexGrid.CellRange cellRange = BaseGrid.GetCellRange(iRow, iCol);
             CellStyle baseStyle = cellRange.StyleNew;
-            string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, C1.Win.C1FlexGrid.BorderDirEnum.Both, Width, color, baseStyle.Font.Style, baseStyle.Font.Name, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, baseStyle.Editor);
+            string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, C1.Win.C1FlexGrid.BorderDirEnum.Both, Width, color, baseStyle.Font.Style, baseStyle.Font.Name + "|" + baseStyle.Font.Size, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, baseStyle.Editor);
             //check if already exists
             CellStyle cs = this.BaseGrid.Styles[stylename];
             if (cs == null)
@@ -953,7 +955,7 @@ namespace Fenmelor.Forms.UntisGrid
             CheckRowCol(iRow, iCol);
             C1.Win.C1FlexGrid.CellRange cellRange = this.BaseGrid.GetCellRange(iRow, iCol);
             CellStyle baseStyle = cellRange.StyleNew;
-            string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, C1.Win.C1FlexGrid.BorderDirEnum.Both, this.Width, baseStyle.Border.Color, baseStyle.Font.Style, baseStyle.Font.Name, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, editor);
+            string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, C1.Win.C1FlexGrid.BorderDirEnum.Both, this.Width, baseStyle.Border.Color, baseStyle.Font.Style, baseStyle.Font.Name + "|" + baseStyle.Font.Size, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, editor);
             //check if already exists
             CellStyle cs = this.BaseGrid.Styles[stylename];
             if (cs == null)
@@ -990,7 +992,7 @@ namespace Fenmelor.Forms.UntisGrid
                 return;
             }
 
-            string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, baseStyle.Border.Direction, baseStyle.Border.Width, baseStyle.Border.Color, fStyle, baseStyle.Font.Name, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, baseStyle.Editor);
+            string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, baseStyle.Border.Direction, baseStyle.Border.Width, baseStyle.Border.Color, fStyle, baseStyle.Font.Name + "|" + baseStyle.Font.Size, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, baseStyle.Editor);
             //check if already exists
             CellStyle cs = this.BaseGrid.Styles[stylename];
             if (cs == null)
@@ -1040,7 +1042,7 @@ namespace Fenmelor.Forms.UntisGrid
             {
                 return;
             }
-            string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, baseStyle.Border.Direction, baseStyle.Border.Width, baseStyle.Border.Color, fStyle, baseStyle.Font.Name, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, baseStyle.Editor);
+            string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, baseStyle.Border.Direction, baseStyle.Border.Width, baseStyle.Border.Color, fStyle, baseStyle.Font.Name + "|" + baseStyle.Font.Size, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, baseStyle.Editor);
             //check if already exists
             CellStyle cs = this.BaseGrid.Styles[stylename];
             if (cs == null)
@@ -1071,7 +1073,7 @@ namespace Fenmelor.Forms.UntisGrid
             {
                 return;
             }
-            string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, baseStyle.Border.Direction, baseStyle.Border.Width, baseStyle.Border.Color, fStyle, baseStyle.Font.Name, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, baseStyle.Editor);
+            string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, baseStyle.Border.Direction, baseStyle.Border.Width, baseStyle.Border.Color, fStyle, baseStyle.Font.Name + "|" + baseStyle.Font.Size, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, baseStyle.Editor);
             //check if already exists
             CellStyle cs = this.BaseGrid.Styles[stylename];
             if (cs == null)
@@ -1102,7 +1104,7 @@ namespace Fenmelor.Forms.UntisGrid
             {
                 return;
             }
-            string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, baseStyle.Border.Direction, baseStyle.Border.Width, baseStyle.Border.Color, fStyle, baseStyle.Font.Name, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, baseStyle.Editor);
+            string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, baseStyle.Border.Direction, baseStyle.Border.Width, baseStyle.Border.Color, fStyle, baseStyle.Font.Name + "|" + baseStyle.Font.Size, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, baseStyle.Editor);
             //check if already exists
             CellStyle cs = this.BaseGrid.Styles[stylename];
             if (cs == null)
@@ -1131,7 +1133,7 @@ namespace Fenmelor.Forms.UntisGrid
             {
                 return;
             }
-            string stylename = GetStyleName(baseStyle.BackColor, color, baseStyle.Border.Direction, baseStyle.Border.Width, baseStyle.Border.Color, baseStyle.Font.Style, baseStyle.Font.Name, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, baseStyle.Editor);
+            string stylename = GetStyleName(baseStyle.BackColor, color, baseStyle.Border.Direction, baseStyle.Border.Width, baseStyle.Border.Color, baseStyle.Font.Style, baseStyle.Font.Name + "|" + baseStyle.Font.Size, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, baseStyle.Editor);
 
             CellStyle cs = this.BaseGrid.Styles.Add(stylename, baseStyle);
             cs.ForeColor = color;
@@ -1149,7 +1151,7 @@ namespace Fenmelor.Forms.UntisGrid
                 // goes: its style may be shared with other cells.
                 DisplayEnum display = image != null ? DisplayEnum.ImageOnly : DisplayEnum.Overlay;
                 CellStyle baseStyle = cellRange.StyleNew;
-                string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, baseStyle.Border.Direction, baseStyle.Border.Width, baseStyle.Border.Color, baseStyle.Font.Style, baseStyle.Font.Name, baseStyle.TextAlign, baseStyle.ImageAlign, display, baseStyle.Editor);
+                string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, baseStyle.Border.Direction, baseStyle.Border.Width, baseStyle.Border.Color, baseStyle.Font.Style, baseStyle.Font.Name + "|" + baseStyle.Font.Size, baseStyle.TextAlign, baseStyle.ImageAlign, display, baseStyle.Editor);
                 CellStyle cs = this.BaseGrid.Styles.Add(stylename, baseStyle);
                 cs.Display = display;
                 cellRange.Style = cs;
@@ -1224,7 +1226,7 @@ namespace Fenmelor.Forms.UntisGrid
                     C1.Win.C1FlexGrid.CellRange cellRange = BaseGrid.GetCellRange(i, j);
                     CellStyle baseStyle = cellRange.StyleNew;
 
-                    string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, border, Width, color, baseStyle.Font.Style, baseStyle.Font.Name, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, baseStyle.Editor);
+                    string stylename = GetStyleName(baseStyle.BackColor, baseStyle.ForeColor, border, Width, color, baseStyle.Font.Style, baseStyle.Font.Name + "|" + baseStyle.Font.Size, baseStyle.TextAlign, baseStyle.ImageAlign, baseStyle.Display, baseStyle.Editor);
                     //check if already exists
                     CellStyle cs = this.BaseGrid.Styles[stylename];
                     if (cs == null)
@@ -1701,7 +1703,14 @@ namespace Fenmelor.Forms.UntisGrid
             }
             else
             {
-                style.ForeColor = System.Drawing.Color.Transparent;
+                string hiddenName = GetStyleName(style.BackColor, System.Drawing.Color.Transparent, style.Border.Direction, style.Border.Width, style.Border.Color, style.Font.Style, style.Font.Name + "|" + style.Font.Size, style.TextAlign, style.ImageAlign, style.Display, style.Editor);
+                CellStyle hidden = this.BaseGrid.Styles[hiddenName];
+                if (hidden == null)
+                {
+                    hidden = this.BaseGrid.Styles.Add(hiddenName, style);
+                }
+                hidden.ForeColor = System.Drawing.Color.Transparent;
+                this.BaseGrid.SetCellStyle(iRow, iCol, hidden);
             }
         }
 
