@@ -18,7 +18,7 @@ namespace Fenmelor.Tests
   <teachers><teacher id=""TR_Eck""><surname>Eck</surname></teacher></teachers>
   <classes><class id=""CL_5a""><longname>Class 5a</longname></class><class id=""CL_5b""/></classes>
   <studentgroups><studentgroup id=""SG_Bio5""><classes><class id=""CL_5a""/><class id=""CL_5b""/></classes></studentgroup></studentgroups>
-  <lessons><lesson id=""LS_7""><periods>2</periods><lesson_teacher id=""TR_Eck""/><lesson_subject id=""SU_Bio""/><lesson_studentgroups id=""SG_Bio5""/><effectivebegindate>20251201</effectivebegindate><effectiveenddate>20260131</effectiveenddate></lesson></lessons>
+  <lessons><lesson id=""LS_7""><periods>2</periods><lesson_teacher id=""TR_Eck""/><lesson_subject id=""SU_Bio""/><lesson_studentgroups id=""SG_Bio5""/><effectivebegindate>20251201</effectivebegindate><effectiveenddate>20260131</effectiveenddate><statcodes>B</statcodes><flags>i</flags></lesson></lessons>
 </document>";
 
 		[Fact]
@@ -43,6 +43,8 @@ namespace Fenmelor.Tests
 			Assert.Equal("Bio5", lesson.StudentGroup.Name);
 			Assert.Equal(2m, lesson.SchedulingUnit.WeeklyPeriods);
 			Assert.Equal("2026-01-05 - 2026-01-31", lesson.ValidDateRange.ToString());
+			// A lesson's statistical code is read from its statcodes, not from its flags.
+			Assert.Equal("B", lesson.StatisticalCode);
 		}
 
 		[Fact]

@@ -200,7 +200,7 @@ public class XmlLesson : ITTLesson, IEntity {
 	public bool WebUntisTeachingContentEntries { get; set; } = true;
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
-	public string StatisticalCode { get => flags; set => flags = value; }
+	public string StatisticalCode { get => statcodes; set => statcodes = value; }
 
 	[System.Xml.Serialization.XmlIgnoreAttribute()]
 	public ITTStudentGroup StudentGroup => XmlStudentGroup;
