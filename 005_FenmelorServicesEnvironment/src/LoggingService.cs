@@ -73,6 +73,7 @@ namespace Fenmelor.Services.Environment
         private static LogEventLevel _minimumLogLevel = LogEventLevel.Warning;
         private static readonly LoggingLevelSwitch _levelSwitch = new LoggingLevelSwitch(LogEventLevel.Warning);
         private static Enricher _enricher = new Enricher();
+        private static readonly object _enricherLock = new object();
         private static LogTopic _topicFilter = LogTopic.Optimization;
 
         public static string FolderPath { get; }
@@ -190,14 +191,17 @@ namespace Fenmelor.Services.Environment
                 return;
             #endregion
 
-            // These assignments go to one static enricher shared by all callers, so events written
-            // concurrently from several threads can receive each other's values.
-            _enricher.CurrentTime = DateTime.Now;
-            _enricher.CurrentTopic = topic;
-            _enricher.CurrentSource = source;
+            // These assignments go to one static enricher shared by all callers, so the assignments
+            // and the write are done under one lock to keep each event's values together.
+            lock (_enricherLock)
+            {
+                _enricher.CurrentTime = DateTime.Now;
+                _enricher.CurrentTopic = topic;
+                _enricher.CurrentSource = source;
 
-            // log
-            Log.ForContext("Source", source).Write(level, exception, messageTemplate, propertyValues);
+                // log
+                Log.ForContext("Source", source).Write(level, exception, messageTemplate, propertyValues);
+            }
         }
 
         // LogEventLevel.Verbose
