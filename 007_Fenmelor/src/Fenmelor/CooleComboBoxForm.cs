@@ -239,8 +239,6 @@ namespace Fenmelor
                 // Scroll down
                 ScrollEventArgs ScrollArgs = new ScrollEventArgs(ScrollEventType.SmallIncrement, vScrollBar1.Value, vScrollBar1.Value + vScrollBar1.SmallChange, ScrollOrientation.VerticalScroll);
 
-                vScrollBar1.Value = Math.Min(vScrollBar1.Value + vScrollBar1.SmallChange, vScrollBar1.Maximum);
-
                 vScrollBar1_Scroll(vScrollBar1, ScrollArgs);
 
                 if (flowLayoutPanel1.Controls.Count > 0)
@@ -257,6 +255,8 @@ namespace Fenmelor
             PictureRichTextBox pb = GetSelectedElement();
             if (pb == null)
             {
+                if (flowLayoutPanel1.Controls.Count == 0)
+                    return null;
                 pb = (PictureRichTextBox)flowLayoutPanel1.Controls[0];
                 return pb;
             }
@@ -303,8 +303,6 @@ namespace Fenmelor
                 // Scroll up
                 ScrollEventArgs ScrollArgs = new ScrollEventArgs(ScrollEventType.SmallDecrement, vScrollBar1.Value, vScrollBar1.Value - vScrollBar1.SmallChange, ScrollOrientation.VerticalScroll);
 
-                vScrollBar1.Value = Math.Max(vScrollBar1.Value - vScrollBar1.SmallChange, vScrollBar1.Minimum);
-
                 vScrollBar1_Scroll(vScrollBar1, ScrollArgs);
 
                 if (flowLayoutPanel1.Controls.Count > 0)
@@ -320,6 +318,8 @@ namespace Fenmelor
             PictureRichTextBox pb = GetSelectedElement();
             if (pb == null)
             {
+                if (flowLayoutPanel1.Controls.Count == 0)
+                    return null;
                 pb = (PictureRichTextBox)flowLayoutPanel1.Controls[0];
                 return pb;
             }
@@ -396,11 +396,11 @@ namespace Fenmelor
 
             int iSelected = 0;
             // With an existing selection, the panel is rebuilt around the first selected item and
-            // the thumb starts at its index. Otherwise an empty query is run.
+            // the thumb starts at the index of the top row. Otherwise an empty query is run.
             if (selected.Count > 0)
             {
                 ScrollToSelectedElement(selected[0]);
-                iSelected = Controller.QueryItems.IndexOf(selected[0]);
+                iSelected = Controller.QueryItems.IndexOf(((PictureRichTextBox)flowLayoutPanel1.Controls[0]).m_element);
             }
             else
                 ComboBox.PerformQuery("", null);
@@ -1351,7 +1351,7 @@ namespace Fenmelor
             // Freigabe von nicht benötigten RTB Controls
             foreach (PictureRichTextBox p in RichTextBoxToDispose)
             {
-                if (p != currentHighlighted)
+                if (p != currentHighlighted && !flowLayoutPanel1.Controls.Contains(p))
                     p.Dispose();
 
             }
