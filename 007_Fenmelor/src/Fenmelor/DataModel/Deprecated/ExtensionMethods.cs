@@ -49,7 +49,7 @@ namespace Fenmelor.DataModel.Deprecated
       {
         ILesson lesson = (ILesson)aClass.Lessons[iX];
         if (lesson.Teachers == null)
-          return 0;
+          continue;
 
         if (lesson.Teachers.Contains(aTeacher))
           arrLesson.Add(lesson);
