@@ -61,6 +61,7 @@ namespace Fenmelor.Forms
 			var levelValues = this.Classes.Where (cl => { return (cl.Level != ""); }).Select (cl => { return (cl.Level); }).Distinct ();
 
 			anzeigeValues.AddRange (levelValues);
+			classLevelComboBox1.Items.Clear ();
 			classLevelComboBox1.Items.AddRange (anzeigeValues.ToArray ());
 
 			classComboBox1.Clear ();
