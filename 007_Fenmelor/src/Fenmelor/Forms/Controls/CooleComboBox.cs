@@ -931,6 +931,15 @@ namespace Fenmelor.Forms.Controls
         /// </summary>
         private void textBox1_KeyDown(object sender, KeyEventArgs e)
         {
+            // Ctrl+V with text on the clipboard is inserted here as plain text, so the rich text
+            // box must not paste it as well.
+            if (e.KeyData == (Keys.Control | Keys.V) && Clipboard.ContainsText())
+            {
+                ReplaceSelection(Clipboard.GetText());
+                e.Handled = true;
+                return;
+            }
+
             if (this.Form == null)
                 return;
             
@@ -1544,7 +1553,8 @@ namespace Fenmelor.Forms.Controls
                 Controller.AddSelectionItems(Controller.Items);
                 
                 UpdateSelectionText();
-                Form.RefreshForm();
+                if (Form != null)
+                    Form.RefreshForm();
                 textBox1.Focus();
                 e.Handled = true;
                 return;
@@ -1554,7 +1564,6 @@ namespace Fenmelor.Forms.Controls
             {
                 if (Clipboard.ContainsText())
                 {
-                    ReplaceSelection(Clipboard.GetText());
                     e.Handled = true;
                     return;
                 }
