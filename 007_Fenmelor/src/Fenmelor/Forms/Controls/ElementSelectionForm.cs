@@ -94,8 +94,8 @@ namespace Fenmelor.Forms.Controls {
 
         public IElement[] GetSelectedElements(String name) {
             List<IElement> result = new List<IElement>();
-            ElementSelectionDropDownFormData formData = Elements[comboBox1.Text];
-            Dictionary<string, bool> visibility = Elements[comboBox1.Text].Visibility;
+            ElementSelectionDropDownFormData formData = Elements[name];
+            Dictionary<string, bool> visibility = Elements[name].Visibility;
             foreach (IElement e in formData.Elements) {
                 // Every element name must be a key of the visibility map, otherwise this lookup
                 // throws KeyNotFoundException.
@@ -156,6 +156,8 @@ namespace Fenmelor.Forms.Controls {
             if (Elements.ContainsKey(comboBox1.Text)) {
                 // If the shown type has no entry in Elements, the old items stay in the list.
                 listView1.Items.Clear();
+                m_iStartIndex = 0;
+                m_iEndIndex = 0;
                 IElement[] elements = Elements[comboBox1.Text].SortedElements;
                 Dictionary<string, bool> visibility = Elements[comboBox1.Text].Visibility;
 
@@ -212,8 +214,10 @@ namespace Fenmelor.Forms.Controls {
             if (!bAscending) {
                 eDirection = ElementSelectionDropDownFormData.SortDirection.Descending;
             }
-            // Requires comboBox1.Text to be a key of Elements. Only the comboBox2 handler checks
-            // for an empty type first.
+            // Does nothing unless comboBox1.Text is a key of Elements.
+            if (!Elements.ContainsKey(comboBox1.Text)) {
+                return;
+            }
             ElementSelectionDropDownFormData data = Elements[comboBox1.Text];
             if (comboBox2.SelectedIndex == 0) {
                 data.SortElements(ElementSelectionDropDownFormData.SortType.MasterData, eDirection);
