@@ -53,7 +53,7 @@ namespace Fenmelor.Forms.Controls
             // m_Data must be set before a drag starts from this control, since it is read here
             // without a null check.
             m_Cursor.Text = m_Data.DragText;
-            this.Cursor = m_Cursor.GetCursor();
+            System.Windows.Forms.Cursor.Current = m_Cursor.GetCursor();
         }
 
         // Nimmt einen neuen Wert an
