@@ -91,7 +91,7 @@ namespace Fenmelor.Forms.Controls
             e.UseDefaultCursors = false;
             // Unlike UpdataValue, this has no null check, so m_Data must be set before dragging.
             m_Cursor.Text = m_Data.DragText;
-            this.Cursor = m_Cursor.GetCursor();
+            System.Windows.Forms.Cursor.Current = m_Cursor.GetCursor();
         }
     }
 }
