@@ -83,7 +83,7 @@ namespace Fenmelor.Forms.Controls
 
             // m_Data has no null check here, so a bound field is required before any drag.
             m_Cursor.Text = m_Data.DragText;
-            this.Cursor = m_Cursor.GetCursor();
+            System.Windows.Forms.Cursor.Current = m_Cursor.GetCursor();
         }
         #endregion
         // Nimmt einen neuen Wert an
