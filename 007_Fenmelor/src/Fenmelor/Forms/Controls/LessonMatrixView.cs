@@ -505,6 +505,8 @@ namespace Fenmelor.Forms.Controls
                 {
                     if (lessonTT.Subject != null)
                         this.couplingGrid[index + 1, CouplingGridInfo.SubjectColumn] = lessonTT.Subject.Name;
+                    else
+                        this.couplingGrid[index + 1, CouplingGridInfo.SubjectColumn] = "";
                     this.couplingGrid[index + 1, CouplingGridInfo.ClassColumn] = LessonMatrixController.ElementListToString(lessonTT.GetClasses());
                     this.couplingGrid[index + 1, CouplingGridInfo.TeacherColumn] = LessonMatrixController.ElementListToString(lessonTT.GetTeachers());
                     int pupilsMale = lessonTT.PupilsMale;
@@ -512,8 +514,12 @@ namespace Fenmelor.Forms.Controls
                     // Zero pupil counts are left blank rather than shown as 0.
                     if (pupilsMale > 0)
                         this.couplingGrid[index + 1, CouplingGridInfo.PupilsMaleColumn] = pupilsMale;
+                    else
+                        this.couplingGrid[index + 1, CouplingGridInfo.PupilsMaleColumn] = "";
                     if (pupilsFemale > 0)
                         this.couplingGrid[index + 1, CouplingGridInfo.PupilsFemaleColumn] = pupilsFemale;
+                    else
+                        this.couplingGrid[index + 1, CouplingGridInfo.PupilsFemaleColumn] = "";
                     this.couplingGrid[index + 1, CouplingGridInfo.HomeRoomColumn] = LessonMatrixController.RoomRequirementListToString(lessonTT.RoomRequirements, true);
                     this.couplingGrid[index + 1, CouplingGridInfo.RoomColumn] = LessonMatrixController.RoomRequirementListToString(lessonTT.RoomRequirements, false);
                     this.couplingGrid[index + 1, CouplingGridInfo.LineTextColumn] = lessonTT.Text1;
@@ -523,6 +529,8 @@ namespace Fenmelor.Forms.Controls
                     this.couplingGrid[index + 1, CouplingGridInfo.ValueColumn] = lessonTT.Value.ToString(this.Controller.DecimalFormat);
                     if (lessonTT.StudentGroup != null)
                         this.couplingGrid[index + 1, CouplingGridInfo.StudentGroupColumn] = lessonTT.StudentGroup.Name;
+                    else
+                        this.couplingGrid[index + 1, CouplingGridInfo.StudentGroupColumn] = "";
                     this.couplingGrid.SetRowData(index + 1, lessonTT);
                     ++index;
                 }
@@ -939,7 +947,7 @@ namespace Fenmelor.Forms.Controls
                 ||
                 (dataInsert == null && dataBefore != null)
                 ||
-                dataBefore.CompareTo(dataInsert) != 0
+                (dataBefore != null && dataBefore.CompareTo(dataInsert) != 0)
                 )
             {
                 MarkDifference(iRow, iCol);
@@ -1175,8 +1183,8 @@ namespace Fenmelor.Forms.Controls
 
         /// <summary>
         /// Compares a sum in column 1 with its partner row. A plan row is compared with the compare
-        /// row below it, and a compare row with the plan row above it. Only one side is turned into
-        /// a string, so `as string` turns a non-string partner into an empty value.
+        /// row below it, and a compare row with the plan row above it. Both sides are compared as
+        /// text, and a missing value counts as empty.
         /// </summary>
         public bool HasCellDifferencesSumCol(int iRow)
         {
@@ -1199,10 +1207,10 @@ namespace Fenmelor.Forms.Controls
 
             string sLeft = "";
             if (left != null)
-                sLeft = left as string;
+                sLeft = left.ToString();
             string sRight = "";
             if (right != null)
-                sRight = right as string;
+                sRight = right.ToString();
             if (sLeft != sRight)
                 return true;
 
@@ -2025,19 +2033,22 @@ namespace Fenmelor.Forms.Controls
             {
                 if (rowData.Lesson.Type == LessonType.Supervisory)
                 {
-                    this.lessonGrid[Row, LessonGridColumns.YearlyPeriods] = rowData.Lesson.YearlyPeriods;
+                    if (this.Controller.ShowYearlyPeriods)
+                        this.lessonGrid[Row, LessonGridColumns.YearlyPeriods] = rowData.Lesson.YearlyPeriods;
                     this.lessonGrid[Row, LessonGridColumns.WeeklyPeriods] = "";
                 }
                 else
                 {
                     this.lessonGrid[Row, LessonGridColumns.WeeklyPeriods] = rowData.Lesson.WeeklyPeriods;
-                    this.lessonGrid[Row, LessonGridColumns.YearlyPeriods] = "";
+                    if (this.Controller.ShowYearlyPeriods)
+                        this.lessonGrid[Row, LessonGridColumns.YearlyPeriods] = "";
                 }
             }
             else
             {
                 this.lessonGrid[Row, LessonGridColumns.WeeklyPeriods] = "";
-                this.lessonGrid[Row, LessonGridColumns.YearlyPeriods] = "";
+                if (this.Controller.ShowYearlyPeriods)
+                    this.lessonGrid[Row, LessonGridColumns.YearlyPeriods] = "";
             }
         }
 
@@ -2052,7 +2063,7 @@ namespace Fenmelor.Forms.Controls
             int row = this.lessonGrid.Row;
             int col = this.lessonGrid.Col;
             LessonGridCellData rowData = this.lessonGrid.GetRowData(row) as LessonGridCellData;
-            string s = this.lessonGrid[row, col] as string;
+            string s = this.lessonGrid[row, col] as string ?? "";
             bool bHalfHour = false;
             if( s.EndsWith(".5"))
             {
