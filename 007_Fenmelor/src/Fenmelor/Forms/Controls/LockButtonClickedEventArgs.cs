@@ -7,7 +7,7 @@ namespace Fenmelor.Forms.Controls
     /// </summary>
     public class LockButtonClickedEventArgs : EventArgs
     {
-        protected static bool m_locked;
+        protected bool m_locked;
 
         public bool locked
         {
