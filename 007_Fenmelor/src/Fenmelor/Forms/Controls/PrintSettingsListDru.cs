@@ -36,6 +36,7 @@ namespace Fenmelor.Forms.Controls
             }
 
             // Check Name
+            string previousBackgroundPictureFile = m_BackgroundPictureFile;
             m_BackgroundPictureFile = openFileDlg.FileName;
             if (m_BackgroundPictureFile == "")
             {
@@ -48,13 +49,15 @@ namespace Fenmelor.Forms.Controls
             {
                 img = Image.FromFile(m_BackgroundPictureFile);
             }
-            catch (System.IO.FileNotFoundException e1)
+            catch (System.IO.FileNotFoundException)
             {
-                throw e1;
+                m_BackgroundPictureFile = previousBackgroundPictureFile;
+                return;
             }
-            catch (Exception e2)
+            catch (Exception)
             {
-                throw e2;
+                m_BackgroundPictureFile = previousBackgroundPictureFile;
+                return;
             }
 
             // Check image
