@@ -8,8 +8,8 @@ namespace Fenmelor.Forms.Controls
     /// </summary>
     public class TimeRangeChangedEventArgs : EventArgs
     {
-        protected static DateTime m_startDate;
-        protected static DateTime m_endDate;
+        protected DateTime m_startDate;
+        protected DateTime m_endDate;
 
         public DateTime startDate
         {
