@@ -190,6 +190,7 @@ namespace Fenmelor.Forms.Controls
             int iRow = 0;
             foreach (ICoupling kopp in parent.Couplings)
             {
+                koppGrid[iRow + 1, 1] = "";
                 if (kopp.Subject != null)
                 {
                     koppGrid[iRow + 1, 1] = kopp.Subject.Name;
@@ -220,6 +221,7 @@ namespace Fenmelor.Forms.Controls
 
                 koppGrid[iRow + 1, 9] = ValueOrFactorString(kopp); 
 
+                koppGrid[iRow + 1, 11] = "";
                 if (kopp.StudentGroup != null)
                 {
                     koppGrid[iRow + 1, 11] = kopp.StudentGroup.Name; 
