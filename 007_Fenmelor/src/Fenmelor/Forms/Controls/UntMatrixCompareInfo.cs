@@ -203,19 +203,19 @@ namespace Fenmelor.Forms.Controls
 				}
 			}
 
-			// This must run while the lists still hold all exported entries, because the cell grid
-			// is sized and indexed by those full counts.
+			// This must run while the lists still hold all exported entries, because the exported
+			// cells are indexed by those full counts.
 			InterpretStringCells(st[1], arRowMapper, arColMapper);
 
 			// The visible lists replace the full ones only after the cells are read. The cell
-			// matrix keeps the export positions.
+			// matrix is indexed by the visible positions.
 			RowElementsCompare = lRowElements;
 			ColumnElementsCompare = lColElements;
 		}
 		protected void InterpretStringCells(string strCells, List<int> arRowIndex, List<int> arColIndex)
 		{
 			String[] sCells = strCells.Split('§');
-			this.CellCompareMatrix = new CompareCellData[RowElementsCompare.Count, ColumnElementsCompare.Count];
+			this.CellCompareMatrix = new CompareCellData[arRowIndex.Count, arColIndex.Count];
 			for (int iRow = 0; iRow < RowElementsCompare.Count; iRow++)
 			{
 				if (arRowIndex.IndexOf(iRow) >= 0)
@@ -228,10 +228,12 @@ namespace Fenmelor.Forms.Controls
 							// column 2 is cell 1*3+2 = 5.
 							string Cell = sCells[iRow * ColumnElementsCompare.Count + iCol];
 							string[] Cell_Item = Cell.Split('|');
-							CellCompareMatrix[iRow, iCol].RawString = Cell;
+							int iTargetRow = arRowIndex.IndexOf(iRow);
+							int iTargetCol = arColIndex.IndexOf(iCol);
+							CellCompareMatrix[iTargetRow, iTargetCol].RawString = Cell;
 							// The text before the first '|' is shown, and the whole cell text is
 							// kept as RawString.
-							CellCompareMatrix[iRow, iCol].DisplayString = Cell_Item[0];
+							CellCompareMatrix[iTargetRow, iTargetCol].DisplayString = Cell_Item[0];
 						}
 					}
 				}
