@@ -295,7 +295,7 @@ namespace Fenmelor.Forms
         {
             int start = 0, index = 0;
             StringWithStyles s = this.GetSubString(Len, ref start, ref index);
-            if(s == null)
+            if(s == null || Len >= this.Length)
                 return;
             while(this.Count > (index+1))
                 this.RemoveAt(this.Count-1);
@@ -339,7 +339,9 @@ namespace Fenmelor.Forms
 			if(s == null)
 				return;
 			int i1 = index - start;
-			if(i1 >= 0 && i1 < s.Length)
+			if(index == this.Length)
+				s.Text = s.Text + str;
+			else if(i1 >= 0 && i1 < s.Length)
 				s.Text = s.Text.Insert(i1, str);
 		}
 		/// <summary>
@@ -435,6 +437,10 @@ namespace Fenmelor.Forms
 			int iBreakChar = 0;
 			int iCheckChar = iStart + ((iEnd-iStart)/2);
 			iBreakChar = FindCharAtWidth(iStart,iCheckChar,iEnd,width,f,g);
+			if(iBreakChar <= iStart)
+				iBreakChar = iStart + 1;
+			if(iBreakChar >= iEnd)
+				return;
 
 			//Check if the text contains a new line before the next Break Char
 			int nextLineIndex = str.IndexOf('\n', iStart);
@@ -451,7 +457,7 @@ namespace Fenmelor.Forms
 			{
 				//Check for a white space or tab
 				//Insert a \r\n and continue
-				int splitString = Math.Max(str.LastIndexOf(' ', iBreakChar),str.LastIndexOf('\t'));
+				int splitString = Math.Max(str.LastIndexOf(' ', iBreakChar),str.LastIndexOf('\t', iBreakChar));
 				if(splitString > iStart)
 					iBreakChar = splitString +1;
 
@@ -556,8 +562,8 @@ namespace Fenmelor.Forms
 			this.BuildStringsWithStyles1(stringWithTags);
 		}
 		/// <summary>
-		/// Parses one level: plain text before each tag, the tagged content (recursing when it
-		/// holds further tags), and trailing text carrying the argument's styles.
+		/// Parses one level: text before each tag and trailing text, both carrying the argument's
+		/// styles, and the tagged content (recursing when it holds further tags).
 		/// </summary>
 		private void BuildStringsWithStyles1(StringWithStyles stringWithTags)
 		{
@@ -576,7 +582,11 @@ namespace Fenmelor.Forms
 					break;
 				str = stringWithTags.Text.Substring(iRestStart, iStart - iRestStart);
 				if(str != "")
-					this.Add(new StringWithStyles(str));
+				{
+					StringWithStyles sPrefix = new StringWithStyles(str);
+					sPrefix.CopyStyles(stringWithTags);
+					this.Add(sPrefix);
+				}
 				str = "";
 
 				int subStart=0, subEnd =0;
@@ -585,7 +595,7 @@ namespace Fenmelor.Forms
 					this.Add(sszz1);
 				else
 				{
-					this.BuildStringsWithStyles1(sszz2);
+					this.BuildStringsWithStyles1(sszz1);
 				}
 
 				iStart = iEnd;
