@@ -738,12 +738,7 @@ namespace Fenmelor
             
             //pfeife sortierung (im string-sinn), aber eher type-weise sortieren (nach aktuellem text)
             countFoundEntries = tbsToAdd.Count;
-            // FoundEntries keeps the sorted order; ScrollDownOneStep and ScrollUpOneStep walk it
-            // by index, so its order must match what the panel shows.
-            FoundEntries = tbsToAdd.Values.ToList(); // und eben sortiert haben
 
-            // Hidden items are removed after FoundEntries was captured, so FoundEntries still
-            // contains them while the rendered window and scrollbar range do not.
             foreach (var item in toHide)
             {
                 if (tbsToAdd.Keys.Contains(item))
@@ -751,6 +746,9 @@ namespace Fenmelor
                     tbsToAdd.Remove(item);
                 }
             }
+            // FoundEntries keeps the sorted order without the hidden items; ScrollDownOneStep and
+            // ScrollUpOneStep walk it by index, so it must match the rendered window and scrollbar range.
+            FoundEntries = tbsToAdd.Values.ToList(); // und eben sortiert haben
             //pass only a certain number of possible pictureboxes, maybe (=> flexibility)
             int iStartPosition = 0;
             int iVariableHeight = m_iPotentialHeight; // 9 Elemente => 280 Pixel
@@ -1285,7 +1283,7 @@ namespace Fenmelor
             }
             var element = lastTextBoxToDispose.m_element;
             //Liste mit den wirklich vorgefundenen Ergebnisboxen durchzaehlen!
-            int iFindElement = FoundEntries.IndexOf(lastTextBoxToDispose);
+            int iFindElement = FoundEntries.FindIndex(tb => tb.m_element == element);
             // The last rendered row is already the last match, so nothing is appended and the
             // window does not move.
             if (iFindElement + 1 >= FoundEntries.Count) // if we can get another element...
@@ -1358,7 +1356,7 @@ namespace Fenmelor
             }
             var element = GetIElement(lastTextBoxToDispose);
             //Suchpattern Liste mit den wirklich vorgefundenen Ergebnisboxen durchzaehlen!
-            int iFindElement = FoundEntries.IndexOf(lastTextBoxToDispose);
+            int iFindElement = FoundEntries.FindIndex(tb => tb.m_element == lastTextBoxToDispose.m_element);
             // The first rendered row is already the first match, so the window cannot move further
             // up.
             if (iFindElement - 1 < 0) // if we can get another element... 
@@ -1461,12 +1459,12 @@ namespace Fenmelor
                     } else {
                         lse.Add(element);
                     }
-                    bool found = false;
+                    bool found = VisibleTypes.Count == 0;
                     foreach (Type storedType in VisibleTypes)
                     {
                         Type type1 = element.GetOrigin().GetType().GetInterfaces().Where(x => x.Equals(storedType)).FirstOrDefault();
                         // Without a requested type every element passes as long as VisibleTypes is
-                        // not empty; an empty VisibleTypes removes every element.
+                        // not empty; an empty VisibleTypes keeps every element.
                         if (type1 != null || requestedType == null)
                         {
                             found = true;
