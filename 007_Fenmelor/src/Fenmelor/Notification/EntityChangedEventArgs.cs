@@ -52,7 +52,7 @@ namespace Fenmelor.Notification
         /// </summary>
         public bool HasEntitiesWithInvalidContext()
         {
-            if (Entities.Where(e => e.Context.Valid == false).Count() > 0)
+            if (Entities.Where(e => e != null && e.Context != null && e.Context.Valid == false).Count() > 0)
             {
                 return true;
             }
