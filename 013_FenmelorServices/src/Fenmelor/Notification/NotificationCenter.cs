@@ -46,6 +46,9 @@ namespace Fenmelor.Notification {
             });
 
             this._entityNotifications.Subscribe(notification => {
+                if (notification.Entity == null) {
+                    return;
+                }
                 // Keyed by the entity's relevant interface, not its concrete class, together with
                 // the action.
                 this._entityNotificationHistory[Tuple.Create(this.GetRelevantInterface(notification.Entity), notification.Action)] = notification;
