@@ -106,7 +106,7 @@ namespace Fenmelor.Reports
             ReportNode node = findNode(id);
             if (node.Nodes.Count > 0)
             {
-                for (int i = 0; i < node.Nodes.Count; i++)
+                for (int i = node.Nodes.Count - 1; i >= 0; i--)
                 {
                     removeNode(((ReportNode)node.Nodes[i]).id);
                 }
