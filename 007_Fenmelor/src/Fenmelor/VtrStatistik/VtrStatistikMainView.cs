@@ -15,40 +15,39 @@ namespace Fenmelor.VtrStatistik {
     /// </summary>
     public class VtrStatistikMainView : UserControl {
         /// <summary>
-        /// These fields are static, so every instance of the view shares the same series, ratios,
-        /// selections, collapse state and init flag. A second view overwrites what the first one
-        /// set.
+        /// These fields belong to each instance of the view, so every view keeps its own series,
+        /// ratios, selections, collapse state and init flag.
         /// </summary>
-        protected static System.Windows.Forms.DataVisualization.Charting.Series[] m_timeSeries;
-        protected static System.Windows.Forms.DataVisualization.Charting.Series m_pieSeries;
-        protected static String[] m_pieStrings;
-        protected static String[] m_pieStringsLang;
-        protected static int m_oldIndexFachstunden;
-        protected static int m_oldIndexWochenstunden;
-        protected static int m_oldIndexStunden;
-        protected static C1.Win.C1FlexGrid.CellStyle m_sOldOdd;
-        protected static C1.Win.C1FlexGrid.CellStyle m_sOldEven;
-        protected static C1.Win.C1FlexGrid.CellStyle m_sNew;
-        protected static bool m_initDone;
+        protected System.Windows.Forms.DataVisualization.Charting.Series[] m_timeSeries;
+        protected System.Windows.Forms.DataVisualization.Charting.Series m_pieSeries;
+        protected String[] m_pieStrings;
+        protected String[] m_pieStringsLang;
+        protected int m_oldIndexFachstunden;
+        protected int m_oldIndexWochenstunden;
+        protected int m_oldIndexStunden;
+        protected C1.Win.C1FlexGrid.CellStyle m_sOldOdd;
+        protected C1.Win.C1FlexGrid.CellStyle m_sOldEven;
+        protected C1.Win.C1FlexGrid.CellStyle m_sNew;
+        protected bool m_initDone;
 
         /// <summary>
         /// Mindesthöhe des Controls
         /// </summary>
-        protected static int m_minHeight;
+        protected int m_minHeight;
 
         /// <summary>
         /// Mindestbreite des Controls
         /// </summary>
-        protected static int m_minWidth;
-        protected static int[] m_fachstundenColumnWidths;
-        protected static int[] m_wochentagsverteilungColumnWidths;
-        protected static int[] m_stundenColumnWidths;
-        protected static double[] m_stundenRatios;
-        protected static double[] m_fachstundenRatios;
-        protected static double[] m_wochentagsverteilungRatios;
-        protected static bool m_timeChartButtonVisible;
-        protected static bool m_fachstundenButtonVisible;
-        protected static bool m_wochentagsverteilungButtonVisible;
+        protected int m_minWidth;
+        protected int[] m_fachstundenColumnWidths;
+        protected int[] m_wochentagsverteilungColumnWidths;
+        protected int[] m_stundenColumnWidths;
+        protected double[] m_stundenRatios;
+        protected double[] m_fachstundenRatios;
+        protected double[] m_wochentagsverteilungRatios;
+        protected bool m_timeChartButtonVisible;
+        protected bool m_fachstundenButtonVisible;
+        protected bool m_wochentagsverteilungButtonVisible;
         private VtrStatistikTheme m_CTheme;
 
         protected DateTime m_startDate;
@@ -103,7 +102,7 @@ namespace Fenmelor.VtrStatistik {
             get { return m_timeSeries; }
             set {
                 m_timeSeries = value;
-                // Stored in the shared static field and handed to the time chart, which is filled
+                // Stored in this view's field and handed to the time chart, which is filled
                 // immediately.
                 timeChart1.series = value;
                 timeChart1.fillChart(value);
@@ -200,8 +199,8 @@ namespace Fenmelor.VtrStatistik {
 
         public VtrStatistikMainView() {
             // The field is set directly because the property setter also writes to timeChart1,
-            // which only exists after InitializeComponent. The shared flag may still be true from
-            // another instance.
+            // which only exists after InitializeComponent. Each instance starts with its own flag
+            // cleared.
             m_initDone = false;
             InitializeComponent();
 
