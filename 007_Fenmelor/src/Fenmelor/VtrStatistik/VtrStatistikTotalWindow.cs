@@ -390,7 +390,7 @@ namespace Fenmelor.VtrStatistik
                         if (lehrer.Equals(vtrStatistikLehrerView1.comboBox1.Items[index]) ||
                             index >= vtrStatistikLehrerView1.comboBox1.Items.Count)
                             break;
-                    if (index < vtrStatistikLehrerView1.comboBox1.Items.Count - 1)
+                    if (index < vtrStatistikLehrerView1.comboBox1.Items.Count)
                         if (vtrStatistikLehrerView1.comboBox1.SelectedItem != vtrStatistikLehrerView1.comboBox1.Items[index])
                         {
                             vtrStatistikLehrerView1.comboBox1.SelectedItem = vtrStatistikLehrerView1.comboBox1.Items[index];
