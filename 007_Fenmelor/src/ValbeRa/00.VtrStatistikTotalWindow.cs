@@ -516,6 +516,10 @@ namespace ValbeRa
                             break;
                         }
                     }
+                    if (i >= this.vtrStatistikLehrerView1.comboBox1.Items.Count)
+                    {
+                        return;
+                    }
                     // Changing the selection returns without switching the view. The switch is
                     // then left to whatever reacts to the combo box selection. setViewTeacher is
                     // called directly only when the item was already selected, because assigning
@@ -558,7 +562,11 @@ namespace ValbeRa
                             break;
                         }
                     }
-                    // The class view is always switched to here, whether or not the selection
+                    if (i >= this.vtrStatistikKlassenView1.comboBox1.Items.Count)
+                    {
+                        return;
+                    }
+                    // For any match the class view is switched to here, whether or not the selection
                     // changed.
                     this.vtrStatistikKlassenView1.comboBox1.SelectedItem = this.vtrStatistikKlassenView1.comboBox1.Items[i];
                     this.setViewClasses();
@@ -574,7 +582,7 @@ namespace ValbeRa
                             break;
                         }
                     }
-                    if (i < this.vtrStatistikLehrerView1.comboBox1.Items.Count - 1)
+                    if (i < this.vtrStatistikLehrerView1.comboBox1.Items.Count)
                     {
                         if (this.vtrStatistikLehrerView1.comboBox1.SelectedItem != this.vtrStatistikLehrerView1.comboBox1.Items[i])
                         {
