@@ -190,8 +190,8 @@ namespace Fenmelor.Forms.UntisGrid
 		}
 		#region Event Handler
 		/// <summary>
-		/// This runs on every mouse press, not only on the icon, so any press clears the sorting
-		/// flag.
+		/// This runs on every mouse press, not only on the icon. Only a press on the icon clears
+		/// the sorting flag.
 		/// </summary>
 		private void C1FlexGridClassic1_BeforeMouseDown(object sender, BeforeMouseDownEventArgs e)
 		{
@@ -228,7 +228,7 @@ namespace Fenmelor.Forms.UntisGrid
 		/// </summary>
 		private bool IsExpandButtonClicked(object sender, C1.Win.C1FlexGrid.BeforeMouseDownEventArgs e)
 		{
-			m_IsSortingAllowed = false;
+			m_IsSortingAllowed = true;
 			// -1 means no expand column is set, or setting it failed.
 			if (m_nCurrentExpandColumnIndex < 0)
 				return false;
@@ -272,6 +272,7 @@ namespace Fenmelor.Forms.UntisGrid
 					catch (Exception ex)
 					{}
 				}
+				m_IsSortingAllowed = false;
 				return true;
 			}
 
