@@ -523,11 +523,17 @@ namespace ValbeRa
                 dataSet = createEmptyDataSet(5, 10);
             }
 
+            ReportDocument oldReport = report;
             report = doc;
             dataSet = set;
 
             report.SetDataSource(dataSet);
             crystalReportViewer1.ReportSource = report;
+            if (oldReport != null && oldReport != doc)
+            {
+                oldReport.Close();
+                oldReport.Dispose();
+            }
         }
 
         /// <summary>
