@@ -705,8 +705,8 @@ namespace ValbeRa
 
         public System.Drawing.Size GetCanvasListePanelSize()
         {
-            var rect = splitContainer1.Panel2.DisplayRectangle;
-            return new System.Drawing.Size(rect.Width, splitContainer1.Panel2.DisplayRectangle.Height);
+            var rect = splitContainer1.Panel1.DisplayRectangle;
+            return new System.Drawing.Size(rect.Width, splitContainer1.Panel1.DisplayRectangle.Height);
         }
 
         public System.Drawing.Size GetCanvasFieldsPanelSize()
