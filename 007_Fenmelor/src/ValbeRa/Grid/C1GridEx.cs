@@ -306,7 +306,7 @@ namespace ValbeRa.Grid
       if (LeftCol != nLeftCol)
         LeftCol = nLeftCol;
 
-      if (nRowSB != nTopRow)
+      if (TopRow != nTopRow)
         TopRow = nTopRow;
 
     }
@@ -466,15 +466,16 @@ namespace ValbeRa.Grid
       // Style name built from the cell's looks with the wanted strike-through, so cells needing
       // the same look share one named style.
       string styleName = GetStyleName(styleNew.BackColor, styleNew.ForeColor, styleNew.Border.Direction, styleNew.Border.Width, styleNew.Border.Color,
-          bStrikeout, styleNew.Font.Name, styleNew.TextAlign, styleNew.ImageAlign, styleNew.Display);
+          bStrikeout, styleNew.Font.Name, styleNew.TextAlign, styleNew.ImageAlign, styleNew.Display)
+          + styleNew.Font.Size + styleNew.Font.Style;
 
       C1.Win.C1FlexGrid.CellStyle gsStrikeoutStyle = this.Styles[styleName];
       if (gsStrikeoutStyle == null)
       {
         gsStrikeoutStyle = this.Styles.Add(styleName, styleNew);
 
-        // The font is set only when the style is first created; font size, bold and italic are not
-        // in the name, so a later cell with the same name gets the font of the first.
+        // The font is set only when the style is first created; font size and style are part of
+        // the name, so a later cell with the same name has the same font as the first.
         System.Drawing.FontStyle fs = System.Drawing.FontStyle.Regular;
 
         if (bStrikeout)
