@@ -66,7 +66,7 @@ namespace Fenmelor.Forms.UntisGrid
             // depends on the current culture).
             string text = Value.ToString("P" + DefaultPrecision);
             if (AbsValueSet)
-                text += " (" + AbsValue.ToString("G" + DefaultPrecision) + ")";
+                text += " (" + AbsValue.ToString("F" + DefaultPrecision) + ")";
             return text;
         }
 
