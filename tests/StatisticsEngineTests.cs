@@ -114,6 +114,11 @@ namespace Fenmelor.Tests
 				Assert.Equal(new double[] { 0, 1, 0, 1, 0 }, Week(teacher.wochentagsverteilungGrid.c1FlexGridClassic1));
 				Assert.Equal(0.5, ((Percentage)schoolClass.wochentagsverteilungGrid.c1FlexGridClassic1[2, 3]).Value);
 				Assert.Equal(new object[] { 1, 4, 1, 1 }, Counts(main.stundenGrid, "STA"));
+
+				// A start picked unchanged in one view still follows a start picked in another view.
+				Pick(teacher.timeChart1.dateTimePicker1, teacher.timeChart1.dateTimePicker1.Value);
+				Pick(main.timeChart1.dateTimePicker1, new DateTime(2025, 9, 1));
+				Assert.Equal(new DateTime(2025, 9, 1).ToOADate(), teacher.timeChart1.chart1.ChartAreas[0].AxisX.Minimum);
 			}
 			finally
 			{

@@ -445,16 +445,22 @@ namespace Fenmelor.Forms.Controls
         {
             allowTimeRangeChangedEvent = true;
             Console.WriteLine("TimeRangeEvents are allowed");
+            if (sender == dateTimePicker1)
+            {
+                dateTimePicker1Open = false;
+            }
+            else
+            {
+                dateTimePicker2Open = false;
+            }
             if (!(oldStart.Equals(this.dateTimePicker1.Value)) || !(oldEnd.Equals(this.dateTimePicker2.Value)))
             {
                 if (sender == dateTimePicker1)
                 {
-                    dateTimePicker1Open = false;
                     dateTimePicker1_ValueChanged(sender, e);
                 }
                 else
                 {
-                    dateTimePicker2Open = false;
                     dateTimePicker2_ValueChanged(sender, e);
                 }
             }
