@@ -725,6 +725,27 @@ namespace ValbeRa
             }
         }
 
+        private void verursachteVertretungenGrid_AfterSort(object sender, SortColEventArgs e)
+        {
+            if (verursachteVertretungenGrid.c1FlexGridClassic1.MouseCol == 0)
+            {
+                for (int i = 0; i < verursachteVertretungenGrid.c1FlexGridClassic1.RowCollection.Count; i++)
+                {
+                    if (verursachteVertretungenGrid.c1FlexGridClassic1.RowCollection[i].IsNode == true)
+                    {
+                        int j = i + 1;
+                        int count = 0;
+                        while (j < verursachteVertretungenGrid.c1FlexGridClassic1.RowCollection.Count && verursachteVertretungenGrid.c1FlexGridClassic1.RowCollection[j].IsNode == false)
+                        {
+                            j++;
+                            count++;
+                        }
+                        verursachteVertretungenGrid.c1FlexGridClassic1.Sort(i + 1, count, (System.Collections.IComparer)myComparer);
+                    }
+                }
+            }
+        }
+
         private void fachvertretungenGrid_AfterSort(object sender, SortColEventArgs e)
         {
         }
@@ -2617,6 +2638,7 @@ namespace ValbeRa
             this.pieChart1.putLegendRight();
 
             this.gehalteneVertretungenGrid.c1FlexGridClassic1.AfterResizeColumn += new RowColEventHandler(this.gehalteneVertretungenGrid_ColResize);
+            this.gehalteneVertretungenGrid.c1FlexGridClassic1.AfterSort += new SortColEventHandler(this.gehalteneVertretungenGrid_AfterSort);
             this.gehalteneVertretungenGrid.c1FlexGridClassic1.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Blue;
             this.gehalteneVertretungenGrid.c1FlexGridClassic1.AllowSelection = false;
 
@@ -2624,7 +2646,7 @@ namespace ValbeRa
             this.verursachteVertretungenGrid.c1FlexGridClassic1.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Blue;
             this.verursachteVertretungenGrid.c1FlexGridClassic1.AllowSelection = false;
             this.verursachteVertretungenGrid.c1FlexGridClassic1.AfterResizeColumn += new RowColEventHandler(this.verursachteVertretungenGrid_ColResize);
-            this.verursachteVertretungenGrid.c1FlexGridClassic1.AfterSort += new SortColEventHandler(this.gehalteneVertretungenGrid_AfterSort);
+            this.verursachteVertretungenGrid.c1FlexGridClassic1.AfterSort += new SortColEventHandler(this.verursachteVertretungenGrid_AfterSort);
 
             this.fachvertretungenGrid.c1FlexGridClassic1.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Blue;
             this.fachvertretungenGrid.c1FlexGridClassic1.AllowSelection = false;
