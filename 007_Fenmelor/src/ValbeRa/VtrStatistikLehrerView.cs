@@ -1018,7 +1018,7 @@ namespace ValbeRa
 				int totalSize = vtr.Count;
 				int totalSize2 = abs.Count;
 				Object[,] currentVtrArray = (Object[,])vtr[o];
-				Object[,] currentAbsArray = (Object[,])abs[o];
+				Object[,] currentAbsArray = abs[o] != null ? (Object[,])abs[o] : new Object[0, 9];
 				Object[,] currentArray = new Object[currentAbsArray.GetLength(0) + currentVtrArray.GetLength(0), 9];
 
 				foreach(String s in pieStrings)
@@ -1035,6 +1035,21 @@ namespace ValbeRa
 							currentArray[index, 6] = currentVtrArray[i, 5]; // Klasse
                             currentArray[index, 7] = currentVtrArray[i, 6]; // Periode
 							currentArray[index, 8] = currentVtrArray[i, 7]; // AbsGrund
+							index++;
+						}
+					}
+					for (int i = 0; i < currentAbsArray.GetLength(0); i++)
+					{
+						if (currentAbsArray[i, 7].ToString().Equals(s))
+						{
+							currentArray[index, 0] = currentAbsArray[i, 1]; // Datum
+							currentArray[index, 1] = currentAbsArray[i, 0]; // Name
+							currentArray[index, 2] = currentAbsArray[i, 2]; // Fach
+							currentArray[index, 4] = currentAbsArray[i, 3]; // Vetretung
+							currentArray[index, 5] = currentAbsArray[i, 4]; // Raum
+							currentArray[index, 6] = currentAbsArray[i, 5]; // Klasse
+							currentArray[index, 7] = currentAbsArray[i, 6]; // Periode
+							currentArray[index, 8] = currentAbsArray[i, 7]; // AbsGrund
 							index++;
 						}
 					}
