@@ -765,8 +765,8 @@ namespace ValbeRa
         /// <summary>
         /// Selects the teacher row whose column 0 equals column 1 of the selected class row,
         /// keeping the teacher grid's current column. The first match wins, and without a match the
-        /// selection stays as it is. ToString is called on the selected class row's column 1, so
-        /// that cell must hold a value.
+        /// selection stays as it is. An empty column 1 in the selected class row also leaves the
+        /// selection as it is.
         /// </summary>
         private void adaptStundenToFachstunden()
         {
@@ -775,7 +775,12 @@ namespace ValbeRa
                 int oldSelectionFachstunden;
                 string value;
                 oldSelectionFachstunden = fachstundenGrid.c1FlexGridClassic1.Selection.r1;
-                value = (fachstundenGrid.c1FlexGridClassic1.GetData(oldSelectionFachstunden, 1)).ToString();
+                object cell = fachstundenGrid.c1FlexGridClassic1.GetData(oldSelectionFachstunden, 1);
+                if (cell == null)
+                {
+                    return;
+                }
+                value = cell.ToString();
                 int rows = stundenGrid.c1FlexGridClassic1.Rows;
                 for (int i = 1; i < rows; i++)
                 {
@@ -856,19 +861,12 @@ namespace ValbeRa
 
         /// <summary>
         /// Redraws both charts from the stored static series and pie strings, and does nothing
-        /// before setInitDone. The teacher grid selection must point at a row with a value in
-        /// column 0, because that cell is read and converted here.
+        /// before setInitDone.
         /// </summary>
         public void updateCharts()
         {
             if (initDone)
             {
-                int oldSelectionStunden;
-                string filter;
-
-                oldSelectionStunden = stundenGrid.c1FlexGridClassic1.Selection.r1;
-                filter = (stundenGrid.c1FlexGridClassic1.GetData(oldSelectionStunden, 0)).ToString();
-
                 Series[] temp = timeSeries;
                 timeChart1.fillChart(temp);
                 Series temp2 = pieSeries;
