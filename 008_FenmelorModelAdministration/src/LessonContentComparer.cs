@@ -50,9 +50,13 @@ namespace Fenmelor.Model.Administration
 				{
 					return -1;
 				}
-				// Different subjects with the same name compare as 0 here and fall through only by
-				// returning.
-				return x.Subject.Name.CompareTo(y.Subject.Name);
+				// Different subjects with the same name compare as 0 here and fall through to the
+				// later fields.
+				diff = x.Subject.Name.CompareTo(y.Subject.Name);
+				if (diff != 0)
+				{
+					return diff;
+				}
 			}
 
 			//Compare student group
