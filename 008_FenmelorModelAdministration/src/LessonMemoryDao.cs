@@ -133,8 +133,13 @@ namespace Fenmelor.Model.Administration
 				{
 					throw new LessonNotFoundException();
 				}
-				// Replacing by Id leaves the old identity hash entry in place if the hash has
-				// changed.
+				// The old identity hash entry is removed before replacing by Id, in case the hash
+				// has changed.
+				var oldHash = _lessons[lesson.Id].IdentityHash();
+				if (_identityHashLessons.ContainsKey(oldHash) && ReferenceEquals(_identityHashLessons[oldHash], _lessons[lesson.Id]))
+				{
+					_identityHashLessons.Remove(oldHash);
+				}
 				_lessons[lesson.Id] = Clone(lesson);
 				_identityHashLessons[lesson.IdentityHash()] = _lessons[lesson.Id];
 			}
