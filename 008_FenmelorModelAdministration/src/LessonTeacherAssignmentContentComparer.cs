@@ -35,7 +35,11 @@ namespace Fenmelor.Model.Administration
 				{
 					return -1;
 				}
-				return x.Teacher.Name.CompareTo(y.Teacher.Name);
+				diff = x.Teacher.Name.CompareTo(y.Teacher.Name);
+				if (diff != 0)
+				{
+					return diff;
+				}
 			}
 
 			//Compare weekly periods
