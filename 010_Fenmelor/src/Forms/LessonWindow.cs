@@ -145,7 +145,7 @@ namespace Fenmelor.Forms
             // The form is shown before the data has loaded. Populate runs on the UI thread once
             // both fetches finish.
             var lessons = await GetLessonsAndAssignments();
-            Form.Invoke(new Action(() => Populate(lessons)));
+            Form?.Invoke(new Action(() => { if (Form != null) { Populate(lessons); } }));
         }
 
         private void Grid_CellClick(object sender, CellEventArgs e)
@@ -445,9 +445,10 @@ namespace Fenmelor.Forms
             var assignments = lessons.Select(ls => LessonService.Instance.GetTeacherAssignmentsByLesson(ls)).ToList();
             var lessonDict = (lessons.Zip(assignments)).ToDictionary(x => x.Item1, x => x.Item2);
 
-            Form.Invoke(new Action(() =>
+            Form?.Invoke(new Action(() =>
             {
-                var grid = Form.Grid;
+                var grid = Form?.Grid;
+                if (grid == null) { return; }
                 foreach (var lesson in lessonDict)
                 {
                     var lessonRow = -1;
