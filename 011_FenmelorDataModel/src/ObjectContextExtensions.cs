@@ -141,14 +141,14 @@ namespace Fenmelor.DataModel
         }
 
         /// <summary>
-        /// Any resource type is matched by name alone, so a teacher and a room that share a name
-        /// can stand in for each other here.
+        /// A resource is matched by name among the resources that are instances of the requested
+        /// type.
         /// </summary>
         public static IElement GetElement(this IObjectContext context, Type type, string name)
         {
             if (typeof(ISchedulableResource).IsAssignableFrom(type))
             {
-                return context.GetElement<ISchedulableResource>(name) as IElement;
+                return context.SchedulableResources.FirstOrDefault<ISchedulableResource>(resource => type.IsInstanceOfType(resource) && (((IElement)resource).Name == name)) as IElement;
             }
             if (type == typeof(ISubject))
             {
