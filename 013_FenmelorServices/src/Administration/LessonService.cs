@@ -380,7 +380,7 @@ namespace Fenmelor.Services.Administration {
 				var assignments = new RangeCollection<LessonTeacherAssignmentRange, LocalDate>(rangeResolver);
 
 				ttLessons.ForEach(ttLesson => {
-					LuxembourgAccountingData luxData = ttLesson.LuxembourgAccounting ?? new LuxembourgAccountingData(ttLesson.LuxembourgAccounting);
+					LuxembourgAccountingData luxData = ttLesson.LuxembourgAccounting == null ? new LuxembourgAccountingData() : new LuxembourgAccountingData(ttLesson.LuxembourgAccounting);
 					var range = new LessonTeacherAssignmentRange(new LessonTeacherAssignment() {
 						DateRange = new DateRange(ttLesson.ValidDateRange),
 						Lesson = lesson,
