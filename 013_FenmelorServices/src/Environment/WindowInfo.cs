@@ -79,7 +79,7 @@ namespace Fenmelor.Services.Environment
 
         public override int GetHashCode()
         {
-            return Name.GetHashCode() ^ Top.GetHashCode() ^ Left.GetHashCode() ^ Width.GetHashCode() ^ Height.GetHashCode() ^ Parameters.GetHashCode();
+            return Name.GetHashCode() ^ Top.GetHashCode() ^ Left.GetHashCode() ^ Width.GetHashCode() ^ Height.GetHashCode() ^ Parameters.Aggregate(0, (h, p) => h ^ (p.Key.GetHashCode() * 31 + (p.Value?.GetHashCode() ?? 0)));
 
         }
     }
