@@ -79,6 +79,7 @@ public partial class CPelratroGridC1FlexMultiButtonControl : UserControl
                 var pen = new Pen(m_separatorColor);
                 pen.Width = 1f;
                 e.Graphics.DrawLine(pen, point, point2);
+                pen.Dispose();
                 ++num;
             } while (num < this.m_arButtons.Count);
         }
