@@ -66,12 +66,20 @@ namespace Fenmelor.MFC.DataModel
             IClass other = obj as IClass;
             if (other != null)
             {
-                // GetHashCode stays address based, so name-equal wrappers may hash differently in
-                // dictionaries.
+                // GetHashCode is name based, so name-equal wrappers hash alike in dictionaries.
                 if (other.Name.Equals(Name))
                     return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// Returns a hash code based on the short name, consistent with <see cref="Equals(object)" />.
+        /// </summary>
+        /// <returns>A hash code for this instance.</returns>
+        public override int GetHashCode()
+        {
+            return Name != null ? Name.GetHashCode() : 0;
         }
 
         #endregion
