@@ -235,7 +235,7 @@ namespace Fenmelor.MFC.DataModel
 					// Only yearly lessons report a yearly count; all others give zero.
 					if (this.Type == LessonType.YearlyPeriods)
 					{
-						result = (*(short*)((byte*)this.m_pObject + 682 / sizeof(byte)));
+						result = (*(short*)((byte*)this.m_pObject + 678 / sizeof(byte)));
 					}
 					else
 					{
