@@ -55,8 +55,8 @@ namespace Fenmelor.MFC.DataModel
         }
 
         /// <summary>
-        /// Equal to any ITTDescription with the same case sensitive Name. GetHashCode is still
-        /// address based, so equal names can hash differently.
+        /// Equal to any ITTDescription with the same case sensitive Name. GetHashCode is derived
+        /// from Name, so equal names hash alike.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -69,6 +69,11 @@ namespace Fenmelor.MFC.DataModel
                 }
             }
             return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return Name != null ? Name.GetHashCode() : 0;
         }
     }
 }
