@@ -33,6 +33,7 @@ namespace Fenmelor.MFC.DataModel
             switch (op)
             {
                 case ValueOperator.NotSet:
+                    return NetUtils.GetGlobalValueUnit(false);
                 case ValueOperator.Ratio:
                 case ValueOperator.Multiplier:
                     return ValueUnit.One;
