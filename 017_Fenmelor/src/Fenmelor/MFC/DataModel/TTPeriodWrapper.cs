@@ -161,13 +161,18 @@ namespace Fenmelor.MFC.DataModel
 		}
 
 		/// <summary>
-		/// Matches only ITTMinutPeriod instances with the same Id, so two plain period wrappers
-		/// never compare equal here. GetHashCode also uses Id.
+		/// Matches ITTMinutPeriod instances and period wrappers with the same Id. GetHashCode also
+		/// uses Id.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
 			ITTMinutPeriod tTMinutPeriod = obj as ITTMinutPeriod;
 			if (tTMinutPeriod != null && tTMinutPeriod.Id == Id)
+			{
+				return (byte)1 != 0;
+			}
+			TTPeriodWrapper tTPeriodWrapper = obj as TTPeriodWrapper;
+			if (tTPeriodWrapper != null && tTPeriodWrapper.Id == Id)
 			{
 				return (byte)1 != 0;
 			}
