@@ -65,6 +65,10 @@ namespace Fenmelor.Tests
 			german.SchedulingUnit.BackColor = Color.Red;
 			Assert.Equal("Lab", lessons.GetLessonById(german.Id).Text1);
 			Assert.Equal(Color.Red.ToArgb(), lessons.GetLessonById(german.Id).SchedulingUnit.BackColor.Value.ToArgb());
+			// 2.5 periods a week, then 3: the lesson has 3, no half period left over.
+			german.SchedulingUnit.WeeklyPeriods = 2.5m;
+			german.SchedulingUnit.WeeklyPeriods = 3;
+			Assert.Equal(3m, lessons.GetLessonById(german.Id).SchedulingUnit.WeeklyPeriods);
 			TTTeacherService.Instance.DeleteTeacher(TTTeacherService.Instance.GetTeacherByName("Ann"));
 			Assert.Equal("Bob", Names(TeacherService.Instance.GetAllTeachers(), t => t.Name));
 		}

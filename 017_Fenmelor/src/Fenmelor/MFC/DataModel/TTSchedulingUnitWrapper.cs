@@ -224,6 +224,7 @@ namespace Fenmelor.MFC.DataModel
                 }
                 else
                 {
+                    NativeObject->m_bModified &= unchecked((byte)-3);
                     NativeObject->m_iPerAnz = (short)value;
                 }
 
