@@ -109,8 +109,8 @@ namespace Fenmelor.MFC.Services
             decimal divisor = 0m;
             // Runs first so a wrong unit throws even for the zero-value path.
             valueUnit2 = CheckThrowUnit(valueUnit);
-            // lesson.Teacher may be null, which makes this call throw a NullReferenceException.
-            if (!lesson.Teacher.Equals(teacher))
+            // lesson.Teacher may be null; such a lesson has no teacher share and yields zero.
+            if (lesson.Teacher == null || !lesson.Teacher.Equals(teacher))
             {
                 return Value.Fixed((decimal)noValue, valueUnit2, LingNet.Instance.Txt(0x2b31, 2));
             }
