@@ -506,6 +506,10 @@ namespace Fenmelor.MFC.Window
         /// </summary>
         public unsafe static String GetStandardLinkNameForSp(CSp* pSp)
         {
+            if (pSp == null)
+            {
+                return "";
+            }
             sbyte c2 = *((sbyte*)pSp + 0xE);
             switch (c2)
             {
