@@ -72,7 +72,7 @@ namespace Fenmelor.Printing
         }
         public unsafe CListe* m_pListe
         {
-            get { return Module1.pListe; } set { _pListe = value; }
+            get { return _pListe; } set { _pListe = value; }
         }
     }
 }
