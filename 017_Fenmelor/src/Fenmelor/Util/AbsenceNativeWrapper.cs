@@ -64,9 +64,8 @@ namespace Fenmelor.Util
         public override int GetHashCode()
         {
             IntPtr nativeAddress = GetNativeAddress();
-            // Address truncated to 32 bits for hashing; ToInt32 throws once the address exceeds
-            // the Int32 range.
-            return nativeAddress.ToInt32();
+            // Hash derived from the full native address, valid for any pointer width.
+            return nativeAddress.GetHashCode();
         }
 
         /// <summary>
