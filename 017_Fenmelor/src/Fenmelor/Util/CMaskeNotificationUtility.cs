@@ -97,7 +97,7 @@ namespace Fenmelor.Util
         }
         public unsafe static void RegisterCallback(System.Type entityType, CMaskeVtr* pTarget, CallbackDelegates.EntityCallback pCallbackFct, int bNotifyMyself)
         {
-            RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+            RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
         }
         /// <summary>
         /// The observer is built before subscribing so the subscription can be stored on it. With a
@@ -243,7 +243,7 @@ namespace Fenmelor.Util
         }
         public unsafe static void RegisterCallback(string customNotificationName, CMaskeVm* pTarget, CallbackDelegates.CustomCallback pCallbackFct, int bNotifyMyself)
         {
-            RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+            RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
         }
         /// <summary>
         /// Subscribes to custom notifications filtered by name. A non-null control makes delivery
