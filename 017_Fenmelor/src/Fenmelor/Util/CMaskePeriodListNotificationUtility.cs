@@ -101,7 +101,7 @@ namespace Fenmelor.Util
         }
         public unsafe static void RegisterCallback(string customNotificationName, CMaskePeriodList* pTarget, CallbackDelegates.PeriodListCallback pCallbackFct, int bNotifyMyself)
         {
-            RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+            RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
         }
         /// <summary>
         /// This overload handles name-filtered custom notifications. A non-null control marshals
@@ -128,7 +128,7 @@ namespace Fenmelor.Util
         }
         public unsafe static void RegisterCallback(System.Type entityType, CMaskePeriodList* pTarget, CallbackDelegates.PeriodListCallback pCallbackFct, int bNotifyMyself)
         {
-            RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+            RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
         }
         /// <summary>
         /// This overload handles type-filtered entity notifications for the same native target
