@@ -145,7 +145,7 @@ namespace Fenmelor.Util
         public override int GetHashCode()
         {
             IntPtr intPtr = GetNativeAddress();
-            return intPtr.ToInt32();
+            return intPtr.GetHashCode();
         }
 
         #endregion
@@ -261,7 +261,7 @@ namespace Fenmelor.Util
         }
         public unsafe static void RegisterCallback(System.Type entityType, CPaGrid* pTarget, CallbackDelegates.PaGridCallback pCallbackFct, int bNotifyMyself)
         {
-            RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+            RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
         }
         public unsafe static void RegisterCallback(System.Type entityType, CPaGrid* pTarget, CallbackDelegates.PaGridCallback pCallbackFct, int bNotifyMyself, Control observeOnControl)
         {
