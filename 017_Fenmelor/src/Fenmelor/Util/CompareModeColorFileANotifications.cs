@@ -109,7 +109,7 @@ namespace Fenmelor.Util
 
         public static unsafe void RegisterCallback(string customNotificationName, CCompareModeColorFileA* pTarget, CallbackDelegates.CompareModeColorFileACallback pCallbackFct, int bNotifyMyself)
         {
-            CompareModeColorFileANotifications.RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+            CompareModeColorFileANotifications.RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
         }
 
         public static unsafe void RegisterCallback(string customNotificationName, CCompareModeColorFileA* pTarget, CallbackDelegates.CompareModeColorFileACallback pCallbackFct, int bNotifyMyself, Control observeOnControl)
