@@ -109,7 +109,7 @@ namespace Fenmelor.Util
 
         public static unsafe void RegisterCallback(string customNotificationName, CCompareModeColorFileB* pTarget, CallbackDelegates.CompareModeColorFileBCallback pCallbackFct, int bNotifyMyself)
         {
-            CompareModeColorFileBNotifications.RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+            CompareModeColorFileBNotifications.RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
         }
 
         public static unsafe void RegisterCallback(string customNotificationName, CCompareModeColorFileB* pTarget, CallbackDelegates.CompareModeColorFileBCallback pCallbackFct, int bNotifyMyself, Control observeOnControl)
