@@ -110,7 +110,7 @@ namespace Fenmelor.Util
 
         public static unsafe void RegisterCallback(string customNotificationName, CCompareTermsList* pTarget, CallbackDelegates.CompareTermsListCallback pCallbackFct, int bNotifyMyself)
         {
-            CompareTermsListNotifications.RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+            CompareTermsListNotifications.RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
         }
 
         /// <summary>
