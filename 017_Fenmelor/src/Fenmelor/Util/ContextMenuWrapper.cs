@@ -129,7 +129,7 @@ namespace Fenmelor.Util
         public override int GetHashCode()
         {
             IntPtr intPtr = GetNativeAddress();
-            return intPtr.ToInt32();
+            return intPtr.GetHashCode();
         }
 
         #endregion
