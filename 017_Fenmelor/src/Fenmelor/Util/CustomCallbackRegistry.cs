@@ -96,8 +96,7 @@ namespace Fenmelor.Util
 
 		public static unsafe void RegisterCallback(string customNotificationName, CGPExtStatusBarUMatrix* pTarget, CallbackDelegates.UMatrixStatusBarNotificationCallback pCallbackFct, int bNotifyMyself)
 		{
-			// bNotifyMyself is not forwarded here; 0 is always passed.
-			RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		/// <summary>
