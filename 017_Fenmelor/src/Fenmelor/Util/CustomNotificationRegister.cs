@@ -20,7 +20,7 @@ namespace Fenmelor.Util {
 
 		public unsafe static void RegisterCallback(string customNotificationName, CActiveTerm* pTarget, CallbackDelegates.ActiveTermCallback pCallbackFct, int bNotifyMyself)
 		{
-			RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		/// <summary>
@@ -53,7 +53,7 @@ namespace Fenmelor.Util {
 
 		public unsafe static void RegisterCallback(Type entityType, CActiveTerm* pTarget, CallbackDelegates.ActiveTermCallback pCallbackFct, int bNotifyMyself)
 		{
-			RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		/// <summary>
@@ -226,7 +226,7 @@ namespace Fenmelor.Util {
 
 		public unsafe static void RegisterCallback(string customNotificationName, CActiveCompareData* pTarget, CallbackDelegates.ActiveCompareDataCallback pCallbackFct, int bNotifyMyself)
 		{
-			RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		/// <summary>
@@ -369,7 +369,7 @@ namespace Fenmelor.Util {
 
 		public unsafe static void RegisterCallback(string customNotificationName, CActiveDepartment* pTarget, CallbackDelegates.ActiveDepartmentCallback pCallbackFct, int bNotifyMyself)
 		{
-			RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		/// <summary>
@@ -521,7 +521,7 @@ namespace Fenmelor.Util {
 
 		public unsafe static void RegisterCallback(string customNotificationName, CDepartment* pTarget, CallbackDelegates.IndicatorDepartmentCallback pCallbackFct, int bNotifyMyself)
 		{
-			RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		/// <summary>
@@ -660,7 +660,7 @@ namespace Fenmelor.Util {
 
 		public unsafe static void RegisterCallback(Type entityType, CClassLevelMenu* pTarget, CallbackDelegates.ClassLevelMenuCallback pCallbackFct, int bNotifyMyself)
 		{
-			RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		/// <summary>
@@ -802,7 +802,7 @@ namespace Fenmelor.Util {
 
 		public unsafe static void RegisterCallback(Type entityType, CTerm* pTarget, CallbackDelegates.IndicatorTermCallback pCallbackFct, int bNotifyMyself)
 		{
-			RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		/// <summary>
