@@ -104,7 +104,7 @@ namespace Fenmelor.Util
     public override int GetHashCode()
     {
       // Hashes the same address Equals compares, so equal wrappers hash alike.
-      return GetNativeAddress().ToInt32();
+      return GetNativeAddress().GetHashCode();
     }
 
 
