@@ -613,6 +613,10 @@ namespace Fenmelor.Util
                                                                         {
                                                                             c = '#';
                                                                         }
+                                                                        else if (type == typeof(IDepartment) || type == typeof(DepartmentWrapper))
+                                                                        {
+                                                                            c = 'M';
+                                                                        }
                                                                     }
                                                                 }
                                                             }
