@@ -22,7 +22,7 @@ namespace Fenmelor.Util {
 
         public unsafe static void RegisterCallback(string customNotificationName, CDepartmentsList* pTarget, CallbackDelegates.DepartmentsCallback pCallbackFct, int bNotifyMyself)
         {
-            DepartmentsNotificationBinder.RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+            DepartmentsNotificationBinder.RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
         }
 
         /// <summary>
