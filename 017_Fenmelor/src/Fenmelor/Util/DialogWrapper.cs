@@ -81,11 +81,11 @@ namespace Fenmelor.Util {
       return false;
     }
     /// <summary>
-    /// ToInt32 throws OverflowException on 64-bit addresses above the int range.
+    /// Derived from the native address, consistent with Equals.
     /// </summary>
     public override int GetHashCode() {
       IntPtr addr = GetNativeAddress();
-      return addr.ToInt32();
+      return addr.GetHashCode();
     }
     public unsafe CPelratroDialog* NativeObject {
       get {
