@@ -93,8 +93,7 @@ namespace Fenmelor.Util
 
 		public static unsafe void RegisterCallback(Type entityType, CUntVorschlag* pTarget, CallbackDelegates.UntVorschlagNotificationCallback pCallbackFct, int bNotifyMyself)
 		{
-			// bNotifyMyself is not forwarded here; 0 is always passed.
-			RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		/// <summary>
