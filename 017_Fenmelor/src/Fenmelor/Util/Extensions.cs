@@ -260,7 +260,7 @@ return false;
 		{
 global::System.IntPtr nativeAddress;
 nativeAddress = GetNativeAddress ();
-return (int)(nativeAddress);
+return unchecked((int)(nativeAddress.ToInt64 ()));
 		}
 		unsafe public global::CElement *NativeObject
 		{
