@@ -23,7 +23,7 @@ internal partial class FormEntityCallbacks
     
     public static unsafe void RegisterCallback(Type entityType, global::CKSWForm* pTarget, CallbackDelegates.FormCallback pCallbackFct, int bNotifyMyself)
     {
-        RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+        RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
     }
 
     /// <summary>
