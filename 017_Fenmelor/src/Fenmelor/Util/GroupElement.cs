@@ -468,6 +468,11 @@ namespace Fenmelor.MFC.DataModel
 			}
 			return false;
 		}
+
+		public override int GetHashCode()
+		{
+			return Name.GetHashCode();
+		}
 	}
 	public class EventWrapper : NativeEventWrapper, IEvent, Fenmelor.DataModel.IEvent
 	{
