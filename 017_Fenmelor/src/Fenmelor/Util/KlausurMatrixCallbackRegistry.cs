@@ -112,7 +112,7 @@ namespace Fenmelor.Util
 
 		public unsafe static void RegisterCallback(string customNotificationName, CKlausurMatrixView* pTarget, CallbackDelegates.KlausurCallbackDelegate pCallbackFct, int bNotifyMyself)
 		{
-			RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		public unsafe static void RegisterCallback(string customNotificationName, CKlausurMatrixView* pTarget, CallbackDelegates.KlausurCallbackDelegate pCallbackFct, int bNotifyMyself, Control observeOnControl)
@@ -139,7 +139,7 @@ namespace Fenmelor.Util
 
 		public unsafe static void RegisterCallback(Type entityType, CKlausurMatrixView* pTarget, CallbackDelegates.KlausurCallbackDelegate pCallbackFct, int bNotifyMyself)
 		{
-			RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		public unsafe static void RegisterCallback(Type entityType, CKlausurMatrixView* pTarget, CallbackDelegates.KlausurCallbackDelegate pCallbackFct, int bNotifyMyself, Control observeOnControl)
