@@ -106,7 +106,7 @@ namespace Fenmelor.Util
 
         public static unsafe void RegisterCallback(string customNotificationName, CMaskMenuFormats* pTarget, CallbackDelegates.MaskMenuFormatsCallback pCallbackFct, int bNotifyMyself)
         {
-            MaskMenuFormatsNotifications.RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+            MaskMenuFormatsNotifications.RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
         }
 
         /// <summary>
