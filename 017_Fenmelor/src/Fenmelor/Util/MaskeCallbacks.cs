@@ -24,7 +24,7 @@ internal partial class MaskeCallbacks
     
     public static unsafe void RegisterCallback(string customNotificationName, global::CMaske* pTarget, CallbackDelegates.MaskeCallback pCallbackFct, int bNotifyMyself)
     {
-        RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+        RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
     }
 
     /// <summary>
@@ -51,7 +51,7 @@ internal partial class MaskeCallbacks
     
     public static unsafe void RegisterCallback(Type entityType, global::CMaske* pTarget, CallbackDelegates.MaskeCallback pCallbackFct, int bNotifyMyself)
     {
-        RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+        RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
     }
 
     /// <summary>
