@@ -18,7 +18,7 @@ internal partial class MaskeUntCallbacks
     /// </summary>
     public static unsafe void RegisterCallback(string customNotificationName, global::CMaskeUnt* pTarget, CallbackDelegates.MaskeUntCallback pCallbackFct, int bNotifyMyself)
     {
-        RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+        RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
     }
 
     /// <summary>
@@ -43,7 +43,7 @@ internal partial class MaskeUntCallbacks
     
     public static unsafe void RegisterCallback(Type entityType, global::CMaskeUnt* pTarget, CallbackDelegates.MaskeUntCallback pCallbackFct, int bNotifyMyself)
     {
-        RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+        RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
     }
 
     /// <summary>
