@@ -104,11 +104,11 @@ namespace Fenmelor.Util {
     }
 
     /// <summary>
-    /// ToInt32 throws OverflowException in a 64-bit process when the address exceeds the int range.
+    /// Hashes the native address, so wrappers that compare equal share a hash code.
     /// </summary>
     public override int GetHashCode() {
       IntPtr addr=GetNativeAddress();
-      return(addr.ToInt32());
+      return(addr.GetHashCode());
     }
 
 
