@@ -63,7 +63,7 @@ namespace Fenmelor.Util {
 		public override int GetHashCode()
 		{
 			IntPtr a = GetNativeAddress();
-			return a.ToInt32();
+			return a.GetHashCode();
 		}
 
 		public unsafe CObject* NativeObject
