@@ -76,9 +76,8 @@ namespace Fenmelor.Util
         public override int GetHashCode()
         {
             IntPtr ptr = GetNativeAddress();
-            // ToInt32 throws OverflowException in a 64-bit process if the address exceeds the int
-            // range.
-            return ptr.ToInt32();
+            // The hash derives from the full native address, consistent with Equals.
+            return ptr.GetHashCode();
         }
 
         public CAbsenzGrund* NativeObject
