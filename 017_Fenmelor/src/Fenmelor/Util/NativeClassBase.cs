@@ -96,9 +96,8 @@ namespace Fenmelor.Util
         /// <returns>A hash code for this instance.</returns>
         public override int GetHashCode()
         {
-            // Hash code follows the address; ToInt32 overflows for addresses above the int range
-            // in 64-bit processes.
-            return GetNativeAddress().ToInt32();
+            // Hash code follows the address, truncated to the low 32 bits in 64-bit processes.
+            return unchecked((int)GetNativeAddress().ToInt64());
         }
 
         /// <summary>
