@@ -74,8 +74,8 @@ namespace Fenmelor.Util
 		public override int GetHashCode()
 		{
 			IntPtr ptr = GetNativeAddress();
-			// ToInt32 overflows for addresses above the int range in a 64-bit process.
-			return ptr.ToInt32();
+			// Hashes the full native address, so 64-bit addresses are handled.
+			return ptr.GetHashCode();
 		}
 		public virtual unsafe IntPtr GetNativeAddress()
 		{
