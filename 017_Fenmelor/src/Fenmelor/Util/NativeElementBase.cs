@@ -98,9 +98,9 @@ namespace Fenmelor.Util
         /// <returns>A hash code for this instance.</returns>
         public override int GetHashCode()
         {
-            // ToInt32 throws OverflowException in a 64-bit process when the address exceeds the
-            // int range.
-            return GetNativeAddress().ToInt32();
+            // IntPtr.GetHashCode folds the full address into an int in both 32-bit and 64-bit
+            // processes.
+            return GetNativeAddress().GetHashCode();
         }
 
         /// <summary>
