@@ -140,9 +140,9 @@ namespace Fenmelor.Util
 		/// <returns>Hash code.</returns>
 		public override int GetHashCode()
 		{
-            // IntPtr.ToInt32 throws OverflowException on a 64-bit process when the address does
-            // not fit in 32 bits. Equal wrappers share an address, so their hash codes match.
-            return GetNativeAddress().ToInt32();
+            // IntPtr.GetHashCode folds a 64-bit address into 32 bits without overflowing.
+            // Equal wrappers share an address, so their hash codes match.
+            return GetNativeAddress().GetHashCode();
 		}
 
 		/// <summary>
