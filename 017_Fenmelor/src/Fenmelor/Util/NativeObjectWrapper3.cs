@@ -79,8 +79,8 @@ namespace Fenmelor.Util
         public override int GetHashCode()
         {
             IntPtr nativeAddress = GetNativeAddress();
-            // ToInt32 throws on a 64-bit process when the address exceeds the Int32 range.
-            return nativeAddress.ToInt32();
+            // The hash uses the full address, so it also works for 64-bit addresses.
+            return nativeAddress.GetHashCode();
         }
 
         /// <summary>
