@@ -69,9 +69,8 @@ namespace Fenmelor.Util
 		public override int GetHashCode()
 		{
 			IntPtr ptr = GetNativeAddress();
-			// ToInt32 throws OverflowException on a 64-bit process when the address exceeds the
-			// int range.
-			return ptr.ToInt32();
+			// IntPtr.GetHashCode folds the full address, so it is safe on a 64-bit process.
+			return ptr.GetHashCode();
 		}
 		public virtual unsafe IntPtr GetNativeAddress()
 		{
