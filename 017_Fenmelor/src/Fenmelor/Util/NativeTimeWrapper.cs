@@ -140,13 +140,13 @@ namespace Fenmelor.Util
 		}
 
 		/// <summary>
-		/// Only the low 32 bits of the address are used, so on a 64-bit process ToInt32 can throw
-		/// for high addresses.
+		/// Only the low 32 bits of the address are used, so on a 64-bit process the high bits are
+		/// dropped.
 		/// </summary>
 		public override int GetHashCode()
 		{
 			IntPtr nativeAddress = GetNativeAddress();
-			return nativeAddress.ToInt32();
+			return unchecked((int)nativeAddress.ToInt64());
 		}
 
 		public void Dispose()
