@@ -114,12 +114,11 @@ namespace Fenmelor.Util
         }
 
         /// <summary>
-        /// ToInt32 throws OverflowException in a 64-bit process once the address exceeds the Int32
-        /// range.
+        /// Hashes the full native address, so it matches Equals in 32-bit and 64-bit processes.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.GetNativeAddress().ToInt32();
+            return this.GetNativeAddress().GetHashCode();
         }
 
         public unsafe NativeModel* NativeObject
