@@ -17,10 +17,10 @@ namespace Fenmelor.Util {
     }
 
     /// <summary>
-    /// bNotifyMyself is dropped; 0 is passed.
+    /// bNotifyMyself is passed on; no UI control is used.
     /// </summary>
     public static unsafe void RegisterCallback(String customNotificationName, CClassLevelEntry* pTarget, CallbackDelegates.EntityNotificationCallback pCallbackFct, int bNotifyMyself) {
-      RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+      RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
     }
 
     /// <summary>
@@ -52,10 +52,10 @@ namespace Fenmelor.Util {
     }
 
     /// <summary>
-    /// bNotifyMyself is not forwarded here either.
+    /// bNotifyMyself is passed on here too; no UI control is used.
     /// </summary>
     public static unsafe void RegisterCallback(Type entityType, CClassLevelEntry* pTarget, CallbackDelegates.EntityNotificationCallback pCallbackFct, int bNotifyMyself) {
-      RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+      RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
     }
 
     /// <summary>
