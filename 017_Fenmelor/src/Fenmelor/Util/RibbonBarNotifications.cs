@@ -106,7 +106,7 @@ namespace Fenmelor.Util
 
         public static unsafe void RegisterCallback(string customNotificationName, CRibbonBar* pTarget, CallbackDelegates.RibbonBarCallback pCallbackFct, int bNotifyMyself)
         {
-            RibbonBarNotifications.RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+            RibbonBarNotifications.RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
         }
 
         /// <summary>
