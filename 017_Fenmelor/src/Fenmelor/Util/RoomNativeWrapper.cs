@@ -65,9 +65,8 @@ namespace Fenmelor.Util
         public override int GetHashCode()
         {
             IntPtr nativeAddress = GetNativeAddress();
-            // Hash is the address truncated to 32 bits; on a 64-bit process ToInt32 throws once
-            // the address exceeds that range.
-            return nativeAddress.ToInt32();
+            // Hash is derived from the full address, so wrappers that compare equal hash equally.
+            return nativeAddress.GetHashCode();
         }
 
         public unsafe CURaum* NativeObject
