@@ -134,7 +134,7 @@ namespace Fenmelor.Util
         {
             IntPtr nativeAddress = this.GetNativeAddress();
             // The hash comes from the same address that Equals compares.
-            return nativeAddress.ToInt32();
+            return nativeAddress.GetHashCode();
         }
 
         /// <summary>
