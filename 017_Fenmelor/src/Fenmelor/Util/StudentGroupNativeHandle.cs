@@ -88,7 +88,7 @@ namespace Fenmelor.Util
         }
         public override int GetHashCode()
         {
-            return GetNativeAddress().ToInt32();
+            return GetNativeAddress().GetHashCode();
         }
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
