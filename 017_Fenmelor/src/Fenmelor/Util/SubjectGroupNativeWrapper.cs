@@ -69,8 +69,8 @@ namespace Fenmelor.Util
 
 		public override int GetHashCode() 
 		{
-			// The hash is the native address, consistent with Equals comparing pointers.
-			return GetNativeAddress().ToInt32();
+			// The hash is derived from the native address, consistent with Equals comparing pointers.
+			return GetNativeAddress().GetHashCode();
 		}
 
 		protected int DatenArt => m_datenArt;
