@@ -23,7 +23,7 @@ internal partial class SulerOneEntityCallbacks
     
     public static unsafe void RegisterCallback(Type entityType, global::CKursSuler1* pTarget, CallbackDelegates.SulerOneCallback pCallbackFct, int bNotifyMyself)
     {
-        RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+        RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
     }
 
     /// <summary>
