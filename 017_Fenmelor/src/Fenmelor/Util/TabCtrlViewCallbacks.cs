@@ -27,7 +27,7 @@ namespace Fenmelor.Util
         // -------------------------------------------------------------------------------------------------------------------
         unsafe public static void RegisterCallback(Type entityType, CTabCtrlView* pTarget, CallbackDelegates.ITabCtrlViewCallback pCallbackFct, Int32 bNotifyMyself)
         {
-            RegisterCallback(entityType, pTarget, pCallbackFct, 0, null); //dummy, because we do not have a c# object in this case
+            RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null); //dummy, because we do not have a c# object in this case
         }
 
         // -------------------------------------------------------------------------------------------------------------------
