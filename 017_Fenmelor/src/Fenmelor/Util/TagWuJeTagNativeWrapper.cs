@@ -129,7 +129,7 @@ namespace Fenmelor.Util
         {
             IntPtr nativeAddress = this.GetNativeAddress();
             // The hash comes from the address used by Equals.
-            return nativeAddress.ToInt32();
+            return nativeAddress.GetHashCode();
         }
 
         /// <summary>
