@@ -106,7 +106,7 @@ namespace Fenmelor.Util
 
         public static unsafe void RegisterCallback(Type entityType, CTermsList* pTarget, CallbackDelegates.TermsListCallback pCallbackFct, int bNotifyMyself)
         {
-            TermsListNotifications.RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+            TermsListNotifications.RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
         }
 
         /// <summary>
