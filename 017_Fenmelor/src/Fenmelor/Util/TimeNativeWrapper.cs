@@ -82,9 +82,8 @@ namespace Fenmelor.Util
         public override int GetHashCode()
         {
             IntPtr nativeAddress = GetNativeAddress();
-            // Truncates the address to Int32; ToInt32 throws on a 64-bit process once the address
-            // exceeds that range.
-            return nativeAddress.ToInt32();
+            // Hashes the full address, so 64-bit addresses beyond the Int32 range are handled.
+            return nativeAddress.GetHashCode();
         }
 
         /// <summary>
