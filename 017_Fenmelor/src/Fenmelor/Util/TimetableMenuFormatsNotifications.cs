@@ -106,7 +106,7 @@ namespace Fenmelor.Util
 
         public static unsafe void RegisterCallback(string customNotificationName, CTimetableMenuFormats* pTarget, CallbackDelegates.TimetableMenuFormatsCallback pCallbackFct, int bNotifyMyself)
         {
-            TimetableMenuFormatsNotifications.RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+            TimetableMenuFormatsNotifications.RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
         }
 
         /// <summary>
