@@ -78,7 +78,7 @@ namespace Fenmelor.Util
 
 		public override int GetHashCode() 
 		{
-			return GetNativeAddress().ToInt32();
+			return GetNativeAddress().GetHashCode();
 		}
 
 		protected int DatenArt => m_datenArt;
