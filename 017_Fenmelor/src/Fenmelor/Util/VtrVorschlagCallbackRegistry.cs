@@ -100,7 +100,7 @@ namespace Fenmelor.Util
 
 		public unsafe static void RegisterCallback(Type entityType, CVtrVorschlagExpandableViewPane* pTarget, CallbackDelegates.VtrCallbackDelegate pCallbackFct, int bNotifyMyself)
 		{
-			RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		public unsafe static void RegisterCallback(Type entityType, CVtrVorschlagExpandableViewPane* pTarget, CallbackDelegates.VtrCallbackDelegate pCallbackFct, int bNotifyMyself, Control observeOnControl)
