@@ -92,8 +92,8 @@ namespace Fenmelor.Util
 
 		public static unsafe void RegisterCallback(Type entityType, CDlgWochenwerte* pTarget, CallbackDelegates.WochenwerteNotificationCallback pCallbackFct, int bNotifyMyself)
 		{
-			// bNotifyMyself is dropped here; 0 is always passed.
-			RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+			// No control is passed, so callbacks run on the raising thread.
+			RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		/// <summary>
