@@ -286,7 +286,8 @@ internal partial class Module1
     {
         int result;
         // The filter flag is converted to a native BOOL of 1 or 0.
-        if (!GetRowData(pGrid, Row, false).FilterRowData)
+        CManagedRowData rowData = Row < 0 ? null : GetRowData(pGrid, Row, false);
+        if (rowData == null || !rowData.FilterRowData)
         {
             result = 0;
         }
