@@ -559,6 +559,7 @@ using System.Windows.Forms.DataVisualization.Charting;
         private int m_nThreadId;
         private delegate void TerminateWorkCallback(RunWorkerCompletedEventArgs e);
         private BackgroundWorker m_pBackgroundWorker;
+        private bool m_bRunPending;
 
         public unsafe BackgroundWorkerProxy(CUntisGridC1Flex* pUntisGrid)
         {
@@ -578,6 +579,7 @@ using System.Windows.Forms.DataVisualization.Charting;
         public void Invalidate()
         {
             m_bIsValid = 0;
+            m_bRunPending = false;
         }
 
         public int IsOriginalThread()
@@ -602,20 +604,29 @@ using System.Windows.Forms.DataVisualization.Charting;
             {
                 TerminateWork(e);
             }
+            if (m_bRunPending)
+            {
+                m_bRunPending = false;
+                Run();
+            }
         }
         public void Run()
         {
-            if (m_pBackgroundWorker.IsBusy)
-            {
-                m_pBackgroundWorker.CancelAsync();
-            }
             // The valid flag is set again for each run, undoing an earlier Invalidate.
             m_bIsValid = 1;
+            if (m_pBackgroundWorker.IsBusy)
+            {
+                // The running job is cancelled and the new run starts once it has completed.
+                m_pBackgroundWorker.CancelAsync();
+                m_bRunPending = true;
+                return;
+            }
             m_pBackgroundWorker.RunWorkerAsync();
         }
 
         public void Cancel()
         {
+            m_bRunPending = false;
             m_pBackgroundWorker.CancelAsync();
         }
 
