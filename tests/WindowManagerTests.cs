@@ -94,5 +94,22 @@ namespace Fenmelor.Tests
 			Assert.Equal("2", timetable.Parameters["Week"]);
 			Assert.True(manager.HasWindowArrangement("Mine").Result);
 		}
+
+		[Fact]
+		public void ArrangementsMadeFromOneTemplateChangeApart()
+		{
+			var manager = ManagerWith("MasterDataTeachersStandard", "TimetableTeachersStandard");
+			WindowCanvas.MainFrame.Region = new Rectangle(0, 0, 1000, 500);
+			var first = (LayoutWindowArrangement)manager.CreateWindowArrangement("Teachers");
+			var second = manager.CreateWindowArrangement("Teachers");
+
+			// A change to one arrangement's areas leaves a walk over the other's windows going.
+			using (var compounds = second.WindowCompounds.GetEnumerator())
+			{
+				Assert.True(compounds.MoveNext());
+				first.RootArea.ChildAreas.Add(new ChildArea());
+				Assert.True(compounds.MoveNext());
+			}
+		}
 	}
 }

@@ -120,9 +120,9 @@ namespace Fenmelor.Window
 		public int WidthMax {
 			get {
 				if(_windowCompound != null) {
-					// NoStretch pins the maximum to the window's current width, so a window must
-					// be assigned.
-					if((_windowCompound.NoStretch & DimensionEnum.Horizontal) != 0)
+					// NoStretch pins the maximum to the window's current width when a window is
+					// assigned.
+					if((_windowCompound.NoStretch & DimensionEnum.Horizontal) != 0 && _windowCompound.Window != null)
 						return _windowCompound.Window.Bounds.Width;
 					else if(_windowCompound.WidthMax != null) 
 						return _windowCompound.WidthMax.Pixels;
@@ -175,7 +175,7 @@ namespace Fenmelor.Window
 		{
 			get {
 				if(_windowCompound != null) {
-					if((_windowCompound.NoStretch & DimensionEnum.Vertical) != 0)
+					if((_windowCompound.NoStretch & DimensionEnum.Vertical) != 0 && _windowCompound.Window != null)
 						return _windowCompound.Window.Bounds.Height;
 					else if(_windowCompound.HeightMax != null) 
 						return _windowCompound.HeightMax.Pixels;
@@ -211,6 +211,8 @@ namespace Fenmelor.Window
 			// MemberwiseClone copies references only, so the compound, bounds and children are
 			// replaced below.
 			WindowArea result = (WindowArea) MemberwiseClone();
+			result.CollectionChanged = null;
+			result._validEnumerators = new List<WindowAreaEnumerator>();
 
 			//clone contained objects
 			if(_windowCompound != null)
@@ -331,14 +333,18 @@ namespace Fenmelor.Window
 		protected void childAreas_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{
 			// Subscribing to each added child makes changes anywhere below bubble up to this area.
-			if(e.Action == NotifyCollectionChangedAction.Add) {
+			if(e.Action == NotifyCollectionChangedAction.Remove || e.Action == NotifyCollectionChangedAction.Replace)
+				e.OldItems.Cast<WindowArea>().ForEach(
+					area => area.CollectionChanged -= ChildHierarchyChanged
+				);
+			if(e.Action == NotifyCollectionChangedAction.Add || e.Action == NotifyCollectionChangedAction.Replace) {
 				if(_windowCompound != null){
 					var ex = new WindowManagerException("A window area cannot have child areas and a window assigned at the same time");
 					ex.Data["child_areas"] = e.NewItems;
 					throw ex;
 				}
 				e.NewItems.Cast<WindowArea>().ForEach(
-					area => area.CollectionChanged += ChildHierarchyChanged
+					area => { area.CollectionChanged -= ChildHierarchyChanged; area.CollectionChanged += ChildHierarchyChanged; }
 				);
 			}
 
@@ -351,6 +357,12 @@ namespace Fenmelor.Window
 		
 		protected void ChildHierarchyChanged( object sender, NotifyCollectionChangedEventArgs e )
 		{
+			// A child dropped by Clear is detached on its next notification.
+			var child = sender as ChildArea;
+			if(child != null && !_childAreas.Contains(child)) {
+				child.CollectionChanged -= ChildHierarchyChanged;
+				return;
+			}
 			InvalidateCurrentEnumerators();
 
 			// Propagate child modification notifications upwards in the hierarchy
