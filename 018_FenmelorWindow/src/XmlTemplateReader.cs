@@ -33,7 +33,7 @@ namespace Fenmelor.Window
 		
 		public List<Template> Load(string fileURI)
 	   	{
-			using(var file = new FileStream(fileURI, FileMode.Open))
+			using(var file = new FileStream(fileURI, FileMode.Open, FileAccess.Read))
 				return ReadFromStream(file);
 		}
 
@@ -75,6 +75,7 @@ namespace Fenmelor.Window
 				   	template.FallbackTemplateName = xmlTemplate.FallbackTemplate.name;
 				
 				   	//add conditions
+				   	if(xmlTemplate.FallbackTemplate.Condition != null)
 				   	foreach(var xmlCondition in xmlTemplate.FallbackTemplate.Condition)
 						template.Conditions.Add( ConditionFromXml(xmlCondition));
 			   	}
