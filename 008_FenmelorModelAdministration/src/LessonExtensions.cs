@@ -14,7 +14,7 @@ namespace Fenmelor.Model.Administration
 			if (lesson.StudentGroup != null)
 				str += lesson.StudentGroup.Name;
 			else
-				str += string.Concat(lesson.Classes.Select(c => "CL" + c.Name));
+				str += string.Concat(lesson.Classes.OrderBy(c => c.Name, System.StringComparer.Ordinal).Select(c => "CL" + c.Name));
 			return str.GetHashCode();
 		}
 	}
