@@ -909,7 +909,7 @@ namespace Fenmelor.Forms.UntisGrid
 
             CellStyle cs = this.BaseGrid.Styles.Add(stylename, baseStyle);
             cs.BackColor = color;
-            baseStyle.UserData = null;
+            cs.UserData = null;
             cellRange.Style = cs;
         }
 
@@ -934,6 +934,7 @@ namespace Fenmelor.Forms.UntisGrid
                 cs = this.BaseGrid.Styles.Add(stylename, baseStyle);
                 cs.Border.Width = Width;
                 cs.Border.Color = color;
+                cs.Border.Direction = C1.Win.C1FlexGrid.BorderDirEnum.Both;
             }
             cellRange.Style = cs;
         }

@@ -499,8 +499,7 @@ namespace ValbeRa.Grid
 
 
       CellStyle styleNew = range.StyleNew;
-      // The name always records Both as direction, while the created style keeps the cell's
-      // existing direction.
+      // The name always records Both as direction, and the created style gets Both as well.
       string styleName = GetStyleName(styleNew.BackColor, styleNew.ForeColor,
            BorderDirEnum.Both, Width, color,
            styleNew.Font.Strikeout, styleNew.Font.Name, styleNew.TextAlign, styleNew.ImageAlign,
@@ -513,6 +512,7 @@ namespace ValbeRa.Grid
 
         gsBorderStyle.Border.Width = Width;
         gsBorderStyle.Border.Color = color;
+        gsBorderStyle.Border.Direction = BorderDirEnum.Both;
 
 
       }
@@ -596,8 +596,8 @@ namespace ValbeRa.Grid
       C1.Win.C1FlexGrid.CellStyle gsBackColorStyle = this.Styles.Add(styleName, styleNew);
       gsBackColorStyle.BackColor = BkColor;
 
-      // Gradient data is cleared on the cell's own style before switching it to the new style.
-      styleNew.UserData = null;
+      // Gradient data is cleared on the new style, so other cells sharing the cell's old style keep theirs.
+      gsBackColorStyle.UserData = null;
 
       range.Style = gsBackColorStyle;
     }
