@@ -271,10 +271,7 @@ namespace Fenmelor
                     // through the same handler the scrollbar uses, then the new last row is
                     // selected.
                     var e = new ScrollEventArgs(ScrollEventType.SmallIncrement, vScrollBar1.Value, vScrollBar1.Value + vScrollBar1.SmallChange, ScrollOrientation.VerticalScroll);
-                    // The value is set before the handler runs and capped at Maximum, since Value
-                    // throws above it.
-                    vScrollBar1.Value = Math.Min(vScrollBar1.Value + vScrollBar1.SmallChange, vScrollBar1.Maximum);
-                    
+                    // The handler's DoScroll moves the value, capped at Maximum.
                     vScrollBar1_Scroll(vScrollBar1, e);
 
                     if (flowLayoutPanel1.Controls.Count > 0)
@@ -291,8 +288,10 @@ namespace Fenmelor
             var curr = GetSelectedElement();
             if (curr == null)
             {
-                // Throws when the panel is empty, unlike Next and Previous which check the count
-                // first.
+                if (flowLayoutPanel1.Controls.Count == 0)
+                {
+                    return null;
+                }
                 curr = (PictureRichTextBox)flowLayoutPanel1.Controls[0];
                 return curr;
             }
@@ -341,7 +340,6 @@ namespace Fenmelor
                     // Mirror of the downward case: scroll one row up, then select the new top row.
                     var e = new ScrollEventArgs(ScrollEventType.SmallDecrement, vScrollBar1.Value,
                         vScrollBar1.Value - vScrollBar1.SmallChange, ScrollOrientation.VerticalScroll);
-                    vScrollBar1.Value = Math.Max(vScrollBar1.Value - vScrollBar1.SmallChange, vScrollBar1.Minimum);
                     vScrollBar1_Scroll(vScrollBar1, e);
 
                     if (flowLayoutPanel1.Controls.Count > 0)
@@ -357,6 +355,10 @@ namespace Fenmelor
             var curr = GetSelectedElement();
             if (curr == null)
             {
+                if (flowLayoutPanel1.Controls.Count == 0)
+                {
+                    return null;
+                }
                 curr = (PictureRichTextBox)flowLayoutPanel1.Controls[0];
                 return curr;
             }
@@ -1604,13 +1606,13 @@ namespace Fenmelor
         public void vScrollBar1_Scroll(object sender, ScrollEventArgs e)
         {
             // EndScroll ends a scroll gesture: all rows queued by the one-step scroll methods are
-            // disposed now, except the highlighted one, and the list is emptied as its field
-            // comment requires.
+            // disposed now, except the highlighted one and rows shown again in the panel, and the
+            // list is emptied as its field comment requires.
             if (e.Type == ScrollEventType.EndScroll)
             {
                 foreach (PictureRichTextBox rtb in RichTextBoxToDispose)
                 {
-                    if (rtb != currentHighlighted)
+                    if (rtb != currentHighlighted && !flowLayoutPanel1.Controls.Contains(rtb))
                     {
                         rtb.Dispose();
                     }
