@@ -1064,6 +1064,16 @@ namespace Fenmelor.Forms.Controls
 		/// </summary>
 		private void textBox1_KeyDown(object sender, KeyEventArgs e)
 		{
+			// Ctrl+V with text on the clipboard is pasted here by hand as a plain-text replacement
+			// of the selection, with the caret placed after the inserted text, so the rich text
+			// box must not paste it as well.
+			if (e.KeyData == (Keys.Control | Keys.V) && Clipboard.ContainsText())
+			{
+				ReplaceSelection(Clipboard.GetText());
+				e.Handled = true;
+				return;
+			}
+
 			if (Form == null)
 			{
 				return;
@@ -1907,7 +1917,7 @@ namespace Fenmelor.Forms.Controls
 		{
 			// Ctrl+A selects every visible row of the current search result instead of selecting
 			// the text.
-			if (e.KeyData == (Keys.Control | Keys.A))
+			if (e.KeyData == (Keys.Control | Keys.A) && Form != null)
 			{
 				Form.SelectionEntries.Clear();
 				for (int i = 0; i < Form.flowLayoutPanel1.Controls.Count; i++)
@@ -1927,9 +1937,7 @@ namespace Fenmelor.Forms.Controls
 			{
 				if (Clipboard.ContainsText())
 				{
-					// The paste is done by hand in KeyUp as a plain-text replacement of the
-					// selection, with the caret placed after the inserted text.
-					ReplaceSelection(Clipboard.GetText());
+					// The paste was done in KeyDown.
 					e.Handled = true;
 				}
 			}
