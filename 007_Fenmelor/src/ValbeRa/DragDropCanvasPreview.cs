@@ -82,6 +82,7 @@ namespace ValbeRa
                 return;
             }
 
+            string previousBackgroundPictureFile = m_BackgroundPictureFile;
             m_BackgroundPictureFile = fileDialog.FileName;
 
             if (m_BackgroundPictureFile == "")
@@ -94,13 +95,15 @@ namespace ValbeRa
             {
                 bmp = (Bitmap)Bitmap.FromFile(m_BackgroundPictureFile);
             }
-            catch (System.IO.FileNotFoundException e1)
+            catch (System.IO.FileNotFoundException)
             {
-                throw e1;
+                m_BackgroundPictureFile = previousBackgroundPictureFile;
+                return;
             }
-            catch (Exception e2)
+            catch (Exception)
             {
-                throw e2;
+                m_BackgroundPictureFile = previousBackgroundPictureFile;
+                return;
             }
 
             if (bmp == null)

@@ -310,6 +310,7 @@ namespace Fenmelor.Forms.Controls
 
 
 			//get the selected file name - the file is opened 
+			string previousBackgroundPictureFile = m_backgroundPictureFile;
 			m_backgroundPictureFile = openFileDlg.FileName;
 			if (m_backgroundPictureFile == "") return;
 
@@ -318,13 +319,15 @@ namespace Fenmelor.Forms.Controls
 			{
 				backgroundImage = System.Drawing.Image.FromFile(m_backgroundPictureFile);
 			}
-			catch (System.IO.FileNotFoundException ex)
+			catch (System.IO.FileNotFoundException)
 			{
-				throw ex;
+				m_backgroundPictureFile = previousBackgroundPictureFile;
+				return;
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				throw ex;
+				m_backgroundPictureFile = previousBackgroundPictureFile;
+				return;
 			}
 
 			if (backgroundImage == null)
