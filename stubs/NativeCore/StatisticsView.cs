@@ -226,7 +226,7 @@ internal partial class Module1
 		window.setZeitraster(Enumerable.Range(0, pZeiten->m_nStunden).Select(i => (((int*)pZeiten->m_pBeginn)[i] / 100) + ":" + (((int*)pZeiten->m_pBeginn)[i] % 100).ToString("00")).ToArray(),
 			Enumerable.Range(1, pZeiten->m_nTage).Select(i => days[i % 7]).ToArray(), Enumerable.Range(1, pZeiten->m_nStunden).ToArray());
 		FillStatistikMain(a);
-		// Each view sizes its columns (shared by all windows) for this window's grids; the overview is shown.
+		// Each view sizes its columns for this window's grids; the overview is shown.
 		window.setViewTeacher();
 		window.setViewClasses();
 		window.setViewMain();

@@ -13,10 +13,9 @@ using C1.Win.C1FlexGrid.Util;
 namespace ValbeRa
 {
     /// <summary>
-    /// User control that shows substitution statistics for the class chosen in comboBox1. Almost
-    /// all state is held in static fields, so every instance of this view shares the same data,
-    /// ratios and collapse flags. Layout, highlighting and chart filling stay inactive until
-    /// setInitDone.
+    /// User control that shows substitution statistics for the class chosen in comboBox1. Each
+    /// instance of this view keeps its own data, ratios and collapse flags. Layout, highlighting
+    /// and chart filling stay inactive until setInitDone.
     /// </summary>
     public class VtrStatistikKlassenView : UserControl
     {
@@ -134,35 +133,35 @@ namespace ValbeRa
         private StringAsDateComparer myComparer;
 
         /// <summary>
-        /// These fields are static. A second instance of the view overwrites the hash tables,
-        /// ratios, row indices and collapse flags of the first.
+        /// These fields belong to each instance of the view: hash tables, ratios, row indices
+        /// and collapse flags.
         /// </summary>
-        protected static int m_oldIndexVerursachteVertretungen;
-        protected static int m_oldIndexGehalteneVertretungen;
-        protected static Hashtable m_pieHashTable;
-        protected static Hashtable m_timeHashTable;
-        protected static Hashtable m_fachvertretungenHashTable;
-        protected static Hashtable m_gehalteneVertretungenHashTable;
-        protected static Hashtable m_verursachteVertretungenHashTable;
-        protected static Series m_pieSeries;
-        protected static bool m_initDone;
-        protected static string[] m_pieStrings;
-        protected static string[] m_pieStringsLang;
-        protected static int m_oldIndexfachvertretungen;
-        protected static int m_oldIndexWochenstunden;
-        protected static int[] m_wochentagsverteilungColumnWidths;
-        protected static int[] m_fachvertretungenColumnWidths;
-        protected static int[] m_verursachteVertretungenColumnWidths;
-        protected static int[] m_gehalteneVertretungenColumnWidths;
-        protected static double[] m_verursachteVertretungenRatios;
-        protected static double[] m_gehalteneVertretungenRatios;
-        protected static double[] m_fachvertretungenRatios;
-        protected static double[] m_wochentagsverteilungRatios;
-        protected static bool m_timeChartButtonVisible;
-        protected static bool m_fachvertretungenButtonVisible;
-        protected static bool m_wochentagsverteilungButtonVisible;
-        protected static bool m_pieChartButtonVisible;
-        protected static bool m_vertretungenButtonVisible;
+        protected int m_oldIndexVerursachteVertretungen;
+        protected int m_oldIndexGehalteneVertretungen;
+        protected Hashtable m_pieHashTable;
+        protected Hashtable m_timeHashTable;
+        protected Hashtable m_fachvertretungenHashTable;
+        protected Hashtable m_gehalteneVertretungenHashTable;
+        protected Hashtable m_verursachteVertretungenHashTable;
+        protected Series m_pieSeries;
+        protected bool m_initDone;
+        protected string[] m_pieStrings;
+        protected string[] m_pieStringsLang;
+        protected int m_oldIndexfachvertretungen;
+        protected int m_oldIndexWochenstunden;
+        protected int[] m_wochentagsverteilungColumnWidths;
+        protected int[] m_fachvertretungenColumnWidths;
+        protected int[] m_verursachteVertretungenColumnWidths;
+        protected int[] m_gehalteneVertretungenColumnWidths;
+        protected double[] m_verursachteVertretungenRatios;
+        protected double[] m_gehalteneVertretungenRatios;
+        protected double[] m_fachvertretungenRatios;
+        protected double[] m_wochentagsverteilungRatios;
+        protected bool m_timeChartButtonVisible;
+        protected bool m_fachvertretungenButtonVisible;
+        protected bool m_wochentagsverteilungButtonVisible;
+        protected bool m_pieChartButtonVisible;
+        protected bool m_vertretungenButtonVisible;
 
         /// <summary>
         /// Only SetColors assigns this field, and setRowColorSubTotal dereferences it. SetColors
@@ -584,9 +583,8 @@ namespace ValbeRa
         /// </summary>
         public VtrStatistikKlassenView()
         {
-            // The flag is static and may still be true from another instance. It is cleared before
-            // InitializeComponent so that Resize and SelChange do nothing while the grids have no
-            // ratio arrays.
+            // The flag is cleared before InitializeComponent so that Resize and SelChange do nothing
+            // while the grids have no ratio arrays.
             m_initDone = false;
             
             InitializeComponent();

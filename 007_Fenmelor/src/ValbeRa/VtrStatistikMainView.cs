@@ -27,25 +27,24 @@ namespace ValbeRa
             AbsenceReasonFilterEventArgs e);
 
         /// <summary>
-        /// All of these fields are static, so every instance of this view shares series, pie
-        /// strings, column ratios, collapse flags and the init flag. The instance properties below
-        /// only wrap them.
+        /// These fields belong to each instance of this view: series, pie strings, column ratios,
+        /// collapse flags and the init flag. The instance properties below only wrap them.
         /// </summary>
-        protected static Series[] m_timeSeries;
-        protected static Series m_pieSeries;
-        protected static string[] m_pieStrings;
-        protected static string[] m_pieStringsLang;
+        protected Series[] m_timeSeries;
+        protected Series m_pieSeries;
+        protected string[] m_pieStrings;
+        protected string[] m_pieStringsLang;
         private VtrStatistikTheme m_CTheme;
-        protected static int m_oldIndexFachstunden;
-        protected static int m_oldIndexWochenstunden;
-        protected static int m_oldIndexStunden;
-        protected static CellStyle m_sOldOdd, m_sOldEven, m_sNew;
-        protected static bool m_initDone;
-        protected static int m_minHeight;
-        protected static int m_minWidth;
-        protected static int[] m_fachstundenColumnWidths, m_wochentagsverteilungColumnWidths, m_stundenColumnWidths;
-        protected static double[] m_stundenRatios, m_fachstundenRatios, m_wochentagsverteilungRatios;
-        protected static bool m_timeChartButtonVisible, m_fachstundenButtonVisible, m_wochentagsverteilungButtonVisible;
+        protected int m_oldIndexFachstunden;
+        protected int m_oldIndexWochenstunden;
+        protected int m_oldIndexStunden;
+        protected CellStyle m_sOldOdd, m_sOldEven, m_sNew;
+        protected bool m_initDone;
+        protected int m_minHeight;
+        protected int m_minWidth;
+        protected int[] m_fachstundenColumnWidths, m_wochentagsverteilungColumnWidths, m_stundenColumnWidths;
+        protected double[] m_stundenRatios, m_fachstundenRatios, m_wochentagsverteilungRatios;
+        protected bool m_timeChartButtonVisible, m_fachstundenButtonVisible, m_wochentagsverteilungButtonVisible;
 
         public TimeChart timeChart1;
         public C1FlexGrid fachstundenGrid, wochentagsverteilungGrid, stundenGrid;
@@ -860,7 +859,7 @@ namespace ValbeRa
         }
 
         /// <summary>
-        /// Redraws both charts from the stored static series and pie strings, and does nothing
+        /// Redraws both charts from the stored series and pie strings, and does nothing
         /// before setInitDone.
         /// </summary>
         public void updateCharts()

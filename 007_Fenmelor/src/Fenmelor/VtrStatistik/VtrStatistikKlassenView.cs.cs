@@ -53,38 +53,37 @@ namespace Fenmelor.VtrStatistik
         public event AbsenceReasonFilterEventHandler AbsenceReasonFilter;
 
         /// <summary>
-        /// Every static field in this block is shared by all instances of the view: data tables,
-        /// pie series and strings, saved row indexes, collapse flags, column widths and ratios. A
-        /// second instance overwrites what the first one set.
+        /// Every field in this block belongs to each instance of the view: data tables, pie
+        /// series and strings, saved row indexes, collapse flags, column widths and ratios.
         /// </summary>
-        protected static int m_oldIndexVerursachteVertretungen;
-        protected static int m_oldIndexGehalteneVertretungen;
+        protected int m_oldIndexVerursachteVertretungen;
+        protected int m_oldIndexGehalteneVertretungen;
 
-        protected static Hashtable m_pieHashTable;
-        protected static Hashtable m_timeHashTable;
-        protected static Hashtable m_fachvertretungenHashTable;
-        protected static Hashtable m_gehalteneVertretungenHashTable;
-        protected static Hashtable m_verursachteVertretungenHashTable;
+        protected Hashtable m_pieHashTable;
+        protected Hashtable m_timeHashTable;
+        protected Hashtable m_fachvertretungenHashTable;
+        protected Hashtable m_gehalteneVertretungenHashTable;
+        protected Hashtable m_verursachteVertretungenHashTable;
 
-        protected static Series m_pieSeries;
-        protected static bool m_initDone;
-        protected static string[] m_pieStrings;
-        protected static string[] m_pieStringsLang;
-        protected static int m_oldIndexfachvertretungen;
-        protected static int m_oldIndexWochenstunden;
-        protected static int[] m_wochentagsverteilungColumnWidths;
-        protected static int[] m_fachvertretungenColumnWidths;
-        protected static int[] m_verursachteVertretungenColumnWidths;
-        protected static int[] m_gehalteneVertretungenColumnWidths;
-        protected static double[] m_verursachteVertretungenRatios;
-        protected static double[] m_gehalteneVertretungenRatios;
-        protected static double[] m_fachvertretungenRatios;
-        protected static double[] m_wochentagsverteilungRatios;
-        protected static bool m_timeChartButtonVisible;
-        protected static bool m_fachvertretungenButtonVisible;
-        protected static bool m_wochentagsverteilungButtonVisible;
-        protected static bool m_pieChartButtonVisible;
-        protected static bool m_vertretungenButtonVisible;
+        protected Series m_pieSeries;
+        protected bool m_initDone;
+        protected string[] m_pieStrings;
+        protected string[] m_pieStringsLang;
+        protected int m_oldIndexfachvertretungen;
+        protected int m_oldIndexWochenstunden;
+        protected int[] m_wochentagsverteilungColumnWidths;
+        protected int[] m_fachvertretungenColumnWidths;
+        protected int[] m_verursachteVertretungenColumnWidths;
+        protected int[] m_gehalteneVertretungenColumnWidths;
+        protected double[] m_verursachteVertretungenRatios;
+        protected double[] m_gehalteneVertretungenRatios;
+        protected double[] m_fachvertretungenRatios;
+        protected double[] m_wochentagsverteilungRatios;
+        protected bool m_timeChartButtonVisible;
+        protected bool m_fachvertretungenButtonVisible;
+        protected bool m_wochentagsverteilungButtonVisible;
+        protected bool m_pieChartButtonVisible;
+        protected bool m_vertretungenButtonVisible;
 
         /// <summary>
         /// Null until SetColors runs.

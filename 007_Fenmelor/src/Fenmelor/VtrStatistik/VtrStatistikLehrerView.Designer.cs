@@ -27,65 +27,65 @@ namespace Fenmelor.VtrStatistik
 
         private StringAsDateComparer myComparer;
 
-		protected static bool m_initDone;
+		protected bool m_initDone;
 
-        protected static System.Windows.Forms.DataVisualization.Charting.Series[] m_timeSeries;
+        protected System.Windows.Forms.DataVisualization.Charting.Series[] m_timeSeries;
 
-        protected static System.Windows.Forms.DataVisualization.Charting.Series m_pieSeries;
+        protected System.Windows.Forms.DataVisualization.Charting.Series m_pieSeries;
 
-        protected static string[] m_pieStrings;
+        protected string[] m_pieStrings;
 
-        protected static string[] m_pieStringsLang;
+        protected string[] m_pieStringsLang;
 
-		protected static Hashtable m_pieHashTable;
+		protected Hashtable m_pieHashTable;
 
-        protected static Hashtable m_timeHashTable;
+        protected Hashtable m_timeHashTable;
 
-		protected static Hashtable m_fachstundenHashTable;
+		protected Hashtable m_fachstundenHashTable;
 
-        protected static Hashtable m_verursachteVtrHashTable;
+        protected Hashtable m_verursachteVtrHashTable;
         
-		protected static Hashtable m_gehalteneVtrHashTable;
+		protected Hashtable m_gehalteneVtrHashTable;
 
-        protected static int m_oldIndexFachstunden;
+        protected int m_oldIndexFachstunden;
 
-        protected static int m_oldIndexWochenstunden;
+        protected int m_oldIndexWochenstunden;
 
-        protected static int m_oldIndexVerursachteVertretungen;
+        protected int m_oldIndexVerursachteVertretungen;
 
-        protected static int m_oldIndexGehalteneVertretungen;
+        protected int m_oldIndexGehalteneVertretungen;
 
-        protected static CellStyle m_sOldOdd;
+        protected CellStyle m_sOldOdd;
         
-		protected static CellStyle m_sOldEven;
+		protected CellStyle m_sOldEven;
 
-		protected static CellStyle m_sNew;
+		protected CellStyle m_sNew;
 
-		protected static int[] m_fachstundenColumnWidths;
+		protected int[] m_fachstundenColumnWidths;
 
-        protected static int[] m_wochentagsverteilungColumnWidths;
+        protected int[] m_wochentagsverteilungColumnWidths;
 
-        protected static int[] m_verursachteVertretungenColumnWidths;
+        protected int[] m_verursachteVertretungenColumnWidths;
         
-		protected static int[] m_gehalteneVertretungenColumnWidths;
+		protected int[] m_gehalteneVertretungenColumnWidths;
 
-		protected static double[] m_fachvertretungenRatios;
+		protected double[] m_fachvertretungenRatios;
 
-        protected static double[] m_verursachteVertretungenRatios;
+        protected double[] m_verursachteVertretungenRatios;
         
-		protected static double[] m_gehalteneVertretungenRatios;
+		protected double[] m_gehalteneVertretungenRatios;
 
-		protected static double[] m_wochentagsverteilungRatios;
+		protected double[] m_wochentagsverteilungRatios;
 
-        protected static bool m_timeChartButtonVisible;
+        protected bool m_timeChartButtonVisible;
 
-		protected static bool m_fachvertretungenButtonVisible;
+		protected bool m_fachvertretungenButtonVisible;
 
-        protected static bool m_wochentagsverteilungButtonVisible;
+        protected bool m_wochentagsverteilungButtonVisible;
 
-        protected static bool m_pieChartButtonVisible;
+        protected bool m_pieChartButtonVisible;
         
-		protected static bool m_vertretungenButtonVisible;
+		protected bool m_vertretungenButtonVisible;
 
         private C1.Win.C1SuperTooltip.C1SuperTooltip c1SuperTooltip1;
 
