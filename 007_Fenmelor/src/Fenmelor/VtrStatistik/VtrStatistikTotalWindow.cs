@@ -334,6 +334,8 @@ namespace Fenmelor.VtrStatistik
                     for (index = 0; index < vtrStatistikLehrerView1.comboBox1.Items.Count; index++)
                         if (s.Equals(vtrStatistikLehrerView1.comboBox1.Items[index]))
                             break;
+                    if (index >= vtrStatistikLehrerView1.comboBox1.Items.Count)
+                        return;
 
                     // Assigning the item that is already selected does not change the selection,
                     // so in that case the teacher view is shown directly here.
@@ -377,6 +379,8 @@ namespace Fenmelor.VtrStatistik
                     for (index = 0; index < vtrStatistikKlassenView1.comboBox1.Items.Count; index++)
                         if (klasse.Equals(vtrStatistikKlassenView1.comboBox1.Items[index]))
                             break;
+                    if (index >= vtrStatistikKlassenView1.comboBox1.Items.Count)
+                        return;
                     vtrStatistikKlassenView1.comboBox1.SelectedItem = vtrStatistikKlassenView1.comboBox1.Items[index];
                     setViewClasses();
                 }
