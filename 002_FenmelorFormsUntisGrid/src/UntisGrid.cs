@@ -452,7 +452,7 @@ public class C1FlexGridEx : C1FlexGridClassic, IBaseGrid
 			style |= FontStyle.Strikeout;
 
 		string sname = this.GetStyleName(cellstyle.BackColor, cellstyle.ForeColor, cellstyle.Border.Direction, 
-									cellstyle.Border.Width, cellstyle.Border.Color, cellstyle.Font.Name, cellstyle.TextAlign,  
+									cellstyle.Border.Width, cellstyle.Border.Color, cellstyle.Font.Name + "|" + cellstyle.Font.Size, cellstyle.TextAlign,  
 									cellstyle.ImageAlign, cellstyle.Display, style);
 		CellStyle newstyle = this.Styles[sname];
 
