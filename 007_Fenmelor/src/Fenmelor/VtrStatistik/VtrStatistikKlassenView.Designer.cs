@@ -301,6 +301,7 @@ namespace Fenmelor.VtrStatistik
             this.pieChart1.putLegendRight();
 
             this.gehalteneVertretungenGrid.c1FlexGridClassic1.AfterResizeColumn += new RowColEventHandler(this.gehalteneVertretungenGrid_ColResize);
+            this.gehalteneVertretungenGrid.c1FlexGridClassic1.AfterSort += new SortColEventHandler(this.gehalteneVertretungenGrid_AfterSort);
             this.gehalteneVertretungenGrid.c1FlexGridClassic1.VisualStyle = VisualStyle.Office2010Blue;
             this.gehalteneVertretungenGrid.c1FlexGridClassic1.AllowSelection = false;
 
@@ -308,7 +309,7 @@ namespace Fenmelor.VtrStatistik
             this.verursachteVertretungenGrid.c1FlexGridClassic1.VisualStyle = VisualStyle.Office2010Blue;
             this.verursachteVertretungenGrid.c1FlexGridClassic1.AllowSelection = false;
             this.verursachteVertretungenGrid.c1FlexGridClassic1.AfterResizeColumn += new RowColEventHandler(this.verursachteVertretungenGrid_ColResize);
-            this.verursachteVertretungenGrid.c1FlexGridClassic1.AfterSort += new SortColEventHandler(this.gehalteneVertretungenGrid_AfterSort);
+            this.verursachteVertretungenGrid.c1FlexGridClassic1.AfterSort += new SortColEventHandler(this.verursachteVertretungenGrid_AfterSort);
 
             this.fachvertretungenGrid.c1FlexGridClassic1.VisualStyle = VisualStyle.Office2010Blue;
             this.fachvertretungenGrid.c1FlexGridClassic1.AllowSelection = false;

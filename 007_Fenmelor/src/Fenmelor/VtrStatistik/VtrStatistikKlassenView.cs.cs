@@ -500,6 +500,27 @@ namespace Fenmelor.VtrStatistik
             } 
         }
 
+        private void verursachteVertretungenGrid_AfterSort(object sender, SortColEventArgs e)
+        {
+            if (verursachteVertretungenGrid.c1FlexGridClassic1.MouseCol == 0)
+            {
+                for (int i = 0; i < verursachteVertretungenGrid.c1FlexGridClassic1.RowCollection.Count; i++)
+                {
+                    if (verursachteVertretungenGrid.c1FlexGridClassic1.RowCollection[i].IsNode)
+                    {
+                        int upToItemNr = i + 1;
+                        int count = 0;
+                        while (upToItemNr < verursachteVertretungenGrid.c1FlexGridClassic1.RowCollection.Count && (verursachteVertretungenGrid.c1FlexGridClassic1.RowCollection[upToItemNr].IsNode == false))
+                        {
+                            upToItemNr++;
+                            count++;
+                        }
+                        verursachteVertretungenGrid.c1FlexGridClassic1.Sort(i + 1, count, myComparer);
+                    }
+                }
+            }
+        }
+
         private void fachvertretungenGrid_AfterSort(object sender, SortColEventArgs e)
         {
         }
