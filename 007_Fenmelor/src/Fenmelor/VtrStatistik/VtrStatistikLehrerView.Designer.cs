@@ -1121,7 +1121,8 @@ namespace Fenmelor.VtrStatistik
             {
                 int i = 0;
                 Object[,] listVtr = (Object[,])vtr[t];
-                Object[,] listTmp = new Object[((Object[,])abs[t]).GetLength(0) + listVtr.GetLength(0), 9];
+                Object[,] listAbs = abs[t] != null ? (Object[,])abs[t] : new Object[0, 9];
+                Object[,] listTmp = new Object[listAbs.GetLength(0) + listVtr.GetLength(0), 9];
                 foreach (String code in this.pieStrings)
                 {
                     for (int j = 0; j < listVtr.GetLength(0); j++)
@@ -1136,6 +1137,21 @@ namespace Fenmelor.VtrStatistik
                             listTmp[i, 6] = listVtr[j, 5];
                             listTmp[i, 7] = listVtr[j, 6];
                             listTmp[i, 8] = listVtr[j, 7];
+                            i++;
+                        }
+                    }
+                    for (int j = 0; j < listAbs.GetLength(0); j++)
+                    {
+                        if (listAbs[j, 7].ToString().Equals(code))
+                        {
+                            listTmp[i, 0] = listAbs[j, 1];
+                            listTmp[i, 1] = listAbs[j, 0];
+                            listTmp[i, 2] = listAbs[j, 2];
+                            listTmp[i, 4] = listAbs[j, 3];
+                            listTmp[i, 5] = listAbs[j, 4];
+                            listTmp[i, 6] = listAbs[j, 5];
+                            listTmp[i, 7] = listAbs[j, 6];
+                            listTmp[i, 8] = listAbs[j, 7];
                             i++;
                         }
                     }
