@@ -697,10 +697,13 @@ namespace Fenmelor.VtrStatistik {
             if( initDone ) {
                 // Takes the text in column 1 of the selected class row and selects the first
                 // teacher row whose column 0 equals it, keeping the current column. With no match,
-                // the teacher selection stays as it is. Column 1 of the selected row must hold a
-                // value, because ToString is called on it.
+                // the teacher selection stays as it is, as it does when column 1 of the selected
+                // row is empty.
                 int fachStundenIndex = fachstundenGrid.c1FlexGridClassic1.Selection.r1;
-                String stundenName = fachstundenGrid.c1FlexGridClassic1.GetData( fachStundenIndex, 1 ).ToString();
+                object stundenCell = fachstundenGrid.c1FlexGridClassic1.GetData( fachStundenIndex, 1 );
+                if( stundenCell == null )
+                    return;
+                String stundenName = stundenCell.ToString();
 
                 int stundenRows = stundenGrid.c1FlexGridClassic1.Rows;
 
@@ -783,11 +786,6 @@ namespace Fenmelor.VtrStatistik {
         /// </summary>
         public void updateCharts() {
             if( initDone ) {
-
-                // The selected teacher row must hold a value in column 0, because ToString is
-                // called on it before the charts are refilled.
-                int fachStundenIndex = stundenGrid.c1FlexGridClassic1.Selection.r1;
-                String fachStundenName = stundenGrid.c1FlexGridClassic1.GetData( fachStundenIndex, 0 ).ToString();
 
                 System.Windows.Forms.DataVisualization.Charting.Series[] tmpTSeries = timeSeries;
                 timeChart1.fillChart( tmpTSeries );
