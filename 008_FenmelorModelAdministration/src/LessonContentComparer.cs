@@ -70,7 +70,11 @@ namespace Fenmelor.Model.Administration
 				{
 					return -1;
 				}
-				return x.StudentGroup.Name.CompareTo(y.StudentGroup.Name);
+				diff = x.StudentGroup.Name.CompareTo(y.StudentGroup.Name);
+				if (diff != 0)
+				{
+					return diff;
+				}
 			}
 
 			//Compare classes
