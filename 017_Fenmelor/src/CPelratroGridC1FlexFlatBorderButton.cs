@@ -161,6 +161,8 @@ public partial class CPelratroGridC1FlexFlatBorderButton : Button
         p.Width = 3;
         g.DrawLine(p, p1, p2);
         g.DrawLine(dashedPen, p1, p2);           // Draw a dashed line
+        p.Dispose();
+        dashedPen.Dispose();
     }
 
     /// <summary>
