@@ -60,6 +60,15 @@ namespace Fenmelor.MFC.DataModel
             return false;
         }
 
+        /// <summary>
+        /// Returns a hash code based on the short name, consistent with <see cref="Equals(object)" />.
+        /// </summary>
+        /// <returns>A hash code for this instance.</returns>
+        public override int GetHashCode()
+        {
+            return Name != null ? Name.GetHashCode() : 0;
+        }
+
         #endregion
     }
 }
