@@ -112,9 +112,10 @@ namespace Fenmelor.Tests
 		[Fact]
 		public void LessonMatrixWindowShowsTheDocumentsLessonsMakesTheLessonTypedIntoAnEmptyCellDeletesItAndSearchesTheElements()
 		{
-			// A second lesson in 1a/Ann's cell (DE).
+			// A second lesson in 1a/Ann's cell (DE), and a third of 40 periods a year (MA).
 			Start(Document.Replace("</lessons>",
-				@"<lesson id=""LS_3""><periods>2</periods><lesson_teacher id=""TR_Ann""/><lesson_subject id=""SU_DE""/><lesson_classes id=""CL_1a""/></lesson></lessons>"));
+				@"<lesson id=""LS_3""><periods>2</periods><lesson_teacher id=""TR_Ann""/><lesson_subject id=""SU_DE""/><lesson_classes id=""CL_1a""/></lesson>
+<lesson id=""LS_4""><yearly_periods>40</yearly_periods><lesson_teacher id=""TR_Ann""/><lesson_subject id=""SU_MA""/><lesson_classes id=""CL_1a""/></lesson></lessons>"));
 			string settings = Path.GetTempFileName();
 			Program.OpenSettings(settings);
 			Program.RegisterWindows();
@@ -142,6 +143,10 @@ namespace Fenmelor.Tests
 				var cells = ((Forms.UntisGrid.UntisSimpleGridC1Flex)matrixGrid).BaseGrid;
 				Assert.Equal(new[] { C1.Win.C1FlexGrid.DisplayEnum.ImageOnly, C1.Win.C1FlexGrid.DisplayEnum.Overlay },
 					new[] { cells.GetCellRange(2, 2).StyleDisplay.Display, cells.GetCellRange(3, 3).StyleDisplay.Display });
+				// The yearly lesson there has its 40 periods a year, as the cell's lesson and as the object context's lesson.
+				ILesson yearly = ((UntMatrixCellData)matrixGrid[2, 2]).Lessons.Single(l => l.Type == LessonType.YearlyPeriods);
+				ISchedulingUnit unit = ObjectContext.NativeWrappers.SchedulableFactories.OfType<ISchedulingUnit>().Single(u => u.Type == LessonType.YearlyPeriods);
+				Assert.Equal(new[] { 40, 40 }, new[] { yearly.YearlyPeriods, unit.YearlyPeriods });
 
 				// 2 periods typed for the empty cell 1a/Bob (row 2, column 3).
 				matrixGrid.Row = 2;

@@ -113,11 +113,10 @@ public unsafe struct CUnt
 	[FieldOffset(788)] public int m_nZeitraster;
 	[FieldOffset(792)] public int m_iAbteilung;
 
-	/// <summary>The older lesson model's names: lines, periods a week and a year, distribution (its lesson type), half
-	/// period flag, flags (bit 2: ignored), colours, number.</summary>
+	/// <summary>The older lesson model's names: lines, periods (a week, or a year for a yearly lesson), distribution (its
+	/// lesson type), half period flag, flags (bit 2: ignored), colours, number.</summary>
 	[FieldOffset(184)] public CPtrArray m_CouplingList;
 	[FieldOffset(678)] public short m_nWoStd;
-	[FieldOffset(682)] public short m_nJahrStd;
 	[FieldOffset(780)] public byte m_nLessonType;
 	[FieldOffset(632)] public byte alYearData;
 	[FieldOffset(638)] public byte FlagDaten;

@@ -173,7 +173,7 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return Type == LessonType.YearlyPeriods ? m_pObject->m_nJahrStd : 0;
+                return Type == LessonType.YearlyPeriods ? m_pObject->m_nWoStd : 0;
             }
             set
             {
