@@ -85,11 +85,11 @@ namespace Fenmelor.Util {
       return false;
     }
     /// <summary>
-    /// Throws OverflowException on 64-bit addresses outside the int range.
+    /// Derived from the native address, consistent with Equals.
     /// </summary>
     public override int GetHashCode() {
       IntPtr addr = GetNativeAddress();
-      return addr.ToInt32();
+      return addr.GetHashCode();
     }
     public unsafe CFeld* NativeObject {
       get {

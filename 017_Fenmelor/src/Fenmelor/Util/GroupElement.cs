@@ -83,7 +83,7 @@ namespace Fenmelor.Util
 		public override int GetHashCode()
 		{
 			IntPtr nativeAddress = GetNativeAddress();
-			return nativeAddress.ToInt32();
+			return nativeAddress.GetHashCode();
 		}
 
 		public unsafe NativeGroup* NativeObject
@@ -650,7 +650,7 @@ namespace Fenmelor.Util
 		public override int GetHashCode()
 		{
 			IntPtr nativeAddress = GetNativeAddress();
-			return nativeAddress.ToInt32();
+			return nativeAddress.GetHashCode();
 		}
 
 		public unsafe NativeTeacher* NativeObject

@@ -63,10 +63,9 @@ namespace Fenmelor.Util
         public override int GetHashCode()
         {
             // The hash comes from the same native address that Equals compares, so wrappers of one
-            // record hash alike. IntPtr.ToInt32 throws OverflowException in a 64-bit process if
-            // the address does not fit in 32 bits.
+            // record hash alike.
             System.IntPtr address = GetNativeAddress();
-            return address.ToInt32();
+            return address.GetHashCode();
         }
 
         public unsafe global::CStudent* NativeObject
@@ -529,10 +528,9 @@ namespace Fenmelor.Util
 
         public override int GetHashCode()
         {
-            // The hash is address-based to match Equals. ToInt32 can overflow on large 64-bit
-            // addresses.
+            // The hash is address-based to match Equals.
             System.IntPtr address = GetNativeAddress();
-            return address.ToInt32();
+            return address.GetHashCode();
         }
 
         public unsafe global::CRaum* NativeObject
@@ -932,10 +930,9 @@ namespace Fenmelor.Util
 
         public override int GetHashCode()
         {
-            // The hash comes from the address to match Equals. ToInt32 throws on 64-bit addresses
-            // beyond the int range.
+            // The hash comes from the address to match Equals.
             System.IntPtr address = GetNativeAddress();
-            return address.ToInt32();
+            return address.GetHashCode();
         }
 
         public unsafe global::CGang* NativeObject

@@ -140,13 +140,12 @@ namespace Fenmelor.Util
 		}
 
 		/// <summary>
-		/// Only the low 32 bits of the address are used, so on a 64-bit process ToInt32 can throw
-		/// for high addresses.
+		/// Derived from the native address, valid for any pointer width.
 		/// </summary>
 		public override int GetHashCode()
 		{
 			IntPtr nativeAddress = GetNativeAddress();
-			return nativeAddress.ToInt32();
+			return nativeAddress.GetHashCode();
 		}
 
 		public void Dispose()

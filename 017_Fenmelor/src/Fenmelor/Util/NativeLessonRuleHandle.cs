@@ -74,8 +74,7 @@ namespace Fenmelor.Util
 		public override int GetHashCode()
 		{
 			IntPtr ptr = GetNativeAddress();
-			// ToInt32 throws on 64-bit addresses outside the int range.
-			return ptr.ToInt32();
+			return ptr.GetHashCode();
 		}
 		public virtual unsafe IntPtr GetNativeAddress()
 		{

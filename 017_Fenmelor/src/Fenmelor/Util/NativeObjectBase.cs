@@ -141,7 +141,7 @@ namespace Fenmelor.Util
         public override int GetHashCode()
         {
             IntPtr nativeAddress = GetNativeAddress();
-            return nativeAddress.ToInt32();
+            return nativeAddress.GetHashCode();
         }
 
         #endregion

@@ -114,7 +114,7 @@ namespace Fenmelor.Util
 
         public override int GetHashCode()
         {
-            return GetNativeAddress().ToInt32();
+            return GetNativeAddress().GetHashCode();
         }
 
         //

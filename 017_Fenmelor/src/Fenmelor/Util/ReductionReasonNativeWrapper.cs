@@ -141,13 +141,13 @@ namespace Fenmelor.Util
             return false;
         }
         /// <summary>
-        /// Hash follows the native address so it agrees with Equals; ToInt32 expects the address to
-        /// fit in 32 bits.
+        /// Hash follows the native address so it agrees with Equals; the address may use the full
+        /// pointer width.
         /// </summary>
         public override int GetHashCode()
         {
             IntPtr addr = this.GetNativeAddress();
-            return addr.ToInt32();
+            return addr.GetHashCode();
         }
     }
 }

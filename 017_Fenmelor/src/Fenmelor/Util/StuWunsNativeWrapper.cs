@@ -139,7 +139,7 @@ namespace Fenmelor.Util
         {
             IntPtr nativeAddress = this.GetNativeAddress();
             // The hash is derived from the same address that Equals compares.
-            return nativeAddress.ToInt32();
+            return nativeAddress.GetHashCode();
         }
 
         /// <summary>

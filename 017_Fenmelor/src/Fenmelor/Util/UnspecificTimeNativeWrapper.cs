@@ -76,7 +76,7 @@ namespace Fenmelor.Util
 		public override int GetHashCode() 
 		{
 			// Hash matches the pointer equality used by Equals.
-			return GetNativeAddress().ToInt32();
+			return GetNativeAddress().GetHashCode();
 		}
 
 		protected int DatenArt => m_datenArt;

@@ -113,12 +113,11 @@ namespace Fenmelor.Util
         }
 
         /// <summary>
-        /// ToInt32 throws OverflowException in a 64-bit process once the address exceeds the Int32
-        /// range.
+        /// Derived from the native address, consistent with Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.GetNativeAddress().ToInt32();
+            return this.GetNativeAddress().GetHashCode();
         }
 
         public unsafe CVorziehung* NativeObject

@@ -161,7 +161,7 @@ namespace Fenmelor.Util
 
 		public override bool Equals(object obj) => obj is INativeWrapper other && other.GetNativeAddress() == GetNativeAddress();
 
-		public override int GetHashCode() => GetNativeAddress().ToInt32();
+		public override int GetHashCode() => GetNativeAddress().GetHashCode();
 
 		public void Dispose()
 		{
