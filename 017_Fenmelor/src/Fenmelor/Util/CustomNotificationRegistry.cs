@@ -19,11 +19,8 @@ namespace Fenmelor.Util {
       RegisterCallback(customNotificationName, pTarget, callbackFct, 0, null);
     }
 
-    /// <summary>
-    /// bNotifyMyself is not forwarded; 0 is passed instead.
-    /// </summary>
     public static unsafe void RegisterCallback(String customNotificationName, CCoverCalendar* pTarget, CallbackDelegates.CustomNotificationCallback pCallbackFct, int bNotifyMyself) {
-      RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+      RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
     }
 
     /// <summary>

@@ -92,8 +92,7 @@ namespace Fenmelor.Util
 
 		public static unsafe void RegisterCallback(Type entityType, CKoppeln* pTarget, CallbackDelegates.KoppelnNotificationCallback pCallbackFct, int bNotifyMyself)
 		{
-			// bNotifyMyself is not forwarded; 0 is always passed.
-			RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		/// <summary>

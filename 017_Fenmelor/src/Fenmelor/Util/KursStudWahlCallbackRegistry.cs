@@ -113,7 +113,7 @@ namespace Fenmelor.Util
 
 		public unsafe static void RegisterCallback(string customNotificationName, CChildFrameKursStudWahl* pTarget, CallbackDelegates.KursWahlCallbackDelegate pCallbackFct, int bNotifyMyself)
 		{
-			RegisterCallback(customNotificationName, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(customNotificationName, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		public unsafe static void RegisterCallback(string customNotificationName, CChildFrameKursStudWahl* pTarget, CallbackDelegates.KursWahlCallbackDelegate pCallbackFct, int bNotifyMyself, Control observeOnControl)
@@ -139,7 +139,7 @@ namespace Fenmelor.Util
 
 		public unsafe static void RegisterCallback(Type entityType, CChildFrameKursStudWahl* pTarget, CallbackDelegates.KursWahlCallbackDelegate pCallbackFct, int bNotifyMyself)
 		{
-			RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+			RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
 		}
 
 		public unsafe static void RegisterCallback(Type entityType, CChildFrameKursStudWahl* pTarget, CallbackDelegates.KursWahlCallbackDelegate pCallbackFct, int bNotifyMyself, Control observeOnControl)

@@ -23,7 +23,7 @@ internal partial class SulerThreeEntityCallbacks
     
     public static unsafe void RegisterCallback(Type entityType, global::CKursSuler3* pTarget, CallbackDelegates.SulerThreeCallback pCallbackFct, int bNotifyMyself)
     {
-        RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+        RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
     }
 
     /// <summary>
