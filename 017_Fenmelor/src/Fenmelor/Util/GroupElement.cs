@@ -1005,6 +1005,11 @@ namespace Fenmelor.MFC.DataModel
 			}
 			return false;
 		}
+
+		public override int GetHashCode()
+		{
+			return Name.GetHashCode();
+		}
 	}
 	public class TeacherWrapper : TeacherElement, ITeacher, Fenmelor.DataModel.ITeacher
 	{
@@ -1080,6 +1085,11 @@ namespace Fenmelor.MFC.DataModel
 				return true;
 			}
 			return false;
+		}
+
+		public override int GetHashCode()
+		{
+			return Name.GetHashCode();
 		}
 	}
 }

@@ -405,12 +405,17 @@ namespace Fenmelor.MFC.DataModel
             Fenmelor.Model.Timetabling.ITTStudent other = obj as Fenmelor.Model.Timetabling.ITTStudent;
             // Timetable students compare equal by Name alone, using a case-sensitive ordinal
             // string comparison. Two different native records with the same name are equal, and
-            // GetHashCode stays address-based.
+            // GetHashCode is name-based to match.
             if ((object)other != null && ((Fenmelor.Model.Administration.IElement)other).Name.Equals(Name))
             {
                 return true;
             }
             return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return Name.GetHashCode();
         }
 
     }
@@ -462,6 +467,11 @@ namespace Fenmelor.MFC.DataModel
                 return true;
             }
             return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return Name.GetHashCode();
         }
 
     }
@@ -821,12 +831,17 @@ namespace Fenmelor.MFC.DataModel
         public override bool Equals(object obj)
         {
             Fenmelor.Model.Timetabling.ITTRoom other = obj as Fenmelor.Model.Timetabling.ITTRoom;
-            // Rooms compare by Name alone, while GetHashCode uses the address.
+            // Rooms compare by Name alone, and GetHashCode uses the Name to match.
             if ((object)other != null && ((Fenmelor.Model.Administration.IElement)other).Name.Equals(Name))
             {
                 return true;
             }
             return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return Name.GetHashCode();
         }
 
     }
@@ -865,6 +880,11 @@ namespace Fenmelor.MFC.DataModel
                 return true;
             }
             return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return Name.GetHashCode();
         }
 
     }
@@ -1225,6 +1245,11 @@ namespace Fenmelor.MFC.DataModel
                 return true;
             }
             return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return Name.GetHashCode();
         }
 
     }

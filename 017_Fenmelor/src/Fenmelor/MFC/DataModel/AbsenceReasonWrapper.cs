@@ -67,6 +67,11 @@ namespace Fenmelor.MFC.DataModel
             return false;
         }
 
+        public override int GetHashCode()
+        {
+            return Name.GetHashCode();
+        }
+
         #endregion
     }
 }

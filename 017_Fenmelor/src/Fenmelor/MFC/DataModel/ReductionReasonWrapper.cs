@@ -26,8 +26,8 @@ namespace Fenmelor.MFC.DataModel
         }
 
         /// <summary>
-        /// Equal to any IReductionReason with the same case sensitive Name. GetHashCode is still
-        /// inherited and address based, so equal names can hash differently.
+        /// Equal to any IReductionReason with the same case sensitive Name. GetHashCode is derived
+        /// from Name, so equal names hash alike.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -40,6 +40,11 @@ namespace Fenmelor.MFC.DataModel
                 }
             }
             return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return Name.GetHashCode();
         }
     }
 }

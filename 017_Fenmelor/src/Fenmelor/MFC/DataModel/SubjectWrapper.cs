@@ -56,5 +56,10 @@ namespace Fenmelor.MFC.DataModel
             }
             return false;
         }
+
+        public override int GetHashCode()
+        {
+            return Name.GetHashCode();
+        }
     }
 }

@@ -36,5 +36,10 @@ namespace Fenmelor.MFC.DataModel
             }
             return false;
         }
+
+        public override int GetHashCode()
+        {
+            return Name.GetHashCode();
+        }
     }
 }

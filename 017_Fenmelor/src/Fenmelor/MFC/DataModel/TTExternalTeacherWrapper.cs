@@ -42,5 +42,10 @@ namespace Fenmelor.MFC.DataModel
 			}
 			return (byte)0 != 0;
 		}
+
+		public override int GetHashCode()
+		{
+			return Name.GetHashCode();
+		}
 	}
 }

@@ -51,5 +51,10 @@ namespace Fenmelor.MFC.DataModel
 
             return false;
         }
+
+        public override int GetHashCode()
+        {
+            return Name.GetHashCode();
+        }
     }
 }

@@ -34,5 +34,10 @@ namespace Fenmelor.MFC.DataModel
             }
             return false;
         }
+
+        public override int GetHashCode()
+        {
+            return Name.GetHashCode();
+        }
     }
 }

@@ -67,5 +67,10 @@ namespace Fenmelor.MFC.DataModel
             }
             return false;
         }
+
+        public override int GetHashCode()
+        {
+            return Name.GetHashCode();
+        }
     }
 }

@@ -30,5 +30,10 @@ namespace Fenmelor.MFC.DataModel
 			}
 			return false;
 		}
+
+		public override int GetHashCode()
+		{
+			return Name.GetHashCode();
+		}
 	}
 }
