@@ -25,7 +25,7 @@ namespace Fenmelor.Util
         // -------------------------------------------------------------------------------------------------------------------
         unsafe public static void RegisterCallback(Type entityType, CLeVorschlagDlg* pTarget, CallbackDelegates.ILeVorschlagDlgCallback pCallbackFct, Int32 bNotifyMyself)
         {
-            RegisterCallback(entityType, pTarget, pCallbackFct, 0, null);
+            RegisterCallback(entityType, pTarget, pCallbackFct, bNotifyMyself, null);
         }
 
         // -------------------------------------------------------------------------------------------------------------------
