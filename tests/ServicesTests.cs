@@ -103,6 +103,20 @@ namespace Fenmelor.Tests
 		}
 
 		[Fact]
+		public unsafe void EntityNotificationsPostedWithoutEntitiesReachTheSubscribersAsTheNextOnesDo()
+		{
+			// An empty entity notice, as the native side posts one, and the notice after it both reach a subscriber.
+			var lesson = CreateLinkedLesson(1);
+			var posted = new List<int>();
+			using (NotificationCenter.Instance.EntityNotifications.Subscribe(n => posted.Add(n.Entities.Count)))
+			{
+				Util.Notification.Post(new IEntity[0], CausingAction.Altered, null);
+				Util.Notification.Post(lesson, CausingAction.Altered, null);
+			}
+			Assert.Equal(new[] { 0, 1 }, posted);
+		}
+
+		[Fact]
 		public void SyncDifferencesOfferActionsByKind()
 		{
 			Func<int, string, Lesson> lesson = (id, subject) => new Lesson { Id = id, Subject = ModelTests.E(subject), Classes = { ModelTests.E("1a") }, DateRange = ModelTests.Days(1, 31) };

@@ -31,9 +31,9 @@ namespace Fenmelor.Notification {
         /// with the given entity type may pass the filter.
         /// </summary>
         public static IObservable<T> WithType<T>(this IObservable<T> notifications, Type entityType) where T:EntityNotification {
-            // Checks the first entity only and throws when a notification has no entity.
+            // Checks the first entity only; a notification with no entity does not pass.
             // entityType may be a base class or an interface.
-            return notifications.Where(notification => entityType.IsAssignableFrom(notification.Entity.GetType()));
+            return notifications.Where(notification => notification.Entity != null && entityType.IsAssignableFrom(notification.Entity.GetType()));
         }
 
         /// <summary>
