@@ -476,7 +476,7 @@ public class C1FlexGridEx : C1FlexGridClassic, IBaseGrid
 		CellStyle cellstyle = cell.StyleNew;
 
 		string sname = this.GetStyleName(cellstyle.BackColor, cellstyle.ForeColor, C1.Win.C1FlexGrid.BorderDirEnum.Both, 
-			Width, color, cellstyle.Font.Name, cellstyle.TextAlign, cellstyle.ImageAlign, 
+			Width, color, cellstyle.Font.Name + "|" + cellstyle.Font.Size, cellstyle.TextAlign, cellstyle.ImageAlign, 
 			cellstyle.Display, cellstyle.Font.Style);
 
 		CellStyle newstyle = this.Styles[sname];;
@@ -507,7 +507,7 @@ public class C1FlexGridEx : C1FlexGridClassic, IBaseGrid
 					CellStyle cellstyle = cell.StyleNew;
 
 					string sname = this.GetStyleName(cellstyle.BackColor, cellstyle.ForeColor, Direction, 
-										Width, color, cellstyle.Font.Name, cellstyle.TextAlign,  
+										Width, color, cellstyle.Font.Name + "|" + cellstyle.Font.Size, cellstyle.TextAlign,  
 						cellstyle.ImageAlign, cellstyle.Display, cellstyle.Font.Style);
 
 					CellStyle newstyle = this.Styles[sname];

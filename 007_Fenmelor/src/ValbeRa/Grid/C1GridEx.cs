@@ -503,7 +503,8 @@ namespace ValbeRa.Grid
       string styleName = GetStyleName(styleNew.BackColor, styleNew.ForeColor,
            BorderDirEnum.Both, Width, color,
            styleNew.Font.Strikeout, styleNew.Font.Name, styleNew.TextAlign, styleNew.ImageAlign,
-           styleNew.Display);
+           styleNew.Display)
+           + styleNew.Font.Size + styleNew.Font.Style;
 
       C1.Win.C1FlexGrid.CellStyle gsBorderStyle = this.Styles[styleName];
       if (gsBorderStyle == null)
@@ -540,7 +541,8 @@ namespace ValbeRa.Grid
           string styleName = GetStyleName(styleNew.BackColor, styleNew.ForeColor,
               Direction, Width, color,
               styleNew.Font.Strikeout, styleNew.Font.Name, styleNew.TextAlign, styleNew.ImageAlign,
-              styleNew.Display);
+              styleNew.Display)
+              + styleNew.Font.Size + styleNew.Font.Style;
 
           C1.Win.C1FlexGrid.CellStyle gsBorderStyle = this.Styles[styleName];
           if (gsBorderStyle == null)
