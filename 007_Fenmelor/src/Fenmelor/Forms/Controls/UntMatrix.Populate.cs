@@ -673,7 +673,6 @@ namespace Fenmelor.Forms.Controls
             ILessonsTable lessonsTable = null;
             
 
-            // 03.11.2019 issue 127702 
             // для классов
             if (resource is IClass)
             {
