@@ -25,7 +25,7 @@ namespace Fenmelor.Model.Xml
     /// The colour an HTML colour string names ("#FF0000", "Red"); null when the string is empty.
     /// </summary>
     public static Color? ToColor(this string htmlColor) {
-      return string.IsNullOrEmpty(htmlColor) ? (Color?)null : ColorTranslator.FromHtml(htmlColor);
+      return string.IsNullOrEmpty(htmlColor) ? null : ColorTranslator.FromHtml(htmlColor);
     }
 
     private static readonly string _idPattern = "[A-Z]{2}_(.+)";

@@ -69,7 +69,7 @@ partial class BackgroundWorkerProxy
     {
         if (m_bIsValid != 0 && !e.Cancelled)
         {
-            ((Control)m_pUntisGrid->pc1FlexGridCell).Invalidate();
+            m_pUntisGrid->pc1FlexGridCell.Invalidate();
         }
     }
 }

@@ -506,7 +506,7 @@ namespace C1.Win.C1FlexGrid
         internal CellStyleCollection(C1FlexGridBase grid)
         {
             _grid = grid;
-            Normal = Add("Normal", (CellStyle)null);
+            Normal = Add("Normal", null);
             Normal.BackColor = SystemColors.Window;
             Normal.ForeColor = SystemColors.WindowText;
             Normal.Font = grid.Font;

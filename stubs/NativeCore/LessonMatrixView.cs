@@ -54,7 +54,7 @@ internal partial class Module1
 			pLine->m_pFach = (int)GetNativeAddress(e.Subject);
 			foreach (IClass aClass in (e.Classes ?? new IClass[0]).Where(c => c != null))
 			{
-				auzy(&pLine->m_arKlassen, pLine->m_arKlassen.m_nSize, (void*)GetNativeAddress(aClass));
+				auzy(&pLine->m_arKlassen, pLine->m_arKlassen.m_nSize, GetNativeAddress(aClass));
 			}
 			pLine->m_lWert = pUnt->m_byDistribution == 1 ? 0 : e.Stunden * 100000;
 		}

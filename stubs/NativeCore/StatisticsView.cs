@@ -184,7 +184,7 @@ internal partial class Module1
 		var names = new List<string>();
 		for (int i = 0; i < arAbsGrund->m_nSize; i++)
 		{
-			names.Add(NetUtils.ConvertCStringToManaged(&(*GetElementAt((ElementArray*)arAbsGrund, i))->m_atlKurz));
+			names.Add(NetUtils.ConvertCStringToManaged(&(*GetElementAt(arAbsGrund, i))->m_atlKurz));
 		}
 		return string.Join(", ", names);
 	}
@@ -450,7 +450,7 @@ internal partial class Module1
 		arAbsGrund->m_nSize = 0;
 		foreach (string name in names ?? new string[0])
 		{
-			AddElement((ElementArray*)arAbsGrund, (CAbsenzGrund*)FindElement('W', name));
+			AddElement(arAbsGrund, (CAbsenzGrund*)FindElement('W', name));
 		}
 	}
 

@@ -233,8 +233,8 @@ namespace Fenmelor.Engine
                 {
                     continue;
                 }
-                var pFa = (NativeSubject*)(pVtr->pVtrNeuesFach != null ? pVtr->pVtrNeuesFach : pVtr->pVtrAltesFach);
-                var pLe = (NativeTeacher*)(bLehrer ? null : pVtr->pErsetzptLe);
+                var pFa = pVtr->pVtrNeuesFach != null ? pVtr->pVtrNeuesFach : pVtr->pVtrAltesFach;
+                var pLe = bLehrer ? null : pVtr->pErsetzptLe;
                 for (int k = 0; k == 0 || k < pVtr->m_arKlassen.m_nSize; k++)
                 {
                     var pKla = (ClassRecord*)(k < pVtr->m_arKlassen.m_nSize ? pVtr->m_arKlassen[k] : null);
@@ -328,7 +328,7 @@ namespace Fenmelor.Engine
         {
             for (int i = 0; i < arAbsGrund->m_nSize; i++)
             {
-                if (*Module1.GetElementAt((ElementArray*)arAbsGrund, i) == pGrund)
+                if (*Module1.GetElementAt(arAbsGrund, i) == pGrund)
                 {
                     return true;
                 }

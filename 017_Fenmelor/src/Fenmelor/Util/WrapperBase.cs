@@ -64,7 +64,7 @@ namespace Fenmelor.Util
 			return version;
 		}
 
-		public virtual ITTEntity CreateVersion(ITTHorizon horizon) => (ITTEntity)this;
+		public virtual ITTEntity CreateVersion(ITTHorizon horizon) => this;
 
 		public virtual ITTEntity DoesNotExist => TTEntityDoesNotExist.Instance;
 
@@ -233,7 +233,7 @@ namespace Fenmelor.Util
 					return (TWrapper)constructor.Invoke(parameters.Length == 1 ? new[] { pointer } : new[] { pointer, 0 });
 				}
 			}
-			var wrapper = (WrapperBase<TNative>)(object)Activator.CreateInstance(typeof(TWrapper));
+			var wrapper = (WrapperBase<TNative>)Activator.CreateInstance(typeof(TWrapper));
 			wrapper.NativeObject = pObject;
 			return (TWrapper)(object)wrapper;
 		}

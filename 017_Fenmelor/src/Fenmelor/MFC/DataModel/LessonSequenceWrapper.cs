@@ -53,8 +53,8 @@ namespace Fenmelor.MFC.DataModel
         unsafe protected void RefreshLessons()
         {
             var lessons = new List<ISchedulingUnit>();
-            for (int i = 0; i < ((CUntFolg*)m_pObject)->m_arUnt.m_nSize; i++)
-                lessons.Add(DataUtil.GetWrapper((CUnt*)((CUntFolg*)m_pObject)->m_arUnt[i]));
+            for (int i = 0; i < m_pObject->m_arUnt.m_nSize; i++)
+                lessons.Add(DataUtil.GetWrapper((CUnt*)m_pObject->m_arUnt[i]));
             m_pLessons = lessons;
         }
     }

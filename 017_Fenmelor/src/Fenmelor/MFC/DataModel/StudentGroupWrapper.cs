@@ -15,13 +15,13 @@ namespace Fenmelor.MFC.DataModel
             return group;
         }
 
-        IEnumerable<Fenmelor.DataModel.IClass> Fenmelor.DataModel.IStudentGroup.Classes => NativeElementList.Wrap(&((CSulergruppe*)NativeObject)->m_arElemente, 'K', p => DataUtil.GetWrapper((ClassRecord*)p));
+        IEnumerable<Fenmelor.DataModel.IClass> Fenmelor.DataModel.IStudentGroup.Classes => NativeElementList.Wrap(&NativeObject->m_arElemente, 'K', p => DataUtil.GetWrapper((ClassRecord*)p));
 
-        public virtual Fenmelor.DataModel.ISubject Subject => DataUtil.GetWrapper((NativeSubject*)((CSulergruppe*)NativeObject)->m_pFach);
+        public virtual Fenmelor.DataModel.ISubject Subject => DataUtil.GetWrapper((NativeSubject*)NativeObject->m_pFach);
 
-        public virtual unsafe IEnumerable<IClass> Classes => NativeElementList.Wrap(&((CSulergruppe*)NativeObject)->m_arElemente, 'K', p => (IClass)new ClassWrapper((ClassRecord*)p, DatenArt));
+        public virtual unsafe IEnumerable<IClass> Classes => NativeElementList.Wrap(&NativeObject->m_arElemente, 'K', p => (IClass)new ClassWrapper((ClassRecord*)p, DatenArt));
 
-        public virtual unsafe IEnumerable<IStudent> Students => NativeElementList.Wrap(&((CSulergruppe*)NativeObject)->m_arElemente, 'T', p => (IStudent)new StudentWrapper((CStudent*)p, DatenArt));
+        public virtual unsafe IEnumerable<IStudent> Students => NativeElementList.Wrap(&NativeObject->m_arElemente, 'T', p => (IStudent)new StudentWrapper((CStudent*)p, DatenArt));
 
         public virtual bool Valid
         {

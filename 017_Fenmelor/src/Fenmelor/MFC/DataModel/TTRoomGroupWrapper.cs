@@ -22,7 +22,7 @@ namespace Fenmelor.MFC.DataModel
 		{
 		}
 
-		public virtual unsafe IEnumerable<ITTRoom> Rooms => NativeElementList.Wrap(&((CRaumGruppe*)NativeObject)->m_arElemente, 'R', p => (ITTRoom)new TTRoomWrapper((CRaum*)p, DatenArt));
+		public virtual unsafe IEnumerable<ITTRoom> Rooms => NativeElementList.Wrap(&NativeObject->m_arElemente, 'R', p => (ITTRoom)new TTRoomWrapper((CRaum*)p, DatenArt));
 
 		public virtual bool Valid
 		{

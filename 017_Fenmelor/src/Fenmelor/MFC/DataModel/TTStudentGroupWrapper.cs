@@ -8,9 +8,9 @@ namespace Fenmelor.MFC.DataModel
     public unsafe class TTStudentGroupWrapper : DataElement, ITTStudentGroup
     {
 
-        public virtual unsafe IEnumerable<ITTClass> Classes => NativeElementList.Wrap(&((CSulergruppe*)NativeObject)->m_arElemente, 'K', p => (ITTClass)new TTClassWrapper((ClassRecord*)p, DatenArt));
+        public virtual unsafe IEnumerable<ITTClass> Classes => NativeElementList.Wrap(&NativeObject->m_arElemente, 'K', p => (ITTClass)new TTClassWrapper((ClassRecord*)p, DatenArt));
 
-        public virtual unsafe IEnumerable<ITTStudent> Students => NativeElementList.Wrap(&((CSulergruppe*)NativeObject)->m_arElemente, 'T', p => (ITTStudent)new TTStudentWrapper((CStudent*)p, DatenArt));
+        public virtual unsafe IEnumerable<ITTStudent> Students => NativeElementList.Wrap(&NativeObject->m_arElemente, 'T', p => (ITTStudent)new TTStudentWrapper((CStudent*)p, DatenArt));
 
         public virtual bool Valid
         {

@@ -12,7 +12,7 @@ namespace Fenmelor.MFC.DataModel
     {
         public TTSubjectGroupWrapper(CFachGruppe* pFachGruppe, int DatenArt) : base(pFachGruppe, DatenArt) { }
 
-        public virtual unsafe IEnumerable<Model.Timetabling.ITTSubject> Subjects => NativeElementList.Wrap(&((CFachGruppe*)NativeObject)->m_arElemente, 'F', p => (Model.Timetabling.ITTSubject)new TTSubjectWrapper((NativeSubject*)p, DatenArt));
+        public virtual unsafe IEnumerable<Model.Timetabling.ITTSubject> Subjects => NativeElementList.Wrap(&NativeObject->m_arElemente, 'F', p => (Model.Timetabling.ITTSubject)new TTSubjectWrapper((NativeSubject*)p, DatenArt));
 
         public virtual bool Valid => IsValid();
 

@@ -17,7 +17,7 @@ namespace Fenmelor.MFC.DataModel
 		{
 		}
 
-		public virtual unsafe IEnumerable<ITTTeacher> Teachers => NativeElementList.Wrap(&((CLehrerGruppe*)NativeObject)->m_arElemente, 'L', p => (ITTTeacher)new TTTeacherWrapper((NativeTeacher*)p, DatenArt));
+		public virtual unsafe IEnumerable<ITTTeacher> Teachers => NativeElementList.Wrap(&NativeObject->m_arElemente, 'L', p => (ITTTeacher)new TTTeacherWrapper((NativeTeacher*)p, DatenArt));
 
 		public virtual bool Valid => IsValid();
 

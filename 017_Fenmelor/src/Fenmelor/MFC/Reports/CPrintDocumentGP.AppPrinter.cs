@@ -42,7 +42,7 @@ namespace Fenmelor.MFC.Reports
 		/// </summary>
 		protected unsafe int InitListForDotNetPrinting(CListe* pListe)
 		{
-			if (pListe == (CListe*)0)
+			if (pListe == null)
 			{
 				return 0;
 			}
