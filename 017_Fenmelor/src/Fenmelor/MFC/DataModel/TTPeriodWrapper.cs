@@ -171,10 +171,9 @@ namespace Fenmelor.MFC.DataModel
 			{
 				return (byte)1 != 0;
 			}
-			TTPeriodWrapper tTPeriodWrapper = obj as TTPeriodWrapper;
-			if (tTPeriodWrapper != null && tTPeriodWrapper.Id == Id)
+			if (obj is TTPeriodWrapper periodWrapper && periodWrapper.Id == Id)
 			{
-				return (byte)1 != 0;
+				return true;
 			}
 			return (byte)0 != 0;
 		}
