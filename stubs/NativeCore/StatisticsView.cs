@@ -464,8 +464,7 @@ internal partial class Module1
 
 	private static unsafe CElement* FindElement(char typ, string name)
 	{
-		CElementDaten* pDaten = GetElementDaten(typ, 0);
-		return (CElement*)Fenmelor.MFC.DataModel.NativeElementList.GetByName(pDaten, name, p => true, p => p);
+		return (CElement*)Fenmelor.MFC.DataModel.NativeElementList.GetByName(GetElementDaten(typ, 0), name, p => true, p => p);
 	}
 
 	private static DateTime Datum(CBinDatum datum) => datum.m_nJahr == 0 ? DateTime.Today : new DateTime(datum.m_nJahr, datum.m_nMonat, datum.m_nTag);

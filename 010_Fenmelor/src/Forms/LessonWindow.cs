@@ -204,8 +204,7 @@ namespace Fenmelor.Forms
             var notificationEnabled_ = NotificationsEnabled;
             NotificationsEnabled = false;
             Form?.Grid.Clear();
-            var lessons = LessonService.Instance.GetAllLessons();
-            foreach (var lesson in lessons)
+            foreach (var lesson in LessonService.Instance.GetAllLessons())
             {
                 LessonService.Instance.DeleteLesson(lesson);
             }
@@ -257,9 +256,7 @@ namespace Fenmelor.Forms
 
         private async Task<Dictionary<Lesson, IEnumerable<LessonTeacherAssignment>>> GetLessonsAndAssignments()
         {
-            var lessons = LessonService.Instance.GetAllLessons();
-
-            var allLessons = lessons.OrderBy(ls => ls.SortKey);
+            var allLessons = LessonService.Instance.GetAllLessons().OrderBy(ls => ls.SortKey);
             // Zip relies on the assignments keeping the sorted order of allLessons.
             var allAssignments = allLessons.Select(ls => LessonService.Instance.GetTeacherAssignmentsByLesson(ls)).ToList();
             return (allLessons.Zip(allAssignments)).ToDictionary(x => x.Item1, x => x.Item2);

@@ -57,8 +57,7 @@ namespace Fenmelor.FrameworkExtensions.Configuration
 
 		public IEnumerable<T> ReadArrayOption<T>(string section, string option)
 		{
-			string text = ReadOption<string>(section, option);
-			return SplitItems(text).Select(FromString<T>).ToList();
+			return SplitItems(ReadOption<string>(section, option)).Select(FromString<T>).ToList();
 		}
 
 		public void WriteOption<T>(string section, string option, T value)

@@ -60,8 +60,7 @@ namespace Fenmelor.MFC.Configuration
 
     protected ConfigOption GetOwnedOption(string section, string option)
     {
-      Section sect = GetSection(section);
-      return sect?.Options.Find(o => o.Name == option && IsOptionOwnedByUser(o.NativeObject));
+      return GetSection(section)?.Options.Find(o => o.Name == option && IsOptionOwnedByUser(o.NativeObject));
     }
 
     protected IEnumerable<string> GetOptionNames(Section section)
