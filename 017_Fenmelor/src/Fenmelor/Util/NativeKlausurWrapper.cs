@@ -95,7 +95,7 @@ namespace Fenmelor.Util
 						Guid guid = dataSourceToken.Guid;
 						if (0 == ((!guid.Equals(m_dataSourceGuid)) ? 1u : 0u))
 						{
-							return (byte)1 != 0;
+							return true;
 						}
 					}
 				}
@@ -136,7 +136,7 @@ namespace Fenmelor.Util
 				IntPtr nativeAddress = nativeWrapper.GetNativeAddress();
 				return (byte)((IntPtr)m_pObject == nativeAddress ? 1 : 0) != 0;
 			}
-			return (byte)0 != 0;
+			return false;
 		}
 
 		/// <summary>

@@ -70,9 +70,9 @@ namespace Fenmelor.MFC.DataModel
 			ITTExam tTExam = obj as ITTExam;
 			if (tTExam != null && tTExam.Name.Equals(Name))
 			{
-				return (byte)1 != 0;
+				return true;
 			}
-			return (byte)0 != 0;
+			return false;
 		}
 	}
 }

@@ -38,9 +38,9 @@ namespace Fenmelor.MFC.DataModel
 			// Throws if the other object's Name is null.
 			if (tTExternalTeacher != null && tTExternalTeacher.Name.Equals(Name))
 			{
-				return (byte)1 != 0;
+				return true;
 			}
-			return (byte)0 != 0;
+			return false;
 		}
 
 		public override int GetHashCode()

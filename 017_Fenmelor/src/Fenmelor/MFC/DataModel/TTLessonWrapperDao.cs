@@ -174,9 +174,9 @@ namespace Fenmelor.MFC.DataModel
 		{
 			if (*(int*)((byte*)pKoppZeile + 128) == 0 && *(int*)((byte*)pKoppZeile + 132) == 0 && Module1.avmf((CSulergruppeContainer*)((byte*)pKoppZeile + 80)) == null && *(int*)((byte*)pKoppZeile + 12) == 0)
 			{
-				return (byte)1 != 0;
+				return true;
 			}
-			return (byte)0 != 0;
+			return false;
 		}
 	}
 }

@@ -169,13 +169,13 @@ namespace Fenmelor.MFC.DataModel
 			ITTMinutPeriod tTMinutPeriod = obj as ITTMinutPeriod;
 			if (tTMinutPeriod != null && tTMinutPeriod.Id == Id)
 			{
-				return (byte)1 != 0;
+				return true;
 			}
 			if (obj is TTPeriodWrapper periodWrapper && periodWrapper.Id == Id)
 			{
 				return true;
 			}
-			return (byte)0 != 0;
+			return false;
 		}
 
 		public override int GetHashCode()

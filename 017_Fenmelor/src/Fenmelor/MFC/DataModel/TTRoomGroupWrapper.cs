@@ -38,9 +38,9 @@ namespace Fenmelor.MFC.DataModel
 			ITTRoomGroup tTRoomGroup = obj as ITTRoomGroup;
 			if (tTRoomGroup != null && tTRoomGroup.Name.Equals(Name))
 			{
-				return (byte)1 != 0;
+				return true;
 			}
-			return (byte)0 != 0;
+			return false;
 		}
 
 		public override int GetHashCode()

@@ -59,7 +59,7 @@ namespace Fenmelor.MFC.Services
 				Guid guid2 = Guid;
 				return (byte)(guid2.Equals(guid) ? 1 : 0) != 0;
 			}
-			return (byte)0 != 0;
+			return false;
 		}
 
 		public override int GetHashCode()
