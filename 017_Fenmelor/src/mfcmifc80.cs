@@ -29,7 +29,7 @@ public unsafe struct CAbstractEntityNotificationProcessor {
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         public virtual unsafe bool IsValid( )
         {
-            return (bool)((this.m_p_native_target == null) == false);
+            return this.m_p_native_target != null;
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ public unsafe struct CMaskeUntNotificationProcessor {
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         public virtual unsafe bool IsValid( )
         {
-            return (bool)((this.m_p_native_target == null) == false);
+            return this.m_p_native_target != null;
         }
 
         public unsafe void OnLessonChanged( object arg0, EntityChangedEventArgs arg1 )

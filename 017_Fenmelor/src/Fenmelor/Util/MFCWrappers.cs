@@ -131,7 +131,7 @@ namespace Fenmelor.Util
             Dispose(true);
             // Finalization is suppressed after explicit disposal so the finalizer does not run
             // Dispose(false) again for the same object.
-            System.GC.SuppressFinalize((object)this);
+            System.GC.SuppressFinalize(this);
             return;
         }
 
@@ -603,7 +603,7 @@ namespace Fenmelor.Util
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize((object)this);
+            System.GC.SuppressFinalize(this);
             return;
         }
 
@@ -1016,7 +1016,7 @@ namespace Fenmelor.Util
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize((object)this);
+            System.GC.SuppressFinalize(this);
             return;
         }
 
