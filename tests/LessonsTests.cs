@@ -33,8 +33,8 @@ namespace Fenmelor.Tests
 			Program.ConnectServices();
 			WindowManager.Default.FlushWindows();
 			Program.RegisterWindows();
-			LessonMemoryDao.GetDao(0).Clear();
-			LessonTeacherAssignmentMemoryDao.GetDao(0).Clear();
+			LessonMemoryDao.GetDao(CEnvironmentService.MainDatenArt).Clear();
+			LessonTeacherAssignmentMemoryDao.GetDao(CEnvironmentService.MainDatenArt).Clear();
 		}
 
 		private Lesson CreateLesson(string subject, params string[] teachers)

@@ -18,8 +18,8 @@ namespace Fenmelor.Tests
 	[Collection("MainFrame")] // LessonService.Instance is shared with LessonsTests
 	public class ServicesTests
 	{
-		private readonly LessonMemoryDao _lessons = LessonMemoryDao.GetDao(0);
-		private readonly LessonTeacherAssignmentMemoryDao _assignments = LessonTeacherAssignmentMemoryDao.GetDao(0);
+		private readonly LessonMemoryDao _lessons = LessonMemoryDao.GetDao(CEnvironmentService.MainDatenArt);
+		private readonly LessonTeacherAssignmentMemoryDao _assignments = LessonTeacherAssignmentMemoryDao.GetDao(CEnvironmentService.MainDatenArt);
 		private readonly LessonService _service = LessonService.Instance;
 
 		public ServicesTests()

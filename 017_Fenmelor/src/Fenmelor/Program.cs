@@ -200,9 +200,9 @@ namespace Fenmelor
 			GlobalData.AbsenceReasons.AddRange(ObjectContext.NativeWrappers.AbsenceReasons);
 
 			var lessons = LessonService.Instance;
-			// The lessons of the administration model live in memory, in the store of the main data (0).
-			lessons.LessonDao = LessonMemoryDao.GetDao(0);
-			lessons.LessonTeacherAssignmentDao = LessonTeacherAssignmentMemoryDao.GetDao(0);
+			// The lessons of the administration model live in memory, in the store of the main data.
+			lessons.LessonDao = LessonMemoryDao.GetDao(CEnvironmentService.MainDatenArt);
+			lessons.LessonTeacherAssignmentDao = LessonTeacherAssignmentMemoryDao.GetDao(CEnvironmentService.MainDatenArt);
 			lessons.TeacherService = TeacherService.Instance;
 			lessons.ClassService = ClassService.Instance;
 			lessons.SubjectService = SubjectService.Instance;
