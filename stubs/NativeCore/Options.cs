@@ -92,11 +92,11 @@ namespace Fenmelor.NativeCore
 			for (int i = 0; i < options->m_nSize; i++)
 			{
 				COption* option = (*options)[i];
-				hasDecimalDigits |= option->nOwnerId == 1 && NetUtils.ConvertCStringToManaged(&option->m_strSection) == "ValueCalculation" && NetUtils.ConvertCStringToManaged(&option->m_strName) == "DecimalDigits";
+				hasDecimalDigits |= option->nOwnerId == Fenmelor.Program.UserSettingsOwner && NetUtils.ConvertCStringToManaged(&option->m_strSection) == "ValueCalculation" && NetUtils.ConvertCStringToManaged(&option->m_strName) == "DecimalDigits";
 			}
 			if (!hasDecimalDigits)
 			{
-				Add(options, "ValueCalculation", "DecimalDigits", "2", 1);
+				Add(options, "ValueCalculation", "DecimalDigits", "2", Fenmelor.Program.UserSettingsOwner);
 			}
 			return options;
 		}
