@@ -390,7 +390,7 @@ internal partial class Module1
 	{
 		for (int i = 0; i < lessons.Count; i++)
 		{
-			grid[i + 1, 2] = new DoubleStack(new double[] { lessons[i].Unterricht, lessons[i].Vertretungen, lessons[i].Entfall });
+			grid[i + 1, FachVertretungenGridInfo.VerteilungColumn] = new DoubleStack(new double[] { lessons[i].Unterricht, lessons[i].Vertretungen, lessons[i].Entfall });
 		}
 	}
 
