@@ -704,7 +704,7 @@ namespace Fenmelor.Forms.Controls
             this.gpC1DropDown.Size = new System.Drawing.Size(23, 18);
             this.gpC1DropDown.TabIndex = 4;
             this.gpC1DropDown.Tag = null;
-            this.gpC1DropDown.VisibleButtons = ((C1.Win.C1Input.DropDownControlButtonFlags)(2));
+            this.gpC1DropDown.VisibleButtons = C1.Win.C1Input.DropDownControlButtonFlags.DropDown;
             this.gpC1DropDown.VisualStyle = C1.Win.C1Input.VisualStyle.Office2010Blue;
             this.gpC1DropDown.VisualStyleBaseStyle = C1.Win.C1Input.VisualStyle.Office2010Blue;
             this.gpC1DropDown.DropDownOpened += new System.EventHandler(this.gpC1DropDownControl1_DropDownOpened);
