@@ -147,7 +147,7 @@ namespace Fenmelor.Tests
 		public unsafe void AssistantCountsTheTeachersAgainstTheirTargetsAndOpensASectionsWindows()
 		{
 			foreach (var (name, target) in new[] { ("Ann", 6000), ("Bob", 3000) })
-				*Module1.GetLehrerWertFeld((CLe*)Fenmelor.MFC.DataModel.NativeElementList.GetByName(Module1.GetElementDaten('L', 0), name, p => true, p => p), LehrerWert.SollWoche) = target;
+				*Module1.GetLehrerWertFeld((CLe*)Fenmelor.MFC.DataModel.NativeElementList.GetByName(Module1.GetElementDaten('L', CEnvironmentService.MainDatenArt), name, p => true, p => p), LehrerWert.SollWoche) = target;
 			var view = Show<LessonAssistantView>("LessonAssistant");
 			// Five lessons, two with the question-mark teacher; Ann (5 of 6) under her target, Bob (3.5 of 3) over his; Ann
 			// could take the MA line (2 periods), nobody the PH line.

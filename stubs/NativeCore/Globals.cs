@@ -6,6 +6,7 @@ using ATL;
 using Fenmelor.MFC.Notification;
 using Fenmelor.NativeCore;
 using Fenmelor.Notification;
+using Fenmelor.MFC.Services;
 
 /// <summary>The document's global data (pDaten): the planning mode, whether the document changed, the department shown and
 /// the lesson sequences.</summary>
@@ -44,12 +45,12 @@ internal static unsafe partial class NativeModule
 {
 	public static CDaten* pDaten => Module1.pDaten;
 	public static CElementDaten* pMin => Module1.pMin;
-	public static CElementDaten* pAbtDat => Module1.GetElementDaten('M', 0);
-	public static CElementDaten* pGangDat => Module1.GetElementDaten('H', 0);
-	public static CElementDaten* pStTafelDat => Module1.GetElementDaten('S', 0);
-	public static CElementDaten* pGruDat => Module1.GetElementDaten('G', 0);
-	public static CElementDaten* pExElDat => Module1.GetElementDaten('X', 0);
-	public static CElementDaten* pBeschreibungDat => Module1.GetElementDaten('=', 0);
+	public static CElementDaten* pAbtDat => Module1.GetElementDaten('M', CEnvironmentService.MainDatenArt);
+	public static CElementDaten* pGangDat => Module1.GetElementDaten('H', CEnvironmentService.MainDatenArt);
+	public static CElementDaten* pStTafelDat => Module1.GetElementDaten('S', CEnvironmentService.MainDatenArt);
+	public static CElementDaten* pGruDat => Module1.GetElementDaten('G', CEnvironmentService.MainDatenArt);
+	public static CElementDaten* pExElDat => Module1.GetElementDaten('X', CEnvironmentService.MainDatenArt);
+	public static CElementDaten* pBeschreibungDat => Module1.GetElementDaten('=', CEnvironmentService.MainDatenArt);
 
 	public static void UpdateNativeElement(CElement* pElement) => Module1.UpdateElement(pElement);
 	public static void UpdateNativeData(CElementDaten* pElementDaten) => Module1.SaveElementData(pElementDaten);
@@ -64,12 +65,12 @@ internal partial class Module1
 	internal static unsafe CBildsirm* pBildsirm = (CBildsirm*)NativeHeap.Alloc((uint)sizeof(CBildsirm));
 	private static readonly System.Collections.Generic.Dictionary<(char, int), System.IntPtr> s_elementDaten = new System.Collections.Generic.Dictionary<(char, int), System.IntPtr>();
 
-	internal static unsafe CElementDaten* pSulergruppeDat => GetElementDaten('#', 0);
-	internal static unsafe CElementDaten* pStudentDat => GetElementDaten('T', 0);
-	internal static unsafe CElementDaten* pExElDat => GetElementDaten('X', 0);
-	internal static unsafe CElementDaten* pAbsenzGrundDat => GetElementDaten('W', 0);
-	internal static unsafe CElementDaten* pReduktionsGrundDat => GetElementDaten('E', 0);
-	internal static unsafe CElementDaten* pLehrerGruppeDat => GetElementDaten('l', 0);
+	internal static unsafe CElementDaten* pSulergruppeDat => GetElementDaten('#', CEnvironmentService.MainDatenArt);
+	internal static unsafe CElementDaten* pStudentDat => GetElementDaten('T', CEnvironmentService.MainDatenArt);
+	internal static unsafe CElementDaten* pExElDat => GetElementDaten('X', CEnvironmentService.MainDatenArt);
+	internal static unsafe CElementDaten* pAbsenzGrundDat => GetElementDaten('W', CEnvironmentService.MainDatenArt);
+	internal static unsafe CElementDaten* pReduktionsGrundDat => GetElementDaten('E', CEnvironmentService.MainDatenArt);
+	internal static unsafe CElementDaten* pLehrerGruppeDat => GetElementDaten('l', CEnvironmentService.MainDatenArt);
 
 	/// <summary>The elements of the kind (type letter) in the data source (DatenArt).</summary>
 	internal static unsafe CElementDaten* GetElementDaten(char typ, int DatenArt)

@@ -10,6 +10,7 @@ using C1.Win.C1FlexGrid;
 using Fenmelor.Forms.UntisGrid;
 using Fenmelor.NativeCore;
 using Microsoft.VisualC.MFC;
+using Fenmelor.MFC.Services;
 
 public enum UntisGridMouseButtonType { MouseButtonNone, MouseButtonLeft, MouseButtonRight }
 public enum UntisGridKeyType { KeyTypeNone, KeyTypeShift, KeyTypeControl }
@@ -103,7 +104,7 @@ public unsafe partial struct CElement
 	[FieldOffset(0)] public CElementHeader Header;
 
 	/// <summary>The data of the element's kind.</summary>
-	public CElementDaten* pDaten => Module1.GetElementDaten((char)m_chTyp, 0);
+	public CElementDaten* pDaten => Module1.GetElementDaten((char)m_chTyp, CEnvironmentService.MainDatenArt);
 }
 
 public partial struct CElementDaten

@@ -14,6 +14,7 @@ using Fenmelor.Model.Timetabling;
 using Fenmelor.NativeCore;
 using Fenmelor.Notification;
 using Fenmelor.Util;
+using Fenmelor.MFC.Services;
 
 /// <summary>A lesson line: classes at 4, room requirements (CURaum) at 24, texts at 72 and 76, student groups at 80,
 /// subject kind at 100, statistic codes at 104, its lesson (CUnt*) at 116, lesson group at 120, teacher and subject at
@@ -257,8 +258,8 @@ internal static unsafe partial class NativeModule
 
 	public static ITTHorizon HorizonToManaged(int index, int DatenArt) => index >= 0 && index < pPerioden->m_arPerioden.m_nSize ? new TTHorizonWrapper((CPeriode*)pPerioden->m_arPerioden[index], DatenArt) : null;
 	public static CUnt* FindUnit(NativeUnitData* pUntDat, int number, int DatenArt) => Module1.avcc(pUntDat, number, DatenArt);
-	public static ITTPeriod PeriodToManaged(int pStunde, CUnt* pUnt, void* unused) => new TTPeriodWrapper(pUnt, (CSpStu*)pStunde, 0);
-	public static ITTMinutPeriod MinutePeriodToManaged(int pStunde, CUnt* pUnt, void* unused) => new TTMinutPeriodWrapper(pUnt, (CSpStu*)pStunde, 0);
+	public static ITTPeriod PeriodToManaged(int pStunde, CUnt* pUnt, void* unused) => new TTPeriodWrapper(pUnt, (CSpStu*)pStunde, CEnvironmentService.MainDatenArt);
+	public static ITTMinutPeriod MinutePeriodToManaged(int pStunde, CUnt* pUnt, void* unused) => new TTMinutPeriodWrapper(pUnt, (CSpStu*)pStunde, CEnvironmentService.MainDatenArt);
 	public static void AfxThrowInvalidArgException() => Module1.AfxThrowInvalidArgException();
 }
 
@@ -313,7 +314,7 @@ internal partial class Module1
 	internal static unsafe NativeDepartment* xeo(ITTDepartment department, bool create, int DatenArt) => (NativeDepartment*)FindElement('M', department.Id, DatenArt);
 
 	/// <summary>The lesson's department, or null.</summary>
-	internal static unsafe NativeDepartment* avnl(CUnt* pUnt) => (NativeDepartment*)FindElement('M', pUnt->m_iAbteilung, 0);
+	internal static unsafe NativeDepartment* avnl(CUnt* pUnt) => (NativeDepartment*)FindElement('M', pUnt->m_iAbteilung, CEnvironmentService.MainDatenArt);
 
 	/// <summary>The lesson changed (its periods or counts): the document is modified.</summary>
 	internal static unsafe void avnk(CUnt* pUnt, int flags) => pDaten->m_bModified = 1;
@@ -401,7 +402,7 @@ internal partial class Module1
 	/// <summary>Copies the managed lesson's data into the native one.</summary>
 	internal static unsafe void TransferDataFromSchedulingUnitToUnt(ITTSchedulingUnit unit, CUnt* pUnt)
 	{
-		var target = new TTSchedulingUnitWrapper(pUnt, 0);
+		var target = new TTSchedulingUnitWrapper(pUnt, CEnvironmentService.MainDatenArt);
 		target.PeriodDistribution = unit.PeriodDistribution;
 		if (unit.PeriodDistribution == PeriodDistributionType.YearlyPeriods)
 		{
@@ -570,7 +571,7 @@ internal partial class Module1
 	internal static unsafe int GetReduktionWert(NativeTeacher* pTeacher)
 	{
 		int total = 0;
-		CElementDaten* pDaten = GetElementDaten('e', 0);
+		CElementDaten* pDaten = GetElementDaten('e', CEnvironmentService.MainDatenArt);
 		for (int i = 0; i < pDaten->nAnzElemente; i++)
 		{
 			if (((CReduktion*)pDaten->m_arElemente[i])->m_pLehrer == (int)pTeacher)

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Fenmelor.Forms.UntisGrid;
 using Fenmelor.NativeCore;
 using Fenmelor.Util;
+using Fenmelor.MFC.Services;
 
 /// <summary>The view of an open mask (its CMask0 holds it at 2692): the native grid window listing the mask's elements.</summary>
 public unsafe struct CMaske
@@ -33,7 +34,7 @@ internal partial class Module1
 		frame.Controls.Add(grid);
 		CUntisSimpleGridC1Flex* pGrid = NativeGrids.Create(grid);
 		WireGridEvents(pGrid);
-		CElementDaten* pDaten = GetElementDaten((char)pFenster->m_chArt, 0);
+		CElementDaten* pDaten = GetElementDaten((char)pFenster->m_chArt, CEnvironmentService.MainDatenArt);
 		grid.ClassicGrid.AllowEditing = false;
 		grid.Cols = 2;
 		grid.FixedCols = 0;

@@ -13,6 +13,7 @@ using Fenmelor.MFC.DataModel;
 using Fenmelor.Model.Xml;
 using Fenmelor.NativeCore;
 using Fenmelor.Util;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.NativeCore
 {
@@ -131,7 +132,7 @@ namespace Fenmelor.NativeCore
 
 		private static void Each(char typ, System.Action<System.IntPtr> add)
 		{
-			CElementDaten* pDaten = Module1.GetElementDaten(typ, 0);
+			CElementDaten* pDaten = Module1.GetElementDaten(typ, CEnvironmentService.MainDatenArt);
 			for (int i = 0; i < pDaten->nAnzElemente; i++)
 				add((System.IntPtr)pDaten->m_arElemente[i]);
 		}
@@ -265,7 +266,7 @@ namespace Fenmelor.NativeCore
 		/// <summary>A new element of the kind at the end of its data, numbered one past the last one.</summary>
 		private static System.IntPtr Add(char typ, int size, string name, string longName, string foreColor, string backColor, int department = 0)
 		{
-			CElementDaten* pDaten = Module1.GetElementDaten(typ, 0);
+			CElementDaten* pDaten = Module1.GetElementDaten(typ, CEnvironmentService.MainDatenArt);
 			CElement* pElement = (CElement*)Module1.@new((uint)size);
 			pElement->m_iIndexSchl = pDaten->nAnzElemente + 1;
 			pElement->m_iAbteilung = department;

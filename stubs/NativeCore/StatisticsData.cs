@@ -23,6 +23,7 @@ using Fenmelor.Model.Xml;
 using Fenmelor.NativeCore;
 using Fenmelor.Services.Environment;
 using Fenmelor.Util;
+using Fenmelor.MFC.Services;
 
 /// <summary>An absence reason: the element head (short and long name, number).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 256)]
@@ -166,7 +167,7 @@ namespace Fenmelor.NativeCore
 			{
 				return null;
 			}
-			CElementDaten* pDaten = Module1.GetElementDaten(typ, 0);
+			CElementDaten* pDaten = Module1.GetElementDaten(typ, CEnvironmentService.MainDatenArt);
 			IntPtr pElement = NativeElementList.GetByName(pDaten, name, p => true, p => p);
 			return (void*)(pElement != IntPtr.Zero ? pElement : NativeElementList.Create(pDaten, size, name));
 		}

@@ -19,6 +19,7 @@ using Fenmelor.Reports;
 using Fenmelor.Util;
 using Fenmelor.VtrStatistik;
 using Fenmelor.VtrStatistik.Events;
+using Fenmelor.MFC.Services;
 
 /// <summary>MFC's CWnd: its window handle at 32, its flags at 36, and (as CWinFormsControl) the site of the managed control at 116.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 120)]
@@ -456,7 +457,7 @@ internal partial class Module1
 
 	private static unsafe string[] ElementNames(char typ)
 	{
-		CElementDaten* pDaten = GetElementDaten(typ, 0);
+		CElementDaten* pDaten = GetElementDaten(typ, CEnvironmentService.MainDatenArt);
 		return Enumerable.Range(0, pDaten->nAnzElemente).Select(i => ElementName(pDaten->m_arElemente[i])).ToArray();
 	}
 
@@ -464,7 +465,7 @@ internal partial class Module1
 
 	private static unsafe CElement* FindElement(char typ, string name)
 	{
-		return (CElement*)Fenmelor.MFC.DataModel.NativeElementList.GetByName(GetElementDaten(typ, 0), name, p => true, p => p);
+		return (CElement*)Fenmelor.MFC.DataModel.NativeElementList.GetByName(GetElementDaten(typ, CEnvironmentService.MainDatenArt), name, p => true, p => p);
 	}
 
 	private static DateTime Datum(CBinDatum datum) => datum.m_nJahr == 0 ? DateTime.Today : new DateTime(datum.m_nJahr, datum.m_nMonat, datum.m_nTag);

@@ -58,7 +58,7 @@ internal partial class Module1
 				return (NativeTeacher*)GetRowNativeObject(pGrid, row);
 			}
 		}
-		CElementDaten* pDaten = GetElementDaten('L', 0);
+		CElementDaten* pDaten = GetElementDaten('L', CEnvironmentService.MainDatenArt);
 		return pDaten->nAnzElemente > 0 ? (NativeTeacher*)pDaten->m_arElemente[0] : null;
 	}
 

@@ -977,7 +977,7 @@ namespace Fenmelor.MFC.DataModel
 				{
 					return null;
 				}
-				return Module1.xcy(*(int*)((byte*)NativeObject + 112), 0);
+				return Module1.xcy(*(int*)((byte*)NativeObject + 112), CEnvironmentService.MainDatenArt);
 			}
 		}
 

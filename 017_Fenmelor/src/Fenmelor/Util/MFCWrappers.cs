@@ -435,7 +435,7 @@ namespace Fenmelor.MFC.DataModel
             return student;
         }
 
-        unsafe Fenmelor.DataModel.IClass Fenmelor.DataModel.IStudent.Class => Fenmelor.Util.DataUtil.GetWrapper((global::CKla*)global::Module1.FindElement('K', NativeObject->m_iKlasse, 0));
+        unsafe Fenmelor.DataModel.IClass Fenmelor.DataModel.IStudent.Class => Fenmelor.Util.DataUtil.GetWrapper((global::CKla*)global::Module1.FindElement('K', NativeObject->m_iKlasse, Fenmelor.MFC.Services.CEnvironmentService.MainDatenArt));
 
         public virtual bool Valid
         {

@@ -3,6 +3,7 @@ using System.Collections;
 using Fenmelor.FrameworkExtensions;
 using Fenmelor.DataModel;
 using Fenmelor.Model.Administration;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.Util {
 
@@ -145,7 +146,7 @@ namespace Fenmelor.Util {
 		/// <summary>
 		/// Data kind 0 is assumed, so validity follows the token for kind 0.
 		/// </summary>
-		public unsafe ObjectWrapper(CObject* pObject, int bAutoDelete) : this(pObject, bAutoDelete, 0)
+		public unsafe ObjectWrapper(CObject* pObject, int bAutoDelete) : this(pObject, bAutoDelete, CEnvironmentService.MainDatenArt)
 		{
 		}
 	}

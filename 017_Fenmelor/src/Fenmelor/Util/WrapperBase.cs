@@ -32,6 +32,7 @@ using System.Drawing;
 using System.Reflection;
 using Fenmelor.DataModel;
 using Fenmelor.MFC.DataModel;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.Util
 {
@@ -81,7 +82,7 @@ namespace Fenmelor.Util
 		{
 			get
 			{
-				IDepartment department = DataUtil.GetWrapper((CAbt*)Module1.FindElement('M', Element->m_iAbteilung, 0));
+				IDepartment department = DataUtil.GetWrapper((CAbt*)Module1.FindElement('M', Element->m_iAbteilung, CEnvironmentService.MainDatenArt));
 				return department != null ? new[] { department } : new IDepartment[0];
 			}
 		}
@@ -121,7 +122,7 @@ namespace Fenmelor.Util
 
 		unsafe Color IElement.ForeColor => NetUtils.ConvertColor((Element->m_iKz & 1) != 0 ? (uint)Element->m_iForeCol : Module1.pBildsirm->m_clrDefaultFore);
 
-		unsafe int IElement.SortKey => Module1.wrz(&Module1.GetElementDaten((char)Element->m_chTyp, 0)->m_fxSortierung, Element);
+		unsafe int IElement.SortKey => Module1.wrz(&Module1.GetElementDaten((char)Element->m_chTyp, CEnvironmentService.MainDatenArt)->m_fxSortierung, Element);
 
 		unsafe bool IElement.Printable => (Element->m_iKz & 8) == 0;
 	}

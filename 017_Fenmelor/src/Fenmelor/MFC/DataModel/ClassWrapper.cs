@@ -29,7 +29,7 @@ namespace Fenmelor.MFC.DataModel
         /// <summary>
         /// The lessons table the class's record names (by number), or null.
         /// </summary>
-        public virtual unsafe Fenmelor.DataModel.ILessonsTable LessonsTable => DataUtil.GetWrapper((CStTafel*)Module1.FindElement('S', NativeObject->m_iStPlNr, 0));
+        public virtual unsafe Fenmelor.DataModel.ILessonsTable LessonsTable => DataUtil.GetWrapper((CStTafel*)Module1.FindElement('S', NativeObject->m_iStPlNr, CEnvironmentService.MainDatenArt));
 
         public virtual unsafe string Level => NetUtils.ConvertCStringToManaged(&NativeObject->m_atlStufe);
 

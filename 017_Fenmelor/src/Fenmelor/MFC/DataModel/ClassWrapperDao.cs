@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Fenmelor.Model.Administration;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.MFC.DataModel 
 {
@@ -16,7 +17,7 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         public unsafe ClassWrapperDao()
         {
-            m_elementDao = new ClassElementStore(Module1.GetElementDaten('K', 0), 0);
+            m_elementDao = new ClassElementStore(Module1.GetElementDaten('K', CEnvironmentService.MainDatenArt), CEnvironmentService.MainDatenArt);
         }
 
         public virtual IReadOnlyList<IClass> GetAll()

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Fenmelor.Util;
 using Fenmelor.Model.Administration;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.MFC.DataModel
 {
@@ -9,8 +10,8 @@ namespace Fenmelor.MFC.DataModel
     /// </summary>
     public unsafe class RoomWrapperDao : IRoomDao
     {
-        public virtual IEnumerable<IRoom> GetAll() => NativeElementList.GetAll(Module1.GetElementDaten('R', 0), p => true, p => (IRoom)new RoomWrapper((CRaum*)p, 0));
+        public virtual IEnumerable<IRoom> GetAll() => NativeElementList.GetAll(Module1.GetElementDaten('R', CEnvironmentService.MainDatenArt), p => true, p => (IRoom)new RoomWrapper((CRaum*)p, CEnvironmentService.MainDatenArt));
 
-        public virtual IRoom GetByName(string name) => NativeElementList.GetByName(Module1.GetElementDaten('R', 0), name, p => true, p => (IRoom)new RoomWrapper((CRaum*)p, 0));
+        public virtual IRoom GetByName(string name) => NativeElementList.GetByName(Module1.GetElementDaten('R', CEnvironmentService.MainDatenArt), name, p => true, p => (IRoom)new RoomWrapper((CRaum*)p, CEnvironmentService.MainDatenArt));
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Fenmelor.Util;
 using Fenmelor.Model.Administration;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.MFC.DataModel
 {
@@ -9,8 +10,8 @@ namespace Fenmelor.MFC.DataModel
     /// </summary>
     public unsafe class StudentWrapperDao : IStudentDao
     {
-        public virtual IEnumerable<IStudent> GetAll() => NativeElementList.GetAll(Module1.GetElementDaten('T', 0), p => true, p => (IStudent)new StudentWrapper((CStudent*)p, 0));
+        public virtual IEnumerable<IStudent> GetAll() => NativeElementList.GetAll(Module1.GetElementDaten('T', CEnvironmentService.MainDatenArt), p => true, p => (IStudent)new StudentWrapper((CStudent*)p, CEnvironmentService.MainDatenArt));
 
-        public virtual IStudent GetByName(string name) => NativeElementList.GetByName(Module1.GetElementDaten('T', 0), name, p => true, p => (IStudent)new StudentWrapper((CStudent*)p, 0));
+        public virtual IStudent GetByName(string name) => NativeElementList.GetByName(Module1.GetElementDaten('T', CEnvironmentService.MainDatenArt), name, p => true, p => (IStudent)new StudentWrapper((CStudent*)p, CEnvironmentService.MainDatenArt));
     }
 }

@@ -122,7 +122,7 @@ namespace Fenmelor.MFC.DataModel
         public virtual unsafe IEnumerable<ITTTeacher> ClassTeachers => NativeElementList.Wrap(&NativeObject->m_arElemente, 'L', p => (ITTTeacher)new TTTeacherWrapper((NativeTeacher*)p, DatenArt));
 
         /// <summary>The home room number can name a room group as well; the group of that number, if any.</summary>
-        public virtual unsafe ITTRoomGroup HomeRoomGroup => NativeObject->m_iStdRaumNr == 0 ? null : Module1.xcy(NativeObject->m_iStdRaumNr, 0);
+        public virtual unsafe ITTRoomGroup HomeRoomGroup => NativeObject->m_iStdRaumNr == 0 ? null : Module1.xcy(NativeObject->m_iStdRaumNr, CEnvironmentService.MainDatenArt);
 
         /// <summary>
         /// Gets the validity flag.

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Timetabling;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.MFC.DataModel 
 {
@@ -16,7 +17,7 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         public unsafe TTClassWrapperDao()
         {
-            m_elementDao = new TTClassElementStore(Module1.GetElementDaten('K', 0), 0);
+            m_elementDao = new TTClassElementStore(Module1.GetElementDaten('K', CEnvironmentService.MainDatenArt), CEnvironmentService.MainDatenArt);
         }
 
         public virtual IReadOnlyList<ITTClass> GetAll()

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Fenmelor.Model;
 using Fenmelor.Model.Timetabling;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.MFC.DataModel
 
@@ -25,7 +26,7 @@ namespace Fenmelor.MFC.DataModel
             var result = new List<ITTHorizon>();
             for (int i = 0; i < NativeModule.pPerioden->m_arPerioden.m_nSize; i++)
             {
-                result.Add(NativeModule.HorizonToManaged(i, 0));
+                result.Add(NativeModule.HorizonToManaged(i, CEnvironmentService.MainDatenArt));
             }
             return result;
         }
@@ -40,7 +41,7 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         public unsafe ITTHorizon Create(ITTHorizon parent)
         {
-            return new TTHorizonWrapper(Module1.CreatePeriode(Module1.GetPeriode(parent.Id)), 0);
+            return new TTHorizonWrapper(Module1.CreatePeriode(Module1.GetPeriode(parent.Id)), CEnvironmentService.MainDatenArt);
         }
 
         public unsafe void Update(ITTHorizon horizon)

@@ -13,6 +13,7 @@ namespace Fenmelor.MFC.DataModel
     using System.Collections.Generic;
     using System.Linq;
     using System.Runtime.InteropServices;
+    using Fenmelor.MFC.Services;
 
     public unsafe partial class TTLessonWrapper : NativeObjectBase, ITTLesson
     {
@@ -102,7 +103,7 @@ namespace Fenmelor.MFC.DataModel
             set
             {
                 // The line moves to the end of the other lesson's lines.
-                CUnt* pUnt = Module1.avcc(Module1.pUntDat, value.Id, 0);
+                CUnt* pUnt = Module1.avcc(Module1.pUntDat, value.Id, CEnvironmentService.MainDatenArt);
                 Module1.RemoveAt(&this.NativeObject->Einheit->KoppZeilen, Module1.IndexOf(&this.NativeObject->Einheit->KoppZeilen, this.NativeObject));
                 Module1.auzy(&pUnt->KoppZeilen, pUnt->KoppZeilen.m_nSize, this.NativeObject);
                 this.NativeObject->Einheit = pUnt;

@@ -80,7 +80,7 @@ namespace Fenmelor.MFC.DataModel
 			try
 			{
 				int id = GetLines(-1).Select(l => l.Id).DefaultIfEmpty(0).Max() + 1;
-				TTLessonWrapper wrapper = new TTLessonWrapper(Module1.NewKoppZeile(Module1.avcc(m_pUntDatUser, ttLesson.SchedulingUnit.Id, 0)), m_datenArt);
+				TTLessonWrapper wrapper = new TTLessonWrapper(Module1.NewKoppZeile(Module1.avcc(m_pUntDatUser, ttLesson.SchedulingUnit.Id, CEnvironmentService.MainDatenArt)), m_datenArt);
 				CKoppZeile* pKoppZeile = wrapper.NativeObject;
 				pKoppZeile->m_nId = id;
 				if (ttLesson.Teacher != null)

@@ -1,5 +1,6 @@
 using Fenmelor.Model.Timetabling;
 using System.Collections.Generic;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.MFC.DataModel
 {
@@ -16,7 +17,7 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         public unsafe TTRoomGroupWrapperDao()
         {
-            m_elementDao = new TTRoomGroupElementDao(Module1.GetElementDaten('r', 0), 0);
+            m_elementDao = new TTRoomGroupElementDao(Module1.GetElementDaten('r', CEnvironmentService.MainDatenArt), CEnvironmentService.MainDatenArt);
         }
 
         public virtual IReadOnlyList<ITTRoomGroup> GetAll()

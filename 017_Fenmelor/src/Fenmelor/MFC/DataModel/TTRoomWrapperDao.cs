@@ -1,5 +1,6 @@
 using Fenmelor.Model.Timetabling;
 using System.Collections.Generic;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.MFC.DataModel
 {
@@ -15,7 +16,7 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         public unsafe TTRoomWrapperDao()
         {
-            m_elementDao = new TTRoomElementDao(Module1.GetElementDaten('R', 0), 0);
+            m_elementDao = new TTRoomElementDao(Module1.GetElementDaten('R', CEnvironmentService.MainDatenArt), CEnvironmentService.MainDatenArt);
         }
 
         public virtual IReadOnlyList<ITTRoom> GetAll()

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Threading;
 
 using Fenmelor.Model.Timetabling;
+using Fenmelor.MFC.Services;
 using static Module1;
 
 namespace Fenmelor.MFC.DataModel
@@ -86,7 +87,7 @@ namespace Fenmelor.MFC.DataModel
 
         public virtual unsafe ITTSchedulingUnit GetById(int id)
         {
-            return xde(avcc(m_pUntDatUser, id, 0), m_datenArt);
+            return xde(avcc(m_pUntDatUser, id, CEnvironmentService.MainDatenArt), m_datenArt);
         }
 
         /// <summary>
@@ -99,7 +100,7 @@ namespace Fenmelor.MFC.DataModel
             Monitor.Enter(m_lockObject);
             try
             {
-                NativeUnit* pTemplateUnt = unit.Id != 0 ? avcc(m_pUntDatUser, unit.Id, 0) : null;
+                NativeUnit* pTemplateUnt = unit.Id != 0 ? avcc(m_pUntDatUser, unit.Id, CEnvironmentService.MainDatenArt) : null;
                 if (pTemplateUnt != null && pTemplateUnt->m_nPeriode != pCreatePeriode->m_nNummer)
                     return CreateFromOtherHorizonUnt(pTemplateUnt, pCreatePeriode, unit);
                 int lessonNumber = 0;
@@ -120,7 +121,7 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         public virtual unsafe void Update(ITTSchedulingUnit unit)
         {
-            NativeUnit* pUnt = avcc(m_pUntDatUser, unit.Id, 0);
+            NativeUnit* pUnt = avcc(m_pUntDatUser, unit.Id, CEnvironmentService.MainDatenArt);
             if (!(unit is TTSchedulingUnitWrapper))
                 TransferDataFromSchedulingUnitToUnt(unit, pUnt);
             avnk(pUnt, 0);

@@ -1,6 +1,7 @@
 using Fenmelor.Model.Timetabling;
 using System.Collections.Generic;
 using System.Linq;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.MFC.DataModel
 {
@@ -21,8 +22,8 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         public unsafe TTSubjectGroupWrapperDao()
         {
-            m_elementDao = new SubjectGroupNativeDao(Module1.GetElementDaten('f', 0), 0);
-            m_pFaDatUser = Module1.GetElementDaten('F', 0);
+            m_elementDao = new SubjectGroupNativeDao(Module1.GetElementDaten('f', CEnvironmentService.MainDatenArt), CEnvironmentService.MainDatenArt);
+            m_pFaDatUser = Module1.GetElementDaten('F', CEnvironmentService.MainDatenArt);
         }
 
         public virtual IReadOnlyList<ITTSubjectGroup> GetAll()

@@ -4,6 +4,7 @@ using Fenmelor.Model.Timetabling;
 using Fenmelor.MFC.DataModel;
 using Fenmelor.Util;
 using Fenmelor.Model.Administration;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.MFC.DataModel
 {
@@ -37,9 +38,9 @@ namespace Fenmelor.MFC.DataModel
         /// <summary>The department of the subject's record, as a class has one; number 0 is none.</summary>
         public virtual unsafe IEnumerable<ITTDepartment> Departments => Module1.GetDepartments(NativeObject->m_iAbteilung, DatenArt);
 
-        public virtual unsafe ITTRoom HomeRoom => NativeObject->m_iStdRaumNr == 0 ? null : Module1.GetRoom(NativeObject->m_iStdRaumNr, 0);
+        public virtual unsafe ITTRoom HomeRoom => NativeObject->m_iStdRaumNr == 0 ? null : Module1.GetRoom(NativeObject->m_iStdRaumNr, CEnvironmentService.MainDatenArt);
 
-        public virtual unsafe ITTRoomGroup HomeRoomGroup => NativeObject->m_iStdRaumNr == 0 ? null : Module1.xcy(NativeObject->m_iStdRaumNr, 0);
+        public virtual unsafe ITTRoomGroup HomeRoomGroup => NativeObject->m_iStdRaumNr == 0 ? null : Module1.xcy(NativeObject->m_iStdRaumNr, CEnvironmentService.MainDatenArt);
 
         /// <summary>
         /// Valid only while the record belongs to the data source that is active now; see IsValid.

@@ -1,5 +1,6 @@
 using Fenmelor.Model.Timetabling;
 using System.Collections.Generic;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.MFC.DataModel
 {
@@ -15,7 +16,7 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         public unsafe TTSubjectWrapperDao()
         {
-            m_elementDao = new TTSubjectElementDao(Module1.GetElementDaten('F', 0), 0);
+            m_elementDao = new TTSubjectElementDao(Module1.GetElementDaten('F', CEnvironmentService.MainDatenArt), CEnvironmentService.MainDatenArt);
         }
 
         public virtual IReadOnlyList<ITTSubject> GetAll()

@@ -6,6 +6,7 @@ using Fenmelor.Model.Administration;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.Notification;
 using Fenmelor.Util;
+using Fenmelor.MFC.Services;
 
 #endregion
 
@@ -27,9 +28,9 @@ namespace Fenmelor.MFC.DataModel
         /// </summary>
         public unsafe TTTeacherQualificationWrapperDao()
         {
-            m_pLeDatUser = Module1.GetElementDaten('L', 0);
-            m_pFaDatUser = Module1.GetElementDaten('F', 0);
-            m_pFachGruppeDatUser = Module1.GetElementDaten('f', 0);
+            m_pLeDatUser = Module1.GetElementDaten('L', CEnvironmentService.MainDatenArt);
+            m_pFaDatUser = Module1.GetElementDaten('F', CEnvironmentService.MainDatenArt);
+            m_pFachGruppeDatUser = Module1.GetElementDaten('f', CEnvironmentService.MainDatenArt);
         }
 
         /// <summary>

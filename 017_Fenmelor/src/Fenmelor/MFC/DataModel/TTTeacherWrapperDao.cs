@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Fenmelor.Model.Administration;
 using Fenmelor.Model.Timetabling;
 using Fenmelor.Util;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.MFC.DataModel
 {
@@ -17,7 +18,7 @@ namespace Fenmelor.MFC.DataModel
 		/// </summary>
 		public unsafe TTTeacherWrapperDao()
 		{
-			m_elementDao = new TTTeacherNativeDao(Module1.GetElementDaten('L', 0), 0, Filter);
+			m_elementDao = new TTTeacherNativeDao(Module1.GetElementDaten('L', CEnvironmentService.MainDatenArt), CEnvironmentService.MainDatenArt, Filter);
 		}
 
 		#region ITTTeacherDao members

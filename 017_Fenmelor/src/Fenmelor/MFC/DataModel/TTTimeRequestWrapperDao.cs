@@ -7,6 +7,7 @@ using Fenmelor.Util;
 using NodaTime;
 using NodaTime.Text;
 using Time = Fenmelor.FrameworkExtensions.Time;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.MFC.DataModel
 {
@@ -29,7 +30,7 @@ namespace Fenmelor.MFC.DataModel
 		/// </summary>
 		public unsafe TTTimeRequestWrapperDao()
 		{
-			m_pLeDatUser = Module1.GetElementDaten('L', 0);
+			m_pLeDatUser = Module1.GetElementDaten('L', CEnvironmentService.MainDatenArt);
 		}
 
 		/// <summary>

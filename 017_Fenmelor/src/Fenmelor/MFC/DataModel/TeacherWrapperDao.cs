@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Fenmelor.Model.Administration;
 using Fenmelor.Util;
+using Fenmelor.MFC.Services;
 
 namespace Fenmelor.MFC.DataModel
 {
@@ -16,7 +17,7 @@ namespace Fenmelor.MFC.DataModel
 		/// </summary>
 		public unsafe TeacherWrapperDao()
 		{
-			m_elementDao = new TeacherNativeDao(Module1.GetElementDaten('L', 0), 0, Filter);
+			m_elementDao = new TeacherNativeDao(Module1.GetElementDaten('L', CEnvironmentService.MainDatenArt), CEnvironmentService.MainDatenArt, Filter);
 		}
 
 		#region ITeacherDao members

@@ -20,8 +20,8 @@ namespace Fenmelor.MFC.Services
 
         public CAccountingService()
         {
-            m_pKlaDatUser = Module1.GetElementDaten('K', 0);
-            m_pLeDatUser = Module1.GetElementDaten('L', 0);
+            m_pKlaDatUser = Module1.GetElementDaten('K', CEnvironmentService.MainDatenArt);
+            m_pLeDatUser = Module1.GetElementDaten('L', CEnvironmentService.MainDatenArt);
             m_pUntDatUser = Module1.pUntDat;
         }
 
