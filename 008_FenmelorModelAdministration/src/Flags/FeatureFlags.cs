@@ -185,14 +185,14 @@ namespace Fenmelor.Model.Administration.Flags
          {
             // If the type name no longer matches, GetType returns null and the following line
             // throws, surfacing as a faulted task.
-            var type23 = EnvironmentServiceAssembly.GetType("Fenmelor.MFC.DataModel.CLessonDataConverter");
+            var converterType = EnvironmentServiceAssembly.GetType("Fenmelor.MFC.DataModel.CLessonDataConverter");
             // The overload is chosen by its single progress parameter; a changed signature
             // makes this null.
-            var method23 = type23.GetMethod(methodName, new Type[] { typeof(IProgress<FrameworkExtensions.TaskProgress>) });
-            var con = Activator.CreateInstance(type23);
+            var converterMethod = converterType.GetMethod(methodName, new Type[] { typeof(IProgress<FrameworkExtensions.TaskProgress>) });
+            var converter = Activator.CreateInstance(converterType);
             // Exceptions from the invoked method arrive wrapped in a
             // TargetInvocationException.
-            method23.Invoke(con, new object[] { progress });
+            converterMethod.Invoke(converter, new object[] { progress });
          });
       }
    }

@@ -127,14 +127,14 @@ namespace Fenmelor.Flags
             {
                 // If the type name no longer matches, GetType returns null and the following line
                 // throws, surfacing as a faulted task.
-                var type23 = EnvironmentService.Instance.GetType().Assembly.GetType("Fenmelor.MFC.DataModel.CLessonDataConverter");
+                var converterType = EnvironmentService.Instance.GetType().Assembly.GetType("Fenmelor.MFC.DataModel.CLessonDataConverter");
                 // The overload is chosen by its single progress parameter; a changed signature
                 // makes this null.
-                var method23 = type23.GetMethod("CreateAdminLessons", new Type[] { typeof(IProgress<FrameworkExtensions.TaskProgress>) });
-                var con = Activator.CreateInstance(type23);
+                var converterMethod = converterType.GetMethod("CreateAdminLessons", new Type[] { typeof(IProgress<FrameworkExtensions.TaskProgress>) });
+                var converter = Activator.CreateInstance(converterType);
                 // Exceptions from the invoked method arrive wrapped in a
                 // TargetInvocationException.
-                method23.Invoke(con, new object[] { progress });
+                converterMethod.Invoke(converter, new object[] { progress });
             });
         }
         /// <summary>
@@ -145,10 +145,10 @@ namespace Fenmelor.Flags
         {
             await Task.Run(() =>
             {
-                var type23 = EnvironmentService.Instance.GetType().Assembly.GetType("Fenmelor.MFC.DataModel.CLessonDataConverter");
-                var method23 = type23.GetMethod("PurgeAdminLessons", new Type[] { typeof(IProgress<FrameworkExtensions.TaskProgress>) });
-                var obj = Activator.CreateInstance(type23);
-                method23.Invoke(obj, new object[] { progress });
+                var converterType = EnvironmentService.Instance.GetType().Assembly.GetType("Fenmelor.MFC.DataModel.CLessonDataConverter");
+                var converterMethod = converterType.GetMethod("PurgeAdminLessons", new Type[] { typeof(IProgress<FrameworkExtensions.TaskProgress>) });
+                var converter = Activator.CreateInstance(converterType);
+                converterMethod.Invoke(converter, new object[] { progress });
             });
         }
     }
