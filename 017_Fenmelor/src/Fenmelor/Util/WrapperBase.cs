@@ -1,6 +1,6 @@
 // The managed bases of the data-model (Fenmelor.DataModel) wrappers: one base over any native record, with the
 // names the wrappers derive from, and one wrapper cache per wrapper type with the names the wrappers reach it by.
-global using kl = Fenmelor.Util.WrapperBase<CObject>;
+global using ObjectWrapperBase = Fenmelor.Util.WrapperBase<CObject>;
 global using CorridorWrapperBase = Fenmelor.Util.WrapperBase<CGang>;
 global using DepartmentWrapperBase = Fenmelor.Util.WrapperBase<CAbt>;
 global using DescriptionWrapperBase = Fenmelor.Util.WrapperBase<CBeschreibung>;

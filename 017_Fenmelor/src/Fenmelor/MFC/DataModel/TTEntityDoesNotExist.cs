@@ -8,7 +8,7 @@ namespace Fenmelor.MFC.DataModel
     /// Shared sentinel; Id, Horizon, Deleted and GetVersion assert, so compare against Instance
     /// before reading them.
     /// </summary>
-    public class TTEntityDoesNotExist : kl, ITTEntity
+    public class TTEntityDoesNotExist : ObjectWrapperBase, ITTEntity
     {
         protected static TTEntityDoesNotExist s_instance = null;
 

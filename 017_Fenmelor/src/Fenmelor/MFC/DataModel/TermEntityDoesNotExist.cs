@@ -5,7 +5,7 @@ using Fenmelor.Util;
 
 namespace Fenmelor.MFC.DataModel
 {
-  unsafe public class TermEntityDoesNotExist : kl, ITermEntity
+  unsafe public class TermEntityDoesNotExist : ObjectWrapperBase, ITermEntity
   {
     #region Constructors
     /// <summary>
