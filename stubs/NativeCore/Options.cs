@@ -1,8 +1,6 @@
 // Stand-in for the option store of the program's native core (not in the repository): the options the
 // program keeps per owner, an array of COption records, read from and written to a plain settings file
 // (one option a line: owner, section, name and value, tab-separated, with \t, \n, \r and \\ escaped).
-global using hs = Options;
-global using wt = Options;
 using System;
 using System.Collections.Generic;
 using System.IO;

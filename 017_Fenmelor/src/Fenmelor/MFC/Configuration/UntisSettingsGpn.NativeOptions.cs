@@ -12,7 +12,7 @@ namespace Fenmelor.MFC.Configuration
   {
     protected int m_ownerId;
 
-    public UntisSettingsGpn(hs* arOptions, int ownerId)
+    public UntisSettingsGpn(Options* arOptions, int ownerId)
     {
       m_arOptions = arOptions;
       m_ownerId = ownerId;

@@ -11,7 +11,7 @@ namespace Fenmelor.MFC.Configuration
 
     protected int m_currentEnumeratorIndex;
 
-    protected hs* m_arOptions;
+    protected Options* m_arOptions;
     #endregion
 
     private void Destructor()

@@ -6,7 +6,7 @@ namespace Fenmelor.MFC.PelratroSettings
 {
     unsafe partial class StringStoreAdapter : Fenmelor.FrameworkExtensions.Configuration.IStringStore
     {
-		private unsafe wt* m_pOptions;
+		private unsafe Options* m_pOptions;
 		private Int32 m_ownerId;
 
 		/// <summary>
@@ -15,7 +15,7 @@ namespace Fenmelor.MFC.PelratroSettings
 		/// </summary>
 		private static string m_sectionPattern = @"([\d\s\w-_\?#]+)\.?";
 
-		public StringStoreAdapter(wt* pOptions, Int32 ownerId)
+		public StringStoreAdapter(Options* pOptions, Int32 ownerId)
         {
 			m_pOptions = pOptions;
 			m_ownerId = ownerId;
