@@ -11,7 +11,7 @@ using Fenmelor.MFC.Services;
 
 namespace Fenmelor.MFC.DataModel
 {
-	public class TTRoomGroupWrapper : ElementWrapper2, ITTRoomGroup
+	public class TTRoomGroupWrapper : RoomGroupElement, ITTRoomGroup
 	{
 
 		/// <summary>

@@ -15,11 +15,11 @@ namespace Fenmelor.MFC.DataModel
 	/// Element view of a native room group. It never deletes the native object, because auto-delete
 	/// is passed as 0.
 	/// </summary>
-	public class ElementWrapper2 : NativeRoomGroupWrapper, IElement
+	public class RoomGroupElement : NativeRoomGroupWrapper, IElement
 	{
 		private int m_hashCode = -1;
 
-		public unsafe ElementWrapper2(global::CRaumGruppe* pElement, int DatenArt)
+		public unsafe RoomGroupElement(global::CRaumGruppe* pElement, int DatenArt)
 			: base(pElement, 0, DatenArt)
 		{
 		}
