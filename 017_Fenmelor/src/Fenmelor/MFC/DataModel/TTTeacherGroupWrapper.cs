@@ -10,7 +10,7 @@ namespace Fenmelor.MFC.DataModel
 	/// <summary>
 	/// Teacher group wrapper that adds validity and name-based equality.
 	/// </summary>
-	public unsafe class TTTeacherGroupWrapper : ElementWrapper3, ITTTeacherGroup
+	public unsafe class TTTeacherGroupWrapper : TeacherGroupElement, ITTTeacherGroup
 	{
 		public unsafe TTTeacherGroupWrapper(CLehrerGruppe* pTeacherGroup, int DatenArt)
 			: base(pTeacherGroup, DatenArt)

@@ -9,7 +9,7 @@ namespace Fenmelor.MFC.DataModel
 	/// Wraps a native teacher group record; fields are read and written at fixed byte offsets into
 	/// NativeObject.
 	/// </summary>
-	public class ElementWrapper3 : TeacherGroupNativeBase, IElement
+	public class TeacherGroupElement : TeacherGroupNativeBase, IElement
 	{
 		/// <summary>
 		/// Starts at -1 and is not used by the members shown here.
@@ -20,7 +20,7 @@ namespace Fenmelor.MFC.DataModel
 		/// Passes 0 as the auto-delete flag, so disposing this wrapper never frees the native
 		/// record.
 		/// </summary>
-		public unsafe ElementWrapper3(CLehrerGruppe* pElement, int DatenArt)
+		public unsafe TeacherGroupElement(CLehrerGruppe* pElement, int DatenArt)
 			: base(pElement, 0, DatenArt)
 		{
 		}
