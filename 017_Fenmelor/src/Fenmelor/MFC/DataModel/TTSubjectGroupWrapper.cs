@@ -8,7 +8,7 @@ namespace Fenmelor.MFC.DataModel
     /// <summary>
     /// Equality and hashing go by Name rather than by native address as in the base wrapper.
     /// </summary>
-    public unsafe class TTSubjectGroupWrapper : ElementWrapper4, Model.Timetabling.ITTSubjectGroup
+    public unsafe class TTSubjectGroupWrapper : SubjectGroupElement, Model.Timetabling.ITTSubjectGroup
     {
         public TTSubjectGroupWrapper(CFachGruppe* pFachGruppe, int DatenArt) : base(pFachGruppe, DatenArt) { }
 

@@ -8,7 +8,7 @@ using Fenmelor.Util;
 
 namespace Fenmelor.MFC.DataModel 
 {
-    public unsafe class ElementWrapper4 : SubjectGroupNativeWrapper, Model.Administration.IElement
+    public unsafe class SubjectGroupElement : SubjectGroupNativeWrapper, Model.Administration.IElement
 	{
 		public virtual int Id
 		{
@@ -131,7 +131,7 @@ namespace Fenmelor.MFC.DataModel
 		/// <summary>
 		/// Always built with AutoDelete 0, so this wrapper never frees the native element.
 		/// </summary>
-		public ElementWrapper4(CFachGruppe* pElement, int DatenArt) : base(pElement, 0, DatenArt) { }
+		public SubjectGroupElement(CFachGruppe* pElement, int DatenArt) : base(pElement, 0, DatenArt) { }
 
 		private int m_hashCode = -1;
 	}
