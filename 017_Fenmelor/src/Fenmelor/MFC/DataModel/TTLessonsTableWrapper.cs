@@ -10,7 +10,7 @@ namespace Fenmelor.MFC.DataModel
     /// Represents managed wrapper for the class CStTafel.
     /// </summary>
     public class TTLessonsTableWrapper :
-        ElementWrapper5,
+        LessonsTableElement,
         ITTLessonsTable
     {
         //

@@ -8,7 +8,7 @@ namespace Fenmelor.MFC.DataModel
     /// <summary>
     /// Represents managed element wrapper for the class CStTafel.
     /// </summary>
-    public class ElementWrapper5 :
+    public class LessonsTableElement :
         LessonsTableNativeHolder,
         IElement
     {
@@ -21,7 +21,7 @@ namespace Fenmelor.MFC.DataModel
         // CONSTRUCTOR
         //
 
-        public unsafe ElementWrapper5(CStTafel* pElement, int DatenArt)
+        public unsafe LessonsTableElement(CStTafel* pElement, int DatenArt)
             : base(pElement, 0, DatenArt)
         {
         }
