@@ -10,7 +10,7 @@ using NodaTime;
 
 namespace Fenmelor.MFC.DataModel
 {
-	public partial class TTTeacherQualificationWrapper : NativeObjectWrapper3, ITTTeacherQualification
+	public partial class TTTeacherQualificationWrapper : TeacherQualificationNativeWrapper, ITTTeacherQualification
 	{
 		private unsafe CElementDaten* m_pFaDatUser;
 

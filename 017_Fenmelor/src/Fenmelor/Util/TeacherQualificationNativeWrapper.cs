@@ -12,7 +12,7 @@ namespace Fenmelor.Util
     /// Base wrapper around a native pointer. It records the data source guid at construction, so
     /// later validity checks can detect that the data source was replaced or closed.
     /// </summary>
-    public class NativeObjectWrapper3 : INativeWrapper, IDisposable
+    public class TeacherQualificationNativeWrapper : INativeWrapper, IDisposable
     {
         private unsafe LBef* m_pObject;
         private int m_bAutoDelete;
@@ -133,7 +133,7 @@ namespace Fenmelor.Util
         /// If no token exists for DatenArt, the guid stays empty and IsValid later fails for that
         /// source.
         /// </summary>
-        public unsafe NativeObjectWrapper3(LBef* pObject, int bAutoDelete, int DatenArt)
+        public unsafe TeacherQualificationNativeWrapper(LBef* pObject, int bAutoDelete, int DatenArt)
         {
             m_pObject = pObject;
             m_bAutoDelete = bAutoDelete;
