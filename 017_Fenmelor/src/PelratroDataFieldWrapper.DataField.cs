@@ -8,7 +8,7 @@ public unsafe partial class PelratroDataFieldWrapper
   /// </summary>
   string IDataField.Text {
     get { return Text; }
-    set { NetUtils.ConvertManagedToCString((ATL.ScalarBox*)((byte*)NativeObject + 8), value); }
+    set { NetUtils.ConvertManagedToCString((ATL.CStringW*)((byte*)NativeObject + 8), value); }
   }
 
   /// <summary>

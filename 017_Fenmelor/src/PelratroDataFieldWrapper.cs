@@ -27,7 +27,7 @@ public unsafe partial class PelratroDataFieldWrapper : FieldWrapper, IDataField 
     }
   }
   public virtual unsafe string Text {
-    get { return NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((byte*)NativeObject + 8)); }
+    get { return NetUtils.ConvertCStringToManaged((ATL.CStringW*)((byte*)NativeObject + 8)); }
   }
   /// <summary>
   /// Always reads null and ignores writes.

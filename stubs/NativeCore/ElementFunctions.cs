@@ -17,7 +17,7 @@ public struct CDatumsBereich { public CBinDatum m_von; public CBinDatum m_bis; }
 
 /// <summary>A horizon (a period of the timetable): its name, first and last day (yyyymmdd) and number.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 44)]
-public struct CPeriode { [FieldOffset(4)] public ATL.ScalarBox m_strName; [FieldOffset(12)] public int m_datVon; [FieldOffset(16)] public int m_datBis; [FieldOffset(41)] public byte m_nNummer; }
+public struct CPeriode { [FieldOffset(4)] public ATL.CStringW m_strName; [FieldOffset(12)] public int m_datVon; [FieldOffset(16)] public int m_datBis; [FieldOffset(41)] public byte m_nNummer; }
 
 /// <summary>The school year's dates (pDatum): first day (yyyymmdd) at 0, first and last day at 4 and 16, last day at 28,
 /// the official school start (Luxembourg) at 32, school days a week at 36, holidays (CDatumsBereich*) at 40, the school

@@ -30,8 +30,8 @@ public enum ElementTyp : sbyte
 [StructLayout(LayoutKind.Explicit, Size = 256)]
 public partial struct CElement
 {
-	[FieldOffset(4)] public ScalarBox m_atlKurz;
-	[FieldOffset(8)] public ScalarBox m_atlLang;
+	[FieldOffset(4)] public CStringW m_atlKurz;
+	[FieldOffset(8)] public CStringW m_atlLang;
 	[FieldOffset(104)] public int m_iKz;
 	[FieldOffset(124)] public int m_iAbteilung;
 	[FieldOffset(128)] public int m_iIndexSchl;
@@ -47,10 +47,10 @@ public partial struct CElement
 [StructLayout(LayoutKind.Explicit, Size = 256)]
 public struct CKla
 {
-	[FieldOffset(4)] public ScalarBox m_atlKurz;
-	[FieldOffset(8)] public ScalarBox m_atlLang;
-	[FieldOffset(12)] public ScalarBox m_atlhinw;
-	[FieldOffset(16)] public ScalarBox m_atlStufe;
+	[FieldOffset(4)] public CStringW m_atlKurz;
+	[FieldOffset(8)] public CStringW m_atlLang;
+	[FieldOffset(12)] public CStringW m_atlhinw;
+	[FieldOffset(16)] public CStringW m_atlStufe;
 	[FieldOffset(84)] public CByteArray m_cpKurzArr;
 	[FieldOffset(104)] public int m_iKz;
 	[FieldOffset(116)] public int m_iStdRaumNr;
@@ -73,8 +73,8 @@ public struct CRaum { [FieldOffset(124)] public int m_iAbteilung; }
 [StructLayout(LayoutKind.Explicit, Size = 256)]
 public struct CAbt
 {
-	[FieldOffset(4)] public ScalarBox kurz;
-	[FieldOffset(8)] public ScalarBox lang;
+	[FieldOffset(4)] public CStringW kurz;
+	[FieldOffset(8)] public CStringW lang;
 	[FieldOffset(104)] public int imod;
 	[FieldOffset(128)] public int no;
 	[FieldOffset(136)] public int vfarbe;
@@ -85,9 +85,9 @@ public struct CAbt
 [StructLayout(LayoutKind.Explicit, Size = 256)]
 public struct CFa
 {
-	[FieldOffset(4)] public ScalarBox kurz;
-	[FieldOffset(8)] public ScalarBox lang;
-	[FieldOffset(20)] public ScalarBox m_atlFachgruppe;
+	[FieldOffset(4)] public CStringW kurz;
+	[FieldOffset(8)] public CStringW lang;
+	[FieldOffset(20)] public CStringW m_atlFachgruppe;
 	[FieldOffset(84)] public CByteArray stkz;
 	[FieldOffset(104)] public int imod;
 	[FieldOffset(116)] public int m_iStdRaumNr;
@@ -101,9 +101,9 @@ public struct CFa
 [StructLayout(LayoutKind.Explicit, Size = 256)]
 public struct CUntFolg
 {
-	[FieldOffset(4)] public ScalarBox kurz;
-	[FieldOffset(4)] public ScalarBox sName;
-	[FieldOffset(8)] public ScalarBox lang;
+	[FieldOffset(4)] public CStringW kurz;
+	[FieldOffset(4)] public CStringW sName;
+	[FieldOffset(8)] public CStringW lang;
 	[FieldOffset(128)] public int iId;
 	[FieldOffset(145)] public sbyte cArt;
 	[FieldOffset(148)] public CPtrArray m_arUnt;
@@ -117,8 +117,8 @@ public struct CUntFolg
 [StructLayout(LayoutKind.Explicit, Size = 256)]
 public struct CStTafel
 {
-	[FieldOffset(4)] public ScalarBox m_strName;
-	[FieldOffset(8)] public ScalarBox m_strLongName;
+	[FieldOffset(4)] public CStringW m_strName;
+	[FieldOffset(8)] public CStringW m_strLongName;
 	[FieldOffset(104)] public int m_bFlags;
 	[FieldOffset(128)] public int m_iNummer;
 	[FieldOffset(136)] public uint m_clrForeColor;
@@ -157,7 +157,7 @@ public struct CLehrerGruppe { [FieldOffset(148)] public CPtrArray m_arElemente; 
 
 /// <summary>A description: its element head and its kinds (the letters of the elements it applies to).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 256)]
-public struct CBeschreibung { [FieldOffset(148)] public ScalarBox m_strArt; [FieldOffset(152)] public CByteArray BeschreibungArten; [FieldOffset(172)] public int BeschreibungArtCount; }
+public struct CBeschreibung { [FieldOffset(148)] public CStringW m_strArt; [FieldOffset(152)] public CByteArray BeschreibungArten; [FieldOffset(172)] public int BeschreibungArtCount; }
 
 /// <summary>A lesson group (a date scheme): its element head, weeks at 230, and whether it is ignored or fixed.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 256)]

@@ -193,7 +193,7 @@ internal partial class Module1
 
 	internal static unsafe void StepIt(CProgressDlg* pProgressDlg) => pProgressDlg->m_nPos++;
 
-	internal static unsafe ScalarBox* GetXchgField(CXchgData* pXchgData, int id) => (ScalarBox*)pXchgData + id;
+	internal static unsafe CStringW* GetXchgField(CXchgData* pXchgData, int id) => (CStringW*)pXchgData + id;
 
 	/// <summary>Copy and destruction of the native value types k::sKoppZeil (24 bytes) and std's 12-byte value.</summary>
 	internal static unsafe void amqx(void* destination, void* source) => System.Buffer.MemoryCopy(source, destination, 24, 24);

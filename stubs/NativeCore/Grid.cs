@@ -45,6 +45,6 @@ internal partial class Module1
 
 	private static unsafe string CellText(CUntisGridRow* row, int column)
 	{
-		return column < row->m_nCells ? NetUtils.ConvertCStringToManaged((ScalarBox*)row->m_arCells + column) : "";
+		return column < row->m_nCells ? NetUtils.ConvertCStringToManaged((CStringW*)row->m_arCells + column) : "";
 	}
 }

@@ -97,7 +97,7 @@ public struct GridEventRouter
 
 /// <summary>The head of an element as the grids read it: short name (4), colours (136, 140) and type letter (144).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 148)]
-public struct CElementHeader { [FieldOffset(4)] public ScalarBox text; [FieldOffset(136)] public int color; [FieldOffset(140)] public int backcolor; [FieldOffset(144)] public sbyte cLegart; }
+public struct CElementHeader { [FieldOffset(4)] public CStringW text; [FieldOffset(136)] public int color; [FieldOffset(140)] public int backcolor; [FieldOffset(144)] public sbyte cLegart; }
 
 public unsafe partial struct CElement
 {
@@ -146,10 +146,10 @@ public struct WindowHandle { }
 public struct CUntisGridAppearance { }
 public struct CUntisGridHeader { }
 
-public static class ScalarBoxExtensions
+public static class CStringWExtensions
 {
 	/// <summary>ATL's CString::GetBuffer: the text's characters.</summary>
-	public static unsafe char* TmpGetBuffer(this ScalarBox text) => (char*)text.m_pszData;
+	public static unsafe char* TmpGetBuffer(this CStringW text) => (char*)text.m_pszData;
 }
 
 namespace Fenmelor.NativeCore
@@ -297,5 +297,5 @@ namespace Fenmelor.MFC
 
 	/// <summary>An entry of a context menu: its text and whether it is checked.</summary>
 	[StructLayout(LayoutKind.Explicit, Size = 28)]
-	public struct CContextMenuEntry { [FieldOffset(0)] public ScalarBox m_strText; [FieldOffset(24)] public int m_bChecked; }
+	public struct CContextMenuEntry { [FieldOffset(0)] public CStringW m_strText; [FieldOffset(24)] public int m_bChecked; }
 }

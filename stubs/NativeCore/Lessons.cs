@@ -25,11 +25,11 @@ public unsafe struct CKoppZeile
 {
 	[FieldOffset(4)] public CPtrArray m_arKlassen;
 	[FieldOffset(24)] public CPtrArray m_arURaeume;
-	[FieldOffset(72)] public ScalarBox m_strText1;
-	[FieldOffset(76)] public ScalarBox m_strText2;
+	[FieldOffset(72)] public CStringW m_strText1;
+	[FieldOffset(76)] public CStringW m_strText2;
 	[FieldOffset(80)] public CPtrArray m_arSulergruppen;
-	[FieldOffset(100)] public ScalarBox m_strGegenstandsArt;
-	[FieldOffset(104)] public ScalarBox m_strStatistikKz;
+	[FieldOffset(100)] public CStringW m_strGegenstandsArt;
+	[FieldOffset(104)] public CStringW m_strStatistikKz;
 	[FieldOffset(116)] public int m_pEinheit;
 	[FieldOffset(120)] public int m_pGruppe;
 	[FieldOffset(128)] public int m_pLehrer;
@@ -43,9 +43,9 @@ public unsafe struct CKoppZeile
 	[FieldOffset(177)] public byte m_bFlags;
 
 	/// <summary>The older lesson model's names: pupils at 136 and 138, value operator and value (text) from 126.</summary>
-	[FieldOffset(72)] public ScalarBox m_Text1;
-	[FieldOffset(76)] public ScalarBox m_Text2;
-	[FieldOffset(104)] public ScalarBox m_StatisticalCode;
+	[FieldOffset(72)] public CStringW m_Text1;
+	[FieldOffset(76)] public CStringW m_Text2;
+	[FieldOffset(104)] public CStringW m_StatisticalCode;
 	[FieldOffset(126)] public sbyte m_Operation;
 	[FieldOffset(136)] public short m_nPupilsMale;
 	[FieldOffset(138)] public short m_nPupilsFemale;
@@ -92,7 +92,7 @@ public unsafe struct CUnt
 {
 	[FieldOffset(156)] public CEntryArray UntSInd;
 	[FieldOffset(184)] public CPtrArray KoppZeilen;
-	[FieldOffset(204)] public ScalarBox m_strText;
+	[FieldOffset(204)] public CStringW m_strText;
 	[FieldOffset(208)] public int URaumCount;
 	[FieldOffset(212)] public CZeitRaum ZeitRaum;
 	[FieldOffset(220)] public byte m_bDateFlags;
@@ -101,7 +101,7 @@ public unsafe struct CUnt
 	[FieldOffset(223)] public byte m_bFlags;
 	[FieldOffset(224)] public byte m_bWebUntisExclude;
 	[FieldOffset(228)] public CByteArray URaumz;
-	[FieldOffset(248)] public ScalarBox m_strStatistikKz;
+	[FieldOffset(248)] public CStringW m_strStatistikKz;
 	[FieldOffset(256)] public CZeitBereich m_zeitBereich;
 	[FieldOffset(678)] public short m_iPerAnz;
 	[FieldOffset(712)] public uint m_clrForeColor;
@@ -227,7 +227,7 @@ public unsafe struct CPerioden
 public struct CZeit
 {
 	[FieldOffset(24)] public CEntryArray m_arStunden;
-	[FieldOffset(68)] public ScalarBox m_strName;
+	[FieldOffset(68)] public CStringW m_strName;
 	[FieldOffset(74)] public short m_iNummer;
 	[FieldOffset(88)] public int m_nErsteStunde;
 	[FieldOffset(116)] public int m_nMittagVon;
@@ -557,7 +557,7 @@ internal partial class Module1
 			{
 				auzy(&pLine->m_arSulergruppen, k, pFromLine->m_arSulergruppen[k]);
 			}
-			foreach (ScalarBox* text in new[] { &pLine->m_strText1, &pLine->m_strText2, &pLine->m_strGegenstandsArt, &pLine->m_strStatistikKz })
+			foreach (CStringW* text in new[] { &pLine->m_strText1, &pLine->m_strText2, &pLine->m_strGegenstandsArt, &pLine->m_strStatistikKz })
 			{
 				text->m_pszData = NativeHeap.AllocString(NetUtils.ConvertCStringToManaged(text));
 			}
@@ -602,7 +602,7 @@ internal partial class Module1
 	}
 
 	/// <summary>CString::Find of a character, CString::Remove, and appending a character.</summary>
-	internal static unsafe int avmo(ScalarBox* text, char kz, int start) => NetUtils.ConvertCStringToManaged(text).IndexOf(kz, start);
-	internal static unsafe void avmk(ScalarBox* text, char kz) => NetUtils.ConvertManagedToCString(text, NetUtils.ConvertCStringToManaged(text).Replace(kz.ToString(), ""));
-	internal static unsafe void aveh(ScalarBox* text, char kz) => NetUtils.ConvertManagedToCString(text, NetUtils.ConvertCStringToManaged(text) + kz);
+	internal static unsafe int avmo(CStringW* text, char kz, int start) => NetUtils.ConvertCStringToManaged(text).IndexOf(kz, start);
+	internal static unsafe void avmk(CStringW* text, char kz) => NetUtils.ConvertManagedToCString(text, NetUtils.ConvertCStringToManaged(text).Replace(kz.ToString(), ""));
+	internal static unsafe void aveh(CStringW* text, char kz) => NetUtils.ConvertManagedToCString(text, NetUtils.ConvertCStringToManaged(text) + kz);
 }

@@ -53,7 +53,7 @@ internal partial class Module1
 namespace ATL
 {
 	/// <summary>ATL's CStringW: a 4-byte slot holding the zero-terminated UTF-16 text.</summary>
-	public struct ScalarBox { public int m_pszData; }
+	public struct CStringW { public int m_pszData; }
 
 	/// <summary>ATL's CStringA: a 4-byte slot holding zero-terminated 8-bit text.</summary>
 	public struct CStringA { public int m_pszData; }

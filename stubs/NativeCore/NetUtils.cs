@@ -9,7 +9,7 @@ namespace Fenmelor.Util
 {
 	internal static unsafe partial class NetUtils
 	{
-		public static string ConvertCStringToManaged(ScalarBox* text)
+		public static string ConvertCStringToManaged(CStringW* text)
 		{
 			return text->m_pszData == 0 ? "" : new string((char*)text->m_pszData);
 		}
@@ -19,7 +19,7 @@ namespace Fenmelor.Util
 			return text->m_pszData == 0 ? "" : new string((sbyte*)text->m_pszData);
 		}
 
-		public static void ConvertManagedToCString(ScalarBox* text, string value)
+		public static void ConvertManagedToCString(CStringW* text, string value)
 		{
 			NativeHeap.Free((void*)text->m_pszData);
 			text->m_pszData = NativeHeap.AllocString(value ?? "");

@@ -11,7 +11,7 @@ using Fenmelor.Util;
 
 /// <summary>One option: its section path, name, value, owner, and whether it is deleted.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 32)]
-public struct COption { [FieldOffset(0)] public ScalarBox m_strSection; [FieldOffset(4)] public ScalarBox m_strName; [FieldOffset(8)] public ScalarBox m_strValue; [FieldOffset(16)] public int m_bDeleted; [FieldOffset(28)] public int nOwnerId; [FieldOffset(28)] public int m_Apply; }
+public struct COption { [FieldOffset(0)] public CStringW m_strSection; [FieldOffset(4)] public CStringW m_strName; [FieldOffset(8)] public CStringW m_strValue; [FieldOffset(16)] public int m_bDeleted; [FieldOffset(28)] public int nOwnerId; [FieldOffset(28)] public int m_Apply; }
 
 /// <summary>The option array (a CTypedPtrArray of COption, laid out as CPtrArray).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 20)]

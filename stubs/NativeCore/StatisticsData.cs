@@ -27,13 +27,13 @@ using Fenmelor.MFC.Services;
 
 /// <summary>An absence reason: the element head (short and long name, number).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 256)]
-public struct CAbsenzGrund { [FieldOffset(4)] public ScalarBox m_atlKurz; [FieldOffset(8)] public ScalarBox m_atlLang; [FieldOffset(128)] public int m_iIndexSchl; }
+public struct CAbsenzGrund { [FieldOffset(4)] public CStringW m_atlKurz; [FieldOffset(8)] public CStringW m_atlLang; [FieldOffset(128)] public int m_iIndexSchl; }
 
 /// <summary>An absence: its text, number, reason, absent teacher, first and last day.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 96)]
 public unsafe struct CAbsenz
 {
-	[FieldOffset(4)] public ScalarBox m_strText; [FieldOffset(36)] public int m_nId; [FieldOffset(56)] public int m_pAbsenzGrund; [FieldOffset(60)] public int m_pElement; [FieldOffset(72)] public CBinDatum m_von; [FieldOffset(84)] public CBinDatum m_bis;
+	[FieldOffset(4)] public CStringW m_strText; [FieldOffset(36)] public int m_nId; [FieldOffset(56)] public int m_pAbsenzGrund; [FieldOffset(60)] public int m_pElement; [FieldOffset(72)] public CBinDatum m_von; [FieldOffset(84)] public CBinDatum m_bis;
 
 	public CAbsenzGrund* pAbsenzGrund { get => (CAbsenzGrund*)m_pAbsenzGrund; set => m_pAbsenzGrund = (int)value; }
 }

@@ -14,9 +14,9 @@ using Fenmelor.Model.Timetabling;
 [StructLayout(LayoutKind.Explicit, Size = 20)]
 public struct LBef
 {
-	[FieldOffset(4)] public ScalarBox m_strFach;
-	[FieldOffset(8)] public ScalarBox m_strVonStufe;
-	[FieldOffset(12)] public ScalarBox m_strBisStufe;
+	[FieldOffset(4)] public CStringW m_strFach;
+	[FieldOffset(8)] public CStringW m_strVonStufe;
+	[FieldOffset(12)] public CStringW m_strBisStufe;
 	[FieldOffset(16)] public int m_nId;
 }
 
@@ -28,7 +28,7 @@ public struct JeTag { }
 internal partial class Module1
 {
 	/// <summary>CString::IsEmpty.</summary>
-	internal static unsafe bool avfb(gd* text) => ((ScalarBox*)text)->m_pszData == 0 || *(char*)((ScalarBox*)text)->m_pszData == '\0';
+	internal static unsafe bool avfb(gd* text) => ((CStringW*)text)->m_pszData == 0 || *(char*)((CStringW*)text)->m_pszData == '\0';
 
 	/// <summary>The day's entry of the time grid.</summary>
 	internal static unsafe JeTag* avof(CZeit* pZeit, int day) => (JeTag*)((byte*)pZeit + 160) + day;

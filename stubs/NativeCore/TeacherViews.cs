@@ -26,7 +26,7 @@ using Fenmelor.Util;
 /// <summary>A data field of an element's record: its value as text at 8, its number at 56, the number of its name's text at
 /// 60, and the element whose value it holds at 64.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 68)]
-public struct CFeld { [FieldOffset(8)] public ScalarBox m_strText; [FieldOffset(56)] public int m_nFeld; [FieldOffset(60)] public int m_nTextNr; [FieldOffset(64)] public int m_pElement; }
+public struct CFeld { [FieldOffset(8)] public CStringW m_strText; [FieldOffset(56)] public int m_nFeld; [FieldOffset(60)] public int m_nTextNr; [FieldOffset(64)] public int m_pElement; }
 
 /// <summary>The numbers of the teacher's values a data field holds.</summary>
 internal enum LehrerWert { IstWoche = 1, Faktor, SollWoche, MaximalWoche, Differenz, ProzentVomSoll, Jahresmittel, Wochenstunden, Anrechnungen, Unterrichtswert, Geeignete, GeeigneteFaktorisiert }

@@ -198,7 +198,7 @@ namespace Fenmelor.MFC.DataModel
 		{
 			get
 			{
-				return NetUtils.ConvertCStringToManaged((ScalarBox*)((byte*)NativeObject + 4));
+				return NetUtils.ConvertCStringToManaged((CStringW*)((byte*)NativeObject + 4));
 			}
 		}
 
@@ -206,7 +206,7 @@ namespace Fenmelor.MFC.DataModel
 		{
 			get
 			{
-				return NetUtils.ConvertCStringToManaged((ScalarBox*)((byte*)NativeObject + 8));
+				return NetUtils.ConvertCStringToManaged((CStringW*)((byte*)NativeObject + 8));
 			}
 		}
 
@@ -556,7 +556,7 @@ namespace Fenmelor.MFC.DataModel
 		{
 			get
 			{
-				return NetUtils.ConvertCStringToManaged((ScalarBox*)((byte*)NativeObject + 24));
+				return NetUtils.ConvertCStringToManaged((CStringW*)((byte*)NativeObject + 24));
 			}
 		}
 
@@ -754,7 +754,7 @@ namespace Fenmelor.MFC.DataModel
 		{
 			get
 			{
-				return NetUtils.ConvertCStringToManaged((ScalarBox*)((byte*)NativeObject + 4));
+				return NetUtils.ConvertCStringToManaged((CStringW*)((byte*)NativeObject + 4));
 			}
 		}
 
@@ -762,7 +762,7 @@ namespace Fenmelor.MFC.DataModel
 		{
 			get
 			{
-				return NetUtils.ConvertCStringToManaged((ScalarBox*)((byte*)NativeObject + 8));
+				return NetUtils.ConvertCStringToManaged((CStringW*)((byte*)NativeObject + 8));
 			}
 		}
 

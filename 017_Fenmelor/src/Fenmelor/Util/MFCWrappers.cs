@@ -200,7 +200,7 @@ namespace Fenmelor.MFC.DataModel
             {
                 // Name is read from the native string at offset 4 and LongName from offset 8. Each
                 // read converts a fresh managed copy.
-                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((nint)NativeObject + 4));
+                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((ATL.CStringW*)((nint)NativeObject + 4));
             }
         }
 
@@ -208,7 +208,7 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((nint)NativeObject + 8));
+                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((ATL.CStringW*)((nint)NativeObject + 8));
             }
         }
 
@@ -659,7 +659,7 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((nint)NativeObject + 4));
+                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((ATL.CStringW*)((nint)NativeObject + 4));
             }
         }
 
@@ -667,7 +667,7 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((nint)NativeObject + 8));
+                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((ATL.CStringW*)((nint)NativeObject + 8));
             }
         }
 
@@ -1071,7 +1071,7 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((nint)NativeObject + 4));
+                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((ATL.CStringW*)((nint)NativeObject + 4));
             }
         }
 
@@ -1079,7 +1079,7 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((nint)NativeObject + 8));
+                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((ATL.CStringW*)((nint)NativeObject + 8));
             }
         }
 

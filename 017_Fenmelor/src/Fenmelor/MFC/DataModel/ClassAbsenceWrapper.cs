@@ -65,7 +65,7 @@ namespace Fenmelor.MFC.DataModel
         public virtual unsafe string Text
         {
             // The text sits as a native string at offset 4 and is copied out on each read.
-            get { return NetUtils.ConvertCStringToManaged((ScalarBox*)(((byte*)NativeObject) + 4)); }
+            get { return NetUtils.ConvertCStringToManaged((CStringW*)(((byte*)NativeObject) + 4)); }
         }
 
         public virtual bool Valid

@@ -58,11 +58,11 @@ namespace Fenmelor.MFC.DataModel
 		{
             get
             {
-                return NetUtils.ConvertCStringToManaged((ScalarBox*)((byte*)NativeObject + NameOffset));
+                return NetUtils.ConvertCStringToManaged((CStringW*)((byte*)NativeObject + NameOffset));
             }
         }
 
-		public virtual string LongName => NetUtils.ConvertCStringToManaged((ScalarBox*)((byte*)NativeObject + LongNameOffset));
+		public virtual string LongName => NetUtils.ConvertCStringToManaged((CStringW*)((byte*)NativeObject + LongNameOffset));
 
         public virtual Color? BackColor
 		{

@@ -58,11 +58,11 @@ namespace Fenmelor.MFC.DataModel
         [DataMember]
         public virtual string Name
         {
-            get { return NetUtils.ConvertCStringToManaged((ScalarBox*)(NativeBytes + NameOffset)); }
+            get { return NetUtils.ConvertCStringToManaged((CStringW*)(NativeBytes + NameOffset)); }
         }
         public virtual string LongName
         {
-            get { return NetUtils.ConvertCStringToManaged((ScalarBox*)(NativeBytes + LongNameOffset)); }
+            get { return NetUtils.ConvertCStringToManaged((CStringW*)(NativeBytes + LongNameOffset)); }
         }
         /// <summary>
         /// Colours count only while the full colour flag is set; otherwise both colour getters

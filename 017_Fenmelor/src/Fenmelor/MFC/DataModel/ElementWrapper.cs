@@ -39,7 +39,7 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((ScalarBox*)((IntPtr)base.NativeObject + 4));
+                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((CStringW*)((IntPtr)base.NativeObject + 4));
             }
         }
 
@@ -47,7 +47,7 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((ScalarBox*)((IntPtr)base.NativeObject + 8));
+                return Fenmelor.Util.NetUtils.ConvertCStringToManaged((CStringW*)((IntPtr)base.NativeObject + 8));
             }
         }
 

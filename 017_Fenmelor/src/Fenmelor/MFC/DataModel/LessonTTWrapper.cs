@@ -183,14 +183,14 @@ namespace Fenmelor.MFC.DataModel
 				{
 					// The text and code properties convert between a native string at a fixed offset
 					// and a managed string.
-					return NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((byte*)m_pObject + 72));
+					return NetUtils.ConvertCStringToManaged((ATL.CStringW*)((byte*)m_pObject + 72));
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					NetUtils.ConvertManagedToCString((ATL.ScalarBox*)((byte*)m_pObject + 72), value);
+					NetUtils.ConvertManagedToCString((ATL.CStringW*)((byte*)m_pObject + 72), value);
 				}
 			}
 		}
@@ -201,14 +201,14 @@ namespace Fenmelor.MFC.DataModel
 			{
 				unsafe
 				{
-					return NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((byte*)m_pObject + 76));
+					return NetUtils.ConvertCStringToManaged((ATL.CStringW*)((byte*)m_pObject + 76));
 				}
 			}
 			set 
 			{
 				unsafe
 				{
-					NetUtils.ConvertManagedToCString((ATL.ScalarBox*)((byte*)m_pObject + 76), value);
+					NetUtils.ConvertManagedToCString((ATL.CStringW*)((byte*)m_pObject + 76), value);
 				}
 			}
 		}
@@ -219,14 +219,14 @@ namespace Fenmelor.MFC.DataModel
 			{
 				unsafe
 				{
-					return NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((byte*)m_pObject + 100));
+					return NetUtils.ConvertCStringToManaged((ATL.CStringW*)((byte*)m_pObject + 100));
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					NetUtils.ConvertManagedToCString((ATL.ScalarBox*)((byte*)m_pObject + 100), value);
+					NetUtils.ConvertManagedToCString((ATL.CStringW*)((byte*)m_pObject + 100), value);
 				}
 			}
 

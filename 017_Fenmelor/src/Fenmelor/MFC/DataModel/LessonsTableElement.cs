@@ -47,7 +47,7 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)&NativeObject->m_strName);
+                return NetUtils.ConvertCStringToManaged((ATL.CStringW*)&NativeObject->m_strName);
             }
         }
 
@@ -55,7 +55,7 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)&NativeObject->m_strLongName);
+                return NetUtils.ConvertCStringToManaged((ATL.CStringW*)&NativeObject->m_strLongName);
             }
         }
 

@@ -67,7 +67,7 @@ namespace Fenmelor.MFC.DataModel
         {
             // The text is the native string at offset 4, copied into a managed string on each
             // read.
-            get { return NetUtils.ConvertCStringToManaged((ScalarBox*)(((byte*)NativeObject) + 4)); }
+            get { return NetUtils.ConvertCStringToManaged((CStringW*)(((byte*)NativeObject) + 4)); }
         }
 
         public virtual bool Valid

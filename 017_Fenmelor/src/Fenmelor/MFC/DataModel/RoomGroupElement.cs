@@ -33,12 +33,12 @@ namespace Fenmelor.MFC.DataModel
 		[DataMember]
 		public virtual unsafe string Name
 		{
-			get { return NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((byte*)NativeObject + 4)); }
+			get { return NetUtils.ConvertCStringToManaged((ATL.CStringW*)((byte*)NativeObject + 4)); }
 		}
 
 		public virtual unsafe string LongName
 		{
-			get { return NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((byte*)NativeObject + 8)); }
+			get { return NetUtils.ConvertCStringToManaged((ATL.CStringW*)((byte*)NativeObject + 8)); }
 		}
 
 		/// <summary>

@@ -23,9 +23,9 @@ namespace Fenmelor.MFC.DataModel
 		}
 
 		[System.Runtime.Serialization.DataMember]
-		public virtual string Name => NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((byte*)NativeObject + 4));
+		public virtual string Name => NetUtils.ConvertCStringToManaged((ATL.CStringW*)((byte*)NativeObject + 4));
 
-		public virtual string LongName => NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((byte*)NativeObject + 8));
+		public virtual string LongName => NetUtils.ConvertCStringToManaged((ATL.CStringW*)((byte*)NativeObject + 8));
 
 		public virtual Color? BackColor
 		{

@@ -25,7 +25,7 @@ namespace Fenmelor.MFC.DataModel
 
 		public virtual unsafe string Name
 		{
-			get { return NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((byte*)NativeObject + 104)); }
+			get { return NetUtils.ConvertCStringToManaged((ATL.CStringW*)((byte*)NativeObject + 104)); }
 		}
 
 		/// <summary>
@@ -33,7 +33,7 @@ namespace Fenmelor.MFC.DataModel
 		/// </summary>
 		public virtual unsafe string Text
 		{
-			get { return NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((byte*)NativeObject + 104)); }
+			get { return NetUtils.ConvertCStringToManaged((ATL.CStringW*)((byte*)NativeObject + 104)); }
 		}
 
 		public virtual unsafe LocalDate Date

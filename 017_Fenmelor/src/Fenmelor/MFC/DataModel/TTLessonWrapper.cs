@@ -46,7 +46,7 @@ namespace Fenmelor.MFC.DataModel
         private bool IsStatistikKzSet([MarshalAs(UnmanagedType.U2)] char kz)
         {
             int num;
-            num = Module1.avmo((ScalarBox*)((IntPtr)this.NativeObject + 104), kz, 0);
+            num = Module1.avmo((CStringW*)((IntPtr)this.NativeObject + 104), kz, 0);
             // The lookup returns a negative index when the code character is absent.
             bool flag = (byte)((num < 0) ? 0 : 1) != 0;
             return flag;
@@ -55,11 +55,11 @@ namespace Fenmelor.MFC.DataModel
         private void SetStatistikKz([MarshalAs(UnmanagedType.U2)] char kz, [MarshalAs(UnmanagedType.U1)] bool value)
         {
             int num;
-            num = Module1.avmo((ScalarBox*)((IntPtr)this.NativeObject + 104), kz, 0);
+            num = Module1.avmo((CStringW*)((IntPtr)this.NativeObject + 104), kz, 0);
             // Clears the code only when it is present and false is requested.
             if ((byte)((num < 0) ? 0 : 1) != 0 && !value)
             {
-                Module1.avmk((ScalarBox*)((IntPtr)this.NativeObject + 104), kz);
+                Module1.avmk((CStringW*)((IntPtr)this.NativeObject + 104), kz);
             }
             else
             {
@@ -67,7 +67,7 @@ namespace Fenmelor.MFC.DataModel
                 // can be switched on for an excluded lesson.
                 if (!this.WebUntisExclude && value)
                 {
-                    Module1.aveh((ScalarBox*)((IntPtr)this.NativeObject + 104), kz);
+                    Module1.aveh((CStringW*)((IntPtr)this.NativeObject + 104), kz);
                 }
             }
         }
@@ -266,11 +266,11 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return NetUtils.ConvertCStringToManaged((ScalarBox*)((IntPtr)this.NativeObject + 72));
+                return NetUtils.ConvertCStringToManaged((CStringW*)((IntPtr)this.NativeObject + 72));
             }
             set
             {
-                NetUtils.ConvertManagedToCString((ScalarBox*)((IntPtr)this.NativeObject + 72), value);
+                NetUtils.ConvertManagedToCString((CStringW*)((IntPtr)this.NativeObject + 72), value);
             }
         }
 
@@ -278,11 +278,11 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return NetUtils.ConvertCStringToManaged((ScalarBox*)((IntPtr)this.NativeObject + 76));
+                return NetUtils.ConvertCStringToManaged((CStringW*)((IntPtr)this.NativeObject + 76));
             }
             set
             {
-                NetUtils.ConvertManagedToCString((ScalarBox*)((IntPtr)this.NativeObject + 76), value);
+                NetUtils.ConvertManagedToCString((CStringW*)((IntPtr)this.NativeObject + 76), value);
             }
         }
 
@@ -317,7 +317,7 @@ namespace Fenmelor.MFC.DataModel
         {
             get
             {
-                return NetUtils.ConvertCStringToManaged((ScalarBox*)((IntPtr)this.NativeObject + 104));
+                return NetUtils.ConvertCStringToManaged((CStringW*)((IntPtr)this.NativeObject + 104));
             }
         }
 

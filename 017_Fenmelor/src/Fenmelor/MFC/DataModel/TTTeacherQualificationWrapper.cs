@@ -57,8 +57,8 @@ namespace Fenmelor.MFC.DataModel
 				{
 					return list;
 				}
-				string text = NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((nint)NativeObject + 8));
-				string text2 = NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((nint)NativeObject + 12));
+				string text = NetUtils.ConvertCStringToManaged((ATL.CStringW*)((nint)NativeObject + 8));
+				string text2 = NetUtils.ConvertCStringToManaged((ATL.CStringW*)((nint)NativeObject + 12));
 				// Non-numeric text stops the loop and returns the levels gathered so far; a parse
 				// failure before the loop gives an empty list. From 5 to 7 gives 5, 6, 7. If the
 				// start is greater than the end, the list is empty.

@@ -16,7 +16,7 @@ namespace Fenmelor.MFC.DataModel
 	{
 		public virtual unsafe int Id => *(short*)((nint)NativeObject + 74);
 
-		public virtual unsafe string Name => NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((nint)NativeObject + 68));
+		public virtual unsafe string Name => NetUtils.ConvertCStringToManaged((ATL.CStringW*)((nint)NativeObject + 68));
 
 		/// <summary>
 		/// The date range comes from the global date object, not from this grid, so all grids

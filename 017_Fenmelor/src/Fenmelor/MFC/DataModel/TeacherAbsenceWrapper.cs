@@ -65,7 +65,7 @@ namespace Fenmelor.MFC.DataModel
         public virtual unsafe string Text
         {
             // The free text is the native string at offset 4, converted anew on every access.
-            get { return NetUtils.ConvertCStringToManaged((ScalarBox*)(((byte*)NativeObject) + 4)); }
+            get { return NetUtils.ConvertCStringToManaged((CStringW*)(((byte*)NativeObject) + 4)); }
         }
 
         public virtual bool Valid

@@ -32,9 +32,9 @@ namespace Fenmelor.MFC.DataModel
 		}
 
 		[DataMember]
-		public virtual unsafe string Name => NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((nint)NativeObject + 4));
+		public virtual unsafe string Name => NetUtils.ConvertCStringToManaged((ATL.CStringW*)((nint)NativeObject + 4));
 
-		public virtual unsafe string LongName => NetUtils.ConvertCStringToManaged((ATL.ScalarBox*)((nint)NativeObject + 8));
+		public virtual unsafe string LongName => NetUtils.ConvertCStringToManaged((ATL.CStringW*)((nint)NativeObject + 8));
 
 		/// <summary>
 		/// Bit 0 of the flag byte at offset 104 enables both custom colours together. When it is
