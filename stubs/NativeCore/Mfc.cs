@@ -59,8 +59,6 @@ namespace ATL
 	public struct CStringA { public int m_pszData; }
 
 	public struct CString { }
-
-	public struct gd { }
 }
 
 namespace Microsoft.VisualC.MFC

@@ -28,7 +28,7 @@ public struct JeTag { }
 internal partial class Module1
 {
 	/// <summary>CString::IsEmpty.</summary>
-	internal static unsafe bool avfb(gd* text) => ((CStringW*)text)->m_pszData == 0 || *(char*)((CStringW*)text)->m_pszData == '\0';
+	internal static unsafe bool avfb(CStringW* text) => text->m_pszData == 0 || *(char*)text->m_pszData == '\0';
 
 	/// <summary>The day's entry of the time grid.</summary>
 	internal static unsafe JeTag* avof(CZeit* pZeit, int day) => (JeTag*)((byte*)pZeit + 160) + day;

@@ -53,7 +53,7 @@ namespace Fenmelor.MFC.DataModel
 			get
 			{
 				List<int> list = new List<int>();
-				if (Module1.avfb((ATL.gd*)((nint)NativeObject + 8)))
+				if (Module1.avfb((ATL.CStringW*)((nint)NativeObject + 8)))
 				{
 					return list;
 				}
