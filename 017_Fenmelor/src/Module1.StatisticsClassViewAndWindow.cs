@@ -80,7 +80,7 @@ internal partial class Module1
         // Built from the buffer at offset 1556, which is the same buffer FillWeekdayDistribution
         // passes to the calculation, so the shown count matches the calculated data; for example a
         // value of 12 gives " (12)".
-        text = " (" + asdg(a, (CharBuffer*)((IntPtr)a + 1556)) + ")";
+        text = " (" + asdg(a, (CPtrArray*)((IntPtr)a + 1556)) + ")";
         if (*(int*)((IntPtr)a + 1564) == 0)
         {
             ((Fenmelor.VtrStatistik.VtrStatistikTotalWindow)(*(int*)((nint)a + 1764) == 0 ? null : wmc(*(int*)((nint)a + 1764)))).vtrStatistikKlassenView1.setVertretungenButtonText(Fenmelor.Lingua.LingNet.Instance.Txt(19939, 2));
@@ -109,7 +109,7 @@ internal partial class Module1
         // end for the checkmarks, so the grid and the menu state always reflect the same settings.
         bool flag3 = *(int*)((IntPtr)a + 1600) != 0;
         bool flag6 = *(int*)((IntPtr)a + 1596) != 0;
-        array = VtrStatistikCalcEngine.CalculateWochenVtrVerteilung((StepElement*)pKla, DateVon, DateBis, (CharBuffer*)((IntPtr)a + 1556), flag6, flag3);
+        array = VtrStatistikCalcEngine.CalculateWochenVtrVerteilung((StepElement*)pKla, DateVon, DateBis, (CPtrArray*)((IntPtr)a + 1556), flag6, flag3);
         num = 0;
         // The outer loop runs over the count at offset 100 of pZeiten and the inner one over the
         // count at offset 92; if either is zero or less, no grid cell is written and the old
@@ -266,7 +266,7 @@ internal partial class Module1
     internal static unsafe int AddElement(ElementArray* a, CAbsenzGrund* newElement)
     {
         int nUpperBound = *(int*)((IntPtr)a + 8);
-        auzy((CPtrArray*)a, nUpperBound, (void*)newElement);
+        auzy(a, nUpperBound, (void*)newElement);
         return nUpperBound;
     }
 

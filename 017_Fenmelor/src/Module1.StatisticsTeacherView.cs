@@ -90,7 +90,7 @@ internal partial class Module1
   {
     // The suffix is built even when it goes unused. For a selection named "Mo" the buttons would
     // read "<caption> (Mo)".
-    string suffix = " (" + asdg(a, (CharBuffer*)((nint)a + 1576)) + ")";
+    string suffix = " (" + asdg(a, (CPtrArray*)((nint)a + 1576)) + ")";
     if (*(int*)((nint)a + 1584) == 0)
     {
       GetStatisticsTotalWindow(a).vtrStatistikLehrerView1.setVertretungenButtonText(Fenmelor.Lingua.LingNet.Instance.Txt(19939, 3));
@@ -113,7 +113,7 @@ internal partial class Module1
     bool vtrFlag = *(int*)((nint)a + 1596) != 0;
     // The result array is indexed [row, col] and must be at least as large as the bounds read from
     // pZeiten below, or the loop indexes past its end.
-    Fenmelor.Forms.UntisGrid.Percentage[,] distribution = Fenmelor.Engine.VtrStatistikCalcEngine.CalculateWochenVtrVerteilung((StepElement*)pLe, DateVon, DateBis, (CharBuffer*)((nint)a + 1576), vtrFlag, entfallFlag);
+    Fenmelor.Forms.UntisGrid.Percentage[,] distribution = Fenmelor.Engine.VtrStatistikCalcEngine.CalculateWochenVtrVerteilung((StepElement*)pLe, DateVon, DateBis, (CPtrArray*)((nint)a + 1576), vtrFlag, entfallFlag);
     for (int row = 0; row < *(int*)((nint)pZeiten + 100); ++row)
     {
       // Grid cells are offset by one row and two columns, which leaves the header row and two

@@ -12,7 +12,8 @@
 // substitutions; others neither). Teachers, classes, subjects, rooms and reasons are named by their short names;
 // a name the store does not hold yet is added to it. A document with a substitutions file is in substitution
 // planning (pDaten's mode), where the statistics window opens.
-global using ElementArray = CharBuffer;
+// ElementArray: a list of absence reasons (a CTypedPtrArray of CAbsenzGrund, laid out as CPtrArray).
+global using ElementArray = CPtrArray;
 using System;
 using System.IO;
 using System.Linq;
@@ -61,10 +62,6 @@ public struct PresentData { [FieldOffset(0)] public CPtrArray m_arVertretungen; 
 /// <summary>The present data of the substitution planning (pPresent), with its substitutions and absences at 352.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 392)]
 public struct CPresent { [FieldOffset(352)] public PresentData m_data; }
-
-/// <summary>A list of absence reasons (a CTypedPtrArray of CAbsenzGrund, laid out as CPtrArray).</summary>
-[StructLayout(LayoutKind.Explicit, Size = 20)]
-public struct CharBuffer { [FieldOffset(4)] public int m_pData; [FieldOffset(8)] public int m_nSize; }
 
 /// <summary>The week's time grid (pZeiten): days a week at 92, periods a day at 100, and the periods' start times (hhmm).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 108)]

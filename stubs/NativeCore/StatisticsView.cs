@@ -62,8 +62,8 @@ public struct GcHandleRef { public int m_handle; }
 [StructLayout(LayoutKind.Explicit, Size = 1808)]
 public unsafe struct CVtrStatistikMainWinFormView
 {
-	[FieldOffset(1556)] public CharBuffer m_arAbsGrundKla;
-	[FieldOffset(1576)] public CharBuffer m_arAbsGrundLe;
+	[FieldOffset(1556)] public CPtrArray m_arAbsGrundKla;
+	[FieldOffset(1576)] public CPtrArray m_arAbsGrundLe;
 	[FieldOffset(1596)] public int m_bVtr;
 	[FieldOffset(1600)] public int m_bEntfall;
 	[FieldOffset(1648)] public cic m_wndControl;
@@ -180,7 +180,7 @@ internal partial class Module1
 	internal static unsafe int axej(CFrameWnd* pFrame, tagCREATESTRUCTW* lpcs, CCreateContext* pContext) => 0;
 
 	/// <summary>The names of the absence reasons chosen, comma-separated.</summary>
-	internal static unsafe string asdg(CVtrStatistikMainWinFormView* a, CharBuffer* arAbsGrund)
+	internal static unsafe string asdg(CVtrStatistikMainWinFormView* a, CPtrArray* arAbsGrund)
 	{
 		var names = new List<string>();
 		for (int i = 0; i < arAbsGrund->m_nSize; i++)
@@ -441,12 +441,12 @@ internal partial class Module1
 	}
 
 	/// <summary>The list tabs' texts with the element's numbers of cancellations and substitutions.</summary>
-	private static unsafe string[] TabTexts(StepElement* pStpEl, DateTime von, DateTime bis, CharBuffer* arAbsGrund)
+	private static unsafe string[] TabTexts(StepElement* pStpEl, DateTime von, DateTime bis, CPtrArray* arAbsGrund)
 	{
 		return new[] { LingNet.Instance.Txt(19939, 1) + " (" + VtrStatistikCalcEngine.GetEntfallCount(pStpEl, von, bis, arAbsGrund) + ")", LingNet.Instance.Txt(19939, 2) + " (" + VtrStatistikCalcEngine.GetVertretungCount(pStpEl, von, bis, arAbsGrund) + ")" };
 	}
 
-	private static unsafe void SetAbsGruende(CharBuffer* arAbsGrund, string[] names)
+	private static unsafe void SetAbsGruende(CPtrArray* arAbsGrund, string[] names)
 	{
 		arAbsGrund->m_nSize = 0;
 		foreach (string name in names ?? new string[0])

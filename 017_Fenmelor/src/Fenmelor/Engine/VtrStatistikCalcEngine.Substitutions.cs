@@ -19,7 +19,7 @@ namespace Fenmelor.Engine
         /// period, absent teacher, kind, substitute, classes, subject, room, 1 for a cancellation,
         /// absence reason, absence number.
         /// </summary>
-        public unsafe static object[,] GetAllVertretungen(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, bool bEntfall, CharBuffer* arAbsGrund, int nTag, int nStunde)
+        public unsafe static object[,] GetAllVertretungen(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, bool bEntfall, CPtrArray* arAbsGrund, int nTag, int nStunde)
         {
             var gefunden = new List<IntPtr>();
             foreach (IntPtr p in VertretungenOf(pStpEl, TimeVon, TimeBis))
@@ -68,7 +68,7 @@ namespace Fenmelor.Engine
         /// range over the periods (rows) and weekdays (columns) of the time grid: per cell its share of
         /// all those counted, and their number.
         /// </summary>
-        public unsafe static Percentage[,] CalculateWochenVtrVerteilung(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, CharBuffer* arAbsGrund, bool bVtr, bool bEntfall)
+        public unsafe static Percentage[,] CalculateWochenVtrVerteilung(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, CPtrArray* arAbsGrund, bool bVtr, bool bEntfall)
         {
             int nStunden = Module1.pZeiten->m_nStunden;
             int nTage = Module1.pZeiten->m_nTage;
@@ -324,7 +324,7 @@ namespace Fenmelor.Engine
             return Module1.IndexOf(&pVtr->m_arKlassen, pStpEl) >= 0;
         }
 
-        private unsafe static bool IsAbsGrundIn(CAbsenzGrund* pGrund, CharBuffer* arAbsGrund)
+        private unsafe static bool IsAbsGrundIn(CAbsenzGrund* pGrund, CPtrArray* arAbsGrund)
         {
             for (int i = 0; i < arAbsGrund->m_nSize; i++)
             {

@@ -82,7 +82,7 @@ namespace Fenmelor.Engine
         /// <summary>
         /// Anzahl der Vertretungen eines Elements im übergebenen Zeitraum.
         /// </summary>
-        public unsafe static int GetVertretungCount(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, CharBuffer* arAbsGrund)
+        public unsafe static int GetVertretungCount(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, CPtrArray* arAbsGrund)
         {
             // Counts the rows returned for the range with cancellations excluded. An empty result
             // gives 0.
@@ -92,7 +92,7 @@ namespace Fenmelor.Engine
         /// <summary>
         /// Ausfallcount.
         /// </summary>
-        public unsafe static int GetEntfallCount(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, CharBuffer* arAbsGrund)
+        public unsafe static int GetEntfallCount(StepElement* pStpEl, DateTime TimeVon, DateTime TimeBis, CPtrArray* arAbsGrund)
         {
             // Runs the same query with the flag set to true, so only cancellations are counted.
             return GetAllVertretungen(pStpEl, TimeVon, TimeBis, true, arAbsGrund, 0, 0).GetLength(0);
