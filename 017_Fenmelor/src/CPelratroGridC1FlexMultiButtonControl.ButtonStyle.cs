@@ -19,7 +19,7 @@ public partial class CPelratroGridC1FlexMultiButtonControl
         m_arBackColors = new ArrayList();
         m_arTextColors = new ArrayList();
         // The button styles are kept in a native CDWordArray (20 bytes), parallel to the buttons.
-        m_arStyles = (NativeStyleStore*)Module1.@new(20u);
+        m_arStyles = (CDWordArray*)Module1.@new(20u);
     }
 
     /// <summary>

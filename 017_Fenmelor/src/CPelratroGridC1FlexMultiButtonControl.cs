@@ -12,7 +12,7 @@ public partial class CPelratroGridC1FlexMultiButtonControl : UserControl
     protected readonly ArrayList m_arBackColors;
     protected readonly ArrayList m_arTextColors;
     protected CellStyle m_cellStyle;
-    protected unsafe NativeStyleStore* m_arStyles;
+    protected unsafe CDWordArray* m_arStyles;
     protected Color m_separatorColor;
 
     protected override void SetBoundsCore(

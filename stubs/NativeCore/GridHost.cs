@@ -141,7 +141,7 @@ public unsafe struct CMapStringToPtr
 /// <summary>The button styles of a multi-button cell (a CDWordArray, laid out as CPtrArray).</summary>
 public struct NativeStyleBlock { public CPtrArray m_arStyles; }
 
-public struct NativeStyleStore { }
+public struct CDWordArray { }
 public struct WindowHandle { }
 public struct CUntisGridAppearance { }
 public struct CUntisGridHeader { }
