@@ -41,8 +41,8 @@ namespace Fenmelor.MFC.DataModel
         unsafe public virtual int SortKey { get { CUntFolg* pUntFolg = (CUntFolg*)m_pObject; return global::Module1.GetLessonSequenceIndex(&global::Module1.pDaten->m_sStPool, pUntFolg); } }
         public virtual IEnumerable<ISchedulingUnit> Lessons { get { return m_pLessons; } }
         /// <summary>
-        /// '1' maps to formation kind, '2' to subject and '3' to class group; any other character
-        /// gives Custom.
+        /// '1' maps to WeeklySequence, '2' to LessonSequence and '3' to LessonCluster; any other character
+        /// gives CalendarSequence.
         /// </summary>
         unsafe public virtual LessonSequenceTypeEnum Type { get { char cType = (char)(*(CUntFolg*)m_pObject).cArt; switch (cType) { case '1': return LessonSequenceTypeEnum.WeeklySequence; case '3': return LessonSequenceTypeEnum.LessonCluster ; case '2': return LessonSequenceTypeEnum.LessonSequence ; default: return LessonSequenceTypeEnum.CalendarSequence ;} } }
         protected IEnumerable<ISchedulingUnit> m_pLessons;
