@@ -83,14 +83,19 @@ namespace Fenmelor.Model.Administration
 			{
 				return diff;
 			}
-			// Both sets are sorted by name and compared pairwise; the first unequal pair decides.
+			// Both sets are sorted by name and compared pairwise; the first unequal pair decides,
+			// and a pair with the same name falls through to the text.
 			var differingClassSet = x.Classes.OrderBy(c => c.Name)
 									.Zip(y.Classes.OrderBy(c => c.Name))
 									.Where(pair => !pair.Item1.Equals(pair.Item2))
 									.FirstOrDefault();
 			if (differingClassSet != null)
 			{
-				return differingClassSet.Item1.Name.CompareTo(differingClassSet.Item2.Name);
+				diff = differingClassSet.Item1.Name.CompareTo(differingClassSet.Item2.Name);
+				if (diff != 0)
+				{
+					return diff;
+				}
 			}
 
 			//Compare text
