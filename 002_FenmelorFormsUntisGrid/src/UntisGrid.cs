@@ -560,7 +560,7 @@ public class C1FlexGridEx : C1FlexGridClassic, IBaseGrid
 			return;
 
 		string sname = this.GetStyleName(BkColor, cellstyle.ForeColor, cellstyle.Border.Direction, cellstyle.Border.Width, 
-						cellstyle.Border.Color, cellstyle.Font.Name, cellstyle.TextAlign,  cellstyle.ImageAlign, 
+						cellstyle.Border.Color, cellstyle.Font.Name + "|" + cellstyle.Font.Size, cellstyle.TextAlign,  cellstyle.ImageAlign, 
 						cellstyle.Display, cellstyle.Font.Style);
 		// Styles.Add is called even when the name already exists. The new style copies every
 		// property of the cell's current style and then overrides only the back colour.
@@ -583,7 +583,7 @@ public class C1FlexGridEx : C1FlexGridClassic, IBaseGrid
 			return;
 
 		string sname = this.GetStyleName(cellstyle.BackColor, cellstyle.ForeColor, cellstyle.Border.Direction, cellstyle.Border.Width,
-										cellstyle.Border.Color, cellstyle.Font.Name, textAlign,  cellstyle.ImageAlign, cellstyle.Display,
+										cellstyle.Border.Color, cellstyle.Font.Name + "|" + cellstyle.Font.Size, textAlign,  cellstyle.ImageAlign, cellstyle.Display,
 										cellstyle.Font.Style);
 		CellStyle newstyle = this.Styles.Add(sname, cellstyle);
 		newstyle.TextAlign = textAlign;
@@ -627,7 +627,7 @@ public class C1FlexGridEx : C1FlexGridClassic, IBaseGrid
 			return;
 
 		string sname = this.GetStyleName(cellstyle.BackColor, FgColor, cellstyle.Border.Direction, cellstyle.Border.Width, 
-										cellstyle.Border.Color, cellstyle.Font.Name, cellstyle.TextAlign, cellstyle.ImageAlign, 
+										cellstyle.Border.Color, cellstyle.Font.Name + "|" + cellstyle.Font.Size, cellstyle.TextAlign, cellstyle.ImageAlign, 
 										cellstyle.Display, cellstyle.Font.Style);
 		CellStyle newstyle = this.Styles.Add(sname, cellstyle);
 		newstyle.ForeColor = FgColor;

@@ -591,7 +591,8 @@ namespace ValbeRa.Grid
 
       string styleName = GetStyleName(BkColor, styleNew.ForeColor,
          styleNew.Border.Direction, styleNew.Border.Width, styleNew.Border.Color, styleNew.Font.Strikeout,
-         styleNew.Font.Name, styleNew.TextAlign, styleNew.ImageAlign, styleNew.Display);
+         styleNew.Font.Name, styleNew.TextAlign, styleNew.ImageAlign, styleNew.Display)
+         + styleNew.Font.Size + styleNew.Font.Style;
 
       // Styles.Add is called even when the name exists, unlike the border and strike-through
       // setters that look the name up first.
@@ -642,7 +643,8 @@ namespace ValbeRa.Grid
 
       string styleName = GetStyleName(styleNew.BackColor, FgColor,
          styleNew.Border.Direction, styleNew.Border.Width, styleNew.Border.Color, styleNew.Font.Strikeout,
-         styleNew.Font.Name, styleNew.TextAlign, styleNew.ImageAlign, styleNew.Display);
+         styleNew.Font.Name, styleNew.TextAlign, styleNew.ImageAlign, styleNew.Display)
+         + styleNew.Font.Size + styleNew.Font.Style;
 
       C1.Win.C1FlexGrid.CellStyle gsForeColorStyle = this.Styles.Add(styleName, styleNew);
       gsForeColorStyle.ForeColor = FgColor;
