@@ -587,7 +587,7 @@ public class C1FlexGridEx : C1FlexGridClassic, IBaseGrid
 										cellstyle.Font.Style);
 		CellStyle newstyle = this.Styles.Add(sname, cellstyle);
 		newstyle.TextAlign = textAlign;
-		cellstyle.UserData = null;
+		newstyle.UserData = null;
 		cell.Style = newstyle;
 	}
 
