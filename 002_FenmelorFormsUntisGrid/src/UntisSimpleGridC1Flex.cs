@@ -1704,15 +1704,24 @@ namespace Fenmelor.Forms.UntisGrid
             }
             else
             {
-                string hiddenName = GetStyleName(style.BackColor, System.Drawing.Color.Transparent, style.Border.Direction, style.Border.Width, style.Border.Color, style.Font.Style, style.Font.Name + "|" + style.Font.Size, style.TextAlign, style.ImageAlign, style.Display, style.Editor);
-                CellStyle hidden = this.BaseGrid.Styles[hiddenName];
-                if (hidden == null)
-                {
-                    hidden = this.BaseGrid.Styles.Add(hiddenName, style);
-                }
-                hidden.ForeColor = System.Drawing.Color.Transparent;
-                this.BaseGrid.SetCellStyle(iRow, iCol, hidden);
+                SetCellStyleWithForeColor(iRow, iCol, style, System.Drawing.Color.Transparent);
             }
+        }
+
+        /// <summary>
+        /// Moves the cell to the named style that has the cell's properties with the given text colour,
+        /// so that the style the cell shares with other cells stays as it is.
+        /// </summary>
+        private void SetCellStyleWithForeColor(int iRow, int iCol, CellStyle style, System.Drawing.Color foreColor)
+        {
+            string name = GetStyleName(style.BackColor, foreColor, style.Border.Direction, style.Border.Width, style.Border.Color, style.Font.Style, style.Font.Name + "|" + style.Font.Size, style.TextAlign, style.ImageAlign, style.Display, style.Editor);
+            CellStyle named = this.BaseGrid.Styles[name];
+            if (named == null)
+            {
+                named = this.BaseGrid.Styles.Add(name, style);
+            }
+            named.ForeColor = foreColor;
+            this.BaseGrid.SetCellStyle(iRow, iCol, named);
         }
 
         /// <summary>
@@ -1731,7 +1740,7 @@ namespace Fenmelor.Forms.UntisGrid
             }
             else
             {
-                style.ForeColor = System.Drawing.Color.Black;
+                SetCellStyleWithForeColor(iRow, iCol, style, System.Drawing.Color.Black);
             }
         }
 
