@@ -245,7 +245,7 @@ internal partial class Module1
     /// Returns the address of the slot at nIndex, not the element itself; valid indexes run from 0
     /// to count minus one, with the count read at offset 8.
     /// </summary>
-    internal static unsafe CAbsenzGrund** GetElementAt(ElementArray* a, int nIndex)
+    internal static unsafe CAbsenzGrund** GetElementAt(CPtrArray* a, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((IntPtr)a + 8))
         {
@@ -263,7 +263,7 @@ internal partial class Module1
     /// Appends at the current count, so the returned index is the count before the add: with 5
     /// elements the new one lands at index 5.
     /// </summary>
-    internal static unsafe int AddElement(ElementArray* a, CAbsenzGrund* newElement)
+    internal static unsafe int AddElement(CPtrArray* a, CAbsenzGrund* newElement)
     {
         int nUpperBound = *(int*)((IntPtr)a + 8);
         auzy(a, nUpperBound, (void*)newElement);

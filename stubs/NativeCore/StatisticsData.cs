@@ -12,8 +12,6 @@
 // substitutions; others neither). Teachers, classes, subjects, rooms and reasons are named by their short names;
 // a name the store does not hold yet is added to it. A document with a substitutions file is in substitution
 // planning (pDaten's mode), where the statistics window opens.
-// ElementArray: a list of absence reasons (a CTypedPtrArray of CAbsenzGrund, laid out as CPtrArray).
-global using ElementArray = CPtrArray;
 using System;
 using System.IO;
 using System.Linq;
