@@ -106,7 +106,7 @@ public partial class CPelratroGridC1FlexMultiButtonControl : UserControl
         m_arCaptions.Add(caption);
         m_arBackColors.Add(backColor);
         m_arTextColors.Add(textColor);
-        Module1.whk((NativeStyleBlock*)m_arStyles, (int)style);
+        Module1.whk(m_arStyles, (int)style);
         // The new button is a fresh reference, so IndexOf gives Count - 1.
         SetButtonStyle(this.m_arButtons.IndexOf(button), style);
         Controls.Add(button);
@@ -138,7 +138,7 @@ public partial class CPelratroGridC1FlexMultiButtonControl : UserControl
         this.m_arCaptions.RemoveAt(iButton);
         this.m_arBackColors.RemoveAt(iButton);
         this.m_arTextColors.RemoveAt(iButton);
-        Module1.ackw((NativeStyleBlock*)this.m_arStyles, iButton, 1);
+        Module1.ackw(this.m_arStyles, iButton, 1);
     }
 
     public unsafe void SetButtonData(int iButton, CObject* pData, int bAutoDelete)

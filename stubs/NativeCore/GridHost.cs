@@ -138,9 +138,7 @@ public unsafe struct CMapStringToPtr
 	public static void Delete(CMapStringToPtr* map) => NativeHeap.Free(map);
 }
 
-/// <summary>The button styles of a multi-button cell (a CDWordArray, laid out as CPtrArray).</summary>
-public struct NativeStyleBlock { public CPtrArray m_arStyles; }
-
+/// <summary>MFC's CDWordArray: here the button styles of a multi-button cell, laid out as CPtrArray.</summary>
 public struct CDWordArray { }
 public struct WindowHandle { }
 public struct CUntisGridAppearance { }
@@ -244,17 +242,18 @@ internal partial class Module1
 	internal static unsafe CUntisGridColumn* avyl(ARRAY_GridColumnArr* pColumns, int col) => col < pColumns->m_nSize ? (CUntisGridColumn*)((int*)pColumns->m_pData)[col] : null;
 
 	/// <summary>Adds a style at the end of the style store.</summary>
-	internal static unsafe void whk(NativeStyleBlock* pStyles, int style) => auzy(&pStyles->m_arStyles, pStyles->m_arStyles.m_nSize, (void*)style);
+	internal static unsafe void whk(CDWordArray* pStyles, int style) => auzy((CPtrArray*)pStyles, ((CPtrArray*)pStyles)->m_nSize, (void*)style);
 
 	/// <summary>Removes count styles from the index on (CArray::RemoveAt).</summary>
-	internal static unsafe void ackw(NativeStyleBlock* pStyles, int index, int count)
+	internal static unsafe void ackw(CDWordArray* pStyles, int index, int count)
 	{
-		int* data = (int*)pStyles->m_arStyles.m_pData;
-		for (int i = index + count; i < pStyles->m_arStyles.m_nSize; i++)
+		CPtrArray* pArray = (CPtrArray*)pStyles;
+		int* data = (int*)pArray->m_pData;
+		for (int i = index + count; i < pArray->m_nSize; i++)
 		{
 			data[i - count] = data[i];
 		}
-		pStyles->m_arStyles.m_nSize -= count;
+		pArray->m_nSize -= count;
 	}
 
 	/// <summary>Win32 GetSystemMetrics: only SM_SWAPBUTTON (23), whether the mouse buttons are swapped.</summary>
