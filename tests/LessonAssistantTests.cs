@@ -154,6 +154,8 @@ namespace Fenmelor.Tests
 			Assert.Equal(new[] { 40, 4, 1, 50, 1, 1, 2, 1, 2, 1, 1 }, new[] { view.UntOhneLehrerPercent, view.Lehrer, view.SollErfuellt, view.SollErfuelltPercent, view.UnterSoll, view.UeberSoll,
 				view.AnrechnungenCount, view.LehrerVorschlagFaecher, view.LehrerVorschlagStunden, view.Unterrichtsvorschlag, view.FachEngpaesse });
 			Assert.Equal(1.5, view.AnrechnungenTotal);
+			using (var controller = new LessonAssistantController(new LessonAssistantCalculationEngine(ObjectContext.NativeWrappers)))
+				Assert.Equal("PH", controller.GetSubjectShortageSubjects().Single().Name); // the subject of the shortage counted
 
 			var reductions = (LinkLabel)view.Controls.Find(LessonAssistantSection.ANRECHNUNGEN.ToString(), true).Single();
 			Raise(reductions, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(reductions.Links[0]));

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using Fenmelor.DataModel;
+
 namespace Fenmelor.Forms.Controls
 {
     /// <summary>
@@ -9,6 +12,7 @@ namespace Fenmelor.Forms.Controls
         int GetTeacherSuggestionPeriodsCount();
         int GetLessonSuggestionTeachersCount();
         int GetSubjectShortageCount();
+        List<ISubject> GetSubjectShortageSubjects();
         /// <summary>
         /// Unlike GetTeacherWhichReachTargetCount, the name points to a percentage.
         /// </summary>

@@ -45,7 +45,15 @@ namespace Fenmelor.Forms.Controls
 
         public int GetSubjectShortageCount()
         {
-            return GetLinesWithoutTeacher().Where(line => !line.SuitableTeachersExist(true, true)).Select(line => line.Subject).Distinct().Count();
+            return GetSubjectShortageSubjects().Count;
+        }
+
+        /// <summary>
+        /// The subjects of the lesson lines without a teacher that no suitable teacher could take, each once.
+        /// </summary>
+        public List<ISubject> GetSubjectShortageSubjects()
+        {
+            return GetLinesWithoutTeacher().Where(line => !line.SuitableTeachersExist(true, true)).Select(line => line.Subject).Distinct().ToList();
         }
 
         /// <summary>

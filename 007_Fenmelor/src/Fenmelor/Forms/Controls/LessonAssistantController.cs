@@ -174,7 +174,7 @@ namespace Fenmelor.Forms.Controls
 
         public List<ISubject> GetSubjectShortageSubjects()
         {
-            return GetSubjectShortageSubjects();
+            return Engine.GetSubjectShortageSubjects();
         }
 
         /// <summary>
