@@ -69,6 +69,8 @@ namespace Fenmelor.Tests
 			german.SchedulingUnit.WeeklyPeriods = 2.5m;
 			german.SchedulingUnit.WeeklyPeriods = 3;
 			Assert.Equal(3m, lessons.GetLessonById(german.Id).SchedulingUnit.WeeklyPeriods);
+			german.SchedulingUnit.Ignored = true;
+			Assert.True(lessons.GetLessonById(german.Id).SchedulingUnit.Ignored);
 			TTTeacherService.Instance.DeleteTeacher(TTTeacherService.Instance.GetTeacherByName("Ann"));
 			Assert.Equal("Bob", Names(TeacherService.Instance.GetAllTeachers(), t => t.Name));
 		}
@@ -147,6 +149,11 @@ namespace Fenmelor.Tests
 				ILesson yearly = ((UntMatrixCellData)matrixGrid[2, 2]).Lessons.Single(l => l.Type == LessonType.YearlyPeriods);
 				ISchedulingUnit unit = ObjectContext.NativeWrappers.SchedulableFactories.OfType<ISchedulingUnit>().Single(u => u.Type == LessonType.YearlyPeriods);
 				Assert.Equal(new[] { 40, 40 }, new[] { yearly.YearlyPeriods, unit.YearlyPeriods });
+				// Ignored in planning, set through either wrapper of the lesson, reads back through the other.
+				yearly.Ignored = true;
+				Assert.True(unit.Ignored);
+				unit.Ignored = false;
+				Assert.False(yearly.Ignored);
 
 				// 2 periods typed for the empty cell 1a/Bob (row 2, column 3).
 				matrixGrid.Row = 2;

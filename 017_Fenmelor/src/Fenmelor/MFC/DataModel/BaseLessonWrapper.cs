@@ -204,11 +204,11 @@ namespace Fenmelor.MFC.DataModel
             set
             {
                 bool savedValue = true;
-                // The xor/mask expression sets bit 0 of byte 633 to the given value and leaves the
-                // other bits untouched, e.g. 0b0110 with true gives 0b0111.
-                int xorValue = value == savedValue ? 1 : 0;
-                var lessonIgnored = (sbyte*)((byte*)m_pObject + 633);
-                *lessonIgnored = (sbyte) (( (((*lessonIgnored) ^ xorValue) ) & 1 ) ^ (*lessonIgnored));
+                // The xor/mask expression sets bit 2 of byte 638, the one the getter reads, to the
+                // given value and leaves the other bits untouched, e.g. 0b0010 with true gives 0b0110.
+                int xorValue = value == savedValue ? 4 : 0;
+                var lessonIgnored = (sbyte*)((byte*)m_pObject + 638);
+                *lessonIgnored = (sbyte) (( (((*lessonIgnored) ^ xorValue) ) & 4 ) ^ (*lessonIgnored));
             }
         }
 

@@ -275,7 +275,7 @@ namespace Fenmelor.MFC.DataModel
 			{
 				unsafe
 				{
-					*(sbyte*)((byte*)this.m_pObject + 633 / sizeof(byte)) ^= (sbyte)((value == true ? 1 : 0) & 1 ^ (*(byte*)((byte*)this.m_pObject + 633 / sizeof(byte)) & 1));
+					*(sbyte*)((byte*)this.m_pObject + 638 / sizeof(byte)) ^= (sbyte)((value == true ? 4 : 0) & 4 ^ (*(byte*)((byte*)this.m_pObject + 638 / sizeof(byte)) & 4));
 				}
 			}
 		}

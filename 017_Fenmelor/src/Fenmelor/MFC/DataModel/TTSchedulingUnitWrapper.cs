@@ -328,8 +328,8 @@ namespace Fenmelor.MFC.DataModel
             }
             set
             {
-                NativeObject->m_bModified =
-                    unchecked((byte)((((value ? 1 : 0) << 2) ^ NativeObject->m_bModified) & 4 ^ NativeObject->m_bModified));
+                NativeObject->m_bFlags =
+                    unchecked((byte)((((value ? 1 : 0) << 1) ^ NativeObject->m_bFlags) & 2 ^ NativeObject->m_bFlags));
             }
         }
 
