@@ -73,6 +73,12 @@ namespace Fenmelor.Tests
 			Assert.True(lessons.GetLessonById(german.Id).SchedulingUnit.Ignored);
 			TTTeacherService.Instance.DeleteTeacher(TTTeacherService.Instance.GetTeacherByName("Ann"));
 			Assert.Equal("Bob", Names(TeacherService.Instance.GetAllTeachers(), t => t.Name));
+
+			// A student of the document leaves the object context when it is destroyed.
+			Start(Document.Replace("</classes>", @"</classes><students><student id=""ST_Kim""><surname>Kim</surname><student_class id=""CL_1a""/></student></students>"));
+			IStudent kim = ObjectContext.NativeWrappers.GetSchedulableResources<IStudent>().Single();
+			Assert.True(ObjectContext.NativeWrappers.DestroyEntity(kim));
+			Assert.Empty(ObjectContext.NativeWrappers.GetSchedulableResources<IStudent>());
 		}
 
 		[Fact]

@@ -640,9 +640,19 @@ namespace Fenmelor.MFC.DataModel
                                                                                 }
                                                                                 else
                                                                                 {
+                                                                                    // Students share m_pSchedulableResources with teachers,
+                                                                                    // classes, rooms and corridors (see AddStudentUnique).
+                                                                                    StudentWrapper student = entity as StudentWrapper;
+                                                                                    if (student != null)
+                                                                                    {
+                                                                                        NetUtils.Assert(m_pSchedulableResources.Contains(student), "Data is inconsistent.");
+                                                                                        m_pSchedulableResources.Remove(student);
+                                                                                        student.DestroyNative();
+                                                                                        return true;
+                                                                                    }
                                                                                     // Only the types tested above are handled. Any other
                                                                                     // entity that passes the context check reaches this
-                                                                                    // branch, its native object is left untouched, and
+                                                                                    // point, its native object is left untouched, and
                                                                                     // the method returns false.
                                                                                     NetUtils.Fail("Unknown entity type.");
                                                                                     return false;
