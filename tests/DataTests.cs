@@ -60,6 +60,8 @@ namespace Fenmelor.Tests
 			ITTLesson german = lessons.GetLessonsByTeacher(TTTeacherService.Instance.GetTeacherByName("Bob")).Single();
 			Assert.Equal(3m, german.SchedulingUnit.WeeklyPeriods);
 			Assert.Equal(3m, TTAccountingService.Instance.GetTotalLessonValueForTeacher(german.Teacher, null).Amount);
+			// The lesson's value for a class: 1b takes part, 1a has no share.
+			Assert.Equal(new[] { 3m, 0m }, new[] { "1b", "1a" }.Select(name => TTAccountingService.Instance.GetLessonValueForClass(german, TTClassService.Instance.GetClassByName(name), null).Amount));
 
 			german.Text1 = "Lab";
 			german.SchedulingUnit.BackColor = Color.Red;

@@ -10,6 +10,7 @@ namespace Fenmelor.MFC.Services
     using Fenmelor.Services.Timetabling;
     using Fenmelor.Util;
     using System;
+    using System.Linq;
 
 
     public unsafe partial class CAccountingService : ITTAccountingService
@@ -137,6 +138,11 @@ namespace Fenmelor.MFC.Services
             NativeTeacher* pLe = null;
             IValueUnit valueUnit2 = null;
             valueUnit2 = CheckThrowUnit(valueUnit);
+            // A class that does not take part in the lesson has no share of it and yields zero.
+            if (!lesson.Classes.Contains(aClass))
+            {
+                return Value.Fixed(0m, valueUnit2, LingNet.Instance.Txt(0x2b31, 2));
+            }
             // pLe may be null here; unlike the teacher variant this method does not check it.
             pLe = GetTeacher(lesson.Teacher);
             ptr = GetLesson(lesson);
