@@ -84,6 +84,16 @@ namespace Fenmelor.Tests
             Assert.Equal(30, grid[1, 2]);
             ClickHeader(grid, 1);
             Assert.Equal("Maier", grid[1, 1]);
+
+            // A header checkbox changed in code reports its own header (row 0 of its column, column 0 of its row).
+            HeaderCheckboxChangedEventArgs changed = null;
+            grid.AfterHeaderCheckboxChanged += (s, e) => changed = e;
+            grid.SetColumnHeaderCheckbox(2, false, true);
+            grid.SetRowHeaderCheckbox(3, false, true);
+            ((CheckBox)((RowColUserData)grid.BaseGrid.Cols[2].UserData).ControlList[0]).Checked = true;
+            Assert.Equal((0, 2, true), (changed.Row, changed.Col, changed.NewValue));
+            ((CheckBox)((RowColUserData)grid.BaseGrid.Rows[3].UserData).ControlList[0]).Checked = true;
+            Assert.Equal((3, 0), (changed.Row, changed.Col));
         }
 
         internal static void ClickHeader(UntisSimpleGridC1Flex grid, int col)

@@ -682,9 +682,9 @@ namespace Fenmelor.Forms.UntisGrid
         }
 
         /// <summary>
-        /// Shared CheckedChanged handler for header checkboxes. The cell is taken from
-        /// MouseRow/MouseCol, not from the checkbox itself, so a change made by keyboard or in code
-        /// reports wherever the mouse happens to be.
+        /// Shared CheckedChanged handler for header checkboxes. The cell is the checkbox's own header,
+        /// which its Tag holds (X the column, Y the row), so a change made by keyboard or in code
+        /// reports it as a click does.
         /// </summary>
         protected void OnHeaderCheckboxCheckedChanged(object sender, EventArgs e)
         {
@@ -695,7 +695,8 @@ namespace Fenmelor.Forms.UntisGrid
                 return;
             }
 
-            OnAfterHeaderCheckboxChanged(new HeaderCheckboxChangedEventArgs(MouseRow, MouseCol, c.Checked));
+            Point cell = (Point)c.Tag;
+            OnAfterHeaderCheckboxChanged(new HeaderCheckboxChangedEventArgs(cell.Y, cell.X, c.Checked));
         }
 
         /// <summary>

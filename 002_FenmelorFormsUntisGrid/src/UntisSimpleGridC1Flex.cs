@@ -1368,6 +1368,7 @@ namespace Fenmelor.Forms.UntisGrid
                 checkbox.Width = checkbox.PreferredSize.Width;
                 checkbox.Height = checkbox.PreferredSize.Height;
                 checkbox.Checked = bChecked;
+                checkbox.Tag = new Point(iCol, 0);
                 checkbox.CheckedChanged += new EventHandler(OnHeaderCheckboxCheckedChanged);
                 checkbox.Visible = true;
                 data.AddControl(checkbox);
@@ -1592,6 +1593,7 @@ namespace Fenmelor.Forms.UntisGrid
                 checkbox.Width = checkbox.PreferredSize.Width;
                 checkbox.Height = checkbox.PreferredSize.Height;
                 checkbox.Checked = bChecked;
+                checkbox.Tag = new Point(0, iRow);
                 checkbox.CheckedChanged += new EventHandler(this.OnHeaderCheckboxCheckedChanged);
                 checkbox.Visible = true;
                 data.AddControl(checkbox);
