@@ -90,6 +90,7 @@ namespace Fenmelor.Tests
 					var view = mainFrame.MdiChildren.Single().Controls.OfType<LessonSyncView>().Single();
 					Func<string> statuses = () => string.Join(", ", Enumerable.Range(1, view.Grid.Rows - 1).Select(r => view.Grid[r, 3]));
 					Assert.Equal("Equal, Changed, New, Local only", statuses());
+					new LessonSyncController(new LessonSyncControllerParams()).Dispose(); // a controller let go before its Init
 
 					foreach (int row in new[] { 2, 3, 4 })
 					{

@@ -132,6 +132,8 @@ namespace Fenmelor.Forms.LessonSync
             // Starts empty so that UpdateLocalLesson and SelectLesson find no match and do nothing
             // until PopulateLessonSyncDifferences has run.
             LessonDifferences = new List<LessonDifference>();
+            // Empty until Init subscribes, so Dispose before Init has nothing to release.
+            Subscriptions = new List<IDisposable>();
 
             View = parameters.View;
             SyncService = parameters.LessonSyncService;
