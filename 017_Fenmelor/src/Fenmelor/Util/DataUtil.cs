@@ -743,11 +743,12 @@ namespace Fenmelor.Util
         }
 
         /// <summary>
-        /// Materializes the sequence from GetElementCollection into a new array on each call.
+        /// Materializes the sequence from GetElementCollection into a new array on each call; a code
+        /// without a collection gives an empty array.
         /// </summary>
         public static IElement[] GetElementCollectionArray(char Art)
         {
-            return GetElementCollection(Art).ToArray();
+            return (GetElementCollection(Art) ?? Enumerable.Empty<IElement>()).ToArray();
         }
 
         /// <summary>

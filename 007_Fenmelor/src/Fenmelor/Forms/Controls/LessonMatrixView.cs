@@ -2471,7 +2471,7 @@ namespace Fenmelor.Forms.Controls
             int row = e.Row;
             int col = e.Col;
 
-            string[] strs = (this.couplingGrid[row, col] as string).Split('\t');
+            string[] strs = (this.couplingGrid[row, col] as string)?.Split('\t');
 
             
             string newValue = "";

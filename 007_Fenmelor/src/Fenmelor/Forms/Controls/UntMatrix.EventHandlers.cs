@@ -776,7 +776,7 @@ namespace Fenmelor.Forms.Controls
 			String val = this.koppGrid[iRow, iCol] as String;
 			// Cell text may hold tab-separated parts; only the first part is used as the new
 			// value.
-			String[] tripel = val.Split('\t');
+			String[] tripel = val?.Split('\t');
 
 			string listEntry = "";
 
