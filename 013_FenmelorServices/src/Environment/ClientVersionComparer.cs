@@ -6,8 +6,8 @@ namespace Fenmelor.Services.Environment
     public class ClientVersionComparer : IComparer<ClientVersionInfo>
     {
         /// <summary>
-        /// Orders by major, then minor, then hotfix number. On a tie, when the first version is a
-        /// production build, build time decides; otherwise release type decides, then release type
+        /// Orders by major, then minor, then hotfix number. On a tie, when both versions are
+        /// production builds, build time decides; otherwise release type decides, then release type
         /// number.
         /// </summary>
         public int Compare(ClientVersionInfo CVIx, ClientVersionInfo CVIy)
@@ -23,7 +23,7 @@ namespace Fenmelor.Services.Environment
             i = CVIx.HotfixVersion.CompareTo(CVIy.HotfixVersion);
             if (i != 0) return i;
 
-            if (CVIx.ReleaseType == ReleaseType.Release)
+            if (CVIx.ReleaseType == ReleaseType.Release && CVIy.ReleaseType == ReleaseType.Release)
             {
                 i = CVIx.BuildTimeUtc.CompareTo(CVIy.BuildTimeUtc);
                 if (i != 0) return i;
