@@ -214,9 +214,11 @@ namespace Fenmelor.Services.Environment
         public void SaveSortSettings(SortSettings settings)
         {
             // Numbering starts at 1 to match GetSortSettings, and keys follow list order. A user
-            // store must be set.
+            // store must be set. The criteria saved before are removed first, so none beyond the
+            // new count is read back.
             int n = 1;
             string sSection = _sortSettingsSection + "." + settings.Identifier;
+            _userSettings.RemoveSection(sSection);
 
             foreach (var crit in settings.SortCriteria)
             {
