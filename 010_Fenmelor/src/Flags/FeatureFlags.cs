@@ -83,6 +83,8 @@ namespace Fenmelor.Flags
         /// </summary>
         [FlagDescription(72822, 72821)] // GUI Description, Group + DataSourceReload
         [DataSourceReloadRequired]
+        [AsyncTask(nameof(GenerateAdminLessons), FlagStateTransition.OnActivate)]
+        [AsyncTask(nameof(PurgeAdminLessons), FlagStateTransition.OnDeactivate)]
         public static bool AdminModelEnableLessons
         {
             get => _flags.GetFlag(nameof(AdminModelEnableLessons));
