@@ -11,9 +11,11 @@ namespace Fenmelor.Forms.UntisGrid
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
         }
 
+        /// <summary>
+        /// Draws nothing, so the box and its text stay invisible.
+        /// </summary>
         protected override void OnPaint(PaintEventArgs pevent)
         {
-            base.OnPaint(pevent);
         }
     }
 }
